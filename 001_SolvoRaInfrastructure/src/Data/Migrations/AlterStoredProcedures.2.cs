@@ -1,0 +1,24 @@
+using SolvoRa.Infrastructure.Data.Contexts;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace SolvoRa.Infrastructure.Data.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(SolvoRaDbContext))]
+    [Migration("20260624115102_AlterStoredProcedures")]
+    public partial class AlterStoredProcedures : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
+    }
+}

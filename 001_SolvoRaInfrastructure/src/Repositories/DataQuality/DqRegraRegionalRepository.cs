@@ -1,0 +1,9 @@
+using SolvoRa.Domain.Entities.DataQuality;
+using SolvoRa.Infrastructure.Data.Contexts;
+
+namespace SolvoRa.Infrastructure.Repositories.DataQuality;
+
+/// <summary>
+/// Repositório de regras.
+/// </summary>
+internal class DqRegraRegionalRepository(SolvoRaDbContext context) : Repository<DqRegraRegional>(context) { }

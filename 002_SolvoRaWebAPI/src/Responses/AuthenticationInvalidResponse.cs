@@ -1,0 +1,16 @@
+using System.Text.Json.Serialization;
+
+namespace SolvoRa.WebAPI.Responses;
+
+internal class AuthenticationInvalidResponse
+{
+    public AuthenticationInvalidResponse(string error, string errorDescription)
+    {
+        Error = error;
+        ErrorDescription = errorDescription;
+    }
+
+    public string Error { get; private set; }
+    [JsonPropertyName("error_description")]
+    public string ErrorDescription { get; private set; }
+}

@@ -1,0 +1,26 @@
+using System.Text.Json.Serialization;
+
+namespace SolvoRa.WebAPI.Responses;
+
+internal class DefaultPaginatedResponse : DefaultResponse
+{
+    public DefaultPaginatedResponse(object data) : base(data)
+    {
+    }
+
+    public DefaultPaginatedResponse(object data, Response response) : base(data, response)
+    {
+    }
+
+    [JsonPropertyName("total_itens")]
+    public int TotalItens { get; private set; }
+
+    [JsonPropertyName("page_size")]
+    public int PageSize { get; private set; }
+
+    [JsonPropertyName("number_of_pages")]
+    public int NumberOfPages { get; private set; }
+
+    [JsonPropertyName("page")]
+    public int Page { get; private set; }
+}

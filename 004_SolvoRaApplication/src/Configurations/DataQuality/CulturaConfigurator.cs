@@ -1,0 +1,29 @@
+namespace SolvoRa.Application.Configurations.DataQuality;
+
+using Dtos.Cultura;
+using SolvoRa.Domain.Entities.Common;
+using Mapster;
+
+/// <summary>
+/// Registers crop mappings in the global Mapster config; run before adapting crops.
+/// </summary>
+internal static class CulturaConfigurator
+{
+    public static void Configure()
+    {
+        TypeAdapterConfig<Cultura, CulturaReturnDto>.NewConfig();
+
+        TypeAdapterConfig<Cultura, CulturaDto>.NewConfig()
+            .Map(d => d.NM_CULTURA, s => s.NmCultura);
+
+        // A non-empty RowId is kept, so updates keep their identity; an empty one gets a new Guid.
+        // Ativo is always set true.
+        TypeAdapterConfig<CulturaDto, Cultura>.NewConfig()
+            .Map(d => d.CodCultura, s => s.COD_CULTURA)
+            .Map(d => d.NmCultura, s => s.NM_CULTURA)
+            .Map(d => d.NmVariedade, s => s.NM_VARIEDADE)
+            .Map(d => d.FlgTipoCultura, s => s.FLG_TIPO_CULTURA)
+            .Map(d => d.Ativo, s => true)
+            .Map(d => d.RowId, s => Guid.Empty == s.RowId ? Guid.NewGuid() : s.RowId);
+    }
+}

@@ -1,0 +1,12 @@
+using System.Text.Json.Serialization;
+using SolvoRa.Application.Requests;
+
+namespace SolvoRa.Application.Dtos.AnimalCategoriaCorte;
+
+/// <summary>
+/// Same fields as the create request.
+/// </summary>
+public class UpdateAnimalCategoriaCorteDto : RequestBase
+{
+    // Todos campos dos pais
+}

@@ -1,0 +1,9 @@
+namespace SolvoRa.Application.Dtos.EstacaoMontaOvinoCorte
+{
+    /// <summary>
+    /// Update uses the same fields as create.
+    /// </summary>
+    public class UpdateEstacaoMontaOvinoCorteDto : CreateEstacaoMontaOvinoCorteDto
+    {
+    }
+}

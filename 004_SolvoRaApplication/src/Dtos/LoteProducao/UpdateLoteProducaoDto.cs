@@ -1,0 +1,5 @@
+namespace SolvoRa.Application.Dtos.LoteProducao;
+
+public class UpdateLoteProducaoDto : CreateLoteProducaoDto
+{
+}

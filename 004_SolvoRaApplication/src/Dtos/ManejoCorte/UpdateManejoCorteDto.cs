@@ -1,0 +1,33 @@
+using SolvoRa.Application.Requests;
+using System.ComponentModel.DataAnnotations;
+using System.Text.Json.Serialization;
+
+namespace SolvoRa.Application.Dtos.ManejoCorte;
+
+/// <summary>
+/// Same fields and defaults as CreateManejoCorteDto, but declared separately rather than inherited.
+/// </summary>
+public class UpdateManejoCorteDto : RequestBase
+{
+
+    [JsonPropertyName("COD_CORTE_TIPO_MANEJO")]
+    public Guid COD_CORTE_TIPO_MANEJO { get; set; }
+
+    [JsonPropertyName("COD_CORTE_LOTE")]
+    public Guid COD_CORTE_LOTE { get; set; }
+
+    [JsonPropertyName("COD_CORTE_MANEJO")]
+    public int? COD_CORTE_MANEJO { get; set; }
+
+    [JsonPropertyName("DAT_MANEJO")]
+    public DateTime DAT_MANEJO { get; set; } = BrasiliaTime.Now;
+
+    [JsonPropertyName("NU_QTD_REALIZADA")]
+    public int NU_QTD_REALIZADA { get; set; }
+
+    [JsonPropertyName("OBSERVACAO")]
+    public string OBSERVACAO { get; set; }
+
+    [JsonPropertyName("ATIVO")]
+    public bool ATIVO { get; set; } = true;
+}

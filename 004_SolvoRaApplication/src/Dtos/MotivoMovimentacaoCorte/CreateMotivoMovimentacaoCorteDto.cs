@@ -1,0 +1,17 @@
+using SolvoRa.Application.Requests;
+using System.Text.Json.Serialization;
+
+namespace SolvoRa.Application.Dtos.MotivoMovimentacaoCorte;
+
+/// <summary>
+/// Movement reason, tied to a movement type Guid.
+/// </summary>
+public class CreateMotivoMovimentacaoCorteDto : RequestBase
+{
+    [JsonPropertyName("COD_CORTE_MOTIVO_MOVIMENTACAO")]
+    public int? COD_CORTE_MOTIVO_MOVIMENTACAO { get; set; }
+    [JsonPropertyName("DSC_MOTIVO")]
+    public string DSC_MOTIVO { get; set; }
+    [JsonPropertyName("COD_CORTE_TIPO_MOVIMENTACAO")]
+    public Guid COD_CORTE_TIPO_MOVIMENTACAO { get; set; }
+}

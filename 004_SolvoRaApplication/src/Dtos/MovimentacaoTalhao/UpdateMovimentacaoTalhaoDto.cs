@@ -1,0 +1,8 @@
+namespace SolvoRa.Application.Dtos.MovimentacaoTalhao;
+
+/// <summary>
+/// Same shape as the create request.
+/// </summary>
+public class UpdateMovimentacaoTalhaoDto : CreateMovimentacaoTalhaoDto
+{
+}

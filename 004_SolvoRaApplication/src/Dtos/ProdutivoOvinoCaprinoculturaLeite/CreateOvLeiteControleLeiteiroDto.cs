@@ -1,0 +1,12 @@
+using SolvoRa.Application.Requests;
+
+namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite
+{
+    /// <summary>
+    /// Dto de Controle leiteiro
+    /// </summary>
+    public class CreateOvLeiteControleLeiteiroDto : RequestBase
+    {
+        
+    }
+}

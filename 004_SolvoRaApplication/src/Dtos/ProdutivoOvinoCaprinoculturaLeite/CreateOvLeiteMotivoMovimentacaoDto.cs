@@ -1,0 +1,12 @@
+using SolvoRa.Application.Requests;
+
+namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite
+{
+    /// <summary>
+    /// Dto de criar OvLeite MotivoMovimentacao
+    /// </summary>
+    public class CreateOvLeiteMotivoMovimentacaoDto : RequestBase
+    {
+        
+    }
+}

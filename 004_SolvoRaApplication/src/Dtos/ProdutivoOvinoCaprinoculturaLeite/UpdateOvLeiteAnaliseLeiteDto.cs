@@ -1,0 +1,7 @@
+namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite;
+/// <summary>
+/// Same fields as the create DTO.
+/// </summary>
+public class UpdateOvLeiteAnaliseLeiteDto : CreateOvLeiteAnaliseLeiteDto
+{
+}

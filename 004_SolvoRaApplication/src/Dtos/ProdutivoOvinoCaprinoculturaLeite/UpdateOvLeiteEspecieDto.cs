@@ -1,0 +1,11 @@
+using SolvoRa.Application.Requests;
+using System.Text.Json.Serialization;
+
+namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite;
+
+/// <summary>
+/// Carries only what RequestBase defines; it adds no fields of its own.
+/// </summary>
+public class UpdateOvLeiteEspecieDto : RequestBase
+{
+}
