@@ -1,6 +1,5 @@
 using SolvoRa.Application.Dtos.CorteValoresAnimais;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Application.Messages;
 using SolvoRa.WebAPI.Responses;
 using Microsoft.AspNetCore.Mvc;
 using Swashbuckle.AspNetCore.Annotations;

@@ -11,7 +11,6 @@ using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Application.Dtos.Pisicultura;
 using SolvoRa.Application.Dtos.ProdutivoBovinoLeite.ValoresAnimais;
-using SolvoRa.Domain.ValueObjects;
 
 
 namespace SolvoRa.WebAPI.Controllers

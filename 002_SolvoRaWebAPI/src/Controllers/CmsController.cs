@@ -1,6 +1,5 @@
 using SolvoRa.Application.Dtos.Cms;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Extensions;
 using SolvoRa.WebAPI.Responses;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

@@ -1,4 +1,3 @@
-using SolvoRa.Application.Dtos.ConfigurationDTO;
 using SolvoRa.Application.Interfaces.Services;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;

@@ -1,5 +1,4 @@
 using SolvoRa.Application.Dtos.Cultura;
-using SolvoRa.Application.Dtos.ExecucoesAgricolas;
 using SolvoRa.Application.Dtos.Usuario;
 using SolvoRa.Application.Interfaces.Services;
 using System.ComponentModel.DataAnnotations;

@@ -4,7 +4,6 @@ using SolvoRa.Application.Dtos.Pisicultura;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Application.Requests;
 using SolvoRa.Application.Requests.Ir;
-using SolvoRa.Application.Requests.Racao;
 using SolvoRa.WebAPI.Responses;
 using Microsoft.AspNetCore.Mvc;
 using Swashbuckle.AspNetCore.Annotations;

@@ -1,4 +1,3 @@
-using SolvoRa.Application.Dtos.GeneticaIndCorte;
 using SolvoRa.Application.Dtos.ManejoOvinoCorte;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.WebAPI.Responses;

@@ -1,4 +1,3 @@
-using SolvoRa.Application.Dtos.GeneticaIndCorte;
 using SolvoRa.Application.Dtos.MovimentacaoAnimalCorte;
 using SolvoRa.Application.Interfaces;
 using SolvoRa.WebAPI.Responses;

@@ -4,7 +4,6 @@ using Swashbuckle.AspNetCore.Annotations;
 using SolvoRa.WebAPI.Responses;
 using System.ComponentModel.DataAnnotations;
 using SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite;
-using SolvoRa.Domain.Enums.ProdutivoOvinoCaprinoculturaLeite;
 using SolvoRa.Application.Requests;
 
 namespace SolvoRa.WebAPI.Controllers;

@@ -1,8 +1,6 @@
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Application.Requests.Propriedade;
-using SolvoRa.Domain.Dtos.Report.Propriedade;
 using SolvoRa.Domain.Resources;
-using SolvoRa.Domain.Util;
 using SolvoRa.WebAPI.Responses;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;

@@ -1,4 +1,3 @@
-using SolvoRa.Application.Dtos.Contratos;
 using SolvoRa.Application.Dtos.ValorAnimaisOvinoCorte;
 using SolvoRa.WebAPI.Responses;
 using Microsoft.AspNetCore.Mvc;

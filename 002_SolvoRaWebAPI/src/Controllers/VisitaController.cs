@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using SolvoRa.Application.Dtos.Apicultura;
 using SolvoRa.Application.Dtos.Common;
-using SolvoRa.Application.Dtos.DbSelect;
 using SolvoRa.Application.Dtos.Fip;
 using SolvoRa.Application.Dtos.Indicador;
 using SolvoRa.Application.Dtos.RelatorioIR;

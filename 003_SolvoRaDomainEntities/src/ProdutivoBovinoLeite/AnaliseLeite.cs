@@ -1,8 +1,5 @@
 using SolvoRa.Domain.Entities;
-using SolvoRa.Domain.Entities.Base;
 using SolvoRa.Domain.Entities.Propriedade;
-using Base.Domain.Entities.CommonModels;
-using Base.Utilities.Methods;
 using System;
 using System.Collections.Generic;
 

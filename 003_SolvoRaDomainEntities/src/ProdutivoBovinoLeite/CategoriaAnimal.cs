@@ -1,6 +1,4 @@
 using SolvoRa.Domain.Entities;
-using SolvoRa.Domain.Entities.Base;
-using Base.Domain.Entities.CommonModels;
 using System;
 using System.Collections.Generic;
 

@@ -1,8 +1,6 @@
 using SolvoRa.Domain.Entities;
-using SolvoRa.Domain.Entities.Base;
 using SolvoRa.Domain.Entities.ProdutivoBovinoCorte;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;
-using Base.Domain.Entities.CommonModels;
 using System.Collections.Generic;
 
 namespace SolvoRa.Domain.Entities.ProdutivoBovinoLeite;

@@ -1,6 +1,4 @@
 using SolvoRa.Domain.Entities;
-using SolvoRa.Domain.Entities.Base;
-using Base.Domain.Entities.CommonModels;
 using System.Collections.Generic;
 
 namespace SolvoRa.Domain.Entities.ProdutivoBovinoLeite;

@@ -1,7 +1,4 @@
 using SolvoRa.Domain.Entities;
-using SolvoRa.Domain.Entities.Base;
-using Base.Domain.Entities.CommonModels;
-using Base.Utilities.Methods;
 using System;
 
 namespace SolvoRa.Domain.Entities.ProdutivoBovinoLeite;

@@ -2,8 +2,6 @@ using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Talhao;
 using SolvoRa.Domain.Enumerators;
-using Base.Domain.Entities.CommonModels;
-using Base.Utilities.Methods;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -1,6 +1,5 @@
 using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.Common;
-using Base.Domain.Entities.CommonModels;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 

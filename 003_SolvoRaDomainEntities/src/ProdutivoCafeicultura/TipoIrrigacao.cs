@@ -1,7 +1,5 @@
 using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.Talhao;
-using Base.Domain.Entities.CommonModels;
-using Base.Utilities.Methods;
 using System.Collections.Generic;
 
 namespace SolvoRa.Domain.Entities.ProdutivoCafeicultura

@@ -1,5 +1,4 @@
 using SolvoRa.Domain.Entities;
-using Base.Domain.Entities.CommonModels;
 using System.Collections.Generic;
 
 namespace SolvoRa.Domain.Entities.ProdutivoCafeicultura

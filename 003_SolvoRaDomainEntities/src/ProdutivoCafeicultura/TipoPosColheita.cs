@@ -1,6 +1,4 @@
 using SolvoRa.Domain.Entities;
-using Base.Domain.Entities.CommonModels;
-using Base.Utilities.Methods;
 
 namespace SolvoRa.Domain.Entities.ProdutivoCafeicultura
 {

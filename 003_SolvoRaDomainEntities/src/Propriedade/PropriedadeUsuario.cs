@@ -1,4 +1,3 @@
-using SolvoRa.Domain.Dtos.Usuario;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Usuario;
 

@@ -16,7 +16,6 @@ using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Endereco;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Usuario;
-using SolvoRa.Domain.Entities.Visita;
 using SolvoRa.Domain.Entities.Talhao;
 using SolvoRa.Application.Dtos.Projeto;
 using Mapster;

@@ -6,6 +6,7 @@ using SolvoRa.Application.Dtos.Grupo;
 using SolvoRa.Application.Dtos.Item;
 using SolvoRa.Domain.Utilities;
 using Newtonsoft.Json;
+using JsonConverter = Newtonsoft.Json.JsonConverterAttribute;
 
 namespace SolvoRa.Application.Dtos;
 

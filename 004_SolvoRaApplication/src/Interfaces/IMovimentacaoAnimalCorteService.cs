@@ -1,6 +1,5 @@
 using SolvoRa.Application.Dtos;
 using SolvoRa.Application.Dtos.MovimentacaoAnimalCorte;
-using SolvoRa.Application.Dtos.ValueObject;
 using SolvoRa.Application.Requests;
 using System.Threading.Tasks;
 

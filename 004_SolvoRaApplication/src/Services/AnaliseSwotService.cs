@@ -1,15 +1,7 @@
 using SolvoRa.Application.Dtos.Planejamento;
-using SolvoRa.Application.Dtos.Services;
-using SolvoRa.Application.Exceptions;
-using SolvoRa.Application.Interfaces.Infrastructure;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Application.Requests.AnaliseSwot;
-using SolvoRa.Application.Responses;
-using SolvoRa.Domain.Entities.DW;
-using SolvoRa.Domain.Entities.Estrutura;
-using SolvoRa.Domain.Entities.Util;
-using SolvoRa.Domain.Enums.Estrutura;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;

@@ -2,9 +2,7 @@ using SolvoRa.Application.Dtos.Animal;
 using SolvoRa.Application.Dtos.Pisicultura;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities;
-using SolvoRa.Domain.Entities.Config;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
-using SolvoRa.Domain.Interface;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 

@@ -4,7 +4,6 @@ using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
-using SolvoRa.Domain.Entities.Tecnico;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;

@@ -1,14 +1,10 @@
 using SolvoRa.Application.Dtos.CmsDestinatario;
-using SolvoRa.Application.Dtos.CmsMensagens;
-using SolvoRa.Application.Dtos.Pagination;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.CentralMensagens;
 using SolvoRa.Domain.Entities.DataQuality;
-using SolvoRa.Domain.Entities.DominiosGlobais;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Interfaces.Repositories;
 using Mapster;
 using MapsterMapper;
 using Microsoft.AspNetCore.SignalR;

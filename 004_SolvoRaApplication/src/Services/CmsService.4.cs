@@ -1,14 +1,8 @@
 using SolvoRa.Application.Dtos.CmsDestinatario;
-using SolvoRa.Application.Dtos.VisitaColuna;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.CentralMensagens;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Entities.Seguranca;
-using SolvoRa.Domain.Extensions;
-using SolvoRa.Domain.Interfaces.Repositories;
-using SolvoRa.Domain.Models;
-using SolvoRa.Domain.Services;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.EntityFrameworkCore;

@@ -1,8 +1,4 @@
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Enums.Common;
-using SolvoRa.Domain.ModelViewer.Common;
-using SolvoRa.Application.Interfaces.Repositories.Common;
-using SolvoRa.Application.Interfaces.Repositories.Gestao;
 using SolvoRa.Application.Interfaces.Services;
 using Mapster;
 using Microsoft.EntityFrameworkCore;

@@ -1,4 +1,3 @@
-using SolvoRa.Application.Common;
 using SolvoRa.Application.Dtos.CoberturaCorte;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;

@@ -1,7 +1,4 @@
 using SolvoRa.Application.Dtos.CoberturaOvinoCorte;
-using SolvoRa.Application.Dtos.ProdutivoOvinoCapriculturaCorte.ParametroProducao;
-using SolvoRa.Application.Dtos.ProdutivoOvinoCapriculturaCorte.Produtividade;
-using SolvoRa.Application.Dtos.ProdutivoOvinoCapriculturaCorte.CoberturaNatural;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;

@@ -1,6 +1,3 @@
-using SolvoRa.Application.Dtos.Lancamento;
-using SolvoRa.Application.Dtos.Lote;
-using SolvoRa.Application.Dtos.LoteAnimalCategoria;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,3 @@
-using SolvoRa.Application.DTOs;
-using SolvoRa.Application.Helpers;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;

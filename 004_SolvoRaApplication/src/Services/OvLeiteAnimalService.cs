@@ -1,5 +1,3 @@
-using SolvoRa.Application.Dtos.PecuariaCorte;
-using SolvoRa.Application.Dtos.ProdutivoBubalino;
 using SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaCorte;
 using SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite;
 using SolvoRa.Application.Interfaces.Repositories;

@@ -1,5 +1,4 @@
 using SolvoRa.Application.Dtos.Propriedade;
-using SolvoRa.Application.Dtos.Base.Extensions;
 using SolvoRa.Application.Dtos.RelatorioIR;
 using SolvoRa.Application.Dtos.Relatorios;
 using SolvoRa.Application.Dtos.Talhao;
@@ -12,8 +11,6 @@ using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.TabelasRateio;
 using SolvoRa.Domain.Entities.Talhao;
 using SolvoRa.Domain.Entities.Usuario;
-using SolvoRa.Domain.Interfaces.Repositories;
-using SolvoRa.Domain.Utils;
 using Mapster;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Identity;

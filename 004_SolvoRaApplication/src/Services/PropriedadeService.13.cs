@@ -1,18 +1,11 @@
-using SolvoRa.Application.Dtos.Bandeira;
-using SolvoRa.Application.Dtos.Cidade;
-using SolvoRa.Application.Dtos.ClassificacaoSoloAmostra;
-using SolvoRa.Application.Dtos.Fazenda;
 using SolvoRa.Application.Dtos.Propriedade;
-using SolvoRa.Application.Dtos.Recomendacao;
 using SolvoRa.Application.Dtos.Relatorios;
 using SolvoRa.Application.Dtos.Safra;
 using SolvoRa.Application.Dtos.Talhao;
-using SolvoRa.Application.Dtos.TalhaoRecomendacao;
 
 using SolvoRa.Domain.Entities;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Application.Interfaces.UoW;
 using Mapster;
 using System;
 using System.Collections.Generic;
@@ -26,12 +19,8 @@ using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Net.Http.Headers;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Entities.Safra;
-using SolvoRa.Application.Dtos.SafraRelFechamento;
-using SolvoRa.Domain.Entities.Cultura;
 using SolvoRa.Domain.Entities.Talhao;
 using SolvoRa.Domain.Entities.Planejamento;
-using SolvoRa.Application.Dtos.Agrolink;
 using System.Linq.Expressions;
 using System.Transactions;
 

@@ -1,15 +1,10 @@
-using SolvoRa.Application.Dtos.Filters;
-using SolvoRa.Application.Dtos.ProgramacaoAtividades;
 using SolvoRa.Application.Dtos.Propriedade;
 using SolvoRa.Application.Dtos.Relatorios;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Common;
 using SolvoRa.Domain.Entities.Atividade;
-using SolvoRa.Domain.Entities.ProgramacaoAtividade;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Talhao;
 using SolvoRa.Domain.Entities.TabelasRateio;
-using SolvoRa.Domain.Interfaces.Repository;
 using Mapster;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
@@ -17,7 +12,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using SolvoRa.Domain.Entities.Talhao.DTO;
 using System.Linq.Expressions;
 
 namespace SolvoRa.Application.Services

@@ -1,4 +1,3 @@
-using AgriHub.Domain.Interfaces.Services;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;
@@ -12,22 +11,12 @@ using MapsterMapper;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Usuario;
 using SolvoRa.Application.Dtos.Propriedade;
-using SolvoRa.Application.Dtos.PropriedadeUsuario;
-using SolvoRa.Domain.Entities.Support;
-using SolvoRa.Domain.Entities.Fazenda;
-using SolvoRa.Domain.IRepository;
-using SolvoRa.Domain.IServices;
-using AgriHub.Domain.Interfaces.Repositories.Common;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Enums;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Talhao;
 using SolvoRa.Application.Dtos.Talhao;
 using Mapster;
-using SolvoRa.Domain.Interfaces.Repositories.Talhao;
 using SolvoRa.Domain.Entities;
-using SolvoRa.Domain.Entities.DashBoard;
-using SolvoRa.Domain.Entities.Equipamento;
 
 namespace SolvoRa.Application.Services
 {

@@ -14,27 +14,9 @@ using SolvoRa.Application.Dtos.Projeto;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Endereco;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Entities.Projeto;
 using SolvoRa.Domain.Entities.Usuario;
-using SolvoRa.Domain.Enums;
-using SolvoRa.Domain.Extensions;
-using SolvoRa.Domain.Interfaces.Endereco;
-using SolvoRa.Domain.Interfaces.Propriedade;
-using SolvoRa.Domain.Interfaces.Projeto;
-using SolvoRa.Domain.Interfaces.Repositories;
-using SolvoRa.Domain.Interfaces.Usuario;
-using SolvoRa.Domain.Notifications;
-using SolvoRa.Application.Dtos.Endereco.CriarEditar;
-using SolvoRa.Application.Dtos.Projeto.Criar;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Application.Dtos.Propriedade;
-using SolvoRa.Domain.Interfaces.Common;
-using SolvoRa.Domain.Entities.InformacoesSolo;
-using SolvoRa.Domain.Interfaces.InformacoesSolo;
-using SolvoRa.Domain.Entities.CorretivoSolo;
-using SolvoRa.Domain.Interfaces.CorretivoSolo;
-using SolvoRa.Domain.Entities.AdubacaoSolo;
-using SolvoRa.Domain.Interfaces.AdubacaoSolo;
 namespace SolvoRa.Application.Services;
 
 public partial class PropriedadeService : IPropriedadeService

@@ -1,16 +1,11 @@
 using SolvoRa.Application.Dtos.Propriedade;
 using SolvoRa.Application.Dtos.Relatorios;
-using SolvoRa.Application.Extensions;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Entities.ModuloFeedtake;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Entities.import;
-using SolvoRa.Domain.Interfaces;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.IdentityModel.Tokens;
-using SolvoRa.Domain.Entities.Gerenciamento;
 
 namespace SolvoRa.Application.Services
 {

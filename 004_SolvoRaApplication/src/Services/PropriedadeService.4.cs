@@ -1,13 +1,10 @@
 using SolvoRa.Application.Dtos.Propriedade;
-using SolvoRa.Application.Interfaces.Repository;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Atividade;
-using SolvoRa.Domain.Entities.Organizacao;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaLeite;
-using SolvoRa.Domain.Entities.ProdutivoSuino.AcompanhamentoExposicaoSemen;
 using Mapster;
 using MapsterMapper;
 using Microsoft.AspNetCore.Http;

@@ -1,5 +1,4 @@
 using SolvoRa.Application.Dtos.Propriedade;
-using SolvoRa.Application.Dtos.Propriedade.PropriedadeAtividade;
 using SolvoRa.Application.Dtos.Talhao;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
@@ -15,7 +14,6 @@ using SolvoRa.Application.Dtos.Cultura;
 using SolvoRa.Domain.Entities.Atividade;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using System;
-using SolvoRa.Domain.Entities.Usuario.Enum;
 
 namespace SolvoRa.Application.Services
 {

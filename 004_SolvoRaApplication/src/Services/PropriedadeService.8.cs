@@ -1,7 +1,6 @@
 using SolvoRa.Application.Dtos.Relatorios;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Entities.Security;
 using FluentValidation;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
@@ -10,26 +9,19 @@ using SolvoRa.Application.Dtos.Propriedade;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Application.Requests.Propriedade;
-using SolvoRa.Application.Responses;
-using SolvoRa.Application.Parameters;
 using SolvoRa.Domain.Entities;
 using System.Data;
-using SolvoRa.Application.Extensions;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Microsoft.Data.SqlClient;
 using Mapster;
 using MapsterMapper;
 using Microsoft.AspNetCore.Diagnostics;
-using SolvoRa.Application.Dtos.Atividades.Futura;
 using System.Linq.Expressions;
-using SolvoRa.Application.Dtos.Sincronizacao;
 using System.Text.Json;
 using TaskStatus = SolvoRa.Domain.Enums.CronJobStatus;
 using Newtonsoft.Json.Linq;
 using DocumentFormat.OpenXml.Wordprocessing;
-using SolvoRa.Domain.Enums;
-using SolvoRa.Domain.Entities.Security;
 using SolvoRa.Application.Dtos.RelatorioIR;
 namespace SolvoRa.Application.Services
 {

@@ -1,16 +1,12 @@
 using SolvoRa.Application.Dtos.Propriedade;
 using SolvoRa.Application.Dtos.Talhao;
-using SolvoRa.Application.Extensions;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Application.Notifications;
 using SolvoRa.Application.Requests.Propriedade;
-using SolvoRa.Application.Services.ClienteApi;
 using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Pisicultura;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
-using SolvoRa.Domain.Entities.Projeto;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Talhao;
 using SolvoRa.Domain.Entities.Usuario;

@@ -1,4 +1,3 @@
-using SolvoRa.Application.Extensions;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Application.Dtos.Rateio;
@@ -12,15 +11,11 @@ using SolvoRa.Application.Dtos.TabelasRateio;
 using Microsoft.IdentityModel.Tokens;
 using System.Collections.ObjectModel;
 using SolvoRa.Application.Dtos;
-using SolvoRa.Application.Validators.TabelasRateio.RateioItemValidator;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Talhao;
 using SolvoRa.Domain.Entities.TabelasRateio;
-using SolvoRa.Domain.Enums;
 using System.Collections;
-using SolvoRa.Application.Dtos.Campo;
-using SolvoRa.Application.Dtos.Rateio.Validators;
 
 namespace SolvoRa.Application.Services;
 

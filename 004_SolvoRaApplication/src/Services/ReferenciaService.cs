@@ -1,7 +1,6 @@
 using SolvoRa.Application.Dtos.Referencia;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Application.Utils;
 using SolvoRa.Domain.Entities.Planejamento;
 using Microsoft.EntityFrameworkCore;
 

@@ -1,18 +1,9 @@
-using SolvoRa.Application.Common.Helpers;
-using SolvoRa.Application.Dtos.MasterTable;
 using SolvoRa.Application.Dtos.Relatorios;
-using SolvoRa.Application.Enums.Animal;
-using SolvoRa.Application.Enums.Cobertura.CoberturaNatural;
-using SolvoRa.Application.Extensions;
-using SolvoRa.Application.Extensions.Animal;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Entities.AnaliseLeite;
-using SolvoRa.Domain.Entities.Animal;
 using static SolvoRa.Application.Dtos.Relatorios.GenealogiaDto;
 using static SolvoRa.Application.Dtos.Relatorios.Vet4AgroTouroDto;
 using static SolvoRa.Application.Dtos.Relatorios.ResultadoTesteGestacaoDto;
-using SolvoRa.Domain.Entities.Cobertura;
 using SolvoRa.Domain.Entities.Propriedade;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;

@@ -10,16 +10,11 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using System.Transactions;
 using static System.Runtime.InteropServices.JavaScript.JSType;
-using SolvoRa.Application.CommandHandler;
-using SolvoRa.Application.Dtos.Api;
 using SolvoRa.Application.Dtos.Cultura;
 using SolvoRa.Application.Dtos.Relatorios;
-using SolvoRa.Application.Dtos.Requests.Lancamento;
 using SolvoRa.Application.Interfaces;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Cultura;
-using SolvoRa.Domain.Entities.Lancamento;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Talhao;
 

@@ -1,21 +1,12 @@
 using SolvoRa.Application.Dtos;
 using SolvoRa.Application.Dtos.AgriculturaAnual;
 using SolvoRa.Application.Dtos.Relatorios; // Necessário para usar o BuscaCascataDto
-using SolvoRa.Application.Dtos.Traking;
-using SolvoRa.Application.Dtos.Traking.TrakingDto;
-using SolvoRa.Application.Dtos.Traking.TrakingDto.Graphic;
 using SolvoRa.Application.Interfaces;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Application.Dtos.Undm;
 using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.AgriculturaAnual;
-using SolvoRa.Domain.Entities.Cultura;
 using SolvoRa.Domain.Entities.Talhao; // Necessário para Talhao
-using SolvoRa.Domain.Enums;
-using SolvoRa.Domain.Extensions;
-using SolvoRa.Domain.Interfaces.Repositories;
-using SolvoRa.Domain.Models;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,5 @@
 using SolvoRa.Application.Dtos.Common;
 using SolvoRa.Application.Dtos.Relatorios;
-using SolvoRa.Application.Helpers;
-using SolvoRa.Application.Infraestructure;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Common;

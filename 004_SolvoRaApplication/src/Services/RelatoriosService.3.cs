@@ -1,4 +1,3 @@
-using SolvoRa.Application.Commons;
 using SolvoRa.Application.Dtos.Common;
 using SolvoRa.Application.Dtos.Relatorios;
 using SolvoRa.Application.Interfaces.Repositories;
@@ -6,10 +5,8 @@ using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.AgriculturaAnual;
 using SolvoRa.Domain.Entities.Atividade;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Fazenda;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Talhao;
-using SolvoRa.Domain.Filters;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;

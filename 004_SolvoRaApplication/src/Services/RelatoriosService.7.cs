@@ -1,6 +1,4 @@
 using System.Runtime.CompilerServices;
-using SolvoRa.Application.Dtos.Animais.Cortes.Categoria;
-using SolvoRa.Application.Dtos.AplicacoesAgricolas;
 using SolvoRa.Application.Dtos.Pisicultura;
 using SolvoRa.Application.Dtos.Relatorios;
 using SolvoRa.Application.Interfaces.Repositories;

@@ -1,10 +1,6 @@
-using SolvoRa.Application.Dtos.Animais;
 using SolvoRa.Application.Dtos.Relatorios;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Entities.Animais;
-using SolvoRa.Domain.Entities.Funcionario;
-using SolvoRa.Domain.Entities.MovimentacaoAnimal;
 using SolvoRa.Domain.Entities.Propriedade;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;

@@ -2,18 +2,13 @@ using System.Linq.Expressions;
 using System.Net.NetworkInformation;
 using System.Security.Claims;
 using SolvoRa.Application.Dtos;
-using SolvoRa.Application.Dtos.Mapper;
 using SolvoRa.Application.Dtos.Talhao;
 using SolvoRa.Application.Dtos.TalhaoCultura;
-using SolvoRa.Application.Dtos.TalhaoEstagio;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Application.Utils;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Strategic;
 using SolvoRa.Domain.Entities.Talhao;
 using SolvoRa.Domain.Entities.TabelasRateio;
-using SolvoRa.Domain.Entities.Variedade;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Mapster;
@@ -21,9 +16,7 @@ using SolvoRa.Domain.Entities.Atividade;
 using SolvoRa.Domain.Entities.Planejamento;
 using Microsoft.AspNetCore.Http;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Entities.Usuario.Tecnico;
 using SolvoRa.Domain.Enumerators;
-using SolvoRa.Domain.Options;
 
 namespace SolvoRa.Application.Services;
 

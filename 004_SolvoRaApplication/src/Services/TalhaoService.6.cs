@@ -1,11 +1,7 @@
 using SolvoRa.Application.Dtos;
-using SolvoRa.Application.Dtos.Ativo;
 using SolvoRa.Application.Dtos.Talhao;
-using SolvoRa.Application.Feature.AgrMovimentacaoTalhoes.Queries;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain;
-using SolvoRa.Domain.Entities.Ativo;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Talhao;
 using Mapster;

@@ -1,7 +1,6 @@
 using SolvoRa.Application.Dtos.Talhao;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Entities.Base;
 using SolvoRa.Domain.Entities.Talhao;
 using Microsoft.EntityFrameworkCore;
 using System;

@@ -1,10 +1,8 @@
 using System.Linq.Expressions;
 using SolvoRa.Application.Dtos;
 using SolvoRa.Application.Dtos.Talhao;
-using SolvoRa.Application.Exceptions;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Application.Interfaces.UoW;
 using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.Atividade;
 using SolvoRa.Domain.Entities.Talhao;

@@ -1,15 +1,10 @@
 using SolvoRa.Application.Dtos;
 using SolvoRa.Application.Dtos.RelatorioIR;
 using SolvoRa.Application.Dtos.Visita;
-using SolvoRa.Application.Interfaces.Repositories.Atividades;
-using SolvoRa.Application.Interfaces.Repositories.Visitas;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Constants;
 using SolvoRa.Domain.Entities.Atividade;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Localization;
-using SolvoRa.Domain.Utils;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;

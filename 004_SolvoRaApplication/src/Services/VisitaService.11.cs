@@ -1,4 +1,3 @@
-using SolvoRa.Application.Common.Results;
 using SolvoRa.Application.Dtos.Common;
 using SolvoRa.Application.Dtos.Propriedade;
 using SolvoRa.Application.Dtos.Usuario;
@@ -6,11 +5,8 @@ using SolvoRa.Application.Dtos.Visita;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Distribuidor;
-using SolvoRa.Domain.Entities.Empresa;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Usuario;
-using SolvoRa.Domain.Enums;
 using Mapster;
 using MapsterMapper;
 using Microsoft.AspNetCore.Http;

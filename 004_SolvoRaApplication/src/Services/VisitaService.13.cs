@@ -4,7 +4,6 @@ using SolvoRa.Application.Dtos.Fip;
 using SolvoRa.Application.Dtos.Visita;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Fip;
-using SolvoRa.Domain.Interfaces.Repositories;
 
 using Mapster;
 

@@ -1,13 +1,8 @@
 using System.IO.Compression;
 using SolvoRa.Application.Dtos;
 using SolvoRa.Application.Dtos.Visita;
-using SolvoRa.Application.Interfaces.Repositories.Common;
-using SolvoRa.Application.Interfaces.Repositories.Digitalsmart;
-using SolvoRa.Application.Interfaces.Repositories.Identity;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Digitalsmart;
-using SolvoRa.Domain.Entities.Identity;
 using Mapster;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Configuration;

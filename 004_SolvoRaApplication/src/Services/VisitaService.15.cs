@@ -1,12 +1,7 @@
 using SolvoRa.Application.Dtos.Visita;
-using SolvoRa.Application.Filters;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.DTOs.Report;
 using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Enum;
-using SolvoRa.Domain.Interfaces.Repositories;
-using SolvoRa.Domain.Interfaces.Repositories.Common;
 using Microsoft.EntityFrameworkCore;
 
 namespace SolvoRa.Application.Services

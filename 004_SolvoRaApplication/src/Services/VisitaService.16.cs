@@ -1,15 +1,10 @@
-using SolvoRa.Application.Cache;
 using SolvoRa.Application.Dtos.Common;
-using SolvoRa.Application.Dtos.Produto;
 using SolvoRa.Application.Dtos.RelatorioIR;
 using SolvoRa.Application.Dtos.Visita;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Attributes;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.ImportacaoCTF.ControlePlantas;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Entities.RelatorioIR;
-using SolvoRa.Domain.Interfaces.Repositories;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 

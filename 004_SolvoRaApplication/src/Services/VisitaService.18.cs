@@ -1,15 +1,7 @@
 using System.Globalization;
 using System.Text.RegularExpressions;
-using Application.BrasiliaTime;
-using SolvoRa.Application.Constants;
-using SolvoRa.Application.Dtos.BaseResponses;
-using SolvoRa.Application.Dtos.Common.Pagination;
-using SolvoRa.Application.Dtos.Common.VisitaRateioStatus;
-using SolvoRa.Application.Dtos.DashboardResultados;
 using SolvoRa.Application.Dtos.Visita;
-using SolvoRa.Application.Interfaces.Helpers;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Application.Utils;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.TabelasRateio;

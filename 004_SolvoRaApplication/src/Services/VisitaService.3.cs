@@ -1,5 +1,4 @@
 using System.Data;
-using SolvoRa.Application.Dtos.ItemDetalhe;
 using SolvoRa.Application.Dtos.Visita;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;

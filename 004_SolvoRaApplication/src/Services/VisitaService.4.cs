@@ -2,15 +2,11 @@ using SolvoRa.Application.Dtos.Common;
 using SolvoRa.Application.Dtos.Planejamento;
 using SolvoRa.Application.Dtos.Usuario;
 using SolvoRa.Application.Dtos.Visita;
-using SolvoRa.Application.Interfaces.Cadastros;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Geral;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Usuario;
-using SolvoRa.Domain.Entities.Usuario.Seguranca;
-using SolvoRa.Domain.Services.Repositories;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Identity.UI.Services;
 using Microsoft.AspNetCore.WebUtilities;
@@ -25,7 +21,6 @@ using System.Reflection.Metadata;
 using Mapster;
 using SolvoRa.Domain.Entities.TabelasRateio;
 using System;
-using SolvoRa.Domain.Entities.Usuario.Tours;
 using Microsoft.Data.SqlClient;
 
 

@@ -6,8 +6,6 @@ using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaLeite;
-using SolvoRa.Domain.Shared.Pagination;
-using SolvoRa.Domain.Shared.Query;
 using SolvoRa.Application.Requests.Visita;
 using Mapster;
 using Microsoft.EntityFrameworkCore;

@@ -1,13 +1,9 @@
-using SolvoRa.Application.Constants;
-using SolvoRa.Application.Dtos.Commom;
-using SolvoRa.Application.Dtos.Tecnico;
 using SolvoRa.Application.Dtos.Visita;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.ProdutivoBovinoCorte;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
-using SolvoRa.Domain.Entities.TbEnum;
 using Microsoft.EntityFrameworkCore;
 
 namespace SolvoRa.Application.Services

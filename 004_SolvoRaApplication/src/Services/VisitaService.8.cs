@@ -1,17 +1,12 @@
-using SolvoRa.Application.Dtos.Cadastros;
-using SolvoRa.Application.Dtos.Commom;
 using SolvoRa.Application.Dtos.Visita;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Entities.Colunas;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.ProdutivoBovinoCorte;
-using SolvoRa.Domain.Entities.ProdutivoLeite;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaLeite;
 using System;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Entities.View;
 using SolvoRa.Application.Dtos.Relatorios;
 using Mapster;
 using Microsoft.EntityFrameworkCore;

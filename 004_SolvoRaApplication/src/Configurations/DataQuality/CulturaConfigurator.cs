@@ -1,6 +1,5 @@
 namespace SolvoRa.Application.Configurations.DataQuality;
 
-using Dtos.Cultura;
 using SolvoRa.Domain.Entities.Common;
 using Mapster;
 

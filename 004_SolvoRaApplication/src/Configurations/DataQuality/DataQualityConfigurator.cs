@@ -1,8 +1,6 @@
 namespace SolvoRa.Application.Configurations.DataQuality;
 
 using Mapster;
-using Dtos.DataQuality;
-using Domain.Entities.DataQuality;
 
 /// <summary>
 /// Registers data-quality rule mappings in the global Mapster config. In each DTO-to-entity pair a

@@ -1,6 +1,5 @@
 using SolvoRa.Application.Dtos;
 using SolvoRa.Application.Dtos.Talhao;
-using SolvoRa.Domain.Interfaces.Responses;
 using System.Text.Json.Serialization;
 
 namespace SolvoRa.Application.Dtos.AgriculturaAnual;

@@ -1,6 +1,5 @@
 using System.Text.Json.Serialization;
 using SolvoRa.Application.Dtos.ProdutivoBovinoLeite;
-using SolvoRa.Domain.Entities.Animal;
 
 namespace SolvoRa.Application.Dtos.Animal;
 

@@ -2,6 +2,7 @@ using SolvoRa.Application.Dtos.Usuario;
 using SolvoRa.Application.Dtos.Visita;
 using SolvoRa.Domain.Utilities;
 using Newtonsoft.Json;
+using JsonConverter = Newtonsoft.Json.JsonConverterAttribute;
 using System.Collections.Generic;
 
 namespace SolvoRa.Application.Dtos.Common

@@ -1,4 +1,3 @@
-using SolvoRa.Application.Dtos.Cadeia;
 using SolvoRa.Domain.Enumerators;
 using System.Text.Json.Serialization;
 

@@ -1,6 +1,7 @@
 using SolvoRa.Domain.Enumerators;
 using SolvoRa.Domain.Utilities;
 using Newtonsoft.Json;
+using JsonConverter = Newtonsoft.Json.JsonConverterAttribute;
 
 namespace SolvoRa.Application.Dtos.Fip;
 

@@ -2,6 +2,7 @@ using SolvoRa.Application.Dtos.Common;
 using SolvoRa.Application.Dtos.Indicador;
 using SolvoRa.Domain.Utilities;
 using Newtonsoft.Json;
+using JsonConverter = Newtonsoft.Json.JsonConverterAttribute;
 
 namespace SolvoRa.Application.Dtos.Indicador;
 

@@ -3,6 +3,7 @@ using SolvoRa.Application.Dtos;
 using SolvoRa.Application.Dtos.Ir;
 using SolvoRa.Domain.Utilities;
 using Newtonsoft.Json;
+using JsonConverter = Newtonsoft.Json.JsonConverterAttribute;
 
 namespace SolvoRa.Application.Dtos.Ir;
 

@@ -3,6 +3,7 @@ using SolvoRa.Application.Dtos;
 using SolvoRa.Application.Dtos.Isa;
 using SolvoRa.Domain.Utilities;
 using Newtonsoft.Json;
+using JsonConverter = Newtonsoft.Json.JsonConverterAttribute;
 
 namespace SolvoRa.Application.Dtos.Isa;
 

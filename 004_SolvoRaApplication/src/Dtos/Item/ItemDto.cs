@@ -3,6 +3,7 @@ using SolvoRa.Application.Dtos.Common;
 using SolvoRa.Application.Dtos.Visita;
 using SolvoRa.Domain.Utilities;
 using Newtonsoft.Json;
+using JsonConverter = Newtonsoft.Json.JsonConverterAttribute;
 
 namespace SolvoRa.Application.Dtos.Item;
 

@@ -4,10 +4,8 @@ using SolvoRa.Application.Dtos.Endereco;
 using SolvoRa.Application.Dtos.Pisicultura;
 using SolvoRa.Application.Dtos.ProdutivoBovinoCorte;
 using SolvoRa.Application.Dtos.Propriedade;
-using SolvoRa.Application.Dtos.Rezolve;
 using SolvoRa.Application.Dtos.Talhao;
 using SolvoRa.Application.Dtos.Visita;
-using SolvoRa.Domain.Enums;
 using System.Text.Json.Serialization;
 
 namespace SolvoRa.Application.Dtos.ProdutivoBovinoLeite;

@@ -1,4 +1,3 @@
-using SolvoRa.Application.Dtos.ProdutivoBovinoReproducao;
 using Newtonsoft.Json;
 using System.Text.Json.Serialization;
 

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using JsonConverter = Newtonsoft.Json.JsonConverterAttribute;
 using SolvoRa.Domain.Utilities;
 
 namespace SolvoRa.Application.Dtos.Propriedade

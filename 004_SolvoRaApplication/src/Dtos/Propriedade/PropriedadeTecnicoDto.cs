@@ -2,7 +2,6 @@ using System.Security.Claims;
 using SolvoRa.Application.Dtos.Common;
 using SolvoRa.Application.Dtos.Usuario;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Propriedades;
 using System.Text.Json.Serialization;
 
 namespace SolvoRa.Application.Dtos.Propriedade;

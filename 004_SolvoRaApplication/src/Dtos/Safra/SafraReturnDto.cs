@@ -1,4 +1,3 @@
-using SolvoRa.Application.Abstractions.Dtos;
 using SolvoRa.Application.Dtos.Common;
 using SolvoRa.Application.Dtos.Cultura;
 using SolvoRa.Application.Dtos.Endereco;

@@ -1,6 +1,5 @@
 using SolvoRa.Application.Dtos.Rateio;
 using SolvoRa.Application.Requests;
-using SolvoRa.Domain.Entities.Visita;
 using System.Text.Json.Serialization;
 
 namespace SolvoRa.Application.Dtos.Visita;

@@ -2,6 +2,8 @@ using SolvoRa.Application.Dtos.Item;
 using SolvoRa.Application.Dtos.Propriedade;
 using SolvoRa.Domain.Utilities;
 using Newtonsoft.Json;
+using JsonConverter = Newtonsoft.Json.JsonConverterAttribute;
+using JsonIgnore = Newtonsoft.Json.JsonIgnoreAttribute;
 using System;
 
 namespace SolvoRa.Application.Dtos.Visita

@@ -1,6 +1,5 @@
 using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Organizacao;
 using SolvoRa.Domain.Entities.Propriedade;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;

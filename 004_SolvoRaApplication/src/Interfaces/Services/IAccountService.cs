@@ -1,6 +1,5 @@
 using SolvoRa.Application.Requests.Autenticacao;
 using SolvoRa.Application.Results.Autenticacao;
-using SolvoRa.Domain.Entities.Autenticacao;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Identity;
 using System;

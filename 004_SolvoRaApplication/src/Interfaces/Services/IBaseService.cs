@@ -1,17 +1,7 @@
 using System.Security.Claims;
-using SolvoRa.Application.Dtos.Financeiro.Despesa;
-using SolvoRa.Application.Dtos.Financeiro.Manual;
-using SolvoRa.Application.Dtos.Investimento.Compra;
-using SolvoRa.Application.Dtos.Investimento.Venda;
-using SolvoRa.Application.Dtos.MaoDeObra;
-using SolvoRa.Application.Dtos.MaoDeObra.AtividadeFuncionario;
-using SolvoRa.Application.Dtos.MaoDeObra.Funcionario;
 using SolvoRa.Application.Dtos.Olericultura;
 using SolvoRa.Application.Dtos.Visita;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Financeiro;
-using SolvoRa.Domain.Entities.MaoDeObra;
-using SolvoRa.Domain.Interfaces;
 using Microsoft.AspNetCore.Http;
 
 namespace SolvoRa.Application.Interfaces.Services;

@@ -1,6 +1,5 @@
 using SolvoRa.Application.Dtos.Meta;
 using SolvoRa.Application.Dtos.Planejamento;
-using SolvoRa.Application.Dtos.Planejamentos;
 using SolvoRa.Application.Requests.Meta;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using SolvoRa.Application.Dtos.MovimentacaoTalhao;
 using SolvoRa.Application.Dtos.Propriedade;
 using SolvoRa.Application.Requests.Talhao;
-using SolvoRa.Application.Requests.TalhaoRequest;
 
 namespace SolvoRa.Application.Interfaces.Services;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using SolvoRa.Application.Dtos.Olericultura;
-using SolvoRa.Application.Requests.Olericultura;
 
 namespace SolvoRa.Application.Interfaces.Services;
 

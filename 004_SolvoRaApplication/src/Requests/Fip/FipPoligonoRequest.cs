@@ -1,6 +1,5 @@
 #nullable disable
 
-using SolvoRa.Domain.Constants;
 using Microsoft.AspNetCore.Http;
 using System.Text.Json.Serialization;
 

@@ -2,8 +2,6 @@ using SolvoRa.Application.Dtos.Propriedade;
 using SolvoRa.Application.Dtos.Talhao;
 using System.Text.Json.Serialization;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Culturas;
-using SolvoRa.Domain.Entities.Pisciculturas;
 using SolvoRa.Domain.Entities.Usuario;
 
 namespace SolvoRa.Application.Requests.Propriedade;

@@ -1,4 +1,3 @@
-using SolvoRa.Domain.Models;
 using SolvoRa.Domain.Utilities;
 using SolvoRa.Application.Dtos.Common;
 using SolvoRa.Application.Dtos.Propriedade;

@@ -1,6 +1,4 @@
-using SolvoRa.Application.Dtos.Auth;
 using SolvoRa.Application.Dtos.Synchronization;
-using SolvoRa.Application.Responses.Synchronization;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;

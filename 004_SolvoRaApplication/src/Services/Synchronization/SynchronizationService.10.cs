@@ -3,7 +3,6 @@ using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Fip;
 using SolvoRa.Domain.Entities.Propriedade;
-using SolvoRa.Domain.Entities.Sincronizacao;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.EntityFrameworkCore;
 using SolvoRa.Application.Hubs;

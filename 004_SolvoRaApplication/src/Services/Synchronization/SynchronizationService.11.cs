@@ -1,26 +1,18 @@
-using SolvoRa.Application.Dtos.Result;
 using SolvoRa.Application.Dtos.Synchronization;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Entities.Entrepreneur;
 using SolvoRa.Domain.Entities.Fip;
 using SolvoRa.Domain.Entities.Fruticultura;
-using SolvoRa.Domain.Entities.Papa;
 using SolvoRa.Domain.Entities.Produtos;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Talhao;
-using SolvoRa.Domain.Entities.Users;
-using SolvoRa.Domain.Entities.Soja;
 using Mapster;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using System.IO.Compression;
-using SolvoRa.Application.Interfaces.Context;
-using SolvoRa.Application.Wrappers;
-using SolvoRa.Application.Enums;
 
 namespace SolvoRa.Application.Services.Synchronization;
 

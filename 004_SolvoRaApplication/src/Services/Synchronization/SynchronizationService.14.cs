@@ -4,7 +4,6 @@ using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Domain.Entities.Fruticultura;
 using SolvoRa.Domain.Entities.Talhao;
 using SolvoRa.Domain.Entities;
-using SolvoRa.Application.Exceptions;
 using Mapster;
 using Microsoft.AspNetCore.SignalR;
 using SolvoRa.Domain.Entities.Common;

@@ -1,7 +1,6 @@
 using SolvoRa.Application.Dtos.Synchronization;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Application.Utilities;
 using SolvoRa.Domain.Entities.Fruticultura;
 using Mapster;
 using Microsoft.AspNetCore.SignalR;

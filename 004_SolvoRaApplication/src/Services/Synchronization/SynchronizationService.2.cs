@@ -1,12 +1,6 @@
 using System.IO.Compression;
 using System.Net.NetworkInformation;
-using SolvoRa.Application.Constants;
-using SolvoRa.Application.Dtos.Identity;
-using SolvoRa.Application.Dtos.Logs;
-using SolvoRa.Application.Dtos.Shared;
 using SolvoRa.Application.Dtos.Synchronization;
-using SolvoRa.Application.Extensions;
-using SolvoRa.Application.Helpers;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
@@ -17,8 +11,6 @@ using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using LogType = SolvoRa.Application.Enums.LogType;
 using Microsoft.Extensions.Configuration;
-using SolvoRa.Application.Dtos.Log;
-using SolvoRa.Application.IdentityHandlers.ApiManager;
 using System.Collections.Concurrent;
 
 namespace SolvoRa.Application.Services.Synchronization;

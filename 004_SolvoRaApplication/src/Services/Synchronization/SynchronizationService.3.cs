@@ -3,8 +3,6 @@ using SolvoRa.Application.Dtos.Synchronization;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Atividade;
 using SolvoRa.Domain.Entities.CentralMensagens;
-using SolvoRa.Domain.Entities.LogsSincronizados;
-using SolvoRa.Domain.Entities.Msp;
 using SolvoRa.Application.Interfaces.Repositories;
 using Mapster;
 using Microsoft.AspNetCore.SignalR;
@@ -16,7 +14,6 @@ using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.Net.Http.Headers;
-using SolvoRa.Application.Dtos.Synchronization.Base;
 
 namespace SolvoRa.Application.Services.Synchronization;
 

@@ -3,7 +3,6 @@ using SolvoRa.Application.Dtos.Synchronization;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Entities.Membership;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;
 using SolvoRa.Domain.Entities.Propriedade;

@@ -1,5 +1,4 @@
 using SolvoRa.Application.Dtos.Synchronization;
-using SolvoRa.Application.Helpers;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;

@@ -1,10 +1,8 @@
-using SolvoRa.Application.Dtos.Atividade.OvinoCaprinoculturaLeite;
 using SolvoRa.Application.Dtos.Synchronization;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaLeite;
-using SolvoRa.Domain.Interfaces.Services.Api_logs;
 using Mapster;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.Data.SqlClient;

@@ -1,4 +1,3 @@
-using SolvoRa.Application.Interfaces.DataBase;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Application.Dtos.Synchronization;

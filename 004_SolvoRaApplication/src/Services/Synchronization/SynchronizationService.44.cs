@@ -3,13 +3,10 @@ using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.EntityFrameworkCore;
 using SolvoRa.Application.Dtos.Common;
-using SolvoRa.Application.Dtos.Notice;
 using SolvoRa.Application.Dtos.Synchronization;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Application.Interfaces.Services.AWSCognito;
 using SolvoRa.Domain.Entities.CentralMensagens;
-using SolvoRa.Application.Utils;
 using System.IO.Compression;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Application.Dtos.Propriedade;
@@ -19,16 +16,6 @@ using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Application.Dtos.Usuario;
 using SolvoRa.Domain.Entities.Atividade;
-using SolvoRa.Application.Dtos.Pessoa;
-using SolvoRa.Application.Dtos.File;
-using SolvoRa.Domain.Entities.AnexoModulo;
-using SolvoRa.Application.Dtos.Anotacao;
-using SolvoRa.Domain.Entities.Anotacao;
-using SolvoRa.Application.Dtos.ConfigExportacao;
-using SolvoRa.Domain.Entities.ConfigExportacao;
-using SolvoRa.Domain.Entities.Exportacao;
-using SolvoRa.Application.Dtos.Merge;
-using SolvoRa.Application.Dtos.Equipamento;
 
 namespace SolvoRa.Application.Services.Synchronization
 {

@@ -4,7 +4,6 @@ using Microsoft.EntityFrameworkCore;
 using SolvoRa.Domain.Resources;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Utilities;
-using SolvoRa.Domain.Exceptions;
 using SolvoRa.Application.Dtos.Common;
 using SolvoRa.Application.Dtos.Usuario;
 using SolvoRa.Application.Dtos.Synchronization;

@@ -1,6 +1,4 @@
-using SolvoRa.Application.Common;
 using SolvoRa.Application.Dtos.Usuario;
-using SolvoRa.Application.Extensions;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;

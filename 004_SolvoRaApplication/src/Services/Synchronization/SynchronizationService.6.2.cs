@@ -2,7 +2,6 @@ using SolvoRa.Application.Dtos.Synchronization;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Entities.Arquivo;
 using SolvoRa.Domain.Entities.Fruticultura;
 using SolvoRa.Domain.Entities.ProdutivoCafeicultura;
 using SolvoRa.Domain.Entities.Talhao;

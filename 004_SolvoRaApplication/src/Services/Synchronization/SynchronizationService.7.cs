@@ -1,5 +1,4 @@
 using System.IO.Compression;
-using SolvoRa.Application.Dtos.SignalR;
 using SolvoRa.Application.Dtos.Synchronization;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
@@ -7,7 +6,6 @@ using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Endereco;
 using SolvoRa.Domain.Entities.Usuario;
-using SolvoRa.Domain.Entities.Vocacionais;
 using Mapster;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.EntityFrameworkCore;

@@ -1,5 +1,4 @@
 using SolvoRa.Application.Dtos.Synchronization;
-using SolvoRa.Application.Interfaces.Persistence.Repositories;
 using SolvoRa.Domain.Entities.DataQuality;
 using SolvoRa.Domain.Entities.Endereco;
 using SolvoRa.Domain.Entities.Fip;

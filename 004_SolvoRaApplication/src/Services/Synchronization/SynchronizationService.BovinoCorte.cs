@@ -1,13 +1,5 @@
-using SolvoRa.Domain.Enumerables;
-using SolvoRa.Domain.Extension;
-using SolvoRa.Domain.Utils;
 using SolvoRa.Application.Dtos.Synchronization;
-using SolvoRa.Application.Extensions;
-using SolvoRa.Application.Schemas.EF;
-using SolvoRa.Application.SchemasSqlite.EF;
-using SolvoRa.Domain.Base;
 using SolvoRa.Domain.Entities;
-using SolvoRa.Domain.Entities.DefinicoesBase;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;

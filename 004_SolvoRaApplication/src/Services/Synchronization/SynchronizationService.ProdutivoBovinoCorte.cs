@@ -1,4 +1,3 @@
-using SolvoRa.Application.Common.Extensions;
 using SolvoRa.Application.Dtos.Synchronization;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Domain.Entities.ProdutivoBovinoCorte;

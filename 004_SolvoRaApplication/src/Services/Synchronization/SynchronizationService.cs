@@ -2,7 +2,6 @@ using SolvoRa.Application.Dtos.Ir;
 using SolvoRa.Application.Dtos.Rateio;
 using SolvoRa.Application.Dtos.Usuario;
 using SolvoRa.Application.Dtos.Visita;
-using SolvoRa.Application.Extensions.Sincronizacao;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Application.Hubs;

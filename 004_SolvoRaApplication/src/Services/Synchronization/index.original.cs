@@ -2,15 +2,8 @@ using SolvoRa.Application.Dtos.Synchronization;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using SolvoRa.Domain.Entities.CAP;
-using SolvoRa.Domain.Entities.CiclosInducao;
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.LogOperacoes;
-using SolvoRa.Domain.Entities.LogProcessamentoAsync;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
-using SolvoRa.Domain.Entities.ProdutivoOvinoCaprino;
-using SolvoRa.Domain.ValueObjects;
-using SolvoRa.Infra.Utils;
 using Mapster;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.EntityFrameworkCore;
@@ -22,8 +15,6 @@ using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 using Exception = System.Exception;
 using Microsoft.Data.SqlClient;
-using SolvoRa.Domain.Entities.Chegada;
-using SolvoRa.Domain.Entities.Arquitetura;
 
 namespace SolvoRa.Application.Services.Synchronization;
 

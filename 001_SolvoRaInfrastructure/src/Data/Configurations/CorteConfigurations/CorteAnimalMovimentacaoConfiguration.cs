@@ -1,4 +1,3 @@
-using SolvoRa.Domain.Entities.CTePrcConhEntities;
 using SolvoRa.Domain.Entities.ProdutivoBovinoCorte;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;

@@ -1,4 +1,3 @@
-using SolvoRa.Domain.Entities.CTePrcConhEntities;
 using SolvoRa.Domain.Entities.DataQuality;
 using SolvoRa.Domain.Entities.Endereco;
 using Microsoft.EntityFrameworkCore;

@@ -1,4 +1,3 @@
-using SolvoRa.Domain.Constants;
 using SolvoRa.Domain.Entities.Fip;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;

@@ -1,4 +1,3 @@
-using SolvoRa.Domain.Entities.Identity;
 using SolvoRa.Domain.Entities.Isa;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;

@@ -1,5 +1,4 @@
 using SolvoRa.Domain.Entities.Common;
-using SolvoRa.Domain.Entities.Identity;
 using SolvoRa.Domain.Entities.Isa;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;

@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using SolvoRa.Domain.Entities.Olericultura;
-using EntityFramework.Configuration;
 
 namespace SolvoRa.Infrastructure.Data.Configurations.OleConfigurations;
 

@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;
-using EntityFramework.Configuration;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Propriedade;
 

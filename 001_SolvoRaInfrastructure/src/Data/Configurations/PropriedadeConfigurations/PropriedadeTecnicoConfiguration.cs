@@ -3,7 +3,6 @@ using SolvoRa.Domain.Entities.Atividade;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Propriedade;
 using SolvoRa.Domain.Entities.Usuario;
-using SolvoRa.Infrastructure.Common;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
