@@ -4,10 +4,10 @@ namespace SolvoRa.WebAPI.Responses;
 
 internal class AuthenticationInvalidResponse
 {
-    public AuthenticationInvalidResponse(string error, string errorDescription)
+    public AuthenticationInvalidResponse(string error, string error_description)
     {
         Error = error;
-        ErrorDescription = errorDescription;
+        ErrorDescription = error_description;
     }
 
     public string Error { get; private set; }

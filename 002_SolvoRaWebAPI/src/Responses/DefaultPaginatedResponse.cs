@@ -12,6 +12,11 @@ internal class DefaultPaginatedResponse : DefaultResponse
     {
     }
 
+    public DefaultPaginatedResponse(Response? response = null, object? result = null, object? results = null, object? do_object = null)
+        : base(response, result ?? results, do_object)
+    {
+    }
+
     [JsonPropertyName("total_itens")]
     public int TotalItens { get; private set; }
 

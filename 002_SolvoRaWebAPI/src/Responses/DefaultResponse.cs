@@ -23,6 +23,13 @@ internal class DefaultResponse
         Response = response;
     }
 
+    public DefaultResponse(Response? response = null, object? result = null, object? do_object = null)
+    {
+        Data = result ?? do_object;
+        Success = true;
+        Response = response;
+    }
+
     [JsonPropertyName("exception")]
     public object? Exception { get; private set; }
 

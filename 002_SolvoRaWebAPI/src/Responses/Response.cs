@@ -12,6 +12,17 @@ internal class Response
         Message = message;
     }
 
+    public Response(int? code = null, string? message = null, int? status = null)
+    {
+        Code = code ?? status;
+        Message = message;
+    }
+
+    public Response(int? type, string title, object[] notifications)
+        : this(type, title, notifications, null)
+    {
+    }
+
     public Response(int? code, string message, object[] validationMessages, object? exception = null)
     {
         Code = code;
@@ -24,7 +35,7 @@ internal class Response
     public int? Code { get; private set; }
 
     [JsonPropertyName("Message")]
-    public string Message { get; private set; }
+    public string Message { get; init; }
 
     [JsonPropertyName("Exception")]
     public object? Exception { get; private set; }
