@@ -1,0 +1,34 @@
+using System.Net.Http.Headers;
+using System.Net.Http.Json;
+using System.Text.Json;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.Testing;
+
+namespace SolvoRa.Api.Tests;
+
+/// <summary>
+/// The program as Program.cs builds it, on the SQLite stand-in, each factory with its own folder of
+/// tenant databases.
+/// </summary>
+public class ApiFactory : WebApplicationFactory<Program>
+{
+    private readonly string _dir = Directory.CreateTempSubdirectory("solvora-tests").FullName;
+
+    protected override void ConfigureWebHost(IWebHostBuilder builder)
+    {
+        builder.UseSetting("DatabaseProvider", "Sqlite");
+        builder.UseSetting("ConnectionStrings:DatabaseConnection", $"Data Source={Path.Combine(_dir, "{my_DB!N@m#}.db")}");
+    }
+
+    /// <summary>Logs in through POST /account/authentication with Test set; a client that sends the token.</summary>
+    public async Task<HttpClient> LoginAsync(string username = "tecnico", string password = "Senha@123")
+    {
+        var client = CreateClient();
+        var answer = await client.PostAsJsonAsync("/account/authentication", new { Test = true, Username = username, Password = password });
+        answer.EnsureSuccessStatusCode();
+        using var json = JsonDocument.Parse(await answer.Content.ReadAsStringAsync());
+        var token = json.RootElement.GetProperty("data").GetProperty("token").GetString();
+        client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+        return client;
+    }
+}
