@@ -18,7 +18,7 @@ internal abstract class Element
     /// <summary>The pieces to draw on successive pages, each fitting the height where it can.</summary>
     public virtual List<Element> Split(Ctx c, double width, double height) => [this];
 
-    protected static XColor Color(string hex) => XColor.FromArgb(
+    protected static XColor ToColor(string hex) => XColor.FromArgb(
         Convert.ToInt32(hex.Substring(1, 2), 16), Convert.ToInt32(hex.Substring(3, 2), 16), Convert.ToInt32(hex.Substring(5, 2), 16));
 }
 
@@ -67,7 +67,7 @@ internal sealed class Background : Wrapper
 
     public override void Draw(Ctx c, XRect r)
     {
-        c.G.DrawRectangle(new XSolidBrush(Color(this.Color)), r);
+        c.G.DrawRectangle(new XSolidBrush(ToColor(Color)), r);
         In.Draw(c, r);
     }
 }
@@ -79,7 +79,7 @@ internal sealed class Border : Wrapper
 
     public override void Draw(Ctx c, XRect r)
     {
-        var brush = new XSolidBrush(Color(this.Color));
+        var brush = new XSolidBrush(ToColor(Color));
         if (Top > 0) c.G.DrawRectangle(brush, new XRect(r.X, r.Y, r.Width, Top));
         if (Bottom > 0) c.G.DrawRectangle(brush, new XRect(r.X, r.Bottom - Bottom, r.Width, Bottom));
         In.Draw(c, r);
