@@ -12,19 +12,8 @@ using Microsoft.Extensions.Configuration;
 
 namespace SolvoRa.Application.Services.Synchronization
 {
-    internal class SynchronizationService : ISynchronizationService
+    internal partial class SynchronizationService : ISynchronizationService
     {
-        private readonly IRepository<Atividade> _atividadeRepository;
-        private readonly IRepository<Grupo> _grupoRepository;
-        private readonly IRepository<GrupoProdutos> _grupoProdutosRepository;
-        private readonly IRepository<GrupoRecomendacaoAtividade> _grupoRecomendacaoAtividadeRepository;
-        private readonly IRepository<GrupoRecomendacao> _grupoRecomendacaoRepository;
-        private readonly IRepository<IndicadorConfig> _indicadorConfigRepository;
-        private readonly IRepository<Indicador> _indicadorRepository;
-        private readonly IRepository<Item> _itemRepository;
-        private readonly IRepository<SubGrupo> _subGrupoRepository;
-        private DateTime _dataSyncronization;
-        private readonly IHubContext<SignalRHub, ISignalRHub> _hubContext;
 
         private async Task GrupoProdutos(ResultSynchronizationDto resultSynchronization, InfoProgressSync infoProgressSync, InfoSynchronizationDictionary infoSynchronizationDictionary, StreamWriter twLog)
         {

@@ -9,7 +9,6 @@ using Mapster;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
-using LogType = SolvoRa.Application.Enums.LogType;
 using Microsoft.Extensions.Configuration;
 using System.Collections.Concurrent;
 

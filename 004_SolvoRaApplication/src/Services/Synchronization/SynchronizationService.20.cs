@@ -19,13 +19,4 @@ internal partial class SynchronizationService : Interfaces.Services.ISynchroniza
     /// </summary>
     private readonly IRepository<Domain.Entities.Propriedade.Propriedade> _propriedadeRepository;
   
-    /// <summary>
-    /// A single timestamp for the whole run, stamped as DatSincronizacao on every inserted or
-    /// updated record.
-    /// </summary>
-    private DateTime _dataSyncronization;
-    /// <summary>
-    /// Progress is broadcast to all connected clients.
-    /// </summary>
-    private readonly IHubContext<SignalRHub, ISignalRHub> _hubContext;
 }

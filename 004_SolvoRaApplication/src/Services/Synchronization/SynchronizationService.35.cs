@@ -10,8 +10,6 @@ using SolvoRa.Application.Dtos;
 using SolvoRa.Application.Hubs;
 using Mapster;
 using Microsoft.Data.SqlClient;
-using Branch = SolvoRa.Domain.Entities.Local.Branch;
-using MixOvinoCaprinocultura = SolvoRa.Domain.Entities.ProdutivoOvinoCaprinocultura.MixOvinoCaprinocultura;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;
 
 namespace SolvoRa.Application.Services.Synchronization;

@@ -28,11 +28,8 @@ internal partial class SynchronizationService : ISynchronizationService
     private readonly IRepository<OvLeiteAnimal> _ovLeiteAnimalRepository;
     private readonly IRepository<OvLeiteCobertura> _ovLeiteCoberturaRepository;
 
-    private readonly IRepository<Propriedade> _propriedadeRepository;
     private readonly IRepository<Visita> _visitaRepository;
-    private DateTime _dataSyncronization;
 
-    private readonly IHubContext<SignalRHub, ISignalRHub> _hubContext;
 
     /// <summary>
     /// Imports the meat herd value rows. It sends progress to every connected client before and

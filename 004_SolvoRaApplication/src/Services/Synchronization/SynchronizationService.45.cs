@@ -21,7 +21,6 @@ using Mapster;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Identity;
 using Newtonsoft.Json;
-using Settings = SolvoRa.Domain.Constants.Settings;
 using System.IO.Compression;
 
 namespace SolvoRa.Application.Services.Synchronization;

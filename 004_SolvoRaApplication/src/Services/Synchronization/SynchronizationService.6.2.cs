@@ -24,15 +24,5 @@ namespace SolvoRa.Application.Services.Synchronization
         private readonly IRepository<FrutTipoPoda> _frutTipoPodaRepository;
         private readonly IRepository<Domain.Entities.Talhao.Talhao> _talhaoRepository;
         private readonly IRepository<TipoIrrigacao> _tipoIrrigacaoRepository;
-        /// <summary>
-        /// One timestamp that stamps DatSincronizacao on every row in a run; it must be set before
-        /// any import method runs.
-        /// </summary>
-        private DateTime _dataSyncronization;
-        /// <summary>
-        /// Typed hub context; GetProgressSync and GetProgressItensSync are the client methods
-        /// defined by ISignalRHub.
-        /// </summary>
-        private readonly IHubContext<SignalRHub, ISignalRHub> _hubContext;
     }
 }

@@ -10,18 +10,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace SolvoRa.Application.Services.Synchronization
 {
-    internal class SynchronizationService : ISynchronizationService
+    internal partial class SynchronizationService : ISynchronizationService
     {
-        private readonly IRepository<Domain.Entities.Atividade.Atividade> _atividadeRepository; 
-        private readonly IRepository<UnidadeMedida> _unidadeMedidaRepository; 
-        private readonly IRepository<VersaoConfig> _versaoConfigRepository; 
-        private readonly IRepository<Domain.Entities.DataQuality.DqParamRegra> _dqParamRegraRepository; 
-        private readonly IRepository<Domain.Entities.DataQuality.DqParamRegraVinc> _dqParamRegraVincRepository; 
-        private readonly IRepository<Domain.Entities.DataQuality.DqRegraAtividade> _dqRegraAtividadeRepository; 
-        private readonly IRepository<Domain.Entities.DataQuality.DqRegra> _dqRegraRepository; 
-        private DateTime _dataSyncronization;
-        private readonly IHubContext<SignalRHub, ISignalRHub> _hubContext;
-        private readonly IRepository<Domain.Entities.Endereco.Regional> _regionalRepository; 
     /// <summary>
     /// Upserts units of measure by RowId, then pushes the running totals to all connected clients.
     /// twLog is not written here.

@@ -92,149 +92,273 @@ internal partial class SynchronizationService : ISynchronizationService
             {
 
              // Steps run one after another and each is wrapped by SalvarComTratamentoAsync. Order
-             // matters for foreign keys: Seed and user changes come first, parents are upserted
-             // before children, and each upsert is paired with its delete. Moving a step ahead of
+             // matters for foreign keys: Seed comes first, then parents are upserted before
+             // children (the reverse of the ResultSynchronizationDto list order). Moving a step ahead of
              // the rows it references can raise SQL error 547 and roll back everything.
              await SalvarComTratamentoAsync(() => Seed());
-             await SalvarComTratamentoAsync(() => SynchronizeUsuario(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeEditUsuario(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteUsuario(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeChangeStatusUsuario(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUsuarioAlterarSenha(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUsuarioChangeConfigUsuario(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUsuarioResetPassword(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeEfetivarDescarte(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUploadArquivoBovinos(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeSendGruposCompletoPMBOK(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeEditSendGruposCompletoPMBOK(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeSaveFeedback(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeCiclo(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertTratamento(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertZH(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertLote(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertProdutoMedicamentoVacina(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertZhUsuario(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertTipoRegrasAlerta(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertUnidadeMedida(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteZh(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteUnidadeMedida(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteProdutoMedicamentoVacina(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteLote(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteZhUsuario(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteTratamentos(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteTipoRegraAlerta(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeRenovarDescarte(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeRenovarEtapaCriado(resultSynchronization));
-
-             // Location
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertMapaCroqui(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertAlertas(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertSituacaoBovino(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteMapaCroqui(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteMapa(resultSynchronization));
-
-             //CAP
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertTipoArvore(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteTipoArvore(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertDiametroCobertura(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteDiametroCobertura(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertEspecie(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteEspecie(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCAP(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCAP(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertIntervencao(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteIntervencao(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCAPImages(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCAPImages(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCAPNotificacoes(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCAPNotificacoes(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCAPSincronizacao(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCAPSincronizacao(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertIndividuoCAP(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteIndividuoCAP(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCampanha(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCampanha(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCampanhaMapa(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCampanhaMapa(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCampanhaIndividuo(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCampanhaIndividuo(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCampanhaMapaCroqui(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCampanhaMapaCroqui(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCampanhaIntervencao(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCampanhaIntervencao(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteAssociacaoCampanha(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCAPFeedback(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCAPFeedback(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertAssociacaoCAPCampanha(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteAssociacaoCAPCampanha(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertCAPFeedbackPergunta(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteCAPFeedbackPergunta(resultSynchronization));
-
-             // Chegada + Nati
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertChegada(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteChegada(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertComparativoCards(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteComparativoCards(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertChegadaRelatorioVerificacao(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteChegadaRelatorioVerificacao(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertChegadaLote(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteChegadaLote(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertNati(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteNati(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertNatiMapas(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteNatiMapas(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertNatiLote(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteNatiLote(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertNatiOcorrencia(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteNatiOcorrencia(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertComprasLoteNati(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteComprasLoteNati(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertSASA(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteSASA(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpSertTransportadorChegada(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteTransportadorChegada(resultSynchronization));
-
-            // bestiario
-            await SalvarComTratamentoAsync(() => SynchronizeUpsertBestiarioFazenda(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeDeleteBestiarioFazenda(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeUpsertBestiarioLote(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeDeleteBestiarioLote(resultSynchronization));
-
-            // paddock
-            await SalvarComTratamentoAsync(() => SynchronizeUpSertPaddock(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeDeletePaddock(resultSynchronization));
-
-            //associa paddock ao croquis
-            await SalvarComTratamentoAsync(() => SynchronizeUpSertCroquiPaddock(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeDeleteCroquiPaddock(resultSynchronization));
-
-            //georreferenciamento
-            await SalvarComTratamentoAsync(() => SynchronizeUpsertGeorreferenciamento(resultSynchronization));
-            
-            //da baixa bestiario
-            await SalvarComTratamentoAsync(() => SynchronizeDeliveryStockDatasFromBestiario(resultSynchronization));
-            
-            //insumos fazenda
-            await SalvarComTratamentoAsync(() => SynchronizeStockProductsBatches(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeStockProductsArmazem(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeMovStockProducts(resultSynchronization));
-
-             // Upsert das Vacinas
-             await SalvarComTratamentoAsync(() => UpsertRegistroVacina(resultSynchronization));
-             await SalvarComTratamentoAsync(() => UpsertResultado(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeUpsertDosePerdida(resultSynchronization));
-             await SalvarComTratamentoAsync(() => SynchronizeDeleteDosePerdida(resultSynchronization));
-
-            // Ciclo Insercao
-
-            await SalvarComTratamentoAsync(() => SynchronizeUpSertCicloInsercao(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeDeleteCicloInsercao(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeUpSertBasesCicloInsercao(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeDeleteBasesCicloInsercao(resultSynchronization));
-
-            // Pesagem em Campo
-            await SalvarComTratamentoAsync(() => SynchronizeUpSertPesagemCampo(resultSynchronization));
-            await SalvarComTratamentoAsync(() => SynchronizeDeletePesagemCampo(resultSynchronization));
+             await SalvarComTratamentoAsync(() => UnidadeFederacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Municipio(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => EstadoCivil(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Usuario(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => VersaoConfig(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Atividade(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Cultura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Safra(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => AtividadeCultura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => EstagioTalhao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoIrrigacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => GrupoProdutos(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PrincipioAtivo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Produto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Raca(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Categoria(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoTelefone(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoEndereco(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoFuncao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Empresa(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Endereco(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Telefone(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => UsuarioCategoria(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => UnidadeMedida(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Indicador(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Conversao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoCampo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoColuna(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Grupo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => SubGrupo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Coluna(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Item(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => ItemDetalhe(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => IndicadorConfig(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Propriedade(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Projeto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => ProjetoAtividade(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PropriedadeUsuario(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PropriedadeAtividade(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PropriedadeProjeto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PropriedadeTecnico(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PropriedadeCulturaSecundaria(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => AtividadeSubGrupo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => AtividadeItem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => AnaliseConsistencia(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => VisitaCalendario(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => SituacaoRelVisita(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => SituacaoVisita(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Visita(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => VisitaColuna(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => VisitaIndicadorProducaoRenda(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => VisitaIndicadorLeite(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => VisitaObservacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => GrupoRecomendacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => GrupoRecomendacaoAtividade(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => RelVisSituacaoRecomendacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => RelVisitaRecomendacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => RelVisitaIndicador(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoForrageira(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Ir(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => IrColuna(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => IrObservacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PropriedadeArea(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => HisPropriedadeArea(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Talhao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => HisTalhao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoMovimentacaoTalhao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MovimentacaoTalhao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MovimentacaoTalhaoStatus(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MovimentacaoTalhaoItem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TalhaoCultura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MotivoDesativacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MotivoDesativacaoTalhao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => SituacaoPlanejamento(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Planejamento(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PlanejamentoJustificativa(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoFatorSwot(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => AtividadeIndicador(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoAcao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => AnaliseSwot(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PlanejamentoHis(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Meta(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MetaHis(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Acao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => AcaoHis(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => AnaliseSwotHis(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PlanoAcaoStatus(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PlanoAcao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FormacaoAcademica(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Escolaridade(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipGrupoRecomendacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipSubGrupoRecomendacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipClassificacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipEstrategia(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipArea(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipAreaEstrategia(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipStatusRecomendacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipRecomendacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipPoligono(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipHisPoligono(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipTipoAtividade(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FipAtividadeRealizada(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Rateio(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => RateioItem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => RateioItemOnline(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => RateioItemObservacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoUso(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoOperacaoMovimentacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoMovimentacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => LoteProducao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Especie(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CategoriaAnimal(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => ValoresAnimais(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => HisValoresAnimais(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Animal(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Semen(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => SituacaoCobertura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Cobertura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Parto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Tanque(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => ControleLeiteiro(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => AnaliseLeite(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Cmt(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Secagem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoEventoSanitario(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => EventoSanitario(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Pesagem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MotivoMovimentacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MovimentacaoAnimal(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MovimentacaoAnimalMotivo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MotivoAborto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Aborto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => MotivosAborto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoColheita(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoCafe(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoPoda(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => TipoPosColheita(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CafeProcessamento(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CafeSecagem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OperacaoAdubacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FinalidadePoda(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => AdubacaoCorrecaoSolo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => ErvaDaninha(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PragaDoenca(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Irrigacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Poda(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Colheita(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PosColheita(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Producao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Rendimento(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => ControlePluviometrico(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Comercializacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutPraga(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutFinalidadePoda(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutTipoPoda(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutInsumo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutProcesso(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutMetodo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutOperacaoAdubacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutAdubacaoCorrecaoSolo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutColheitaProducao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutControlePraga(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutErvaDaninha(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutPoda(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutPosColheita(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutIrrigacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutInsumoPosColheita(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutProcessoPosColheita(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutMetodoControlePraga(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutFinalidadeFrutPoda(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => FrutControlePluviometrico(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteAnimalCategoria(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteTipoManejo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteFase(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteTipoMovimento(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteAnimalServico(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteLote(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteAnimalMovimentacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteEstacaoMonta(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteCobertura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteDesmame(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteManejo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CortePesagem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteTransferencia(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteTipoMovimentacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteMotivoMovimentacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteMovAnimalServico(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteMovAnimalServicoMotivo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => VisitaIndicadorCorte(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteValoresAnimais(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CorteHisValoresAnimais(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteAnimalCategoria(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteTipoManejo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteTipoCobertura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteFase(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteTipoMovimento(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteAnimalServico(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteLote(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteAnimalMovimentacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteEstacaoMonta(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteCobertura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteDesmame(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteManejo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCortePesagem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteTransferencia(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => VisitaIndicadorOvCorte(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteValoresAnimais(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvCorteHisValoresAnimais(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteTipoUso(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteTipoOperacaoMovimentacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteTipoMovimentacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteTipoEventoSanitario(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteSituacaoCobertura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteLoteProducao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteEspecie(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteRaca(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteCategoriaAnimal(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteAnimal(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteSemen(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteCobertura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteParto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteValoresAnimais(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteHisValoresAnimais(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteControleLeiteiro(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteAnaliseLeite(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteCmt(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteSecagem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteEventoSanitario(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeitePesagem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteMotivoMovimentacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteMovimentacaoAnimal(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteAborto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteMotivoAborto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteMotivosAborto(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OvLeiteMovimentacaoAnimalMotivo(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => VisitaIndicadorOvLeite(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => VisitaIndicadorApicultura(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => CmsTipoMensagem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => IsaGuia(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => IsaGrupoPergunta(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => IsaQuestionario(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => IsaQuestionarioGuia(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => IsaPergunta(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => IsaQuestionarioItem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => Isa(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => IsaItem(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OleTipoHortalica(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OleHortalica(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OleHorUndMedida(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OleVenda(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => OleVndVisCol(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => DqRegra(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => DqRegraRegional(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => DqRegraAtividade(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => DqParamRegra(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => DqParamRegraVinc(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PisciProdutoComercializacao(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PisciSistemaProd(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PisciEspecie(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PisciLote(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PisciBiometria(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => PisciDespesca(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
+             await SalvarComTratamentoAsync(() => GardatixResultadoAnoSafra(resultSynchronization, infoProgressSync, infoSynchronizationDictionary, twLog));
 
             // Nothing becomes visible before this commit. A throw from any step above discards all
             // earlier steps.
@@ -314,6 +438,11 @@ internal partial class SynchronizationService : ISynchronizationService
             throw new Exception("Erro ao sincronizar dados. " + ex.Message);
         }
     }
+
+    /// <summary>
+    /// Runs one import step; a failure reaches the transaction's catch blocks above.
+    /// </summary>
+    private static async Task SalvarComTratamentoAsync(Func<Task> step) => await step();
 
     /// <summary>
     /// Returns the physical address of the first network interface that is up. The order of
