@@ -73,9 +73,9 @@ internal partial class SynchronizationService : ISynchronizationService
         var macAdress = GetMacAdress();
         pathTools.CreateIfNotExists();
         // This records the start of the run. The insert always stores SUCCESS as false, and the
-        // call in the final block updates the same ROWID with the real outcome. The method is
-        // async void, so this line does not wait for the insert to finish.
-        GravaInfoSincronizacao(true, userId, IdSynchronizationGuid, dataInicio, dataFim, fileLogPath, successSincronia, exMessage);
+        // call in the final block updates the same ROWID with the real outcome. The insert is
+        // awaited, so a failure to write it stops the run here.
+        await GravaInfoSincronizacao(true, userId, IdSynchronizationGuid, dataInicio, dataFim, fileLogPath, successSincronia, exMessage);
         
         // This is read after the start row is written. Because the start row has Success false,
         // the value is the end of the last successful run, not this one. It is sent as the
@@ -405,7 +405,7 @@ internal partial class SynchronizationService : ISynchronizationService
             Console.Write("Sincronização finalizada em: " + BrasiliaTime.Now.ToString());
             // This runs on both success and failure. It updates the row created at start with the
             // final flag, end time and log, then uploads the full run history.
-            GravaInfoSincronizacao(false, userId, IdSynchronizationGuid, dataInicio, dataFim, fileLogPath, successSincronia, exMessage);
+            await GravaInfoSincronizacao(false, userId, IdSynchronizationGuid, dataInicio, dataFim, fileLogPath, successSincronia, exMessage);
             EnvioInformacoesEndPoint(pathTools.SYNC_PATH_INFO_SINCRONIZACAO, pathTools.SYNC_PATH_UPLOAD, userName, userToken, macAdress, baseAddressSolvora);
         }
     }
@@ -530,10 +530,9 @@ internal partial class SynchronizationService : ISynchronizationService
 
     /// <summary>
     /// This writes the run row through its own SqlConnection, outside the EF context. inicializando
-    /// true inserts; false updates by ROWID. It is async void, so callers cannot await it or
-    /// observe its exceptions.
+    /// true inserts; false updates by ROWID. Callers await it, so its exceptions reach them.
     /// </summary>
-    private async void GravaInfoSincronizacao(bool inicializando, Guid userId, Guid IdSynchronizationGuid, DateTime dataInicio, DateTime dataFim, string fileLogPath, bool SuccessSincronia, string? exMessage = null)
+    private async Task GravaInfoSincronizacao(bool inicializando, Guid userId, Guid IdSynchronizationGuid, DateTime dataInicio, DateTime dataFim, string fileLogPath, bool SuccessSincronia, string? exMessage = null)
     {
         // FileShare.ReadWrite is required because the run's StreamWriter keeps the log open for
         // writing. OpenOrCreate yields an empty log when the file does not exist yet.
