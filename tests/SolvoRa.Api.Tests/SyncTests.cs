@@ -1,0 +1,75 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
+using SolvoRa.Application.Interfaces.Repositories;
+using SolvoRa.Application.Services.Synchronization;
+using SolvoRa.Domain.Entities.Common;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace SolvoRa.Api.Tests;
+
+public class SyncTests(ApiFactory factory) : IClassFixture<ApiFactory>
+{
+    [Fact]
+    public async Task Sincroniza_WithoutToken_Answers401()
+    {
+        var client = factory.CreateClient();
+
+        Assert.Equal(HttpStatusCode.Unauthorized, (await client.PostAsync("api/Sincroniza", new StringContent("false"))).StatusCode);
+        Assert.Equal(HttpStatusCode.Unauthorized, (await client.GetAsync("api/Sincroniza")).StatusCode);
+    }
+
+    [Fact]
+    public async Task Sincroniza_WithToken_StartsTheRunAndReportsItsError()
+    {
+        var client = await factory.LoginAsync();
+
+        // On the SQLite stand-in the run stops at its SQL Server-only steps (INFO_SINCRONIZACAO
+        // through SqlConnection, the sys.tables export); the error comes back in the response.
+        var answer = await client.PostAsync("api/Sincroniza", new StringContent("false"));
+
+        Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
+        using var json = JsonDocument.Parse(await answer.Content.ReadAsStringAsync());
+        Assert.Equal(0, json.RootElement.GetProperty("code").GetInt32());
+        Assert.False(string.IsNullOrWhiteSpace(json.RootElement.GetProperty("message").GetString()));
+    }
+
+    [Fact]
+    public async Task TestLote_SkipsEntriesWithoutLogin()
+    {
+        var answer = await factory.CreateClient().PostAsJsonAsync("api/sincronia/test-lote", new[] { new { USUA_LOGIN = "", USUA_TOKEN = "" } });
+
+        Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+        using var json = JsonDocument.Parse(await answer.Content.ReadAsStringAsync());
+        Assert.True(json.RootElement.GetProperty("success").GetBoolean());
+    }
+
+    [Fact]
+    public async Task ImportSave_OneByOneKeepsRowsBeforeAFailure_BatchKeepsNone()
+    {
+        using var scope = factory.Services.CreateScope();
+        var repository = scope.ServiceProvider.GetRequiredService<IRepository<EstadoCivil>>();
+        var context = repository.Context;
+        await context.Database.EnsureCreatedAsync();
+        var stored = new EstadoCivil { RowId = Guid.NewGuid(), DscEstadoCivil = "SOLTEIRO" };
+        await context.AddAsync(stored);
+        await context.SaveChangesAsync();
+        context.ChangeTracker.Clear();
+
+        // A batch of a new row followed by a row whose key is already stored: the second insert fails.
+        async Task<bool> NewRowKept(bool oneByOne)
+        {
+            SyncInsertMode.OneByOne.Value = oneByOne;
+            var fresh = new EstadoCivil { RowId = Guid.NewGuid(), DscEstadoCivil = "CASADO" };
+            await context.AddAsync(fresh);
+            await context.AddAsync(new EstadoCivil { RowId = stored.RowId, DscEstadoCivil = "REPETIDO" });
+            await Assert.ThrowsAsync<DbUpdateException>(() => context.SaveChangesAsync());
+            context.ChangeTracker.Clear();
+            return await repository.Entity.AsNoTracking().AnyAsync(x => x.RowId == fresh.RowId);
+        }
+
+        Assert.False(await NewRowKept(oneByOne: false));
+        Assert.True(await NewRowKept(oneByOne: true));
+    }
+}
