@@ -160,5 +160,41 @@ namespace SolvoRa.Application.Services
                 throw new Exception("Erro ao verificar e criar lotes de corte: " + ex.Message);
             }
         }
+
+        public async Task<CreateAnimalCategoriaCorteDto> CreateAnimalCategoriaCorte(Guid idPropriedade, CreateAnimalCategoriaCorteDto dto)
+        {
+            var entity = dto.Adapt<CorteAnimalCategoria>();
+            if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+            entity.DatInclusao = BrasiliaTime.Now;
+            entity.CodUsuarioInclusao = dto.User;
+            entity.DatAlteracao = BrasiliaTime.Now;
+            entity.CodUsuarioAlteracao = dto.User;
+            entity.Ativo = true;
+            await _repository.Context.AddAsync(entity);
+            await _repository.Context.SaveChangesAsync();
+            return dto;
+        }
+
+        public async Task<UpdateAnimalCategoriaCorteDto> UpdateAnimalCategoriaCorte(Guid id, UpdateAnimalCategoriaCorteDto dto)
+        {
+            if (id == Guid.Empty || id != dto.RowId)
+                throw new Exception("Erro ao alterar AnimalCategoriaCorte.");
+
+            var entity = await _repository.GetById(id);
+            if (entity != null)
+            {
+                dto.Adapt(entity);
+                entity.DatAlteracao = BrasiliaTime.Now;
+                entity.CodUsuarioAlteracao = dto.User;
+                _repository.Entity.Update(entity);
+                await _repository.Context.SaveChangesAsync();
+            }
+            return dto;
+        }
+
+        public async Task DeleteAnimalCategoriaCorte(Guid id, Guid userId)
+        {
+            await _repository.Delete(id, userId);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using Mapster;
 using SolvoRa.Application.Dtos;
 using SolvoRa.Application.Dtos.AnimalCategoriaOvinoCorte;
 using SolvoRa.Application.Interfaces.Repositories;
@@ -182,4 +183,17 @@ internal class AnimalCategoriaOvinoCorteService : IAnimalCategoriaOvinoCorteServ
         return dto;
     }
     
+    public async Task<CreateAnimalCategoriaOvinoCorteDto> CreateAnimalCategoriaOvinoCorte(Guid idPropriedade, CreateAnimalCategoriaOvinoCorteDto dto)
+    {
+        var entity = dto.Adapt<OvCorteAnimalCategoria>();
+        if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+        entity.DatInclusao = BrasiliaTime.Now;
+        entity.CodUsuarioInclusao = dto.User;
+        entity.DatAlteracao = BrasiliaTime.Now;
+        entity.CodUsuarioAlteracao = dto.User;
+        entity.Ativo = true;
+        await _repository.Context.AddAsync(entity);
+        await _repository.Context.SaveChangesAsync();
+        return dto;
+    }
 }

@@ -566,4 +566,31 @@ internal class AnimalMovimentacaoCorteService : IAnimalMovimentacaoCorteService
         return InticadorReturn;
     }
 
+    public async Task<CreateAnimalMovimentacaoCorteDto> CreateAnimalMovimentacaoCorte(Guid idPropriedade, CreateAnimalMovimentacaoCorteDto dto)
+    {
+        var entity = dto.Adapt<Domain.Entities.ProdutivoBovinoCorte.CorteAnimalMovimentacao>();
+        if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+        entity.DatInclusao = BrasiliaTime.Now;
+        entity.CodUsuarioInclusao = dto.User;
+        entity.DatAlteracao = BrasiliaTime.Now;
+        entity.CodUsuarioAlteracao = dto.User;
+        entity.Ativo = true;
+        await _repository.Context.AddAsync(entity);
+        await _repository.Context.SaveChangesAsync();
+        return dto;
+    }
+
+    public async Task DeleteAnimalMovimentacaoCorte(Guid id, Guid userId)
+    {
+        await _repository.Delete(id, userId);
+    }
+
+    public async Task<List<AnimalMovimentacaoCorteDto>> GetAllAnimalMovimentacaoCorte(Guid idPropriedade)
+    {
+        var propriedadeTecnicoId = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+        var lst = await _repository.Entity.AsNoTracking()
+            .Where(w => w.CodCorteLoteNavigation.CodPropriedade == propriedadeTecnicoId && w.DatExclusao == null)
+            .ToListAsync();
+        return lst.Adapt<List<AnimalMovimentacaoCorteDto>>();
+    }
 }

@@ -364,5 +364,47 @@ namespace SolvoRa.Application.Services
                 transaction?.Dispose();
             }
         }
+
+        public async Task DeleteAnimalMovimentacaoOvinoCorte(Guid id, Guid userId)
+        {
+            await _repository.Delete(id, userId);
+        }
+
+        public async Task<List<AnimalMovimentacaoOvinoCorteDto>> GetAllAnimalMovimentacaoOvinoCorte(Guid idPropriedade)
+        {
+            var propriedadeTecnicoId = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+            var lst = await _repository.Entity.AsNoTracking()
+                .Where(w => w.CodCorteLoteNavigation.CodPropriedade == propriedadeTecnicoId && w.DatExclusao == null)
+                .ToListAsync();
+            return lst.Adapt<List<AnimalMovimentacaoOvinoCorteDto>>();
+        }
+
+        public async Task<CreateAnimalMovimentacaoOvinoCorteDto> CreateAnimalMovimentacaoOvinoCorte(Guid idPropriedade, CreateAnimalMovimentacaoOvinoCorteDto dto)
+        {
+            var model = new OvCorteAnimalMovimentacao();
+            model.RowId = dto.RowId == Guid.Empty ? Guid.NewGuid() : dto.RowId;
+            model.CodOvCorteLote = dto.COD_CORTE_LOTE;
+            model.DatReferencia = dto.DAT_REFERENCIA;
+            model.NuQtdAnimaisAtual = dto.NU_QTD_ANIMAIS_ATUAL;
+            model.NuQtdInicial = dto.NU_QTD_INICIAL;
+            model.NuQtdNascimento = dto.NU_QTD_NASCIMENTO;
+            model.NuQtdAquisicao = dto.NU_QTD_AQUISICAO;
+            model.NuPesoMedio = dto.NU_PESO_MEDIO;
+            model.NuQtdMorte = dto.NU_QTD_MORTE;
+            model.NuQtdVenda = dto.NU_QTD_VENDA;
+            model.NuQtdConsumoDoacao = dto.NU_QTD_CONSUMO_DOACAO;
+            model.NuIdadeMedia = dto.NU_IDADE_MEDIA;
+            model.NuQtdTransferencia = dto.NU_QTD_TRANSFERENCIA;
+            model.CodOvCorteFase = dto.COD_CORTE_FASE;
+            model.FlgMigracaoDados = dto.FLG_MIGRACAO_DADOS;
+            model.CodTransferencia = dto.COD_TRANSFERENCIA;
+            model.Operacao = dto.OPERACAO;
+            model.DatInclusao = BrasiliaTime.Now;
+            model.CodUsuarioInclusao = dto.User;
+            model.Ativo = true;
+            await _repository.Entity.AddAsync(model);
+            await _repository.Context.SaveChangesAsync();
+            return dto;
+        }
     }
 }

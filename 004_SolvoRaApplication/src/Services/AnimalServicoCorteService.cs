@@ -144,5 +144,14 @@ namespace SolvoRa.Application.Services
                                   || (w.FlgAnimalAbate == true && w.FlgAnimalMorto == false && w.FlgAnimalVendido == false && filtroAnimais == "A")
                                   || (w.FlgAnimalMorto == false && w.FlgAnimalAbate == false && w.FlgAnimalVendido == true && filtroAnimais == "V"));
         }
+
+        public async Task<List<AnimalServicoCorteDto>> GetAllAnimalServicoCorte(Guid idPropriedade)
+        {
+            var propriedadeTecnicoId = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+            var lst = await _repository.Entity.AsNoTracking()
+                .Where(w => w.CodPropriedade == propriedadeTecnicoId && w.DatExclusao == null)
+                .ToListAsync();
+            return lst.Adapt<List<AnimalServicoCorteDto>>();
+        }
     }
 }

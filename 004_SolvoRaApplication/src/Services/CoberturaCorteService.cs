@@ -1,3 +1,4 @@
+using Mapster;
 using SolvoRa.Application.Dtos.CoberturaCorte;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
@@ -190,5 +191,19 @@ internal class CoberturaCorteService : ICoberturaCorteService
         }
 
         return dto;
+    }
+
+    public async Task DeleteCoberturaCorte(Guid id, Guid userId)
+    {
+        await _repository.Delete(id, userId);
+    }
+
+    public async Task<List<CoberturaCorteDto>> GetAllCoberturaCorte(Guid idPropriedade)
+    {
+        var propriedadeTecnicoId = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+        var lst = await _repository.Entity.AsNoTracking()
+            .Where(w => w.CodCorteLoteNavigation.CodPropriedade == propriedadeTecnicoId && w.DatExclusao == null)
+            .ToListAsync();
+        return lst.Adapt<List<CoberturaCorteDto>>();
     }
 }

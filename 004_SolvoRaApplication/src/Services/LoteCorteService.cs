@@ -50,4 +50,41 @@ internal partial class LoteCorteService : ILoteCorteService
             throw new Exception(ex.Message);
         }
     }
+
+    public async Task<CreateLoteCorteDto> CreateLoteCorte(Guid idPropriedade, CreateLoteCorteDto dto)
+    {
+        var entity = dto.Adapt<CorteLote>();
+        if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+        entity.CodPropriedade = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+        entity.DatInclusao = BrasiliaTime.Now;
+        entity.CodUsuarioInclusao = dto.User;
+        entity.DatAlteracao = BrasiliaTime.Now;
+        entity.CodUsuarioAlteracao = dto.User;
+        entity.Ativo = true;
+        await _repository.Context.AddAsync(entity);
+        await _repository.Context.SaveChangesAsync();
+        return dto;
+    }
+
+    public async Task<UpdateLoteCorteDto> UpdateLoteCorte(Guid id, UpdateLoteCorteDto dto)
+    {
+        if (id == Guid.Empty || id != dto.RowId)
+            throw new Exception("Erro ao alterar LoteCorte.");
+
+        var entity = await _repository.GetById(id);
+        if (entity != null)
+        {
+            dto.Adapt(entity);
+            entity.DatAlteracao = BrasiliaTime.Now;
+            entity.CodUsuarioAlteracao = dto.User;
+            _repository.Entity.Update(entity);
+            await _repository.Context.SaveChangesAsync();
+        }
+        return dto;
+    }
+
+    public async Task DeleteLoteCorte(Guid id, Guid userId)
+    {
+        await _repository.Delete(id, userId);
+    }
 }

@@ -59,4 +59,36 @@ internal partial class LoteOvinoCorteService : ILoteOvinoCorteService
 
         return loteOvinoCorteList.Adapt<List<LoteOvinoCorteDto>>();
     }
+
+    public async Task<CreateLoteOvinoCorteDto> CreateLoteOvinoCorte(Guid idPropriedade, CreateLoteOvinoCorteDto dto)
+    {
+        var entity = dto.Adapt<OvCorteLote>();
+        if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+        entity.CodPropriedade = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+        entity.DatInclusao = BrasiliaTime.Now;
+        entity.CodUsuarioInclusao = dto.User;
+        entity.DatAlteracao = BrasiliaTime.Now;
+        entity.CodUsuarioAlteracao = dto.User;
+        entity.Ativo = true;
+        await _repository.Context.AddAsync(entity);
+        await _repository.Context.SaveChangesAsync();
+        return dto;
+    }
+
+    public async Task<UpdateLoteOvinoCorteDto> UpdateLoteOvinoCorte(Guid id, UpdateLoteOvinoCorteDto dto)
+    {
+        if (id == Guid.Empty || id != dto.RowId)
+            throw new Exception("Erro ao alterar LoteOvinoCorte.");
+
+        var entity = await _repository.GetById(id);
+        if (entity != null)
+        {
+            dto.Adapt(entity);
+            entity.DatAlteracao = BrasiliaTime.Now;
+            entity.CodUsuarioAlteracao = dto.User;
+            _repository.Entity.Update(entity);
+            await _repository.Context.SaveChangesAsync();
+        }
+        return dto;
+    }
 }

@@ -183,5 +183,30 @@ namespace SolvoRa.Application.Services
             }
         }
 
+        public async Task DeleteManejoCorte(Guid id, Guid userId)
+        {
+            await _repository.Delete(id, userId);
+        }
+
+        public async Task<CreateManejoCorteDto> CreateManejoCorte(Guid idPropriedade, CreateManejoCorteDto dto)
+        {
+            var objManejo = new CorteManejo
+            {
+                RowId = dto.RowId == Guid.Empty ? Guid.NewGuid() : dto.RowId,
+                DatManejo = dto.DAT_MANEJO,
+                NuQtdRealizada = dto.NU_QTD_REALIZADA,
+                Observacao = dto.OBSERVACAO,
+                CodCorteLote = dto.COD_CORTE_LOTE,
+                CodCorteTipoManejo = dto.COD_CORTE_TIPO_MANEJO,
+                DatInclusao = BrasiliaTime.Now,
+                CodUsuarioInclusao = dto.User,
+                DatAlteracao = BrasiliaTime.Now,
+                CodUsuarioAlteracao = dto.User,
+                Ativo = true
+            };
+            await _repository.Context.AddAsync(objManejo);
+            await _repository.Context.SaveChangesAsync();
+            return dto;
+        }
     }
 }

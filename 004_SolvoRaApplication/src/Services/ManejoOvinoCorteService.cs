@@ -187,4 +187,18 @@ internal class ManejoOvinoCorteService : IManejoOvinoCorteService
 
         return dto;
     }
+
+    public async Task<CreateManejoOvinoCorteDto> CreateManejoOvinoCorte(Guid idPropriedade, CreateManejoOvinoCorteDto dto)
+    {
+        var entity = dto.Adapt<OvCorteManejo>();
+        if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+        entity.DatInclusao = BrasiliaTime.Now;
+        entity.CodUsuarioInclusao = dto.User;
+        entity.DatAlteracao = BrasiliaTime.Now;
+        entity.CodUsuarioAlteracao = dto.User;
+        entity.Ativo = true;
+        await _repository.Context.AddAsync(entity);
+        await _repository.Context.SaveChangesAsync();
+        return dto;
+    }
 }

@@ -421,5 +421,14 @@ namespace SolvoRa.Application.Services
                 }
             }
         }
+
+        public async Task<List<OvCorteTransferenciaDto>> GetAllOvCorteTransferencia(Guid idPropriedade)
+        {
+            var propriedadeTecnicoId = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+            var lst = await _repository.Entity.AsNoTracking()
+                .Where(w => w.CodLoteOrigemNavigation!.CodPropriedade == propriedadeTecnicoId && w.DatExclusao == null)
+                .ToListAsync();
+            return lst.Adapt<List<OvCorteTransferenciaDto>>();
+        }
     }
 }

@@ -25,5 +25,41 @@ namespace SolvoRa.Application.Services
             // with equal DscNome keep their repository order because OrderBy is a stable sort.
             return entities.OrderBy(o => o.DscNome).Adapt<List<OvLeiteCategoriaAnimalDto>>();
         }
+
+        public async Task<CreateOvLeiteCategoriaAnimalDto> CreateOvLeiteCategoriaAnimal(Guid idPropriedade, CreateOvLeiteCategoriaAnimalDto dto)
+        {
+            var entity = dto.Adapt<OvLeiteCategoriaAnimal>();
+            if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+            entity.DatInclusao = BrasiliaTime.Now;
+            entity.CodUsuarioInclusao = dto.User;
+            entity.DatAlteracao = BrasiliaTime.Now;
+            entity.CodUsuarioAlteracao = dto.User;
+            entity.Ativo = true;
+            await _repository.Context.AddAsync(entity);
+            await _repository.Context.SaveChangesAsync();
+            return dto;
+        }
+
+        public async Task<UpdateOvLeiteCategoriaAnimalDto> UpdateOvLeiteCategoriaAnimal(Guid id, UpdateOvLeiteCategoriaAnimalDto dto)
+        {
+            if (id == Guid.Empty || id != dto.RowId)
+                throw new Exception("Erro ao alterar OvLeiteCategoriaAnimal.");
+
+            var entity = await _repository.GetById(id);
+            if (entity != null)
+            {
+                dto.Adapt(entity);
+                entity.DatAlteracao = BrasiliaTime.Now;
+                entity.CodUsuarioAlteracao = dto.User;
+                _repository.Entity.Update(entity);
+                await _repository.Context.SaveChangesAsync();
+            }
+            return dto;
+        }
+
+        public async Task DeleteOvLeiteCategoriaAnimal(Guid id, Guid userId)
+        {
+            await _repository.Delete(id, userId);
+        }
     }
 }

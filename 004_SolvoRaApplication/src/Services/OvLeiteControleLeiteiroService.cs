@@ -162,4 +162,23 @@ internal class OvLeiteControleLeiteiroService : IOvLeiteControleLeiteiroService
 
         return dto;
     }
+
+    public async Task<CreateOvLeiteControleLeiteiroDto> CreateOvLeiteControleLeiteiro(Guid idPropriedade, CreateOvLeiteControleLeiteiroDto dto)
+    {
+        var entity = dto.Adapt<OvLeiteControleLeiteiro>();
+        if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+        entity.DatInclusao = BrasiliaTime.Now;
+        entity.CodUsuarioInclusao = dto.User;
+        entity.DatAlteracao = BrasiliaTime.Now;
+        entity.CodUsuarioAlteracao = dto.User;
+        entity.Ativo = true;
+        await _repository.Context.AddAsync(entity);
+        await _repository.Context.SaveChangesAsync();
+        return dto;
+    }
+
+    public async Task DeleteOvLeiteControleLeiteiro(Guid id, Guid userId)
+    {
+        await _repository.Delete(id, userId);
+    }
 }

@@ -31,5 +31,41 @@ namespace SolvoRa.Application.Services
             // not null.
             return result.Adapt<List<OvLeiteEspecieDto>>();
         }
+
+        public async Task<CreateOvLeiteEspecieDto> CreateOvLeiteEspecie(Guid idPropriedade, CreateOvLeiteEspecieDto dto)
+        {
+            var entity = dto.Adapt<OvLeiteEspecie>();
+            if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+            entity.DatInclusao = BrasiliaTime.Now;
+            entity.CodUsuarioInclusao = dto.User;
+            entity.DatAlteracao = BrasiliaTime.Now;
+            entity.CodUsuarioAlteracao = dto.User;
+            entity.Ativo = true;
+            await _repository.Context.AddAsync(entity);
+            await _repository.Context.SaveChangesAsync();
+            return dto;
+        }
+
+        public async Task<UpdateOvLeiteEspecieDto> UpdateOvLeiteEspecie(Guid id, UpdateOvLeiteEspecieDto dto)
+        {
+            if (id == Guid.Empty || id != dto.RowId)
+                throw new Exception("Erro ao alterar OvLeiteEspecie.");
+
+            var entity = await _repository.GetById(id);
+            if (entity != null)
+            {
+                dto.Adapt(entity);
+                entity.DatAlteracao = BrasiliaTime.Now;
+                entity.CodUsuarioAlteracao = dto.User;
+                _repository.Entity.Update(entity);
+                await _repository.Context.SaveChangesAsync();
+            }
+            return dto;
+        }
+
+        public async Task DeleteOvLeiteEspecie(Guid id, Guid userId)
+        {
+            await _repository.Delete(id, userId);
+        }
     }
 }

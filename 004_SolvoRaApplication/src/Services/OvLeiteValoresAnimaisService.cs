@@ -119,5 +119,25 @@ namespace SolvoRa.Application.Services
             // RowId is not reported back.
             return dto;
         }
+
+        public async Task<CreateOvLeiteValoresAnimaisDto> CreateOvLeiteValoresAnimais(Guid idPropriedade, CreateOvLeiteValoresAnimaisDto dto)
+        {
+            var entity = dto.Adapt<OvLeiteValoresAnimais>();
+            if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+            entity.CodPropriedade = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+            entity.DatInclusao = BrasiliaTime.Now;
+            entity.CodUsuarioInclusao = dto.User;
+            entity.DatAlteracao = BrasiliaTime.Now;
+            entity.CodUsuarioAlteracao = dto.User;
+            entity.Ativo = true;
+            await _repository.Context.AddAsync(entity);
+            await _repository.Context.SaveChangesAsync();
+            return dto;
+        }
+
+        public async Task DeleteOvLeiteValoresAnimais(Guid id, Guid userId)
+        {
+            await _repository.Delete(id, userId);
+        }
     }
 }

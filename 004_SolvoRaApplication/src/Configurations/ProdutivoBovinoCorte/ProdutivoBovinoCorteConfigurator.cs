@@ -326,7 +326,7 @@ internal static class ProdutivoBovinoCorteConfigurator
         // A transfer stores the origin and destination lots and their categories as separate
         // fields. The transferred quantity is copied as sent, without checking it against lot
         // sizes.
-        TypeAdapterConfig<CorteTransferenciaDto, CorteTransferencia>
+        TypeAdapterConfig<CorteTransferenciaDto, Domain.Entities.ProdutivoBovinoCorte.CorteTransferencia>
             .NewConfig()
                 .Map(dest => dest.CodCorteTransferencia, src => src.COD_CORTE_TRANSFERENCIA)
                 .Map(dest => dest.CodLoteOrigemInt, src => src.COD_LOTE_ORIGEM)

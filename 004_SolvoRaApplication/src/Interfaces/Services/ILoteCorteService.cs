@@ -2,7 +2,6 @@ using SolvoRa.Application.Dtos.LoteCorte;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static SolvoRa.Domain.Enumerators.Enumerators;
 
 namespace SolvoRa.Application.Interfaces.Services
 {

@@ -3,7 +3,6 @@ using SolvoRa.Application.Dtos.Pisicultura;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static SolvoRa.Domain.Enumerators.Enumerators;
 
 namespace SolvoRa.Application.Interfaces.Services
 {
