@@ -804,7 +804,7 @@ namespace SolvoRa.WebAPI.Controllers
         {
             try
             {
-                await _service.UpdateAnimal(id, LoggedInUserId(), dto);
+                await _service.Update(id, dto, LoggedInUserId());
 
                 return Ok(new DefaultResponse(null, new Response(1,"O registro foi salvo com sucesso!")));
             }
@@ -1152,7 +1152,7 @@ namespace SolvoRa.WebAPI.Controllers
                 }
 
                 int.TryParse(aParir, out int _aParir);
-                var retorno = await _service.GetCoberturas(GetIdPropriedade(), situacaoCobertura, _aParir);
+                var retorno = await _service.GetCoberturaByPropriedade(GetIdPropriedade(), situacaoCobertura, _aParir);
                 return Ok(new DefaultPaginatedResponse(retorno, new Response(status: 1, message: "OK!")));
             }
             catch(Exception ex)

@@ -8,9 +8,6 @@ using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
-using FilterAnimalsDto = SolvoRa.Application.Dtos.ProdutivoBovinoLeite.FilterAnimalsDto;
-using VermifugacaoEvento = SolvoRa.Domain.Entities.ProdutivoBovinoLeite.VermifugacaoEvento;
-using VacinaEvento = SolvoRa.Domain.Entities.ProdutivoBovinoLeite.VacinaEvento;
 using System.Transactions;
 
 namespace SolvoRa.Application.Services

@@ -15,11 +15,8 @@ using System.Threading.Tasks;
 
 namespace SolvoRa.Application.Services
 {
-    public class BovinoLeiteService : IBovinoLeiteService
+    public partial class BovinoLeiteService : IBovinoLeiteService
     {
-        private readonly IRepository<Animal> _animalRepository;
-        private readonly IRepository<Cobertura> _coberturaRepository;
-        private readonly IRepository<Semen> _semenRepository;
 
         public async Task DeleteSemen(Guid id, Guid userId)
         {

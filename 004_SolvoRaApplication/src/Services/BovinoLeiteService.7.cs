@@ -437,6 +437,11 @@ public partial class BovinoLeiteService : IBovinoLeiteService
     }
 
 
+    public async Task<List<AnimalReturnDto>> GetAllAnimal(Guid idPropriedade, Guid? tipoUso, string sexo, Guid[] categoria, Guid? parto, int? cobertura, string filtroAnimais)
+    {
+        return await GetEnableByCategoria(idPropriedade, tipoUso, sexo, categoria, parto, cobertura, filtroAnimais);
+    }
+
     /// <summary>
     /// Lists a property's live animals for a use type. Missing categories are then filled in from
     /// sex, stillbirth flag, age and number of calves.

@@ -8,12 +8,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace SolvoRa.Application.Services
 {
-    public class BovinoLeiteService : IBovinoLeiteService
+    public partial class BovinoLeiteService : IBovinoLeiteService
     {
         #region Services
-        private readonly IRepository<AnaliseLeite> _analiseLeiteRepository;
-        private readonly IRepository<Animal> _animalRepository;
-        private readonly IRepository<Cmt> _cmtRepository;
         #endregion
 
         #region AnaliseLeite

@@ -4,7 +4,6 @@ using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaLeite;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
-using static SolvoRa.Application.Helpers.DataFormatacao;
 
 namespace SolvoRa.Application.Services
 {

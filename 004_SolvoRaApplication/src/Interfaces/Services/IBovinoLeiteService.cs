@@ -85,7 +85,7 @@ public interface IBovinoLeiteService
     /// <summary>
     /// aParir is a plain int, not a nullable or a bool, so every caller must supply a value.
     /// </summary>
-    Task<List<CoberturaReturnDto>> GetCoberturas(Guid idPropriedade, string situacaoCobertura, int aParir);
+    Task<List<CoberturaReturnDto>> GetCoberturaByPropriedade(Guid idPropriedade, string situacaoCobertura, int aParir);
     Task<List<CoberturaReturnDto>> GetAParir(Guid idPropriedade);
     Task<List<CoberturaReturnDto>> GetParidas(Guid idPropriedade);
     /// <summary>
@@ -149,7 +149,7 @@ public interface IBovinoLeiteService
     /// </summary>
     Task<AbortoPostDto> CreateAborto(AbortoPostDto dto);
     Task<UpdateAnaliseLeiteDto> UpdateAnaliseLeite(Guid id, UpdateAnaliseLeiteDto dto, Guid userId);
-    Task<UpdateAnimalDto> UpdateAnimal(Guid id, Guid userId, UpdateAnimalDto dto);
+    Task<UpdateAnimalDto> Update(Guid id, UpdateAnimalDto dto, Guid userId);
     Task<bool> MoverAnimais(MoverAnimaisDto dto, Guid userId);
     /// <summary>
     /// The dto comes before the id here, the reverse of the other Update methods.
