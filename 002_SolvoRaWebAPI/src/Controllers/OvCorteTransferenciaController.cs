@@ -67,7 +67,7 @@ namespace SolvoRa.WebAPI.Controllers
             {
                 // The user is stamped on the DTO before the service call, so the service sees who
                 // created the record.
-                dto.SetUser(user_id: LoggedInUserId());
+                dto.SetUser(userId: LoggedInUserId());
 
                 var response = await _service.CreateOvCorteTransferencia(GetIdPropriedade(), dto);
 
@@ -126,7 +126,7 @@ namespace SolvoRa.WebAPI.Controllers
         {
             try
             {
-                dto.SetUser(user_id: LoggedInUserId());
+                dto.SetUser(userId: LoggedInUserId());
 
                 // The route id is passed apart from the DTO; the update gets no farm id.
                 var response = await _service.UpdateOvCorteTransferencia(id, dto);

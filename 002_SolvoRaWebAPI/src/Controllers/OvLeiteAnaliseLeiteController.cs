@@ -28,9 +28,9 @@ namespace SolvoRa.WebAPI.Controllers
         {
             try
             {
-                // The parameter name idPropiedade must match the service signature exactly, or the
+                // The parameter name idPropriedade must match the service signature exactly, or the
                 // named argument will not compile.
-                var response = await _service.GetIndividual(idPropiedade: GetIdPropriedade());
+                var response = await _service.GetIndividual(idPropriedade: GetIdPropriedade());
 
                 return Ok(new DefaultPaginatedResponse(do_object: response));
             }
@@ -46,7 +46,7 @@ namespace SolvoRa.WebAPI.Controllers
         {
             try
             {
-                var response = await _service.GetTanque(idPropiedade: GetIdPropriedade());
+                var response = await _service.GetTanque(idPropriedade: GetIdPropriedade());
 
                 return Ok(new DefaultPaginatedResponse(do_object: response));
             }
@@ -63,7 +63,7 @@ namespace SolvoRa.WebAPI.Controllers
             try
             {
                 // As in the other herd writes, the user must be set before the service call.
-                dto.SetUser(user_id: LoggedInUserId());
+                dto.SetUser(userId: LoggedInUserId());
 
                 var response = await _service.CreateOvLeiteAnaliseLeite(GetIdPropriedade(), dto);
 
@@ -98,7 +98,7 @@ namespace SolvoRa.WebAPI.Controllers
         {
             try
             {
-                dto.SetUser(user_id: LoggedInUserId());
+                dto.SetUser(userId: LoggedInUserId());
 
                 // The DTO has the user set and then goes to the service, together with the route
                 // id.

@@ -57,7 +57,7 @@ namespace SolvoRa.WebAPI.Controllers
         {
             try
             {
-                dto.SetUser(user_id: LoggedInUserId());
+                dto.SetUser(userId: LoggedInUserId());
 
                 var response = await _service.CreateOvLeiteAnimal(GetIdPropriedade(), dto);
 
