@@ -93,15 +93,15 @@ namespace SolvoRa.Application.Services
                                                     Id = Guid.NewGuid(),
                                                     NomePropriedade = o.Key,
                                                     Children = o.ToList(),
-                                                    Disabled = o.Where(o => o.disabled).Any()
+                                                    disabled = o.Where(o => o.Disabled).Any()
                                                 }).ToList();
 
             var resultCober = contextOvLeiteCobertura.AsNoTracking()
-                                                     .Where(cob => !cob.DatExclusao.HasValue && cob.CodPropriedade == propriedadeTecnicoId)
-                                                     .OrderByDescending(cob => cob.DatInicio)
+                                                     .Where(cob => !cob.DatExclusao.HasValue && cob.CodFemeaNavigation.CodPropriedade == propriedadeTecnicoId)
+                                                     .OrderByDescending(cob => cob.DatCobertura)
                                                      .FirstOrDefault();
 
-            return new { animais = result, cobertura = resultCober?.DatInicio };
+            return new { animais = result, cobertura = resultCober?.DatCobertura };
         }
 
         public async Task<List<OvLeiteAnimalDto>> GetEnableByCategoria(Guid idPropriedade, Guid? tipoUso, string? sexo, Guid[] categoria, Guid? parto, int? cobertura, string? filtroAnimais)
@@ -128,7 +128,7 @@ namespace SolvoRa.Application.Services
             if (tipoUso.HasValue)
             {
                 query = from animal in query
-                                .Where(op => op.CodOvLeiteTipoUsoNavigation.CodTipoUso == tipoUso)
+                                .Where(op => op.CodOvLeiteTipoUsoNavigation.RowId == tipoUso)
                         select animal;
             }
 
@@ -149,7 +149,7 @@ namespace SolvoRa.Application.Services
             if (cobertura.HasValue)
             {
                 query = from animal in query
-                                .Where(op => op.CodOvLeiteSituacaoCobertura == 424)
+                                .Where(op => op.CodOvLeiteSituacaoCoberturaNavigation.CodOvLeiteSituacaoCobertura == 424)
                         select animal;
             }
 

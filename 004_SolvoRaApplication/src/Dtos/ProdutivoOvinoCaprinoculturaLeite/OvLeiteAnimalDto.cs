@@ -132,6 +132,9 @@ public class OvLeiteAnimalDto : BaseDto
     [JsonPropertyName("disabled")]
     public bool Disabled { get; set; }
 
+    [JsonPropertyName("PROPRIEDADE_NOME")]
+    public string? PROPRIEDADE_NOME { get; set; }
+
     /// <summary>
     /// Computed and read-only, so an incoming value is ignored. It is true only for males ("M",
     /// case-sensitive) with at least one semen entry whose DatExclusao is null. Females, or males

@@ -101,6 +101,15 @@ public class OvLeiteAnimalReturnDto
     [JsonPropertyName("disabled")]
     public bool disabled { get; set; }
 
+    [JsonPropertyName("id")]
+    public Guid Id { get; set; }
+
+    [JsonPropertyName("NomePropriedade")]
+    public string? NomePropriedade { get; set; }
+
+    [JsonPropertyName("children")]
+    public List<OvLeiteAnimalDto> Children { get; set; }
+
     [JsonPropertyName("DSC_IDENTIFICACAO")]
     public string DSC_IDENTIFICACAO { get; set; }
 
