@@ -442,6 +442,7 @@ public partial class BovinoLeiteService : IBovinoLeiteService
         return await GetEnableByCategoria(idPropriedade, tipoUso, sexo, categoria, parto, cobertura, filtroAnimais);
     }
 
+#if OUTRA_VERSAO // other version: reads animal fields, use types and categories (GENETICA, M_NASCIMENTO, NumGestacao, ...) this model does not have
     /// <summary>
     /// Lists a property's live animals for a use type. Missing categories are then filled in from
     /// sex, stillbirth flag, age and number of calves.
@@ -581,5 +582,31 @@ public partial class BovinoLeiteService : IBovinoLeiteService
         }
 
         return animais;
+    }
+#endif
+
+    /// <summary>
+    /// Lists a property's animals by use type, sex and category, on the animal fields this model
+    /// has.
+    /// </summary>
+    public async Task<List<AnimalReturnDto>> GetEnableByCategoria(Guid idPropriedade, Guid? tipoUso, string sexo, Guid[] categoria, Guid? parto, int? cobertura, string filtroAnimais)
+    {
+        var idPropriedadeTecnico = await _animalRepository.GetPropriedadeTecnicoId(idPropriedade);
+
+        var list = _animalRepository.Entity.AsNoTracking()
+            .Include(i => i.CodCategoriaAnimalNavigation)
+            .Include(i => i.CodTipoUsoNavigation)
+            .Where(w => w.DatExclusao == null);
+
+        if (idPropriedadeTecnico != Guid.Empty)
+            list = list.Where(w => w.CodPropriedade == idPropriedadeTecnico);
+        if (tipoUso.HasValue)
+            list = list.Where(w => w.CodTipoUso == tipoUso);
+        if (!string.IsNullOrEmpty(sexo))
+            list = list.Where(w => w.FlgSexo == sexo);
+        if (categoria != null && categoria.Length > 0)
+            list = list.Where(w => w.CodCategoriaAnimal.HasValue && categoria.Contains(w.CodCategoriaAnimal.Value));
+
+        return (await list.ToListAsync()).Adapt<List<AnimalReturnDto>>();
     }
 }

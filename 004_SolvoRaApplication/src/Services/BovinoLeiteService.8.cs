@@ -103,6 +103,7 @@ namespace SolvoRa.Application.Services
         #endregion
         #region Cobertura
 
+#if OUTRA_VERSAO // other version: reads Cobertura members (CodCoberturaNavigation, CodMovAnimal, NumStatusPosCobertura, ...) this model does not have; GetCoberturaByPropriedade is the current one
         public async Task<List<CoberturaReturnDto>> GetCoberturaPrenhesAndVazias(Guid idPropriedade, string situacaoCobertura, int aParir)
         {
             IQueryable<Cobertura> query = _animalRepository.Context.Cobertura.AsNoTracking()
@@ -197,6 +198,7 @@ namespace SolvoRa.Application.Services
 
             return await query.Select(s => s.CodCoberturaNavigation).Where(w => w.DatCobertura != null).OrderByDescending(or => or.DatCobertura).ProjectToType<CoberturaReturnDto>().ToListAsync();
         }
+#endif
         #endregion
 
         #region CMT
