@@ -13,7 +13,6 @@ using SolvoRa.Domain.Entities.TabelasRateio;
 using SolvoRa.Application.Dtos.Relatorios;
 using Microsoft.AspNetCore.SignalR;
 using SolvoRa.Domain.Entities.Talhao;
-using NetTopologySuite.Geometries;
 using Microsoft.EntityFrameworkCore;
 using SolvoRa.Domain.Entities.Atividade;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;

@@ -15,34 +15,9 @@ using System.Linq.Expressions;
 
 namespace SolvoRa.Application.Services
 {
-    public partial class PropriedadeService(
-        IPropriedadeRepository repository,
-        IPropriedadeTecnicoRepository propriedadeTecnicoRepository,
-        IPropriedadeUsuarioRepository propriedadeUsuarioRepository,
-        IPropriedadeAtividadeRepository propriedadeAtividadeRepository,
-        IPropriedadeCulturaSecundariaRepository propriedadeCulturaSecundariaRepository,
-        IPropriedadeAreaRepository propriedadeAreaRepository,
-        ICaracteristicaRepository caracteristicaRepository,
-        ILotePropriedadeRepository lotePropriedadeRepository,
-        ILoteRepository LoteRepository,
-        ILogSolicitacaoArquivoRepository logSolicitacaoArquivoRepository,
-        IEscolaridadeRepository escolaridadeRepository,
-        IUsuarioRepository usuarioRepository) : IPropriedadeService
+    public partial class PropriedadeService : IPropriedadeService
     {
-        private readonly IPropriedadeRepository _repository = repository;
-        private readonly IPropriedadeTecnicoRepository _propriedadeTecnicoRepository = propriedadeTecnicoRepository;
-        private readonly IPropriedadeUsuarioRepository _propriedadeUsuarioRepository = propriedadeUsuarioRepository;
-        private readonly IPropriedadeAtividadeRepository _propriedadeAtividadeRepository = propriedadeAtividadeRepository;
-        private readonly IPropriedadeCulturaSecundariaRepository _propriedadeCulturaSecundariaRepository = propriedadeCulturaSecundariaRepository;
-        private readonly IPropriedadeAreaRepository _propriedadeAreaRepository = propriedadeAreaRepository;
-        private readonly ICaracteristicaRepository _caracteristicaRepository = caracteristicaRepository;
-        private readonly ILotePropriedadeRepository _lotePropriedadeRepository = lotePropriedadeRepository;
-        private readonly ILoteRepository _LoteRepository = LoteRepository;
-        private readonly ILogSolicitacaoArquivoRepository _logSolicitacaoArquivoRepository = logSolicitacaoArquivoRepository;
-        private readonly IEscolaridadeRepository _escolaridadeRepository = escolaridadeRepository;
-        private readonly IUsuarioRepository _usuarioRepository = usuarioRepository;
-
-        public async Task<PropriedadeReturnDto> Create(PropriedadeRequestDto request)
+        public async Task<PropriedadeReturnDto> Create(PropriedadeRequest request)
         {
             // One transaction spans every SaveChangesAsync below, so a failure at any step rolls
             // back the property, area, users, schooling and links together. The other

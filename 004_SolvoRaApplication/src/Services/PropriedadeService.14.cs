@@ -21,7 +21,7 @@ namespace SolvoRa.Application.Services
 
         #region "Relatorios"
 
-        public async Task<DxDataGridDto<RelIrTalhaoDto>> GetListIrTalhao(Guid idPropriedade)
+        public async Task<DxDataGridDto<RelIrTalhaoDto>> GetRelatorioTalhao(Guid idPropriedade)
         {
             try
             {
@@ -141,7 +141,7 @@ namespace SolvoRa.Application.Services
                 retorno.data = new List<RelIrTalhaoDto>();
                 // OrderBy is stable, so the second OrderBy makes activity the primary sort key
                 // while plots inside each activity keep their name order.
-                retorno.data.AddRange(lista.OrderBy(o => o.NM_TALHAO).OrderBy(o => o.NM_ATIVIDADE));
+                ((List<RelIrTalhaoDto>)retorno.data).AddRange(lista.OrderBy(o => o.NM_TALHAO).OrderBy(o => o.NM_ATIVIDADE));
                 return retorno;
             }
 

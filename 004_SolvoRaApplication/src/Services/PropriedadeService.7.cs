@@ -152,13 +152,13 @@ public partial class PropriedadeService : IPropriedadeService
                 propriedade.CodCulturaPrincipal = request.CodCulturaPrincipal;
                 propriedade.CodMunicipio = request.CodMunicipio;
                 propriedade.CodProdComercializacao=request.CodProdComercializacao;
-                propriedade.CodProdutorRezolve=request.CodProdutorRezolve;
+                propriedade.CodProdutorSolrovo=request.CodProdutorRezolve;
                 propriedade.CodPropriedade=request.CodPropriedade;
-                propriedade.CodPropriedadeRezolve=request.CodPropriedadeRezolve;
+                propriedade.CodPropriedadeSolrovo=request.CodPropriedadeRezolve;
                 propriedade.CodRegional=request.CodRegional;
-                propriedade.CodSindicatoRezolve=request.CodSindicatoRezolve;
+                propriedade.CodSindicatoSolrovo=request.CodSindicatoRezolve;
                 propriedade.CodSistemaProd=request.CodSistemaProd;
-                propriedade.CodTecnicoRezolve=request.CodTecnicoRezolve;
+                propriedade.CodTecnicoSolrovo=request.CodTecnicoRezolve;
                 propriedade.CodTipoEndereco=request.CodTipoEndereco;
                 propriedade.CodUF=request.CodUF;
                 propriedade.CodUsuarioAlteracao=request.User;

@@ -1,7 +1,6 @@
 using SolvoRa.Application.Dtos.Relatorios;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Propriedade;
-using FluentValidation;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using SolvoRa.Application.Dtos;
@@ -19,9 +18,7 @@ using MapsterMapper;
 using Microsoft.AspNetCore.Diagnostics;
 using System.Linq.Expressions;
 using System.Text.Json;
-using TaskStatus = SolvoRa.Domain.Enums.CronJobStatus;
 using Newtonsoft.Json.Linq;
-using DocumentFormat.OpenXml.Wordprocessing;
 using SolvoRa.Application.Dtos.RelatorioIR;
 namespace SolvoRa.Application.Services
 {

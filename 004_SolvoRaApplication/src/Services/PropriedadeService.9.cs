@@ -8,6 +8,7 @@ using SolvoRa.Domain.Entities.Propriedade;
 using Mapster;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Data.SqlClient;
 
 namespace SolvoRa.Application.Services
 {
@@ -35,7 +36,7 @@ namespace SolvoRa.Application.Services
                                 ID = item.ID,
                                 UNIDADE = item.UNIDADE,
                                 VALORES = new Dictionary<string, decimal?>(),
-                                TALHOES_LEGENDA = new() { }
+                                TALHOES_LEGENDA = new List<TALHAO_LABEL>() { }
                             };
 
                             dto.VALORES.Add("SAFRA" + contadorSafra, item.VALOR);
@@ -65,7 +66,7 @@ namespace SolvoRa.Application.Services
                                 ID = item.ID,
                                 UNIDADE = item.UNIDADE,
                                 VALORES = new Dictionary<string, decimal?>(),
-                                TALHOES_LEGENDA = new() { }
+                                TALHOES_LEGENDA = new List<TALHAO_LABEL>() { }
                             };
                             dto.VALORES.Add("SAFRA" + contadorSafra, item.VALOR);
                             list.Add(dto);
@@ -91,7 +92,7 @@ namespace SolvoRa.Application.Services
                                 ID = item.ID,
                                 UNIDADE = item.UNIDADE,
                                 VALORES = new Dictionary<string, decimal?>(),
-                                TALHOES_LEGENDA = new() { }
+                                TALHOES_LEGENDA = new List<TALHAO_LABEL>() { }
                             };
                             list.Add(dto);
                         }
@@ -120,7 +121,7 @@ namespace SolvoRa.Application.Services
                                 ID = item.ID,
                                 UNIDADE = item.UNIDADE,
                                 VALORES = new Dictionary<string, decimal?>(),
-                                TALHOES_LEGENDA = new() { }
+                                TALHOES_LEGENDA = new List<TALHAO_LABEL>() { }
                             };
                             list.Add(dto);
                         }
@@ -142,6 +143,33 @@ namespace SolvoRa.Application.Services
             // This returns a new list ordered by NUMERO. The list passed in has been filled but
             // keeps its insertion order.
             return list.OrderBy(x => x.NUMERO).ToList();
+        }
+
+        // One pass of the indicator procedure per harvest in COD_SAFRAS (or one pass for the
+        // period when none is given); each pass fills the "SAFRA" + n columns of the same lines.
+        private async Task<List<RelIndicadoresDto>> CalcIndicadores(ComposicaoCustosFiltroDto param)
+        {
+            var list = new List<RelIndicadoresDto>();
+            var safras = param.COD_SAFRAS?.Length > 0 ? param.COD_SAFRAS.Select(s => (Guid?)s).ToList() : new List<Guid?> { param.COD_SAFRA };
+            int contadorSafra = 0;
+            foreach (var codSafra in safras)
+            {
+                contadorSafra++;
+                var parametros = new SqlParameter[]
+                {
+                    new SqlParameter("@COD_PROPRIEDADE", param.COD_PROPRIEDADE),
+                    new SqlParameter("@COD_ATIVIDADE", (object?)param.COD_ATIVIDADE ?? DBNull.Value),
+                    new SqlParameter("@COD_SAFRA", (object?)codSafra ?? DBNull.Value),
+                    new SqlParameter("@DAT_INICIAL", (object?)param.DAT_INICIAL ?? DBNull.Value),
+                    new SqlParameter("@DAT_FINAL", (object?)param.DAT_FINAL ?? DBNull.Value),
+                    new SqlParameter("@NU_INDICADOR", param.NU_INDICADOR),
+                    new SqlParameter("@FLG_MODELO_ANTIGO", param.FLG_MODELO_ANTIGO ?? 0)
+                };
+                var data = await _repository.RawSqlQueryAsync<REL_INDICADORES_VALORES_DTO>(
+                    "EXEC SP_GERA_INDICADORES_NOVO @COD_PROPRIEDADE, @COD_ATIVIDADE, @COD_SAFRA, @DAT_INICIAL, @DAT_FINAL, @NU_INDICADOR, @FLG_MODELO_ANTIGO", parametros);
+                list = ProcessaTalhoes(data, list, param.COD_TALHOES, contadorSafra, param.FLG_VARIAVEL);
+            }
+            return list;
         }
 
         public async Task<DxDataGridDto<RelIndicadoresDto>> GetRelatorioIndicadores(Guid id, RelIndicadoresParam filtro)

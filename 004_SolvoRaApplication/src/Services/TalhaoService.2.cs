@@ -8,7 +8,6 @@ using SolvoRa.Application.Dtos.Talhao;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.ProdutivoCafeicultura;
-using SolvoRa.Domain.Entities. Tabelas;
 using SolvoRa.Domain.Entities.Talhao;
 using Mapster;
 using SolvoRa.Domain.Entities.TabelasRateio;
@@ -61,9 +60,7 @@ namespace SolvoRa.Application.Services
 
         public async Task<List<TalhaoFilterReturnDto>> GetTalhoesPorFiltro(Guid codPropriedade, Guid codAtividade, Guid? codArea, bool incluirInativos)
         {
-            // Filtering is done entirely by the stored procedure with the property, activity and
-            // optional area ids.
-            return await _talhaoRepository.Context.spRet_GetTalhoesPorFiltro(codPropriedade, codAtividade, codArea);
+            return await GetTalhoesListFilterAsync(codPropriedade, codAtividade, incluirInativos, codArea);
         }
         /// <summary>
         /// Returns the names of the activity kinds that have non-deleted records for the plot; an
@@ -210,13 +207,13 @@ namespace SolvoRa.Application.Services
                 RowId = r.rowId,
                 VlrArea = r.VlrArea,
                 CodTalhaoCultura = r.codTalhaoCultura,
-                CodCultura = r.codCultura,
-                DscCultura = r.dscCultura,
+                COD_CULTURA_GUID = r.codCultura,
+                NmCultura = r.dscCultura,
                 CodSafra = r.codSafra,
-                DscSafra = r.dscSafra,
+                NM_SAFRA_CULTURA = r.dscSafra,
                 CodSubcultura = r.codSubCultura,
                 DscSubcultura = r.dscSubCultura,
-                QuantidadePlantas = r.QuantidadePlantas,
+                NU_QTD_PLANTAS = r.QuantidadePlantas,
                 NuAnoFormacaoLavoura = r.NuAnoFormacaoLavoura,
                 CodAtividade = r.codAtividade,
                 DscAtividade = r.dscAtividade,

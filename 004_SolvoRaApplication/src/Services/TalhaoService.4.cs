@@ -179,6 +179,35 @@ namespace SolvoRa.Application.Services
             }
         }
 
+        public async Task<MovimentacaoTalhaoReturnDto> UpdateMovimentarByTipo(Guid id, MovimentacaoTalhaoRequest request)
+        {
+            using var transaction = await _movimentacaoTalhaoRepository.Context.Database.BeginTransactionAsync();
+            try
+            {
+                var movimentacao = await _movimentacaoTalhaoRepository.GetById(id)
+                    ?? throw new KeyNotFoundException("Movimentação não encontrada");
+
+                movimentacao.CodTipoMovimentacao = request.CodTipoMovimentacao;
+                movimentacao.CodEstagioTalhao = request.CodEstagioTalhao;
+                movimentacao.CodSafra = request.CodSafra;
+                movimentacao.DatMovimentacao = request.DatMovimentacao;
+                movimentacao.DscObservacao = request.DscObservacao != string.Empty ? request.DscObservacao : null;
+                movimentacao.DatAlteracao = BrasiliaTime.Now;
+                movimentacao.CodUsuarioAlteracao = request.User;
+                _movimentacaoTalhaoRepository.Update(movimentacao);
+
+                await _movimentacaoTalhaoRepository.Context.SaveChangesAsync();
+                await transaction.CommitAsync();
+
+                return movimentacao.Adapt<MovimentacaoTalhaoReturnDto>();
+            }
+            catch (Exception ex)
+            {
+                await transaction.RollbackAsync();
+                throw new Exception(ex.Message);
+            }
+        }
+
         private async Task<decimal> CalcularAreaDisponivel(Guid codTalhaoPai)
         {
             // GetAll is awaited synchronously through .Result and filtered in memory, so every

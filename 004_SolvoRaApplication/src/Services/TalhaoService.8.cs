@@ -17,7 +17,7 @@ public partial class TalhaoService : ITalhaoService
     /// Updates a plot, its crops and history, and for annual agriculture its
     /// activation/deactivation movements, all in one transaction. Returns the same dto it received.
     /// </summary>
-    public async Task<UpdateTalhaoDto> Alterar(Guid id, UpdateTalhaoDto dto)
+    public async Task<UpdateTalhaoDto> UpdateTalhao(Guid id, UpdateTalhaoDto dto)
     {
         // The route id must be set and match the body's RowId; otherwise nothing is read or
         // written.

@@ -1,6 +1,7 @@
 namespace SolvoRa.Application.Configurations.DataQuality;
 
 using SolvoRa.Domain.Entities.Common;
+using SolvoRa.Application.Dtos.Cultura;
 using Mapster;
 
 /// <summary>

@@ -180,6 +180,36 @@ namespace SolvoRa.Application.Dtos.Talhao
         [JsonPropertyName("COD_ANO_SAFRA")]
         public Guid? CodSafra { get; set; }
 
+        [JsonPropertyName("VLR_AREA")]
+        public decimal? VlrArea { get; set; }
+
+        [JsonPropertyName("COD_TALHAO_CULTURA_GUID")]
+        public Guid? CodTalhaoCultura { get; set; }
+
+        [JsonPropertyName("COD_SUBCULTURA")]
+        public Guid? CodSubcultura { get; set; }
+
+        [JsonPropertyName("DSC_SUBCULTURA")]
+        public string? DscSubcultura { get; set; }
+
+        [JsonPropertyName("NU_ANO_FORMACAO_LAVOURA")]
+        public int? NuAnoFormacaoLavoura { get; set; }
+
+        [JsonPropertyName("COD_ATIVIDADE")]
+        public Guid? CodAtividade { get; set; }
+
+        [JsonPropertyName("DSC_ATIVIDADE")]
+        public string? DscAtividade { get; set; }
+
+        [JsonPropertyName("COD_PROPRIEDADE")]
+        public Guid? CodPropriedade { get; set; }
+
+        [JsonPropertyName("DSC_PROPRIEDADE")]
+        public string? DscPropriedade { get; set; }
+
+        [JsonPropertyName("VLR_PRODUTIVIDADE_PREVISTA")]
+        public decimal? VlrProdutividadePrevista { get; set; }
+
         [JsonPropertyName("STATUS_CULTURA")]
         public int? STATUS_CULTURA { get; set; }
 
