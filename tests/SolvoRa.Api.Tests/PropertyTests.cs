@@ -1,0 +1,125 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
+
+namespace SolvoRa.Api.Tests;
+
+/// <summary>Farm properties and their plots through PropriedadeController and TalhaoController.</summary>
+public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
+{
+    private static readonly JsonSerializerOptions Json = new();
+    private static readonly Guid Ativar = Guid.Parse("3CB573FC-4118-4B55-A7EC-C5B380B4D4F0");
+
+    private static object Propriedade(string nome, string telefone) => new
+    {
+        NM_IMOVEL = nome,
+        NUM_TELEFONE = telefone,
+        ATIVIDADE = Guid.Empty,
+        DSC_CAR = "",
+        DSC_COMO_CHEGAR = "",
+        DSC_EMAIL = "sitio@teste.br",
+        DSC_INSCRICAO = "",
+        DS_CIDADE = "Vitória",
+        ST_CADASTRO_PROPRIEDADE = "",
+        ST_VISITA_AGENDADA = "",
+        PROPRIEDADE_USUARIO = new[] { new { USUARIO = new { DSC_NOME = "Produtor", NUM_CPF = "123.456.789-09", NUM_TELEFONE = "(27) 99876-5432" } } }
+    };
+
+    private static object Talhao(Guid propriedade, string nome, decimal area) => new
+    {
+        COD_PROPRIEDADE = propriedade,
+        NM_TALHAO = nome,
+        NU_AREA_TOTAL = area,
+        FLG_ATIVO = true,
+        DAT_ATIVACAO = new DateTime(2025, 1, 10),
+        DSC_OBSERVACAO = "",
+        CULTURA_ATIVA = new { DAT_ATIVACAO = new DateTime(2025, 1, 10) },
+        CULTURA_ATIVA2 = Array.Empty<Guid>(),
+        TALHAO_CULTURA = Array.Empty<object>()
+    };
+
+    private static async Task<JsonElement> Data(HttpResponseMessage answer)
+    {
+        var text = await answer.Content.ReadAsStringAsync();
+        Assert.True(answer.IsSuccessStatusCode, text);
+        return JsonDocument.Parse(text).RootElement.GetProperty("data").Clone();
+    }
+
+    private static async Task<Guid> CriarPropriedade(HttpClient client, string nome) =>
+        (await Data(await client.PostAsJsonAsync("/api/Propriedade", Propriedade(nome, "(27) 3222-1234"), Json))).GetProperty("RowId").GetGuid();
+
+    private static async Task<Dictionary<string, JsonElement>> Talhoes(HttpClient client, Guid propriedade) =>
+        (await Data(await client.GetAsync("/api/talhao"))).EnumerateArray()
+            .Where(t => t.GetProperty("COD_PROPRIEDADE").GetGuid() == propriedade)
+            .ToDictionary(t => t.GetProperty("NM_TALHAO").GetString()!);
+
+    [Fact]
+    public async Task Property_is_created_and_edited()
+    {
+        var client = await factory.LoginAsync();
+        var id = await CriarPropriedade(client, "Sítio Boa Vista");
+
+        var lida = await Data(await client.GetAsync($"/api/Propriedade/{id}"));
+        Assert.Equal("Sítio Boa Vista", lida.GetProperty("NM_IMOVEL").GetString());
+
+        var editada = await Data(await client.PutAsJsonAsync($"/api/Propriedade/{id}", Propriedade("Sítio Boa Esperança", "(27) 3222-1234"), Json));
+        Assert.Equal("Sítio Boa Esperança", editada.GetProperty("NM_IMOVEL").GetString());
+    }
+
+    [Fact(Skip = "GetAll runs SQL Server-only SQL (GETDATE, YEAR, MONTH); fails on the SQLite stand-in")]
+    public async Task Properties_are_listed()
+    {
+        var client = await factory.LoginAsync();
+        await CriarPropriedade(client, "Sítio Listado");
+
+        var lista = await Data(await client.GetAsync("/api/Propriedade"));
+        Assert.Contains(lista.EnumerateArray(), p => p.GetProperty("NM_IMOVEL").GetString() == "Sítio Listado");
+    }
+
+    [Theory]
+    [InlineData("(10) 3222-1234")]
+    [InlineData("(27) 99999-9999")]
+    public async Task Property_with_invalid_phone_is_refused(string telefone)
+    {
+        var client = await factory.LoginAsync();
+
+        var answer = await client.PostAsJsonAsync("/api/Propriedade", Propriedade("Sítio Sem Telefone", telefone), Json);
+
+        Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
+        Assert.Contains("Telefone Propriedade Inválido", await answer.Content.ReadAsStringAsync());
+    }
+
+    [Fact]
+    public async Task Plot_is_created_moved_under_a_parent_and_listed()
+    {
+        var client = await factory.LoginAsync();
+        var propriedade = await CriarPropriedade(client, "Sítio dos Talhões");
+        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Gleba", 10), Json));
+        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Talhão 1", 4), Json));
+        var talhoes = await Talhoes(client, propriedade);
+        var pai = talhoes["Gleba"].GetProperty("RowId").GetGuid();
+        var filho = talhoes["Talhão 1"].GetProperty("RowId").GetGuid();
+
+        await Data(await client.PostAsJsonAsync("/api/MovimentacaoTalhao/MovimentarByTipo",
+            new { COD_TALHAO_PAI = pai, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 2, 1), TALHOES_MOVIMENTAR = new[] { filho } }, Json));
+
+        var depois = await Talhoes(client, propriedade);
+        Assert.Equal(pai, depois["Talhão 1"].GetProperty("COD_TALHAO_PAI").GetGuid());
+    }
+
+    [Fact]
+    public async Task Moving_more_area_than_the_parent_has_free_is_refused()
+    {
+        var client = await factory.LoginAsync();
+        var propriedade = await CriarPropriedade(client, "Sítio Pequeno");
+        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Gleba", 10), Json));
+        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Talhão Grande", 12), Json));
+        var talhoes = await Talhoes(client, propriedade);
+
+        var answer = await client.PostAsJsonAsync("/api/MovimentacaoTalhao/MovimentarByTipo",
+            new { COD_TALHAO_PAI = talhoes["Gleba"].GetProperty("RowId").GetGuid(), COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 2, 1), TALHOES_MOVIMENTAR = new[] { talhoes["Talhão Grande"].GetProperty("RowId").GetGuid() } }, Json);
+
+        Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
+        Assert.Contains("maior que área disponível", await answer.Content.ReadAsStringAsync());
+    }
+}
