@@ -89,19 +89,28 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         Assert.Contains("Telefone Propriedade Inválido", await answer.Content.ReadAsStringAsync());
     }
 
-    [Fact]
-    public async Task Plot_is_created_moved_under_a_parent_and_listed()
+    // A property with a parent plot "Gleba" of 10 ha and a plot of the given area, and the answer to
+    // moving that plot under "Gleba".
+    private async Task<(HttpClient client, Guid propriedade, Guid pai, Guid filho, HttpResponseMessage answer)> MoverTalhao(decimal area)
     {
         var client = await factory.LoginAsync();
-        var propriedade = await CriarPropriedade(client, "Sítio dos Talhões");
+        var propriedade = await CriarPropriedade(client, $"Sítio {area} ha");
         await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Gleba", 10), Json));
-        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Talhão 1", 4), Json));
+        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Talhão 1", area), Json));
         var talhoes = await Talhoes(client, propriedade);
         var pai = talhoes["Gleba"].GetProperty("RowId").GetGuid();
         var filho = talhoes["Talhão 1"].GetProperty("RowId").GetGuid();
 
-        await Data(await client.PostAsJsonAsync("/api/MovimentacaoTalhao/MovimentarByTipo",
-            new { COD_TALHAO_PAI = pai, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 2, 1), TALHOES_MOVIMENTAR = new[] { filho } }, Json));
+        var answer = await client.PostAsJsonAsync("/api/MovimentacaoTalhao/MovimentarByTipo",
+            new { COD_TALHAO_PAI = pai, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 2, 1), TALHOES_MOVIMENTAR = new[] { filho } }, Json);
+        return (client, propriedade, pai, filho, answer);
+    }
+
+    [Fact]
+    public async Task Plot_is_created_moved_under_a_parent_and_listed()
+    {
+        var (client, propriedade, pai, _, answer) = await MoverTalhao(4);
+        await Data(answer);
 
         var depois = await Talhoes(client, propriedade);
         Assert.Equal(pai, depois["Talhão 1"].GetProperty("COD_TALHAO_PAI").GetGuid());
@@ -110,16 +119,23 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task Moving_more_area_than_the_parent_has_free_is_refused()
     {
-        var client = await factory.LoginAsync();
-        var propriedade = await CriarPropriedade(client, "Sítio Pequeno");
-        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Gleba", 10), Json));
-        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Talhão Grande", 12), Json));
-        var talhoes = await Talhoes(client, propriedade);
-
-        var answer = await client.PostAsJsonAsync("/api/MovimentacaoTalhao/MovimentarByTipo",
-            new { COD_TALHAO_PAI = talhoes["Gleba"].GetProperty("RowId").GetGuid(), COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 2, 1), TALHOES_MOVIMENTAR = new[] { talhoes["Talhão Grande"].GetProperty("RowId").GetGuid() } }, Json);
+        var (_, _, _, _, answer) = await MoverTalhao(12);
 
         Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
         Assert.Contains("maior que área disponível", await answer.Content.ReadAsStringAsync());
+    }
+
+    [Fact]
+    public async Task A_plot_movement_is_updated()
+    {
+        var (client, _, pai, filho, answer) = await MoverTalhao(4);
+        await Data(answer);
+        var movimentacao = (await Data(await client.GetAsync("/api/MovimentacaoTalhao"))).EnumerateArray()
+            .Where(m => m.GetProperty("COD_TALHAO").GetGuid() == filho)
+            .OrderBy(m => m.GetProperty("DAT_INCLUSAO").GetDateTime()).Last().GetProperty("RowId").GetGuid();
+
+        var editada = await Data(await client.PutAsJsonAsync($"/api/MovimentacaoTalhao/MovimentarByTipo/{movimentacao}",
+            new { COD_TALHAO_PAI = pai, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 3, 1), DSC_OBSERVACAO = "Revisada" }, Json));
+        Assert.Equal("Revisada", editada.GetProperty("DSC_OBSERVACAO").GetString());
     }
 }
