@@ -43,7 +43,6 @@ using SolvoRa.Infrastructure.Repositories.Ir;
 using SolvoRa.Infrastructure.Repositories.Isa;
 using SolvoRa.Infrastructure.Repositories.Olericultura;
 using SolvoRa.Infrastructure.Repositories.Pisicultura;
-using SolvoRa.Infrastructure.Repositories.Piscicultura;
 using SolvoRa.Infrastructure.Repositories.Planejamento;
 using SolvoRa.Infrastructure.Repositories.ProdutivoBovinoCorte;
 using SolvoRa.Infrastructure.Repositories.ProdutivoBovinoLeite;
@@ -397,6 +396,12 @@ namespace SolvoRa.Infrastructure
                 // The batch size is capped only when CI is exactly "true", and the comparison is
                 // case-sensitive. Anywhere else the value is null and EF Core's own default batch
                 // size applies.
+                // DatabaseProvider=Sqlite selects the SQLite stand-in; SQL Server stays the default.
+                if (string.Equals(configuration["DatabaseProvider"], "Sqlite", StringComparison.OrdinalIgnoreCase))
+                {
+                    options.UseSqlite(connectionString);
+                    return;
+                }
                 int? maxBatch = Environment.GetEnvironmentVariable("CI") == "true" ? 50 : null;
                 options.UseSqlServer(connectionString, sqlOptions =>
                 {

@@ -20,6 +20,10 @@ internal static class DbInitializer
         ArgumentNullException.ThrowIfNull(solvoRaDbContext);
         // Applies every pending migration synchronously and blocks until done; a failure throws
         // and stops startup.
-        solvoRaDbContext.Database.Migrate();
+        // The SQLite stand-in has no migrations: its schema is created from the model.
+        if (solvoRaDbContext.Database.IsSqlite())
+            solvoRaDbContext.Database.EnsureCreated();
+        else
+            solvoRaDbContext.Database.Migrate();
     }
 }

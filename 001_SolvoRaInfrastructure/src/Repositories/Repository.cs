@@ -27,6 +27,11 @@ namespace SolvoRa.Infrastructure.Repositories;
 
 public class Repository<T> : IRepository<T> where T : EntityBase
 {
+    public Repository(SolvoRaDbContext context)
+    {
+        Context = context;
+        Entity = context.Set<T>();
+    }
     public DbContext Context { get; set; } = null!;
     public DbSet<T> Entity { get; }
     public string ConnectionString => Context.Database.GetConnectionString() ?? throw new InvalidOperationException("Connection string not found.");
@@ -53,7 +58,10 @@ public class Repository<T> : IRepository<T> where T : EntityBase
             }
             catch { }
 
-            if ((await Context.Database.GetPendingMigrationsAsync()).Any())
+            // The SQLite stand-in has no migrations: its schema is created from the model.
+            if (Context.Database.IsSqlite())
+                await Context.Database.EnsureCreatedAsync();
+            else if ((await Context.Database.GetPendingMigrationsAsync()).Any())
                 await Context.Database.MigrateAsync();
         }
         catch (Exception ex)
@@ -235,7 +243,7 @@ public class Repository<T> : IRepository<T> where T : EntityBase
     {
         var IdentityUser = await Context.Set<User>().AsNoTracking().FirstOrDefaultAsync(w => w.Id == idIdentityUser);
 
-        Usuario usuario = await Context.Set<Usuario>().AsNoTracking().FirstOrDefaultAsync(w => IdentityUser != null && w.CodUsuario == IdentityUser.CodUsuario);
+        Domain.Entities.Usuario.Usuario usuario = await Context.Set<Domain.Entities.Usuario.Usuario>().AsNoTracking().FirstOrDefaultAsync(w => IdentityUser != null && w.CodUsuario == IdentityUser.CodUsuario);
 
         if (usuario == null)
             return Guid.Empty;

@@ -106,6 +106,13 @@ namespace SolvoRa.Infrastructure.Data.Factories
             }
             catch { }
 
+            // DatabaseProvider=Sqlite selects the SQLite stand-in; SQL Server stays the default.
+            if (string.Equals(configuration["DatabaseProvider"], "Sqlite", StringComparison.OrdinalIgnoreCase))
+            {
+                builder.UseSqlite(connectionString);
+                return;
+            }
+
             builder.UseSqlServer(connectionString, sqlOptions =>
             {
                 // Command timeout in seconds: 2400 is 40 minutes.
