@@ -63,10 +63,10 @@ public class Propriedade : EntityBase
     public Guid? CodProdComercializacao { get; set; }
 
     /// <summary>
-    /// The Solrovo-suffixed integer codes are separate mapped columns from the Guid keys. Nothing
+    /// The Rezolve-suffixed integer codes are separate mapped columns from the Guid keys. Nothing
     /// here keeps them in step with one another.
     /// </summary>
-    public int? CodProdutorSolrovo { get; set; }
+    public int? CodProdutorRezolve { get; set; }
 
     /// <summary>
     /// CodPropriedade is a nullable int and is distinct from the entity's own key.
@@ -75,13 +75,13 @@ public class Propriedade : EntityBase
 
     public Guid? CodRegional { get; set; }
 
-    public int? CodPropriedadeSolrovo { get; set; }
+    public int? CodPropriedadeRezolve { get; set; }
 
-    public int? CodSindicatoSolrovo { get; set; }
+    public int? CodSindicatoRezolve { get; set; }
 
     public Guid? CodSistemaProd { get; set; }
 
-    public int? CodTecnicoSolrovo { get; set; }
+    public int? CodTecnicoRezolve { get; set; }
 
     public Guid? CodTipoEndereco { get; set; }
 

@@ -370,6 +370,12 @@ namespace SolvoRa.Infrastructure.Data.Contexts
             // mapping class placed in another assembly is not applied, and its entity falls back
             // to the default conventions.
             modelBuilder.ApplyConfigurationsFromAssembly(Assembly.GetExecutingAssembly());
+
+            // SQLite index names are database-wide, while the mapped names repeat per table as SQL
+            // Server allows: on the SQLite stand-in each index name is prefixed with its table.
+            if (Database.IsSqlite())
+                foreach (var index in modelBuilder.Model.GetEntityTypes().SelectMany(e => e.GetDeclaredIndexes()))
+                    index.SetDatabaseName(index.DeclaringEntityType.GetTableName() + "_" + index.GetDatabaseName());
         }
 
         /// <summary>

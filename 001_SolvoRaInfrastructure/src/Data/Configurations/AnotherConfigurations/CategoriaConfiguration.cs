@@ -15,7 +15,7 @@ namespace SolvoRa.Infrastructure.Data.Configurations.AnotherConfigurations
 
             // The index names keep the schema's existing names, so migrations do not rename them.
             builder.HasIndex(x => x.CodCategoria, "IX_COD_CATEGORIA");
-            builder.HasKey(e => e.RowId, "PK_dbo.CATEGORIA");
+            builder.HasKey(e => e.RowId).HasName("PK_dbo.CATEGORIA");
 
             // RowId is assigned by the application and never by the database.
             builder.Property(e => e.RowId).ValueGeneratedNever();

@@ -19,7 +19,7 @@ namespace SolvoRa.Infrastructure.Data.Configurations.AnotherConfigurations
 
             builder.HasIndex(x => x.CodAnimal, "IX_COD_ANIMAL");
 
-            builder.HasKey(e => e.RowId, "PK_dbo.CMT");
+            builder.HasKey(e => e.RowId).HasName("PK_dbo.CMT");
 
             // RowId must be set by the caller before insert; the database does not generate it.
             builder.Property(e => e.RowId).ValueGeneratedNever();

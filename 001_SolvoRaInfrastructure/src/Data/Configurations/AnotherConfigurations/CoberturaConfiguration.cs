@@ -24,7 +24,7 @@ namespace SolvoRa.Infrastructure.Data.Configurations.AnotherConfigurations
 
             // RowId comes from the application; inserts without it are not filled in by the
             // database.
-            builder.HasKey(e => e.RowId, "PK_dbo.COBERTURA");
+            builder.HasKey(e => e.RowId).HasName("PK_dbo.COBERTURA");
 
             builder.Property(e => e.RowId).ValueGeneratedNever();
 

@@ -70,7 +70,7 @@ internal class PropriedadeTecnicoConfiguration : EntityBaseConfiguration<Proprie
 
         // Stored as non-Unicode text of at most 20 characters, so values outside the column's code
         // page or longer than 20 can be lost or rejected on save.
-        builder.Property(e => e.CodTecnicoSolrovo)
+        builder.Property(e => e.CodTecnicoRezolve)
             .HasMaxLength(20)
             .IsUnicode(false)
             .HasColumnName("COD_TECNICO_SOLROVO");
