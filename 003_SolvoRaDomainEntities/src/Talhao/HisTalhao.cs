@@ -59,6 +59,11 @@ public class HisTalhao : EntityBase
 
     public DateTime? DatPlantio { get; set; }
 
+    /// <summary>
+    /// Has no source field in the snapshot builder, so rows built there leave it null.
+    /// </summary>
+    public DateTime? DatColheita { get; set; }
+
     [NotMapped]
     public int CodTalhaoInt { get; set; }
 

@@ -44,6 +44,7 @@ internal class HisTalhaoConfiguration : EntityBaseConfiguration<HisTalhao>
         builder.Property(e => e.FlgConsorciada).HasColumnName("FLG_CONSORCIADA");
         builder.Property(e => e.CodSafra).HasColumnName("COD_SAFRA");
         builder.Property(e => e.DatPlantio).HasColumnName("DAT_PLANTIO");
+        builder.Property(e => e.DatColheita).HasColumnName("DAT_COLHEITA");
         // decimal(18, 4) keeps four decimal places; SQL Server rounds extra digits, so 12.34567 is
         // stored as 12.3457.
         builder.Property(e => e.NuAreaReservaLegal)
