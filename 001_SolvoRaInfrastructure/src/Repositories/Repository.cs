@@ -47,7 +47,8 @@ public class Repository<T> : IRepository<T> where T : EntityBase
     {
         try
         {
-            SolvoRaDbContextFactory.CreateDbContextOptionsBuilder(out var optionsBuilder, out var connString, nameUserDB);
+            // On the SQLite stand-in the tenant name fills the program's own connection string.
+            SolvoRaDbContextFactory.CreateDbContextOptionsBuilder(out var optionsBuilder, out var connString, nameUserDB, Context.Database.IsSqlite() ? Context.Database.GetConnectionString() : null);
             Context.Database.SetConnectionString(connString);
 
             try

@@ -18,7 +18,7 @@ namespace SolvoRa.Infrastructure.Data.Factories
             return new SolvoRaDbContext(builder.Options);
         }
 
-        public static void CreateDbContextOptionsBuilder(out DbContextOptionsBuilder<SolvoRaDbContext> builder, out string connectionString, string? nameUserDB = null)
+        public static void CreateDbContextOptionsBuilder(out DbContextOptionsBuilder<SolvoRaDbContext> builder, out string connectionString, string? nameUserDB = null, string? baseConnectionString = null)
         {
             builder = new DbContextOptionsBuilder<SolvoRaDbContext>();
 
@@ -65,8 +65,9 @@ namespace SolvoRa.Infrastructure.Data.Factories
             var connStrSource = envConnStr != null ? "env var" : "appsettings";
 
             // The ASPNETCORE_ConnectionStrings__DatabaseConnection variable is read directly and
-            // takes precedence over the loaded configuration.
-            string connStr = envConnStr ?? configuration.GetConnectionString("DatabaseConnection")!;
+            // takes precedence over the loaded configuration; a given base connection string (the
+            // program's own, on the SQLite stand-in) comes next.
+            string connStr = envConnStr ?? baseConnectionString ?? configuration.GetConnectionString("DatabaseConnection")!;
             connectionString = connStr
                 ?? throw new InvalidOperationException("Connection string 'DatabaseConnection' not found.");
 
