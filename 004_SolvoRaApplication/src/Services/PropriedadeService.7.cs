@@ -152,13 +152,13 @@ public partial class PropriedadeService : IPropriedadeService
                 propriedade.CodCulturaPrincipal = request.CodCulturaPrincipal;
                 propriedade.CodMunicipio = request.CodMunicipio;
                 propriedade.CodProdComercializacao=request.CodProdComercializacao;
-                propriedade.CodProdutorSolrovo=request.CodProdutorRezolve;
+                propriedade.CodProdutorRezolve=request.CodProdutorRezolve;
                 propriedade.CodPropriedade=request.CodPropriedade;
-                propriedade.CodPropriedadeSolrovo=request.CodPropriedadeRezolve;
+                propriedade.CodPropriedadeRezolve=request.CodPropriedadeRezolve;
                 propriedade.CodRegional=request.CodRegional;
-                propriedade.CodSindicatoSolrovo=request.CodSindicatoRezolve;
+                propriedade.CodSindicatoRezolve=request.CodSindicatoRezolve;
                 propriedade.CodSistemaProd=request.CodSistemaProd;
-                propriedade.CodTecnicoSolrovo=request.CodTecnicoRezolve;
+                propriedade.CodTecnicoRezolve=request.CodTecnicoRezolve;
                 propriedade.CodTipoEndereco=request.CodTipoEndereco;
                 propriedade.CodUF=request.CodUF;
                 propriedade.CodUsuarioAlteracao=request.User;

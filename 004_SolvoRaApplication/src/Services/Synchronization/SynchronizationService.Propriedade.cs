@@ -106,11 +106,11 @@ internal partial class SynchronizationService
                         _entity.DsBairro = entity.DsBairro;
                         _entity.NuAreaArrendada = entity.NuAreaArrendada;
                         _entity.NuAreaPropriedade = entity.NuAreaPropriedade;
-                        _entity.CodSindicatoSolrovo = entity.CodSindicatoSolrovo;
-                        _entity.CodPropriedadeSolrovo = entity.CodPropriedadeSolrovo;
+                        _entity.CodSindicatoRezolve = entity.CodSindicatoRezolve;
+                        _entity.CodPropriedadeRezolve = entity.CodPropriedadeRezolve;
                         _entity.CoInscricaoRural = entity.CoInscricaoRural;
-                        _entity.CodProdutorSolrovo = entity.CodProdutorSolrovo;
-                        _entity.CodTecnicoSolrovo = entity.CodTecnicoSolrovo;
+                        _entity.CodProdutorRezolve = entity.CodProdutorRezolve;
+                        _entity.CodTecnicoRezolve = entity.CodTecnicoRezolve;
                         _entity.CodUF = entity.CodUF;
                         _entity.DscInscricao = entity.DscInscricao;
                         _entity.DscEmail = entity.DscEmail;
