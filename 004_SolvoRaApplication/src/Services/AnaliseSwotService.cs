@@ -114,6 +114,29 @@ namespace SolvoRa.Application.Services
             return entity.Adapt<AnaliseSwotHisReturnDto>();
         }
 
+        public List<AnaliseSwotReturnDto> GetAnaliseSwotPlanejamento(Guid id, Guid idPropriedade)
+        {
+            var entities = _repository.Entity
+                .AsNoTracking()
+                .Include(x => x.CodTipoFatorSwotNavigation)
+                .Where(x => x.DatExclusao == null && x.CodPlanejamento == id
+                    && x.CodPlanejamentoNavigation.CodPropriedade == idPropriedade)
+                .ToList();
+
+            return entities.Adapt<List<AnaliseSwotReturnDto>>();
+        }
+
+        public List<AnaliseSwotHisReturnDto> GetAnaliseSwotHisPlanejamento(Guid id, Guid idPropriedade)
+        {
+            var entities = _analiseSwotHisRepository.Entity
+                .AsNoTracking()
+                .Where(x => x.DatExclusao == null && x.CodPlanejamento == id
+                    && _analiseSwotHisRepository.Context.Set<Planejamento>().Any(p => p.RowId == x.CodPlanejamento && p.CodPropriedade == idPropriedade))
+                .ToList();
+
+            return entities.Adapt<List<AnaliseSwotHisReturnDto>>();
+        }
+
         public async Task<Guid> Create(AnaliseSwotRequest request)
         {
             var entity = request.Adapt<AnaliseSwot>();

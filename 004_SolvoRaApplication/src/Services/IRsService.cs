@@ -417,7 +417,7 @@ namespace SolvoRa.Application.Services
                                 CodColuna = coluna.CodColuna,
                                 FlgAnaliseConsistencia = coluna.FlgAnaliseConsistencia ?? false,
                                 FlgRespostaInconsistencia = coluna.FlgRespostaInconsistencia ?? false,
-                                FlgTemComentariosNaoLidos = coluna.FlgTemComentariosNaoLidos ?? null,
+                                FlgTemComentariosNaoLidos = coluna.FlgTemComentariosNaoLidos,
                                 FlgExcecaoInconsistencia = coluna.FlgExcecaoInconsistencia ?? false,
                                 RowId = coluna.RowId,
                                 Value = coluna.NumValor != null ? Convert.ChangeType(coluna.NumValor, typeof(object)) : convertedValue,

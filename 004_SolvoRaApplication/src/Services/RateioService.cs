@@ -345,15 +345,15 @@ internal class RateioService : IRateioService
                     // COLUNAS stays null for entries without observations rather than being an
                     // empty dictionary. Only the first observation per column name sets the unread
                     // flag.
-                    IDictionary<string, Col> colunas = list_comentarios_nao_lidos.Count > 0
-                        ? new Dictionary<string, Col>()
+                    IDictionary<string, Domain.Entities.TabelasRateio.Col> colunas = list_comentarios_nao_lidos.Count > 0
+                        ? new Dictionary<string, Domain.Entities.TabelasRateio.Col>()
                         : null;
 
                     foreach (var comentario in list_comentarios_nao_lidos)
                     {
                         if (!colunas.ContainsKey(comentario.NomColuna))
                         {
-                            colunas.Add(comentario.NomColuna, new Col
+                            colunas.Add(comentario.NomColuna, new Domain.Entities.TabelasRateio.Col
                             {
                                 FLG_TEM_COMENTARIOS_NAO_LIDOS = comentario.DatLeitura is null
                             });

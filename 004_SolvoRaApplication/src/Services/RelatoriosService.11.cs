@@ -1,9 +1,6 @@
 using SolvoRa.Application.Dtos.Relatorios;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
-using static SolvoRa.Application.Dtos.Relatorios.GenealogiaDto;
-using static SolvoRa.Application.Dtos.Relatorios.Vet4AgroTouroDto;
-using static SolvoRa.Application.Dtos.Relatorios.ResultadoTesteGestacaoDto;
 using SolvoRa.Domain.Entities.Propriedade;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;

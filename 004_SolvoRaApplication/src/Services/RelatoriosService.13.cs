@@ -59,7 +59,7 @@ internal partial class RelatoriosService : IRelatoriosService
                             )
                         AND A.ROWID NOT IN (SELECT COD_ANIMAL FROM SEMEN)
                    ORDER BY A.NM_ANIMAL",
-        new SqlParameter("@ROWID_PROPRIEDADE", idPropriedade));
+        [new SqlParameter("@ROWID_PROPRIEDADE", idPropriedade)]);
 
         // The grid only receives data, so row counts and summaries are left at their defaults.
         return new DxDataGridDto<RelatorioMovimentacaoDto>{   
@@ -121,7 +121,7 @@ internal partial class RelatoriosService : IRelatoriosService
 	                        AND A.ROWID NOT IN (SELECT P.COD_MAE FROM PARTO P WHERE P.DAT_EXCLUSAO IS NULL -- GROUP BY P.COD_MAE HAVING COUNT(P.ROWID) > 1
 	                        )
                         ORDER BY PRENHE_VAZIA_COBERTA, A.NM_ANIMAL",
-        new SqlParameter("@ROWID_PROPRIEDADE", idPropriedade));
+        [new SqlParameter("@ROWID_PROPRIEDADE", idPropriedade)]);
 
         return new DxDataGridDto<RelatorioRepodutivoNovilhasDto>{   
             data = list
@@ -190,7 +190,7 @@ internal partial class RelatoriosService : IRelatoriosService
 					AND A.COD_TIPO_USO = '6DA0327A-6E6E-462F-A2BB-FD0251AD7F71'
 					AND A.FLG_SEXO = 'F'
                     AND DATEDIFF(MONTH, A.DAT_NASCIMENTO, SYSDATETIME()) > 15",
-            new SqlParameter("@ROWID_PROPRIEDADE", idPropriedade));
+            [new SqlParameter("@ROWID_PROPRIEDADE", idPropriedade)]);
 
         return new DxDataGridDto<SituacaoReprodutivaDto>
         {

@@ -8,6 +8,9 @@ namespace SolvoRa.Application.Services;
 
 internal partial class RelatoriosService : IRelatoriosService
 {
+    public Task<List<GardatixResultadoAnoSafraReturnDto>> ResultadosAnoSafra(Guid codPropriedade, int id, Guid codSafra) =>
+        ListarGardatixResultadoAnoSafraOldAsync(codSafra, codPropriedade);
+
     /// <summary>
     /// Lists saved production results for the season plus one unsaved entry per sub-field crop with
     /// no result yet. Saved entries always come first in the returned list.

@@ -11,6 +11,9 @@ namespace SolvoRa.Application.Services
 {
     internal partial class RelatoriosService : IRelatoriosService
     {
+        public Task<List<TalhaoCulturaAgriculturaAnualDto>> TalhaoCulturaAgriculturaAnualCulturas() =>
+            ObterRelatorioAgriculturaAnual(CancellationToken.None);
+
         /// <summary>
         /// Builds one report row per active planting that has a season, crop order and status;
         /// returns an empty list when none match, never null.

@@ -21,8 +21,6 @@ namespace SolvoRa.Application.Services
     internal partial class RelatoriosService : IRelatoriosService
     {
 
-        private readonly IRepository<Propriedade> _repository;
-
         private List<Talhao> GetTalhoesBySafra(Guid codPropriedade, Guid codAtividade, bool incluirDesativados, Guid[] codSafras)
         {
             var talhoes = _repository.Context.Set<Talhao>()

@@ -128,7 +128,7 @@ namespace SolvoRa.Application.Services
                 {
                     if (safra.CodAtividade == Domain.Entities.Atividade.Atividade.AGRICULTURA_ANUAL)
                     {
-                        talhao = talhao.Where(w => this.TalhaoAtivoNaSafra(w, safra)).ToList();
+                        talhao = talhao.Where(w => TalhaoAtivoNaSafra(w, safra)).ToList();
 
                     }
                     else

@@ -76,12 +76,11 @@ public partial class VisitaService : IVisitaService
 
             // Lists every visit linked to a recommendation on the property, newest first. Unlike
             // the recommendation query, deleted visits and deleted areas are not filtered out.
-            var visitas = await _fipVisitaRepository.Entity
+            var visitas = await _fipRecomendacaoRepository.Entity
                 .AsNoTracking()
-                .Include(i => i.CodFipRecomendacaoNavigation)
-                .ThenInclude(t => t.CodAreaNavigation)
-                .Where(w => w.CodFipRecomendacaoNavigation.CodAreaNavigation.CodPropriedade == propriedadeTecnico.CodPropriedade)
-                .OrderByDescending(o => o.DatCriacao)
+                .Include(t => t.CodAreaNavigation)
+                .Where(w => w.CodAreaNavigation.CodPropriedade == propriedadeTecnico.CodPropriedade)
+                .OrderByDescending(o => o.DatRecomendacao)
                 .ToListAsync();
 
             return visitas.Adapt<List<VisitaColunaItemDto>>();

@@ -7,7 +7,6 @@ using Mapster;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
-using static SolvoRa.Domain.Enums.Enums;
 
 namespace SolvoRa.Application.Services
 {

@@ -8,6 +8,9 @@ namespace SolvoRa.Application.Services
 {
     public partial class VisitaService : IVisitaService
     {
+        public Task<List<RelIndicadorProducaoRendaReturnDto>> GetRelatorioProducaoRenda(Guid idPropriedade, DateTime dataInicial, DateTime dataFinal) =>
+            GetReportIndicadorProducaoRendaAsync(idPropriedade, dataInicial, dataFinal);
+
         /// <summary>
         /// Returns one entry per item with per-month sold (COMERCIALIZADO) and consumed (CONSUMIDO)
         /// quantities. Sold comes from visit column rows and consumed from production and income

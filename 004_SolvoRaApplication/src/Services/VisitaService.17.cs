@@ -20,7 +20,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Net.Sockets;
 using System.Threading.Tasks;
-using static SolvoRa.Application.Dtos.Cabecalho.CabecalhoReadDto;
 using static Microsoft.EntityFrameworkCore.DbLoggerCategory;
 using static System.Net.Mime.MediaTypeNames;
 

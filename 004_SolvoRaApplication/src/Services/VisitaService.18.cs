@@ -12,6 +12,9 @@ using Microsoft.EntityFrameworkCore;
 namespace SolvoRa.Application.Services;
 public partial class VisitaService : IVisitaService
 {
+    public async Task<UpdateVisitaColunaItemDto> UpdateVisitaColuna(Guid id, UpdateVisitaColunaItemDto dto) =>
+        (await UpdateTransaction(dto, id))!;
+
     public async Task<UpdateVisitaColunaItemDto?> UpdateTransaction(UpdateVisitaColunaItemDto dto, Guid id)
     {
         await using var transaction = await _repository.Context.Database.BeginTransactionAsync();
@@ -281,7 +284,7 @@ public partial class VisitaService : IVisitaService
             await _repository.Context.SaveChangesAsync();
             await transaction.CommitAsync();
 
-            await _cmsService.SaveMsgInconsistenciaRD(colunaTransactions, dto.User, verificaDifDecimal: false);
+            await _cmsService.SaveMsgInconsistenciaRD(colunaTransactions, dto.User, isDelete: false);
 
             return dto;
         }

@@ -125,34 +125,6 @@ namespace SolvoRa.Application.Services
             .Adapt<List<RelVisitaIndicadorReturnDto>>();
 
         /// <summary>
-        /// The dateTime argument is never used. This returns every dated visit that is not deleted,
-        /// across all months.
-        /// </summary>
-        public async Task<List<VisitaByMonthReturnDto>> GetByMonth(DateTime dateTime)
-        {
-
-            var visitas = await _repository.Entity
-                .AsNoTracking()
-                .Where(x => x.DatVisita != null 
-                && x.DatExclusao == null)
-                .Include(x => x.Propriedade)
-                .Include(x => x.Tecnico)
-                .Include(x => x.RelVisitaIndicadors)
-                    .ThenInclude(y => y.CodIndicadorNavigation)
-                .Include(x => x.RelVisitaRecomendacaos)
-                    .ThenInclude(y => y.CodIndicadorNavigation)
-                .ToListAsync();
-
-            // Each visit is mapped one at a time, so the result keeps the order in which the
-            // database returned the rows.
-            var retorno = new List<VisitaByMonthReturnDto>();
-            foreach (var item in visitas)
-                retorno.Add(item.Adapt<VisitaByMonthReturnDto>());
-
-            return retorno;
-        }
-
-        /// <summary>
         /// Records a visit under the technician assigned to the property-technician link, not under
         /// a technician sent by the caller. A missing reference date or a missing technician makes
         /// it throw before anything is saved.

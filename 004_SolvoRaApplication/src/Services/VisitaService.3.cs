@@ -334,6 +334,28 @@ public partial class VisitaService : IVisitaService
 
         return list;
     }
+
+    private async Task<List<VisitaColunaItemDto>> GetByPropriedadeItem(Guid codPropriedade, Guid codItem, Guid? codVisita = null, List<Guid>? rowidVisitaColuna = null)
+    {
+        var visitaColunas = await _visitaColunaRepository.Entity.AsNoTracking()
+            .Include(i => i.CodColunaNavigation)
+            .Where(w => w.CodPropriedade == codPropriedade && w.CodItem == codItem && w.DatExclusao == null &&
+                        (codVisita == null || w.CodVisita == codVisita) &&
+                        (rowidVisitaColuna == null || rowidVisitaColuna.Contains(w.CodVisitaColunaOri ?? w.RowId)))
+            .ToListAsync();
+
+        return visitaColunas.GroupBy(g => g.CodVisita).Select(g => new VisitaColunaItemDto
+        {
+            RowId = g.First().RowId,
+            COD_PROPRIEDADE = codPropriedade,
+            COD_VISITA = g.Key,
+            COD_ITEM = codItem,
+            COD_RATEIO = g.First().CodRateio,
+            FLG_VERIFICADO = g.First().FlgVerificado,
+            COLUNAS = g.ToDictionary(c => c.CodColunaNavigation.CoColuna ?? c.CodColunaNavigation.NomColuna.Replace(" ", "_"),
+                c => new ColunaDto { COD_COLUNA = c.CodColuna, RowId = c.RowId, Value = c.NumValor != null ? c.NumValor : c.DscValor })
+        }).ToList();
+    }
     
     #endregion
 }

@@ -195,12 +195,12 @@ namespace SolvoRa.Application.Services
                 .Select(s => new VisitaObservacaoResultDto()
                 {
                     RowId = s.RowId,
-                    CodUsuario = s.CodUsuarioNavigation == null ? Guid.Empty : s.CodUsuarioNavigation.RowId,
-                    DscUsuario = s.CodUsuarioNavigation == null ? string.Empty : s.CodUsuarioNavigation.DscNome,
-                    DscObservacao = s.DscObservacao,
-                    DatObservacao = s.DatObservacao,
+                    COD_USUARIO = s.CodUsuarioNavigation == null ? Guid.Empty : s.CodUsuarioNavigation.RowId,
+                    DSC_USUARIO = s.CodUsuarioNavigation == null ? string.Empty : s.CodUsuarioNavigation.DscNome,
+                    DSC_OBSERVACAO = s.DscObservacao,
+                    DAT_OBSERVACAO = s.DatObservacao,
                 })
-                .OrderByDescending(o => o.DatObservacao)
+                .OrderByDescending(o => o.DAT_OBSERVACAO)
                 .ToListAsync();
         }
 

@@ -422,11 +422,11 @@ namespace SolvoRa.Application.Services
             // given property; newest alteration first.
             var entity = await _relVisitaRecomendacaoRepository.Entity
                                                                .AsNoTracking()
-                                                               .Where(x => x.DatExclusao == null && x.GrupoRecomendacao != null
-                                                                                   && x.GrupoRecomendacao.DatExclusao == null
-                                                                                   && x.GrupoRecomendacao.Descricao.Contains("IQA")
-                                                                                   && x.Visita.DatExclusao == null
-                                                                               && x.Visita.CodPropriedade == idPropriedade)
+                                                               .Where(x => x.DatExclusao == null && x.CodGrupoRecomendacaoNavigation != null
+                                                                                   && x.CodGrupoRecomendacaoNavigation.DatExclusao == null
+                                                                                   && x.CodGrupoRecomendacaoNavigation.DscGrupoRecomendacao.Contains("IQA")
+                                                                                   && x.CodVisitaNavigation.DatExclusao == null
+                                                                               && x.CodVisitaNavigation.CodPropriedade == idPropriedade)
                                                                .OrderByDescending(o => o.DatAlteracao)
                                                                .ToListAsync();
 

@@ -184,6 +184,50 @@ namespace SolvoRa.Application.Services
         /// Fetches one visit by RowId together with its related project, technician, producer,
         /// activity, farm and both status lookups.
         /// </summary>
+        public async Task<List<VisitaReturnDto>> GetAllVisita(Guid propriedadeId)
+        {
+            var data = await _repository.Entity
+                .AsNoTracking()
+                .Where(x => x.DatExclusao == null && x.CodPropriedade == propriedadeId)
+                .Include(x => x.CodProjetoNavigation)
+                .Include(x => x.CodTecnicoNavigation)
+                .Include(x => x.CodProdutorNavigation)
+                .Include(x => x.CodAtividadeNavigation)
+                .Include(x => x.CodPropriedadeNavigation)
+                .Include(x => x.CodSituacaoRelVisitaNavigation)
+                .Include(x => x.CodSituacaoVisitaNavigation)
+                .OrderByDescending(x => x.DatVisita)
+                .ToListAsync();
+
+            return data.Adapt<List<VisitaReturnDto>>();
+        }
+
+        public async Task<List<QtdeLancamentoMesDto>> PostGetMesesLancamentos(Guid idPropriedade, Dtos.RelatorioIR.FiltroBaseDto filtro)
+        {
+            var query = _repository.Entity.AsNoTracking()
+                .Where(v => v.CodPropriedade == idPropriedade && v.DatExclusao == null && v.DatVisita != null);
+
+            if (filtro.DAT_INICIAL != null)
+                query = query.Where(v => v.DatVisita >= filtro.DAT_INICIAL!.Value);
+
+            if (filtro.DAT_FINAL != null)
+                query = query.Where(v => v.DatVisita <= filtro.DAT_FINAL!.Value);
+
+            var result = await query
+                .GroupBy(v => new { Ano = v.DatVisita!.Value.Year, Mes = v.DatVisita!.Value.Month })
+                .Select(g => new { g.Key.Ano, g.Key.Mes, Qtd = g.Count() })
+                .OrderBy(x => x.Ano)
+                .ThenBy(x => x.Mes)
+                .ToListAsync();
+
+            return result.Select(g => new QtdeLancamentoMesDto
+            {
+                DAT_REFERENCIA = new DateTime(g.Ano, g.Mes, 1),
+                QTD = g.Qtd,
+                LABEL = $"{g.Mes:D2}/{g.Ano}"
+            }).ToList();
+        }
+
         public async Task<VisitaReturnDto?> GetByIdVisita(Guid id)
         {
             // Only visits without DatExclusao are returned. All seven navigations are loaded

@@ -851,7 +851,7 @@ namespace SolvoRa.Application.Dtos.Synchronization
 			public virtual ICollection<ItemDto> ITEM { get; set; }
 
 			[DataMember] 
-			public virtual ICollection<ColunaDto> COLUNA { get; set; }
+			public virtual ICollection<Dtos.Common.ColunaDto> COLUNA { get; set; }
 
 			/// <summary>
 			/// SUBGRUPO follows the same one-word spelling as the other SUBGRUPO keys, while its

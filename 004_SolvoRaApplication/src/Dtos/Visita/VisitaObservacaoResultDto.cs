@@ -14,8 +14,14 @@ namespace SolvoRa.Application.Dtos.Visita
         [JsonPropertyName("COD_VISITA_OBSERVACAO")]
         public int? COD_VISITA_OBSERVACAO { get; set; }
 
+        [JsonPropertyName("RowId")]
+        public Guid RowId { get; set; }
+
         [JsonPropertyName("COD_USUARIO")]
         public Guid? COD_USUARIO { get; set; }
+
+        [JsonPropertyName("DSC_USUARIO")]
+        public string? DSC_USUARIO { get; set; }
 
         [JsonPropertyName("COD_VISITA")]
         public Guid? COD_VISITA { get; set; }
