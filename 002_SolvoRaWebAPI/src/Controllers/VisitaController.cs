@@ -1129,7 +1129,7 @@ public class VisitaController : ApiBaseController
     
     [HttpPut]
     [Route("api/VisitaIndicadoresOvCorte/{id:Guid}")]
-    public async Task<IActionResult> UpdateVisitaIndicadoresOvCorte([FromRoute] [Required] Guid id, UpdateVisitaIndicadoresOvCorteRequest dto)
+    public async Task<IActionResult> UpdateVisitaIndicadoresOvCorte([FromRoute] [Required] Guid id, VisitaIndicadorOvCorteReturnDto dto)
     {
         try
         {
@@ -1137,7 +1137,7 @@ public class VisitaController : ApiBaseController
             // updates are.
             dto.SetUser(LoggedInUserId());
 
-            bool result = await _service.UpdateVisitaIndicadoresOvCorte(id, dto);
+            VisitaIndicadorOvCorteReturnDto result = await _service.UpdateVisitaIndicadoresOvCorte(id, dto);
 
             return Ok(new DefaultResponse(result: result, response: new Response(code: 1)));
         }
