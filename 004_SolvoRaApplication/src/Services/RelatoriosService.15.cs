@@ -7,6 +7,8 @@ using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.AgriculturaAnual;
 using SolvoRa.Domain.Entities.Talhao; // Necessário para Talhao
+using SolvoRa.Domain.Entities.Common;
+using SolvoRa.Domain.Entities.Propriedade;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 using System.Runtime.CompilerServices;
@@ -21,7 +23,7 @@ namespace SolvoRa.Application.Services
         /// column per field. When tipoRelatorio is 2, it also spreads depreciation and capital
         /// interest over the fields and adds the season indicators.
         /// </summary>
-        public async Task<List<RelatorioAnualSafraDto>?> DadosRelatorioIndicadores(PropriedadeModel propriedade, BuscaCascataDto filter, int tipoRelatorio, GardatixAnoSafra safra, List<GARDATIX_LANCAMENTOS> dadosRelatorio)
+        public async Task<List<RelatorioAnualSafraDto>?> DadosRelatorioIndicadores(PropriedadeTecnico propriedade, PeriodoFilterDto filter, int tipoRelatorio, Safra safra, List<GARDATIX_LANCAMENTOS> dadosRelatorio)
         {
             List<RelatorioAnualSafraDto> dados = new();
             foreach (var dado in dadosRelatorio)
@@ -105,7 +107,7 @@ namespace SolvoRa.Application.Services
 
                 var talhoesParentes = talhoes
                         .Where(w => w.TalhaoCulturas.Any(a => a.GardatixResultadoAnoSafras.Any()))
-                        .Select(s => new { s.CodTalhao, s.NmTalhao, NuAreaTotal = s.NuArea, TALHAO_CULTURA = s.TalhaoCulturas.Where(w => w.CodSafra == safra.RowId).ToList() })
+                        .Select(s => new { s.CodTalhao, s.NmTalhao, NuAreaTotal = s.NuAreaTotal, TALHAO_CULTURA = s.TalhaoCulturas.Where(w => w.CodSafra == safra.RowId).ToList() })
                         .ToList();
 
                 // Total days each field was occupied this season, summed over its field-crop

@@ -179,7 +179,7 @@ namespace SolvoRa.Application.Services
             List<GARDATIX_LANCAMENTOS> schemaLancamentos = await GetRelatorioSafra(filter);
 
             // A missing TIPO_RELATORIO is passed on as the default value of its type.
-            return await ProcessaSubgruposPorsafraECultura(schemaLancamentos, safra, propriedade, filter.TIPO_RELATORIO.GetValueOrDefault(), filter);
+            return await DadosRelatorioIndicadores(propriedade, filter, filter.TIPO_RELATORIO.GetValueOrDefault(), safra, schemaLancamentos);
         }
 
         public async Task<DxDataGridDto<ReceitasPorReferenciaDto>> ReceitasPorReferencia(Guid idPropriedade, PeriodoFilterDto dto)

@@ -211,7 +211,7 @@ namespace SolvoRa.Application.Services
 
             // A missing report type is passed on as 0. The query has already returned no rows for
             // it in that case.
-            return await ProcessaSubgruposPorsafraECultura(lancamentosAgricultura, safra, propriedade, filter.TIPO_RELATORIO.GetValueOrDefault(), filter);
+            return await DadosRelatorioIndicadores(propriedade, filter, filter.TIPO_RELATORIO.GetValueOrDefault(), safra, lancamentosAgricultura);
         }
     }
 }
