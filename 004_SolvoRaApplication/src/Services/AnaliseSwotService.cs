@@ -6,6 +6,7 @@ using Mapster;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
 using SolvoRa.Domain.Entities.Planejamento;
+using SolvoRa.Domain.Entities.Propriedade;
 using System;
 using System.Linq;
 using System.Runtime;
@@ -116,11 +117,13 @@ namespace SolvoRa.Application.Services
 
         public List<AnaliseSwotReturnDto> GetAnaliseSwotPlanejamento(Guid id, Guid idPropriedade)
         {
+            var codPropriedade = _repository.Context.Set<PropriedadeTecnico>().Where(p => p.RowId == idPropriedade).Select(p => p.CodPropriedade).FirstOrDefault();
+
             var entities = _repository.Entity
                 .AsNoTracking()
                 .Include(x => x.CodTipoFatorSwotNavigation)
                 .Where(x => x.DatExclusao == null && x.CodPlanejamento == id
-                    && x.CodPlanejamentoNavigation.CodPropriedade == idPropriedade)
+                    && x.CodPlanejamentoNavigation.CodPropriedade == codPropriedade)
                 .ToList();
 
             return entities.Adapt<List<AnaliseSwotReturnDto>>();
@@ -128,10 +131,12 @@ namespace SolvoRa.Application.Services
 
         public List<AnaliseSwotHisReturnDto> GetAnaliseSwotHisPlanejamento(Guid id, Guid idPropriedade)
         {
+            var codPropriedade = _repository.Context.Set<PropriedadeTecnico>().Where(p => p.RowId == idPropriedade).Select(p => p.CodPropriedade).FirstOrDefault();
+
             var entities = _analiseSwotHisRepository.Entity
                 .AsNoTracking()
                 .Where(x => x.DatExclusao == null && x.CodPlanejamento == id
-                    && _analiseSwotHisRepository.Context.Set<Planejamento>().Any(p => p.RowId == x.CodPlanejamento && p.CodPropriedade == idPropriedade))
+                    && _analiseSwotHisRepository.Context.Set<Planejamento>().Any(p => p.RowId == x.CodPlanejamento && p.CodPropriedade == codPropriedade))
                 .ToList();
 
             return entities.Adapt<List<AnaliseSwotHisReturnDto>>();

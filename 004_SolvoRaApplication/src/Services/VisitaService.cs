@@ -186,9 +186,11 @@ namespace SolvoRa.Application.Services
         /// </summary>
         public async Task<List<VisitaReturnDto>> GetAllVisita(Guid propriedadeId)
         {
+            var codPropriedade = (await _repository.GetPropriedadeTecnico(propriedadeId))?.CodPropriedade;
+
             var data = await _repository.Entity
                 .AsNoTracking()
-                .Where(x => x.DatExclusao == null && x.CodPropriedade == propriedadeId)
+                .Where(x => x.DatExclusao == null && x.CodPropriedade == codPropriedade)
                 .Include(x => x.CodProjetoNavigation)
                 .Include(x => x.CodTecnicoNavigation)
                 .Include(x => x.CodProdutorNavigation)
@@ -204,8 +206,10 @@ namespace SolvoRa.Application.Services
 
         public async Task<List<QtdeLancamentoMesDto>> PostGetMesesLancamentos(Guid idPropriedade, Dtos.RelatorioIR.FiltroBaseDto filtro)
         {
+            var codPropriedade = (await _repository.GetPropriedadeTecnico(idPropriedade))?.CodPropriedade;
+
             var query = _repository.Entity.AsNoTracking()
-                .Where(v => v.CodPropriedade == idPropriedade && v.DatExclusao == null && v.DatVisita != null);
+                .Where(v => v.CodPropriedade == codPropriedade && v.DatExclusao == null && v.DatVisita != null);
 
             if (filtro.DAT_INICIAL != null)
                 query = query.Where(v => v.DatVisita >= filtro.DAT_INICIAL!.Value);
