@@ -6,6 +6,7 @@ using Mapster;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
 using SolvoRa.Domain.Entities.Planejamento;
+using SolvoRa.Domain.Entities.Propriedade;
 using System;
 using System.Linq;
 using System.Runtime;
@@ -112,6 +113,33 @@ namespace SolvoRa.Application.Services
             var entity = await _analiseSwotHisRepository.GetById(id);
 
             return entity.Adapt<AnaliseSwotHisReturnDto>();
+        }
+
+        public List<AnaliseSwotReturnDto> GetAnaliseSwotPlanejamento(Guid id, Guid idPropriedade)
+        {
+            var codPropriedade = _repository.Context.Set<PropriedadeTecnico>().Where(p => p.RowId == idPropriedade).Select(p => p.CodPropriedade).FirstOrDefault();
+
+            var entities = _repository.Entity
+                .AsNoTracking()
+                .Include(x => x.CodTipoFatorSwotNavigation)
+                .Where(x => x.DatExclusao == null && x.CodPlanejamento == id
+                    && x.CodPlanejamentoNavigation.CodPropriedade == codPropriedade)
+                .ToList();
+
+            return entities.Adapt<List<AnaliseSwotReturnDto>>();
+        }
+
+        public List<AnaliseSwotHisReturnDto> GetAnaliseSwotHisPlanejamento(Guid id, Guid idPropriedade)
+        {
+            var codPropriedade = _repository.Context.Set<PropriedadeTecnico>().Where(p => p.RowId == idPropriedade).Select(p => p.CodPropriedade).FirstOrDefault();
+
+            var entities = _analiseSwotHisRepository.Entity
+                .AsNoTracking()
+                .Where(x => x.DatExclusao == null && x.CodPlanejamento == id
+                    && _analiseSwotHisRepository.Context.Set<Planejamento>().Any(p => p.RowId == x.CodPlanejamento && p.CodPropriedade == codPropriedade))
+                .ToList();
+
+            return entities.Adapt<List<AnaliseSwotHisReturnDto>>();
         }
 
         public async Task<Guid> Create(AnaliseSwotRequest request)

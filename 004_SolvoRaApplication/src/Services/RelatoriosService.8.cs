@@ -128,7 +128,7 @@ namespace SolvoRa.Application.Services
                 {
                     if (safra.CodAtividade == Domain.Entities.Atividade.Atividade.AGRICULTURA_ANUAL)
                     {
-                        talhao = talhao.Where(w => this.TalhaoAtivoNaSafra(w, safra)).ToList();
+                        talhao = talhao.Where(w => TalhaoAtivoNaSafra(w, safra)).ToList();
 
                     }
                     else
@@ -179,7 +179,7 @@ namespace SolvoRa.Application.Services
             List<GARDATIX_LANCAMENTOS> schemaLancamentos = await GetRelatorioSafra(filter);
 
             // A missing TIPO_RELATORIO is passed on as the default value of its type.
-            return await ProcessaSubgruposPorsafraECultura(schemaLancamentos, safra, propriedade, filter.TIPO_RELATORIO.GetValueOrDefault(), filter);
+            return await DadosRelatorioIndicadores(propriedade, filter, filter.TIPO_RELATORIO.GetValueOrDefault(), safra, schemaLancamentos);
         }
 
         public async Task<DxDataGridDto<ReceitasPorReferenciaDto>> ReceitasPorReferencia(Guid idPropriedade, PeriodoFilterDto dto)
