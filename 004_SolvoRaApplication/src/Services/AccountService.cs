@@ -168,12 +168,12 @@ namespace SolvoRa.Application.Services
             var user = await _userManager.Users.FirstAsync(x => x.Id == id);
 
             var result = new LoginResult(
-                    Name: user.Nome,
-                    Email: user.Email,
-                    Phone: user.PhoneNumber,
-                    Id: id,
-                    UfRegional: user.UfRegional,
-                    CodUsuario: user.CodUsuario
+                    dscNome: user.Nome,
+                    email: user.Email,
+                    phoneNumber: user.PhoneNumber,
+                    rowId: id,
+                    siglaUF: user.UfRegional,
+                    codUsuario: user.CodUsuario
                     );
 
             return result;
@@ -203,7 +203,7 @@ namespace SolvoRa.Application.Services
 
             var auth = _jwtService.CreateAuthentication(user);
 
-            return new AuthenticationResult(true, string.Empty, auth.Item1, idUser: request.IdGuid, expiration: auth.Item2);
+            return new AuthenticationResult(true, string.Empty, auth.Item1, idGuid: request.IdGuid, expiresIn: auth.Item2);
         }
 
         private async Task<Guid> Register(AutenticacaoResult user, string password)

@@ -10,9 +10,9 @@ public class AuthenticationResult
 
     public AuthenticationResult(bool isAuthenticationSuccessful,
         string errorMessage,
-        string token,
-        string tokenType,
-        Guid idGuid,
+        string token = null,
+        string tokenType = null,
+        Guid idGuid = default,
         DateTime? expiresIn = null)
     {
         IsAuthenticationSuccessful = isAuthenticationSuccessful;
