@@ -13,7 +13,7 @@ using Microsoft.OpenApi.Models;
 using QuestPDF.Infrastructure;
 using Swashbuckle.AspNetCore.SwaggerUI;
 
-internal class Program
+public class Program
 {
     internal static Exception GetInnermostException(Exception ex)
     {

@@ -157,6 +157,7 @@ namespace SolvoRa.Application
             services.AddScoped<IMotivoMovimentacaoCorteService, MotivoMovimentacaoCorteService>();
             services.AddScoped<IMovimentacaoAnimalCorteService, MovimentacaoAnimalCorteService>();
             services.AddScoped<IOlericulturaService, OlericulturaService>();
+            services.AddScoped<IOvCorteMovimentacaoAnimalService, OvCorteMovimentacaoAnimalService>();
             services.AddScoped<IOvLeiteAnaliseLeiteService, OvLeiteAnaliseLeiteService>();
             services.AddScoped<IOvLeiteAnimalService, OvLeiteAnimalService>();
             services.AddScoped<IOvLeiteBrincoService, OvLeiteBrincoService>();
