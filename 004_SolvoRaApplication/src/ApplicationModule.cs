@@ -20,7 +20,6 @@ using SolvoRa.Application.Configurations.ProdutivoBovinoCorte;
 using SolvoRa.Application.Configurations.ProdutivoBovinoLeite;
 using SolvoRa.Application.Configurations.ProdutivoCafeicultura;
 using SolvoRa.Application.Configurations.ProdutivoOvinoCaprinoculturaCorte;
-using SolvoRa.Application.Configurations.ProdutivoOvinoCaprinoculturaLeite;
 using SolvoRa.Application.Configurations.Produtos;
 using SolvoRa.Application.Configurations.Propriedade;
 using SolvoRa.Application.Configurations.TabelasRateio;
