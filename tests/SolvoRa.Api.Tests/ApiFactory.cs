@@ -4,25 +4,15 @@ using System.Text.Json;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 
-// The tenant databases live in one folder per test run, read also through environment variables
-// (SolvoRaDbContextFactory reads appsettings.json and the environment, not the host's settings);
-// the test classes run one after another so two never create the same tenant file at once.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SolvoRa.Api.Tests;
 
 /// <summary>
-/// The program as Program.cs builds it, on the SQLite stand-in, with one folder of tenant databases.
+/// The program as Program.cs builds it, on the SQLite stand-in, each factory with its own folder of
+/// tenant databases.
 /// </summary>
 public class ApiFactory : WebApplicationFactory<Program>
 {
-    private static readonly string _dir = Directory.CreateTempSubdirectory("solvora-tests").FullName;
-
-    static ApiFactory()
-    {
-        Environment.SetEnvironmentVariable("DatabaseProvider", "Sqlite");
-        Environment.SetEnvironmentVariable("ASPNETCORE_ConnectionStrings__DatabaseConnection", $"Data Source={Path.Combine(_dir, "{my_DB!N@m#}.db")}");
-    }
+    private readonly string _dir = Directory.CreateTempSubdirectory("solvora-tests").FullName;
 
     protected override void ConfigureWebHost(IWebHostBuilder builder)
     {
