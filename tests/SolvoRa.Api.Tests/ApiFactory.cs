@@ -27,7 +27,7 @@ public class ApiFactory : WebApplicationFactory<Program>
         var answer = await client.PostAsJsonAsync("/account/authentication", new { Test = true, Username = username, Password = password });
         answer.EnsureSuccessStatusCode();
         using var json = JsonDocument.Parse(await answer.Content.ReadAsStringAsync());
-        var token = json.RootElement.GetProperty("data").GetProperty("token").GetString();
+        var token = json.RootElement.GetProperty("data").GetProperty("access_token").GetString();
         client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
         return client;
     }
