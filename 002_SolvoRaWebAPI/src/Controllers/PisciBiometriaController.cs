@@ -1,4 +1,3 @@
-using SolvoRa.Application.Configurations.PisciBiometria;
 using SolvoRa.Application.Dtos.Pisicultura;
 using SolvoRa.Application.Dtos.PisciBiometria;
 using SolvoRa.Application.Interfaces.Services;

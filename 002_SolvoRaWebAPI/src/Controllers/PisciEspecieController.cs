@@ -1,6 +1,7 @@
 using Swashbuckle.AspNetCore.Annotations;
 using Microsoft.AspNetCore.Mvc;
 using SolvoRa.Application.Dtos.PisciEspecie;
+using SolvoRa.Application.Dtos.Pisicultura;
 using SolvoRa.WebAPI.Responses;
 using SolvoRa.Application.Interfaces.Services;
 using System.ComponentModel.DataAnnotations;

@@ -134,7 +134,7 @@ internal static class AdapterConfigurator
            .Map(dest => dest.Ativo, src => true);
 
         // EnderecoUsuario
-        TypeAdapterConfig<EnderecoDto, Endereco>.NewConfig()
+        TypeAdapterConfig<EnderecoDto, Domain.Entities.Endereco.Endereco>.NewConfig()
             .Map(dest => dest.CodEndereco, src => src.COD_ENDERECO)
             .Map(dest => dest.NumCep, src => src.NUM_CEP)
             .Map(dest => dest.DscBairro, src => src.DSC_BAIRRO)
@@ -169,7 +169,7 @@ internal static class AdapterConfigurator
             .Map(dest => dest.CodUnidadeMedida, src => src.CD_UNIDADE_MEDIDA)
             .Map(dest => dest.NmUnidadeMedida, src => src.NM_UNIDADE_MEDIDA)
             .Map(dest => dest.DsSimbolo, src => src.DS_SIMBOLO)
-            .Map(dest => dest.CoUnidadeLancamentoSolrovo, src => src.CO_UNIDADE_LANCAMENTO_SOLROVO)
+            .Map(dest => dest.CoUnidadeLancamentoRezolve, src => src.CO_UNIDADE_LANCAMENTO_REZOLVE)
             .Map(dest => dest.RowId, src => src.RowId == Guid.Empty ? Guid.NewGuid() : src.RowId)
             .Map(dest => dest.Ativo, src => true);
 
@@ -220,7 +220,7 @@ internal static class AdapterConfigurator
         TypeAdapterConfig<GrupoDto, Grupo>.NewConfig()
             .Map(dest => dest.CodGrupo, src => src.CD_GRUPO)
             .Map(dest => dest.NmGrupo, src => src.NM_GRUPO)
-            .Map(dest => dest.CoContaSolrovo, src => src.CO_CONTA_SOLROVO)
+            .Map(dest => dest.CoContaRezolve, src => src.CO_CONTA_REZOLVE)
             .Map(dest => dest.StAtivo, src => src.ST_ATIVO)
             .Map(dest => dest.CoCategoria, src => src.CO_CATEGORIA)
             .Map(dest => dest.RowId, src => src.RowId == Guid.Empty ? Guid.NewGuid() : src.RowId)
@@ -231,7 +231,7 @@ internal static class AdapterConfigurator
             .Map(dest => dest.CodSubgrupo, src => src.CD_SUBGRUPO)
             .Map(dest => dest.CodGrupoInt, src => src.CD_GRUPO)
             .Map(dest => dest.NmSubgrupo, src => src.NM_SUBGRUPO)
-            .Map(dest => dest.CoContaSolrovo, src => src.CO_CONTA_SOLROVO)
+            .Map(dest => dest.CoContaRezolve, src => src.CO_CONTA_REZOLVE)
             .Map(dest => dest.StAtivo, src => src.ST_ATIVO)
             .Map(dest => dest.FlgLancamentoMensal, src => src.FLG_LANCAMENTO_MENSAL)
             .Map(dest => dest.FlgAmbiental, src => src.FLG_AMBIENTAL)
@@ -239,7 +239,7 @@ internal static class AdapterConfigurator
             .Map(dest => dest.Ativo, src => true);
 
         // Coluna
-        TypeAdapterConfig<ColunaDto, Coluna>.NewConfig()
+        TypeAdapterConfig<Dtos.Common.ColunaDto, Coluna>.NewConfig()
             .Map(dest => dest.CodColuna, src => src.COD_COLUNA)
             .Map(dest => dest.NomColuna, src => src.NOM_COLUNA)
             .Map(dest => dest.CoColuna, src => src.CO_COLUNA)
@@ -247,7 +247,7 @@ internal static class AdapterConfigurator
             .Map(dest => dest.DscFormula, src => src.DSC_FORMULA)
             .Map(dest => dest.CodSubgrupoInt, src => src.COD_SUBGRUPO)
             .Map(dest => dest.FlgColunaCalculada, src => src.FLG_COLUNA_CALCULADA)
-            .Map(dest => dest.DscCampoSolrovo, src => src.DSC_CAMPO_SOLROVO)
+            .Map(dest => dest.DscCampoRezolve, src => src.DSC_CAMPO_REZOLVE)
             .Map(dest => dest.NumOrdem, src => src.NUM_ORDEM)
             .Map(dest => dest.RowId, src => src.RowId == Guid.Empty ? Guid.NewGuid() : src.RowId)
             .Map(dest => dest.Ativo, src => true);
@@ -259,8 +259,8 @@ internal static class AdapterConfigurator
             .Map(dest => dest.CodUnidadeMedidaInt, src => src.CD_UNIDADE_MEDIDA)
             .Map(dest => dest.CodSubGrupoInt, src => src.CD_SUBGRUPO)
             .Map(dest => dest.FlgBloquearLancamento, src => src.FLG_BLOQUEAR_LANCAMENTO)
-            .Map(dest => dest.CoItemSolrovo, src => src.CO_ITEM_SOLROVO)
-            .Map(dest => dest.DsTabelaSolrovo, src => src.DS_TABELA_SOLROVO)
+            .Map(dest => dest.CoItemRezolve, src => src.CO_ITEM_REZOLVE)
+            .Map(dest => dest.DsTabelaRezolve, src => src.DS_TABELA_REZOLVE)
             .Map(dest => dest.RowId, src => src.RowId == Guid.Empty ? Guid.NewGuid() : src.RowId)
             .Map(dest => dest.Ativo, src => true);
 
@@ -300,7 +300,7 @@ internal static class AdapterConfigurator
             .Map(dest => dest.NmProjeto, src => src.NM_PROJETO)
             .Map(dest => dest.StAtivo, src => src.ST_ATIVO)
             .Map(dest => dest.StAbcCerrado, src => src.ST_ABC_CERRADO)
-            .Map(dest => dest.CoProjetoSolrovo, src => src.CO_PROJETO_SOLROVO)
+            .Map(dest => dest.CoProjetoRezolve, src => src.CO_PROJETO_REZOLVE)
             .Map(dest => dest.DatInicioProjeto, src => src.DAT_INICIO_PROJETO)
             .Map(dest => dest.DatPrevisaoFimProjeto, src => src.DAT_PREVISAO_FIM_PROJETO)
             .Map(dest => dest.DatEncerramentoProjeto, src => src.DAT_ENCERRAMENTO_PROJETO)
@@ -364,7 +364,7 @@ internal static class AdapterConfigurator
             .Map(dest => dest.CodProjetoInt, src => src.COD_PROJETO)
             .Map(dest => dest.DatInicio, src => src.DAT_INICIO)
             .Map(dest => dest.DatTermino, src => src.DAT_TERMINO)
-            .Map(dest => dest.CodTecnicoSolrovo, src => src.COD_TECNICO_SOLROVO)
+            .Map(dest => dest.CodTecnicoRezolve, src => src.COD_TECNICO_REZOLVE)
             .Map(dest => dest.CodCoordenadorAreaInt, src => src.COD_COORDENADOR_AREA)
             .Map(dest => dest.CodAtividadeInt, src => src.COD_ATIVIDADE)
             .Map(dest => dest.CodProdutorInt, src => src.COD_PRODUTOR)

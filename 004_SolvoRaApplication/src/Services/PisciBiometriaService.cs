@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using SolvoRa.Application.Configurations.PisciBiometria;
 using SolvoRa.Application.Dtos.PisciBiometria;
 using SolvoRa.Application.Dtos.Pisicultura;
 using SolvoRa.Application.Interfaces.Repositories;

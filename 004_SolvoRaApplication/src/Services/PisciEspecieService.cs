@@ -1,4 +1,5 @@
 using SolvoRa.Application.Dtos.PisciEspecie;
+using SolvoRa.Application.Dtos.Pisicultura;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.Pisicultura;

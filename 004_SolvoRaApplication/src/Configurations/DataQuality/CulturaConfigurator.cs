@@ -2,6 +2,7 @@ namespace SolvoRa.Application.Configurations.DataQuality;
 
 using SolvoRa.Domain.Entities.Common;
 using Mapster;
+using SolvoRa.Application.Dtos.Cultura;
 
 /// <summary>
 /// Registers crop mappings in the global Mapster config; run before adapting crops.

@@ -1,6 +1,8 @@
 namespace SolvoRa.Application.Configurations.DataQuality;
 
 using Mapster;
+using SolvoRa.Application.Dtos.DataQuality;
+using SolvoRa.Domain.Entities.DataQuality;
 
 /// <summary>
 /// Registers data-quality rule mappings in the global Mapster config. In each DTO-to-entity pair a

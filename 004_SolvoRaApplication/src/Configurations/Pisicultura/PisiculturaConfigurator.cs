@@ -45,9 +45,9 @@ internal static class PisiculturaConfigurator
             .Map(dest => dest.DscSistemaProd, src => src.DscSistemaProd)
             .Map(dest => dest.CodPisciSistemaProd, src => src.CodPisciSistemaProd);
 
-        TypeAdapterConfig<PisciEspecie, Dtos.PisciEspecie.PisciEspecieDto>.NewConfig()
-            .Map(dest => dest.NmEspecie, src => src.NmEspecie)
-            .Map(dest => dest.CodPisciEspecie, src => src.CodPisciEspecie);
+        TypeAdapterConfig<PisciEspecie, Dtos.Pisicultura.PisciEspecieDto>.NewConfig()
+            .Map(dest => dest.NM_ESPECIE, src => src.NmEspecie)
+            .Map(dest => dest.COD_ESPECIE, src => src.CodPisciEspecie);
             
         TypeAdapterConfig<Dtos.Pisicultura.PisciSistemaProdDto, PisciSistemaProd>.NewConfig()
             .Map(dest => dest.CodPisciSistemaProd, src => src.COD_SISTEMA_PROD)
@@ -92,9 +92,15 @@ internal static class PisiculturaConfigurator
             .Map(dest => dest.RowId,
                  src => src.RowId == Guid.Empty ? Guid.NewGuid() : src.RowId);
 
-        // This has no explicit rules, so every member is matched by name under Mapster's defaults.
+        // The members not named here are matched by name under Mapster's defaults.
         // If a property is renamed on either side, it silently stops being copied.
-        TypeAdapterConfig<Domain.Entities.Pisicultura.PisciBiometria, Configurations.PisciBiometria.PisciBiometriaDto>.NewConfig();
+        TypeAdapterConfig<Domain.Entities.Pisicultura.PisciBiometria, Dtos.Pisicultura.PisciBiometriaDto>.NewConfig()
+            .Map(dest => dest.COD_BIOMETRIA, src => src.CodPisciBiometria)
+            .Map(dest => dest.DAT_BIOMETRIA, src => src.DatBiometria)
+            .Map(dest => dest.NU_PESO, src => src.NuPeso)
+            .Map(dest => dest.NU_ANIMAIS_MORTO, src => src.NuAnimaisMorto)
+            .Map(dest => dest.GMD, src => src.Gmd)
+            .Map(dest => dest.FLG_KILO_P_GRAMA, src => src.FlgKiloPGrama);
 
         // COD_LOTE feeds the integer foreign key CodPisciLoteInt rather than a navigation
         // property, so no lot entity is attached by this mapping.

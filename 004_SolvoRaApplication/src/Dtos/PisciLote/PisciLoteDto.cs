@@ -57,7 +57,7 @@ public class PisciLoteDto : BaseReturnDto
     /// <summary>
     /// With no species loaded the suffix is empty, so "Lote A" yields "Lote A - ".
     /// </summary>
-    [JsonPropertyName("NM_LOTE_ESPECIE")] public string? NM_LOTE_ESPECIE => NmLote + " - " + PISCI_ESPECIE?.NmEspecie;
+    [JsonPropertyName("NM_LOTE_ESPECIE")] public string? NM_LOTE_ESPECIE => NmLote + " - " + PISCI_ESPECIE?.NM_ESPECIE;
     
     /// <summary>
     /// Up to six weighings without a deletion date, newest first. Each DAT_BIOMETRIA_n getter

@@ -7,7 +7,7 @@ namespace SolvoRa.Application.Dtos.Pisicultura;
 /// <summary>
 /// A growth measurement of a batch; GMD is supplied, not computed here.
 /// </summary>
-public class PisciBiometriaDto : BaseDto
+public partial class PisciBiometriaDto : BaseDto
 {
     [JsonPropertyName("COD_BIOMETRIA")]
     public int? COD_BIOMETRIA { get; set; }

@@ -1,4 +1,5 @@
 using SolvoRa.Application.Dtos.PisciEspecie;
+using SolvoRa.Application.Dtos.Pisicultura;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
