@@ -21,6 +21,47 @@ internal class ControlePluviometricoService : IControlePluviometricoService
     await _repository.Delete(id, userId);
   }
 
+  public async Task<CreateControlePluviometricoDto> CreateControlePluviometrico(Guid idPropriedade, CreateControlePluviometricoDto dto)
+  {
+    Guid propriedadeTecnicoId = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+
+    using Microsoft.EntityFrameworkCore.Storage.IDbContextTransaction transaction = await _repository.Context.Database.BeginTransactionAsync();
+
+    try
+    {
+      var entity = new ControlePluviometrico
+      {
+        Ativo = true,
+        CodPropriedade = propriedadeTecnicoId,
+        DatControle = dto.DatControle,
+        Volume = dto.Volume,
+        RowId = dto.RowId == Guid.Empty ? Guid.NewGuid() : dto.RowId
+      };
+
+      await _repository.Entity.AddAsync(entity);
+      await _repository.Context.SaveChangesAsync();
+      await transaction.CommitAsync();
+    }
+    catch (Exception ex)
+    {
+      await transaction.RollbackAsync();
+      throw new Exception(ex.Message);
+    }
+
+    return dto;
+  }
+
+  public async Task<List<ControlePluviometricoDto>> GetAllControlePluviometrico(Guid idPropriedade)
+  {
+    Guid propriedadeTecnicoId = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+
+    return (await _repository.Entity
+                  .AsNoTracking()
+                  .Where(w => w.CodPropriedade == propriedadeTecnicoId && w.DatExclusao == null)
+                  .OrderBy(o => o.DatControle)
+                  .ToListAsync()).Adapt<List<ControlePluviometricoDto>>();
+  }
+
   /// <summary>
   /// Always returns one entry per day of the reference month, in date order; days without a live
   /// record get volume zero and a fresh RowId.

@@ -12,6 +12,7 @@ using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Mapster;
+using SolvoRa.Domain.Enumerators;
 
 namespace SolvoRa.Application.Services;
 
@@ -45,5 +46,22 @@ public class FormService : IFormService
         }
         // The input DTO comes back unchanged, so keys generated on save are not included.
         return dto;
+    }
+
+    public async Task<FileDto> PostQuestBuilderFile(IFormFile file)
+    {
+        // The upload holds a questionnaire definition in JSON; it is stored as PostQuestBuilder stores one.
+        using var reader = new StreamReader(file.OpenReadStream());
+        var dto = JsonConvert.DeserializeObject<FormularioDto>(await reader.ReadToEndAsync());
+
+        await PostQuestBuilder(dto);
+
+        return new FileDto
+        {
+            FileName = file.FileName,
+            ContentType = file.ContentType,
+            Type = FileType.Document,
+            Size = file.Length
+        };
     }
 }

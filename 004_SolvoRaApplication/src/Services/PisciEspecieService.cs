@@ -19,4 +19,60 @@ internal class PisciEspecieService(IRepository<PisciEspecie> repository) : IPisc
     {
         return (await _repository.GetAll()).Adapt<List<PisciEspecieDto>>();
     }
+
+    /// <summary>
+    /// Método para criar os registros das PisciEspecie no banco de dados
+    /// </summary>
+    public async Task<CreatePisciEspecieDto> CreatePisciEspecie(Guid idPropriedade, CreatePisciEspecieDto dto)
+    {
+        var entity = dto.Adapt<PisciEspecie>();
+        using var transaction = await _repository.Context.Database.BeginTransactionAsync();
+        try
+        {
+            await _repository.Context.AddAsync(entity);
+            await _repository.Context.SaveChangesAsync();
+            await transaction.CommitAsync();
+        }
+        catch (Exception ex)
+        {
+            await transaction.RollbackAsync();
+            throw new Exception(ex.Message);
+        }
+        return dto;
+    }
+
+    /// <summary>
+    /// Método para deletar um PisciEspecie lógicamente
+    /// </summary>
+    public async Task DeletePisciEspecie(Guid id, Guid userId)
+    {
+        await _repository.Delete(id, userId);
+    }
+
+    /// <summary>
+    /// Método para alterar os registros no banco de dados
+    /// </summary>
+    public async Task<UpdatePisciEspecieDto> UpdatePisciEspecie(Guid id, UpdatePisciEspecieDto dto)
+    {
+        if (id == Guid.Empty || id != dto.RowId)
+            throw new Exception("Erro ao alterar PisciEspecie.");
+
+        using var transaction = await _repository.Context.Database.BeginTransactionAsync();
+        try
+        {
+            var entity = await _repository.GetById(id);
+            if (entity is not null)
+            {
+                _repository.Entity.Update(entity);
+                await _repository.Context.SaveChangesAsync();
+                await transaction.CommitAsync();
+            }
+        }
+        catch (Exception ex)
+        {
+            await transaction.RollbackAsync();
+            throw new Exception(ex.Message);
+        }
+        return dto;
+    }
 }
