@@ -112,6 +112,10 @@ namespace SolvoRa.Application.Services
             });
         }
 
+#if CMS_OUTRA_VERSAO
+        // Another version of these members, written for entity members and helpers this build
+        // does not have (AnaliseConsistencia results, CmsMensagemStore, ExternalConstants...);
+        // nothing defines CMS_OUTRA_VERSAO. The interface members are joined below.
         public async Task VerificaInconsistencias(Guid idUser)
         {
             var rgrVcs = await _analiseConsistenciaRepository.Entity.AsNoTracking()
@@ -547,6 +551,19 @@ namespace SolvoRa.Application.Services
 
             await _vcRepository.UpdateRange(vcs);
         }
+#endif
+
+        // The interface members under the names the other pieces of this class give them.
+        public Task VerificaInconsistencias(Guid idUser) => GetMsgInconsistenciaRD(idUser);
+
+        public Task SaveMsgInconsistenciaRD(List<VisitaColuna> colunas, Guid idUser, bool isDelete = false)
+            => InsereInconsistencia(colunas, isDelete, idUser);
+
+        public Task SaveInconsistenciasDataquality(List<ResultDataQuality> inconsistencias, Guid idUser, Dictionary<Guid, List<string>>? errExecRgr = null)
+            => UpdateVerificacaoDataQuality(inconsistencias, idUser, errExecRgr);
+
+        // Only the other version above writes observation messages; here nothing is sent.
+        public Task SaveMsgVisitaObservacao(Guid idUser) => Task.CompletedTask;
 
 
         private async Task<List<CmsDestinatarioDto>> MontaDestinatarioDto(List<CmsDestinatario> cmsDestinatarios)
