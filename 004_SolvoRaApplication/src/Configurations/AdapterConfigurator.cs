@@ -449,5 +449,10 @@ internal static class AdapterConfigurator
             .Map(dest => dest.DscIntituicao, src => src.DSC_INTITUICAO)
             .Map(dest => dest.RowId, src => src.RowId == Guid.Empty ? Guid.NewGuid() : src.RowId)
             .Map(dest => dest.Ativo, src => true);
+
+        // Formulario: the DTO's string RowId is the entity's IdRow; RowId is the Guid key.
+        TypeAdapterConfig<Dtos.Formulario.FormularioDto, Domain.Entities.Formulario.Formulario>.NewConfig()
+            .Map(dest => dest.IdRow, src => src.RowId)
+            .Map(dest => dest.RowId, src => Guid.NewGuid());
     }
 }
