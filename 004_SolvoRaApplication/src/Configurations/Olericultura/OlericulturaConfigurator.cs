@@ -21,7 +21,7 @@ internal static class OlericulturaConfigurator
             .Map(dest => dest.COD_TIPO_HORTALICA, src => src.CodOleTipoHortalica)
             .Map(dest => dest.NM_TIPO_HORTALICA, src => src.NmTipoHortalica)
             .Map(dest => dest.CodUsuarioExclusao, src => src.CodUsuarioExclusao)
-            .Map(dest => dest.DatInclusao, src => src.DatExclusao);
+            .Map(dest => dest.DatInclusao, src => src.DatInclusao);
 
         TypeAdapterConfig<OleHortalica, OleHortalicaDto>.NewConfig()
             .Map(dest => dest.COD_HORTALICA, src => src.CodOleHortalica)

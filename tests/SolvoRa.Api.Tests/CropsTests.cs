@@ -1,0 +1,180 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
+using Microsoft.EntityFrameworkCore;
+using SolvoRa.Infrastructure.Data.Contexts;
+using CmsDestinatario = SolvoRa.Domain.Entities.CentralMensagens.CmsDestinatario;
+using CmsGrupoMensagem = SolvoRa.Domain.Entities.CentralMensagens.CmsGrupoMensagem;
+using CmsMensagem = SolvoRa.Domain.Entities.CentralMensagens.CmsMensagem;
+using CmsTipoMensagem = SolvoRa.Domain.Entities.CentralMensagens.CmsTipoMensagem;
+using Formulario = SolvoRa.Domain.Entities.Formulario.Formulario;
+using OleHortalica = SolvoRa.Domain.Entities.Olericultura.OleHortalica;
+using OleTipoHortalica = SolvoRa.Domain.Entities.Olericultura.OleTipoHortalica;
+using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
+using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
+using Talhao = SolvoRa.Domain.Entities.Talhao.Talhao;
+using TipoIrrigacao = SolvoRa.Domain.Entities.ProdutivoCafeicultura.TipoIrrigacao;
+using UnidadeMedida = SolvoRa.Domain.Entities.Common.UnidadeMedida;
+using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
+
+namespace SolvoRa.Api.Tests;
+
+/// <summary>Crops, fish, message centre, forms and lookups through the controllers.</summary>
+public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
+{
+    /// <summary>The tenant database of the logged-in user, opened beside the program to put in the rows the records point to.</summary>
+    private static SolvoRaDbContext Db()
+    {
+        var source = Environment.GetEnvironmentVariable("ASPNETCORE_ConnectionStrings__DatabaseConnection")!.Replace("Data Source=", "");
+        var dir = Path.GetDirectoryName(source)!;
+        var file = Directory.GetFiles(dir, "*TECNICO*.db").Concat(Directory.GetFiles(dir, "*.db"))
+            .OrderByDescending(File.GetLastWriteTimeUtc).First();
+        return new SolvoRaDbContext(new DbContextOptionsBuilder<SolvoRaDbContext>().UseSqlite($"Data Source={file}").Options);
+    }
+
+    private static T Seed<T>(T row) where T : class
+    {
+        using var db = Db();
+        db.Add(row);
+        db.SaveChanges();
+        return row;
+    }
+
+    /// <summary>A logged-in client with a farm, its technician link (the "propriedade" header) and a plot.</summary>
+    private async Task<(HttpClient Client, Guid Talhao)> Farm()
+    {
+        var client = await factory.LoginAsync();
+        (await client.GetAsync("/api/TipoMensagem")).EnsureSuccessStatusCode(); // the tenant database now exists
+        var propriedade = Seed(new Propriedade { RowId = Guid.NewGuid(), Ativo = true });
+        var tecnico = Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, Ativo = true });
+        var talhao = Seed(new Talhao { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, NmTalhao = "Talhão 1", DscObservacao = "", Ativo = true });
+        client.DefaultRequestHeaders.Add("propriedade", tecnico.RowId.ToString());
+        return (client, talhao.RowId);
+    }
+
+    private static async Task<JsonElement> Data(HttpResponseMessage answer)
+    {
+        var body = await answer.Content.ReadAsStringAsync();
+        Assert.True(answer.IsSuccessStatusCode, body);
+        return JsonDocument.Parse(body).RootElement.GetProperty("data").Clone();
+    }
+
+    private static JsonElement Find(JsonElement list, string name, Guid value) =>
+        list.EnumerateArray().Single(e => e.GetProperty(name).GetGuid() == value);
+
+    [Fact]
+    public async Task Coffee_irrigation_is_created_listed_edited_and_deleted()
+    {
+        var (client, talhao) = await Farm();
+        var created = await Data(await client.PostAsJsonAsync("/api/Irrigacao", new { COD_TALHAO = talhao, REFERENCIA = "2026-12-01", TEMPO_REGA = 2, NU_VOLUME = 10, NU_FREQUENCIA = 1 }));
+        var id = created.GetProperty("RowId").GetGuid();
+        Find(await Data(await client.GetAsync("/api/Irrigacao")), "RowId", id);
+
+        var edited = await Data(await client.PutAsJsonAsync($"/api/Irrigacao/{id}", new { RowId = id, COD_TALHAO = talhao, REFERENCIA = "2026-12-01", TEMPO_REGA = 2, NU_VOLUME = 20, NU_FREQUENCIA = 1 }));
+        Assert.Equal(20m, edited.GetProperty("NU_VOLUME").GetDecimal());
+
+        await Data(await client.DeleteAsync($"/api/Irrigacao/{id}"));
+        Assert.DoesNotContain(id.ToString(), (await Data(await client.GetAsync("/api/Irrigacao"))).GetRawText());
+    }
+
+    [Fact]
+    public async Task Fruit_irrigation_is_created_listed_edited_and_deleted()
+    {
+        var (client, talhao) = await Farm();
+        var tipo = Seed(new TipoIrrigacao { RowId = Guid.NewGuid(), NmTipoIrrigacao = "Gotejamento", Ativo = true }).RowId;
+        object Body(Guid id, decimal volume) => new { RowId = id, COD_TALHAO = talhao, COD_TIPO_IRRIGACAO = tipo, FLG_FERTIRRIGACAO = 0, NU_VOLUME = volume };
+
+        await Data(await client.PostAsJsonAsync("/api/FrutIrrigacao", Body(Guid.Empty, 10)));
+        var id = Find(await Data(await client.GetAsync("/api/FrutIrrigacao")), "COD_TALHAO", talhao).GetProperty("RowId").GetGuid();
+
+        await Data(await client.PutAsJsonAsync($"/api/FrutIrrigacao/{id}", Body(id, 30)));
+        Assert.Equal(30m, Find(await Data(await client.GetAsync("/api/FrutIrrigacao")), "RowId", id).GetProperty("NU_VOLUME").GetDecimal());
+
+        await Data(await client.DeleteAsync($"/api/FrutIrrigacao/{id}"));
+        Assert.Empty((await Data(await client.GetAsync("/api/FrutIrrigacao"))).EnumerateArray());
+    }
+
+    [Fact]
+    public async Task Vegetable_sale_is_created_listed_edited_and_removed()
+    {
+        var (client, _) = await Farm();
+        var tipo = Seed(new OleTipoHortalica { RowId = Guid.NewGuid(), NmTipoHortalica = "Folhosas", Ativo = true }).RowId;
+        var hortalica = Seed(new OleHortalica { RowId = Guid.NewGuid(), NmHortalica = "Alface", CodOleTipoHortalica = tipo, Ativo = true }).RowId;
+        var unidade = Seed(new UnidadeMedida { RowId = Guid.NewGuid(), CodUnidadeMedida = Random.Shared.Next(1000, 100000), NmUnidadeMedida = "Maço", DsSimbolo = "mç", CoUnidadeLancamentoRezolve = "MC", Ativo = true }).RowId;
+        var id = Guid.NewGuid();
+        object Sale(decimal quantidade) => new { RowId = id, VALOR_UNITARIO = 2.5, QUANTIDADE = quantidade, COD_TIPO_HORTALICA = tipo, COD_HORTALICA = hortalica, COD_UNIDADE_MEDIDA = unidade };
+
+        await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = new[] { Sale(5) }, REMOVED_VENDA_OLERICULTURA = Array.Empty<Guid>() }));
+        Find(await Data(await client.GetAsync("/api/OleVenda")), "RowId", id);
+
+        await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = new[] { Sale(8) }, REMOVED_VENDA_OLERICULTURA = Array.Empty<Guid>() }));
+        Assert.Equal(8m, Find(await Data(await client.GetAsync("/api/OleVenda")), "RowId", id).GetProperty("QUANTIDADE").GetDecimal());
+
+        await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = Array.Empty<object>(), REMOVED_VENDA_OLERICULTURA = new[] { id } }));
+        Assert.DoesNotContain(id.ToString(), (await Data(await client.GetAsync("/api/OleVenda"))).GetRawText());
+    }
+
+    [Fact]
+    public async Task Fish_batch_is_created_listed_edited_and_deleted()
+    {
+        var (client, _) = await Farm();
+        var id = Guid.NewGuid();
+        await Data(await client.PostAsJsonAsync("/api/PisciLote", new { RowId = id, NM_LOTE = "Lote A", COD_STATUS = 1, NU_ANIMAIS = 100, DAT_ENTRADA = "2026-11-01" }));
+        Assert.Equal("Lote A", Find(await Data(await client.GetAsync("/api/PisciLote")), "RowId", id).GetProperty("NM_LOTE").GetString());
+
+        await Data(await client.PutAsJsonAsync($"/api/PisciLote/{id}", new { RowId = id, NM_LOTE = "Lote B", COD_STATUS = 1, NU_ANIMAIS = 90, DAT_ENTRADA = "2026-11-01", DAT_ENCERRAMENTO_LOTE = "2027-01-01" }));
+        Assert.Equal("Lote B", Find(await Data(await client.GetAsync("/api/PisciLote")), "RowId", id).GetProperty("NM_LOTE").GetString());
+
+        await Data(await client.DeleteAsync($"/api/PisciLote/{id}"));
+        Assert.Empty((await Data(await client.GetAsync("/api/PisciLote"))).EnumerateArray());
+    }
+
+    [Fact]
+    public async Task Message_centre_lists_groups_and_recipients()
+    {
+        var (client, _) = await Farm();
+        var usuario = Seed(new Usuario { RowId = Guid.NewGuid(), CodUsuario = Random.Shared.Next(1000, 100000), Username = "destinatario", Ativo = true });
+        var grupo = Seed(new CmsGrupoMensagem { RowId = Guid.NewGuid(), DscCmsGrupoMensagem = "Alertas", Icone = "fa fa-bell", BaseUrl = "/", CssClass = "", RedirectText = "", Visible = true, Ativo = true });
+        var tipo = Seed(new CmsTipoMensagem { RowId = Guid.NewGuid(), DscTipoMensagem = "Aviso", CssClass = "", Ativo = true });
+        var mensagem = Seed(new CmsMensagem { RowId = Guid.NewGuid(), CodCmsGrupoMensagem = grupo.RowId, CodCmsTipoMensagem = tipo.RowId, DscTitulo = "Título", DscConteudo = "Conteúdo", DscRemetente = "Teste", Icone = "", Link = "", Ativo = true });
+        var destinatario = Seed(new CmsDestinatario { RowId = Guid.NewGuid(), CodCmsMensagem = mensagem.RowId, CodUsuarioDestinatario = usuario.RowId, DatEnvio = DateTimeOffset.Now, Ativo = true });
+
+        Find(await Data(await client.GetAsync("/api/CmsGrupoMensagem")), "RowId", grupo.RowId);
+        Find(await Data(await client.GetAsync("/api/CmsDestinatario")), "RowId", destinatario.RowId);
+    }
+
+    [Fact]
+    public async Task Form_posted_as_json_and_as_file_is_stored()
+    {
+        var client = await factory.LoginAsync();
+        await Data(await client.PostAsJsonAsync("/api/PostQuestBuilder", new { Id = 7, RowId = "form-json", Name = "Visita técnica", Description = "JSON", Active = true, Tags = new[] { "campo" }, Forms = Array.Empty<object>() }));
+
+        using var upload = new MultipartFormDataContent { { new StringContent("""{"Id":8,"RowId":"form-file","Name":"Arquivo","Description":"file","Forms":[]}"""), "file", "form.json" } };
+        Assert.Equal("form.json", (await Data(await client.PostAsync("/api/PostQuestBuilderFile", upload))).GetProperty("fileName").GetString());
+
+        using var db = Db();
+        Assert.Equal("Visita técnica", db.Set<Formulario>().Single(f => f.IdRow == "form-json").Name);
+        Assert.Equal(8, db.Set<Formulario>().Single(f => f.IdRow == "form-file").ExternalId);
+    }
+
+    [Fact]
+    public async Task Lookups_answer_from_the_rows_put_in()
+    {
+        var (client, _) = await Farm();
+        var tipo = Seed(new OleTipoHortalica { RowId = Guid.NewGuid(), NmTipoHortalica = "Raízes", Ativo = true }).RowId;
+        Find(await Data(await client.GetAsync("/api/OleTipoHortalica")), "RowId", tipo);
+
+        var chuva = Guid.NewGuid();
+        await Data(await client.PostAsJsonAsync("/api/ControlePluviometrico", new { RowId = chuva, DAT_CONTROLE = "2026-12-10", VOLUME = 12.5 }));
+        Assert.Equal(12.5m, Find(await Data(await client.GetAsync("/api/ControlePluviometrico")), "RowId", chuva).GetProperty("VOLUME").GetDecimal());
+    }
+
+    [Fact]
+    public async Task Update_whose_route_id_differs_from_the_body_is_refused()
+    {
+        var client = await factory.LoginAsync();
+        var answer = await client.PutAsJsonAsync($"/api/PisciEspecie/{Guid.NewGuid()}", new { RowId = Guid.NewGuid() });
+        Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
+        Assert.Contains("Erro ao alterar PisciEspecie.", await answer.Content.ReadAsStringAsync());
+    }
+}
