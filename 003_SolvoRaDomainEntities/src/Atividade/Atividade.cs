@@ -85,7 +85,7 @@ public class Atividade : EntityBase
     /// <summary>
     /// Nullable: an activity may have no value for this code.
     /// </summary>
-    public int? CoAtividadeSolrovo { get; set; }
+    public int? CoAtividadeRezolve { get; set; }
 
     public bool? FlgSafra { get; set; }
 

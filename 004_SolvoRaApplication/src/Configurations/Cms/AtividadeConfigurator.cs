@@ -27,7 +27,7 @@ namespace SolvoRa.Application.Configurations.Cms
             // Mapeamento Atividade para AtividadeDto
             TypeAdapterConfig<Domain.Entities.Atividade.Atividade, AtividadeDto>.NewConfig()
                 .Map(dest => dest.CD_ATIVIDADE, src => src.CodAtividade)
-                .Map(dest => dest.CO_ATIVIDADE_REZOLVE, src => src.CoAtividadeSolrovo)
+                .Map(dest => dest.CO_ATIVIDADE_REZOLVE, src => src.CoAtividadeRezolve)
                 .Map(dest => dest.FLG_AGROINDUSTRIA, src => src.FlgAgroindustria)
                 .Map(dest => dest.FLG_INDICADOR_ISA, src => src.FlgIndicadorIsa)
                 .Map(dest => dest.FLG_SAFRA, src => src.FlgSafra)
@@ -39,7 +39,7 @@ namespace SolvoRa.Application.Configurations.Cms
             TypeAdapterConfig<AtividadeDto, Domain.Entities.Atividade.Atividade>.NewConfig()
                 .Map(dest => dest.FlgSafra, src => src.FLG_SAFRA)
                 .Map(dest => dest.StAtivo, src => src.ST_ATIVO)
-                .Map(dest => dest.CoAtividadeSolrovo, src => src.CO_ATIVIDADE_REZOLVE)
+                .Map(dest => dest.CoAtividadeRezolve, src => src.CO_ATIVIDADE_REZOLVE)
                 .Map(dest => dest.CodAtividade, src => src.CD_ATIVIDADE)
                 .Map(dest => dest.NmAtividade, src => src.NM_ATIVIDADE)
                 .Map(dest => dest.FlgTipoAtividade, src => src.FLG_TIPO_ATIVIDADE)
