@@ -101,13 +101,12 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var tipo = Seed(new OleTipoHortalica { RowId = Guid.NewGuid(), NmTipoHortalica = "Folhosas", Ativo = true }).RowId;
         var hortalica = Seed(new OleHortalica { RowId = Guid.NewGuid(), NmHortalica = "Alface", CodOleTipoHortalica = tipo, Ativo = true }).RowId;
         var unidade = Seed(new UnidadeMedida { RowId = Guid.NewGuid(), CodUnidadeMedida = Random.Shared.Next(1000, 100000), NmUnidadeMedida = "Maço", DsSimbolo = "mç", CoUnidadeLancamentoRezolve = "MC", Ativo = true }).RowId;
-        var id = Guid.NewGuid();
-        object Sale(decimal quantidade) => new { RowId = id, VALOR_UNITARIO = 2.5, QUANTIDADE = quantidade, COD_TIPO_HORTALICA = tipo, COD_HORTALICA = hortalica, COD_UNIDADE_MEDIDA = unidade };
+        object Sale(Guid id, decimal quantidade) => new { RowId = id, VALOR_UNITARIO = 2.5, QUANTIDADE = quantidade, COD_TIPO_HORTALICA = tipo, COD_HORTALICA = hortalica, COD_UNIDADE_MEDIDA = unidade };
 
-        await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = new[] { Sale(5) }, REMOVED_VENDA_OLERICULTURA = Array.Empty<Guid>() }));
-        Find(await Data(await client.GetAsync("/api/OleVenda")), "RowId", id);
+        await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = new[] { Sale(Guid.Empty, 5) }, REMOVED_VENDA_OLERICULTURA = Array.Empty<Guid>() }));
+        var id = Find(await Data(await client.GetAsync("/api/OleVenda")), "COD_HORTALICA", hortalica).GetProperty("RowId").GetGuid();
 
-        await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = new[] { Sale(8) }, REMOVED_VENDA_OLERICULTURA = Array.Empty<Guid>() }));
+        await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = new[] { Sale(id, 8) }, REMOVED_VENDA_OLERICULTURA = Array.Empty<Guid>() }));
         Assert.Equal(8m, Find(await Data(await client.GetAsync("/api/OleVenda")), "RowId", id).GetProperty("QUANTIDADE").GetDecimal());
 
         await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = Array.Empty<object>(), REMOVED_VENDA_OLERICULTURA = new[] { id } }));
@@ -149,7 +148,7 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var client = await factory.LoginAsync();
         await Data(await client.PostAsJsonAsync("/api/PostQuestBuilder", new { Id = 7, RowId = "form-json", Name = "Visita técnica", Description = "JSON", Active = true, Tags = new[] { "campo" }, Forms = Array.Empty<object>() }));
 
-        using var upload = new MultipartFormDataContent { { new StringContent("""{"Id":8,"RowId":"form-file","Name":"Arquivo","Description":"file","Forms":[]}"""), "file", "form.json" } };
+        using var upload = new MultipartFormDataContent { { new StringContent("""{"Id":8,"RowId":"form-file","Name":"Arquivo","Description":"file","Tags":[],"Forms":[]}"""), "file", "form.json" } };
         Assert.Equal("form.json", (await Data(await client.PostAsync("/api/PostQuestBuilderFile", upload))).GetProperty("fileName").GetString());
 
         using var db = Db();
