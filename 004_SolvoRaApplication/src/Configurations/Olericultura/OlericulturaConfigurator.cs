@@ -21,7 +21,7 @@ internal static class OlericulturaConfigurator
             .Map(dest => dest.COD_TIPO_HORTALICA, src => src.CodOleTipoHortalica)
             .Map(dest => dest.NM_TIPO_HORTALICA, src => src.NmTipoHortalica)
             .Map(dest => dest.CodUsuarioExclusao, src => src.CodUsuarioExclusao)
-            .Map(dest => dest.DatInclusao, src => src.DatInclusao);
+            .Map(dest => dest.DatInclusao, src => src.DatExclusao);
 
         TypeAdapterConfig<OleHortalica, OleHortalicaDto>.NewConfig()
             .Map(dest => dest.COD_HORTALICA, src => src.CodOleHortalica)
@@ -54,8 +54,8 @@ internal static class OlericulturaConfigurator
         // navigations that must be loaded.
         TypeAdapterConfig<OleVndVisCol, OleVndVisColDto>.NewConfig()
             .Map(dest => dest.COD_OLE_VND_VIS_COL, src => src.CodOleVndVisCol)
-            .Map(dest => dest.COD_VISITA_COLUNA, src => src.CodVisitaColuna)
-            .Map(dest => dest.COD_VENDA, src => src.CodOleVenda)
+            .Map(dest => dest.COD_VISITA_COLUNA, src => src.CodVisitaColunaInt)
+            .Map(dest => dest.COD_VENDA, src => src.CodOleVendaInt)
             .Map(dest => dest.COD_VISITA_COLUNA_GUID, src => src.CodVisitaColunaNavigation.RowId)
             .Map(dest => dest.COD_VENDA_GUID, src => src.CodVendaNavigation.RowId)
             .Map(dest => dest.CodUsuarioExclusao, src => src.CodUsuarioExclusao)
