@@ -27,8 +27,7 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
     {
         var source = Environment.GetEnvironmentVariable("ASPNETCORE_ConnectionStrings__DatabaseConnection")!.Replace("Data Source=", "");
         var dir = Path.GetDirectoryName(source)!;
-        var file = Directory.GetFiles(dir, "*TECNICO*.db").Concat(Directory.GetFiles(dir, "*.db"))
-            .OrderByDescending(File.GetLastWriteTimeUtc).First();
+        var file = Directory.GetFiles(dir, "*SOLVORA_TECNICO.db").Single();
         return new SolvoRaDbContext(new DbContextOptionsBuilder<SolvoRaDbContext>().UseSqlite($"Data Source={file}").Options);
     }
 
