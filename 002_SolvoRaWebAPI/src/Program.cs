@@ -73,7 +73,7 @@ public class Program
             });
         });
 
-        builder.Services.AddControllers();
+        builder.Services.AddControllers(options => options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true);
         builder.Services.AddHttpContextAccessor();
 
         builder.Services.AddEndpointsApiExplorer();

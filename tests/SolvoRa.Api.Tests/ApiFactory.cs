@@ -3,6 +3,8 @@ using System.Net.Http.Json;
 using System.Text.Json;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.EntityFrameworkCore;
+using SolvoRa.Infrastructure.Data.Contexts;
 
 namespace SolvoRa.Api.Tests;
 
@@ -31,4 +33,9 @@ public class ApiFactory : WebApplicationFactory<Program>
         client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
         return client;
     }
+
+    /// <summary>The tenant database of a logged-in user, to put in the rows that only a sync would bring.</summary>
+    public SolvoRaDbContext Db(string username = "tecnico") =>
+        new(new DbContextOptionsBuilder<SolvoRaDbContext>()
+            .UseSqlite($"Data Source={Directory.GetFiles(_dir, $"*SOLVORA_{username.ToUpper()}.db").Single()}").Options);
 }

@@ -23,15 +23,9 @@ namespace SolvoRa.Api.Tests;
 public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
 {
     /// <summary>The tenant database of the logged-in user, opened beside the program to put in the rows the records point to.</summary>
-    private static SolvoRaDbContext Db()
-    {
-        var source = Environment.GetEnvironmentVariable("ASPNETCORE_ConnectionStrings__DatabaseConnection")!.Replace("Data Source=", "");
-        var dir = Path.GetDirectoryName(source)!;
-        var file = Directory.GetFiles(dir, "*SOLVORA_TECNICO.db").Single();
-        return new SolvoRaDbContext(new DbContextOptionsBuilder<SolvoRaDbContext>().UseSqlite($"Data Source={file}").Options);
-    }
+    private SolvoRaDbContext Db() => factory.Db();
 
-    private static T Seed<T>(T row) where T : class
+    private T Seed<T>(T row) where T : class
     {
         using var db = Db();
         db.Add(row);
