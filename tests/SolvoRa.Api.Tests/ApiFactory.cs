@@ -6,6 +6,10 @@ using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.EntityFrameworkCore;
 using SolvoRa.Infrastructure.Data.Contexts;
 
+// Each factory builds the program, and the program configures Mapster's global mappings as it
+// starts: test classes run one after another so that no start resets them under another's request.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SolvoRa.Api.Tests;
 
 /// <summary>
