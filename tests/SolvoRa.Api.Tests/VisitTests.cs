@@ -1,60 +1,87 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using Coluna = SolvoRa.Domain.Entities.Common.Coluna;
+using Indicador = SolvoRa.Domain.Entities.Common.Indicador;
+using Item = SolvoRa.Domain.Entities.Common.Item;
+using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
+using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
+using SituacaoPlanejamento = SolvoRa.Domain.Entities.Planejamento.SituacaoPlanejamento;
+using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
 
 namespace SolvoRa.Api.Tests;
 
 /// <summary>Visits (scheduling, month list, columns, month count report) and planning with goals.</summary>
 public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
 {
-    private static async Task<JsonElement> Json(HttpResponseMessage answer) =>
-        JsonDocument.Parse(await answer.Content.ReadAsStringAsync()).RootElement;
+    /// <summary>Puts in the rows only a sync from the central server would bring.</summary>
+    private void Seed(params object[] rows)
+    {
+        using var db = factory.Db();
+        db.AddRange(rows);
+        db.SaveChanges();
+    }
+
+    private static async Task<JsonElement> Data(HttpResponseMessage answer)
+    {
+        var body = await answer.Content.ReadAsStringAsync();
+        Assert.True(answer.IsSuccessStatusCode, body);
+        return JsonDocument.Parse(body).RootElement.GetProperty("data").Clone();
+    }
 
     [Fact]
-    public async Task A_visit_needs_a_technician_link_and_the_month_views_answer_from_the_stored_visits()
+    public async Task A_visit_is_scheduled_listed_by_month_its_columns_filled_and_counted_by_month()
     {
         var client = await factory.LoginAsync();
-        var propriedade = Guid.NewGuid();
-        client.DefaultRequestHeaders.Add("propriedade", propriedade.ToString());
+        Guid tecnico;
+        using (var db = factory.Db()) tecnico = db.Set<Usuario>().Single(u => u.Username == "tecnico").RowId;
+        var propriedade = new Propriedade { RowId = Guid.NewGuid(), Ativo = true };
+        var link = new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, CodUsuarioTecnico = tecnico, Ativo = true };
+        var item = new Item { RowId = Guid.NewGuid(), NmItem = "Milho", Ativo = true };
+        var coluna = new Coluna { RowId = Guid.NewGuid(), NomColuna = "Quantidade", CoColuna = "QUANTIDADE", Ativo = true };
+        Seed(propriedade, link, item, coluna);
+        client.DefaultRequestHeaders.Add("propriedade", link.RowId.ToString());
+        var day = new DateTime(2026, 3, 10);
 
-        // No property-technician link: the visit is refused and nothing is stored.
-        var create = await client.PostAsJsonAsync("/api/Visita", new { DAT_REFERENCIA = DateTime.Today, DAT_VISITA = DateTime.Today, COD_PROPRIEDADE = propriedade });
-        Assert.Equal(HttpStatusCode.BadRequest, create.StatusCode);
+        // A link the database doesn't hold: the visit is refused.
+        var refused = await client.PostAsJsonAsync("/api/Visita", new { DAT_REFERENCIA = day, DAT_VISITA = day, COD_PROPRIEDADE = propriedade.RowId, COD_PROPRIEDADE_TECNICO = Guid.NewGuid() });
+        Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
 
-        var month = await client.GetAsync($"/api/Visita/Mes/{DateTime.Today:yyyy-MM-dd}");
-        Assert.Equal(HttpStatusCode.OK, month.StatusCode);
-        Assert.Equal(0, (await Json(month)).GetProperty("data").GetArrayLength());
+        var visita = (await Data(await client.PostAsJsonAsync("/api/Visita", new { DAT_REFERENCIA = day, DAT_VISITA = day, COD_PROPRIEDADE = propriedade.RowId, COD_PROPRIEDADE_TECNICO = link.RowId }))).GetGuid();
+        var month = (await Data(await client.GetAsync($"/api/Visita/Mes/{day:yyyy-MM-dd}"))).EnumerateArray().Single();
+        Assert.Equal(visita, month.GetProperty("RowId").GetGuid());
+        Assert.Equal(link.RowId, month.GetProperty("COD_PROPRIEDADE_TECNICO").GetGuid());
 
-        var columns = await client.GetAsync($"/api/VisitaColuna/{Guid.NewGuid()}/{Guid.NewGuid()}");
-        Assert.Equal(HttpStatusCode.OK, columns.StatusCode);
-        Assert.Equal(0, (await Json(columns)).GetProperty("data").GetArrayLength());
+        await Data(await client.PutAsJsonAsync($"/api/VisitaColuna/{visita}", new
+        {
+            COD_VISITA = visita, COD_ITEM = item.RowId, COD_PROPRIEDADE = propriedade.RowId, NUM_ANO_REFERENCIA = 2026, NUM_MES_REFERENCIA = 3,
+            LANCAMENTO_DETALHE = Array.Empty<object>(), COLUNAS = new { QUANTIDADE = new { COD_COLUNA = coluna.RowId, Value = 12 } },
+        }));
+        var columns = (await Data(await client.GetAsync($"/api/VisitaColuna/{link.RowId}/{item.RowId}"))).EnumerateArray().Single();
+        Assert.Equal(visita, columns.GetProperty("COD_VISITA").GetGuid());
+        Assert.Equal(12m, columns.GetProperty("COLUNAS").GetProperty("QUANTIDADE").GetProperty("Value").GetDecimal());
 
-        var report = await client.PostAsJsonAsync("/api/QtdeLancPorPeriodo/getMesesLancamentos", new { DAT_INICIAL = DateTime.Today.AddYears(-1), DAT_FINAL = DateTime.Today.AddDays(1) });
-        Assert.Equal(HttpStatusCode.OK, report.StatusCode);
-        Assert.Equal(0, (await Json(report)).GetProperty("data").GetArrayLength());
+        var report = (await Data(await client.PostAsJsonAsync("/api/QtdeLancPorPeriodo/getMesesLancamentos", new { DAT_INICIAL = new DateTime(2026, 1, 1), DAT_FINAL = new DateTime(2026, 12, 31) }))).EnumerateArray().Single();
+        Assert.Equal("03/2026", report.GetProperty("label").GetString());
+        Assert.Equal(1, report.GetProperty("qtd").GetInt32());
     }
 
     [Fact]
     public async Task A_plan_with_a_goal_is_created_listed_and_closed()
     {
         var client = await factory.LoginAsync();
+        var indicador = new Indicador { RowId = Guid.NewGuid(), DscIndicador = "Produtividade", NuMesPeriodo = 12, Ativo = true };
+        Seed(indicador, new SituacaoPlanejamento { RowId = Guid.Parse("867d8f7f-2c05-463f-ac21-ecfac4da5e09"), DscSituacaoPlanejamento = "Aberto", Ativo = true },
+            new SituacaoPlanejamento { RowId = SituacaoPlanejamento.CONCLUIDO, DscSituacaoPlanejamento = "Concluído", Ativo = true });
 
-        var plan = await client.PostAsJsonAsync("/api/Planejamento", new { DAT_INICIAL = DateTime.Today, DAT_FINAL = DateTime.Today.AddMonths(6) });
-        Assert.Equal(HttpStatusCode.OK, plan.StatusCode);
-        var planId = (await Json(plan)).GetProperty("data").GetGuid();
+        var planId = (await Data(await client.PostAsJsonAsync("/api/Planejamento", new { DAT_INICIAL = DateTime.Today, DAT_FINAL = DateTime.Today.AddMonths(6) }))).GetGuid();
+        await Data(await client.PostAsJsonAsync("/api/Meta", new { COD_PLANEJAMENTO = planId, COD_INDICADOR = indicador.RowId, VLR_ATUAL = 10m, VLR_PLANEJADO = 20m, DAT_INICIO = DateTime.Today }));
 
-        var indicador = (await Json(await client.GetAsync("/api/Indicador"))).GetProperty("data")[0].GetProperty("RowId").GetGuid();
-        var goal = await client.PostAsJsonAsync("/api/Meta", new { COD_PLANEJAMENTO = planId, COD_INDICADOR = indicador, VLR_ATUAL = 10m, VLR_PLANEJADO = 20m, DAT_INICIO = DateTime.Today });
-        Assert.Equal(HttpStatusCode.OK, goal.StatusCode);
+        var goals = await Data(await client.GetAsync($"/api/Meta/Planejamento/{planId}"));
+        Assert.Equal(20m, goals.EnumerateArray().Single().GetProperty("VLR_PLANEJADO").GetDecimal());
 
-        var goals = (await Json(await client.GetAsync($"/api/Meta/Planejamento/{planId}"))).GetProperty("data");
-        Assert.Equal(20m, goals[0].GetProperty("VLR_PLANEJADO").GetDecimal());
-
-        var concluido = Guid.Parse("997559A2-CB2E-4EF0-B4BC-12C786EA967B");
-        var close = await client.PutAsJsonAsync($"/api/Planejamento/{planId}", new { RowId = planId, DAT_INICIAL = DateTime.Today, DAT_FINAL = DateTime.Today.AddMonths(6), COD_SITUACAO_PLANEJAMENTO = concluido });
-        Assert.Equal(HttpStatusCode.OK, close.StatusCode);
-
-        var closed = (await Json(await client.GetAsync($"/api/Planejamento/{planId}"))).GetProperty("data");
-        Assert.Equal(concluido, closed.GetProperty("COD_SITUACAO_PLANEJAMENTO").GetGuid());
+        await Data(await client.PutAsJsonAsync($"/api/Planejamento/{planId}", new { RowId = planId, DAT_INICIAL = DateTime.Today, DAT_FINAL = DateTime.Today.AddMonths(6), COD_SITUACAO_PLANEJAMENTO = SituacaoPlanejamento.CONCLUIDO }));
+        var closed = await Data(await client.GetAsync($"/api/Planejamento/{planId}"));
+        Assert.Equal(SituacaoPlanejamento.CONCLUIDO, closed.GetProperty("COD_SITUACAO_PLANEJAMENTO").GetGuid());
     }
 }
