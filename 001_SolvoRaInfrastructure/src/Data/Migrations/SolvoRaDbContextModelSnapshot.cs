@@ -3800,14 +3800,12 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("ATIVO");
 
                     b.Property<string>("CoStatusAprovacaoRezolve")
-                        .IsRequired()
                         .HasMaxLength(1)
                         .IsUnicode(false)
                         .HasColumnType("varchar(1)")
                         .HasColumnName("CO_STATUS_APROVACAO_REZOLVE");
 
                     b.Property<string>("CoVisitaRezolve")
-                        .IsRequired()
                         .HasMaxLength(20)
                         .IsUnicode(false)
                         .HasColumnType("varchar(20)")
@@ -3898,17 +3896,14 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("DAT_VISITA");
 
                     b.Property<string>("DscGerencial")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("DSC_GERENCIAL");
 
                     b.Property<string>("DscObservacao")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("DSC_OBSERVACAO");
 
                     b.Property<string>("DscTecnica")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("DSC_TECNICA");
 
@@ -3981,7 +3976,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("NUM_MES_REFERENCIA");
 
                     b.Property<string>("Turno")
-                        .IsRequired()
                         .HasMaxLength(1)
                         .HasColumnType("nvarchar(1)")
                         .HasColumnName("TURNO");
