@@ -393,15 +393,16 @@ namespace SolvoRa.Infrastructure
             // repositories, so a request never shares a context with another request.
             services.AddDbContext<SolvoRaDbContext>((serviceProvider, options) =>
             {
-                // The batch size is capped only when CI is exactly "true", and the comparison is
-                // case-sensitive. Anywhere else the value is null and EF Core's own default batch
-                // size applies.
+                options.AddInterceptors(serviceProvider.GetRequiredService<BeforeSaveInterceptor>());
                 // DatabaseProvider=Sqlite selects the SQLite stand-in; SQL Server stays the default.
                 if (string.Equals(configuration["DatabaseProvider"], "Sqlite", StringComparison.OrdinalIgnoreCase))
                 {
                     options.UseSqlite(connectionString);
                     return;
                 }
+                // The batch size is capped only when CI is exactly "true", and the comparison is
+                // case-sensitive. Anywhere else the value is null and EF Core's own default batch
+                // size applies.
                 int? maxBatch = Environment.GetEnvironmentVariable("CI") == "true" ? 50 : null;
                 options.UseSqlServer(connectionString, sqlOptions =>
                 {

@@ -1,5 +1,6 @@
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using SolvoRa.Application;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Infrastructure;
@@ -20,19 +21,23 @@ public class InfrastructureTests
             ["Authentication:JWT:IssuerSigningKey"] = "test-signing-key-test-signing-key-0123456789",
         });
         var services = new ServiceCollection().AddLogging();
-        services.AddInfrastructureDependencies(configuration);
+        services.AddApplicationDependencies().AddInfrastructureDependencies(configuration);
         using var provider = services.BuildServiceProvider();
         using var scope = provider.CreateScope();
 
         var repository = scope.ServiceProvider.GetRequiredService<IRepository<Raca>>();
         await repository.DbInitializer("tecnico");
         Assert.True(File.Exists(Path.Combine(dir, "SOLVORA_TECNICO.db")));
-        repository.Entity.Add(new Raca { RowId = Guid.NewGuid(), DscRaca = "Girolando", DatInclusao = DateTime.Now });
+        repository.Entity.Add(new Raca { RowId = Guid.NewGuid(), DscRaca = "Girolando" });
         repository.Entity.Add(new Raca { RowId = Guid.NewGuid(), DscRaca = "Gir", DatInclusao = DateTime.Now, DatExclusao = DateTime.Now });
         await repository.SaveAsync();
 
         var racas = await repository.GetAll();
 
-        Assert.Equal("Girolando", Assert.Single(racas).DscRaca);
+        var raca = Assert.Single(racas);
+        Assert.Equal("Girolando", raca.DscRaca);
+        // The save interceptor stamps a creation date the caller left unset.
+        Assert.NotEqual(default, raca.DatInclusao);
+        Assert.NotNull(raca.DatAlteracao);
     }
 }

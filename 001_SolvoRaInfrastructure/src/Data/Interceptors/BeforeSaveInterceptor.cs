@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
+using SolvoRa.Application.Interfaces.Services;
 
 namespace SolvoRa.Infrastructure.Data.Interceptors
 {
@@ -11,6 +12,16 @@ namespace SolvoRa.Infrastructure.Data.Interceptors
     {
         private readonly DateTime _dateTimeNow;
         private readonly Guid _userId;
+
+        /// <summary>
+        /// One interceptor a request (it is registered scoped): the stamps are the request's time
+        /// and its logged-in user, or Guid.Empty when nobody is logged in.
+        /// </summary>
+        public BeforeSaveInterceptor(ICurrentUserService currentUserService)
+        {
+            _dateTimeNow = DateTime.Now;
+            _userId = currentUserService.UserId;
+        }
 
         /// <summary>
         /// Async save path. Per tracked entry, it fills audit columns by state: insert stamps
