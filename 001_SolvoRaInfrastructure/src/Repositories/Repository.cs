@@ -147,6 +147,16 @@ public class Repository<T> : IRepository<T> where T : EntityBase
     {
         Entity.Update(entity);
     }
+    public async Task AddRange(IEnumerable<T> entities)
+    {
+        await Entity.AddRangeAsync(entities);
+        await Context.SaveChangesAsync();
+    }
+    public async Task UpdateRange(IEnumerable<T> entities)
+    {
+        Entity.UpdateRange(entities);
+        await Context.SaveChangesAsync();
+    }
     public async Task SaveAsync()
     {
         await Context.SaveChangesAsync();

@@ -4,6 +4,7 @@ using SolvoRa.Application.Dtos.Propriedade;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
+using SolvoRa.Domain.Constants;
 using SolvoRa.Domain.Entities.CentralMensagens;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.DataQuality;
@@ -114,7 +115,7 @@ namespace SolvoRa.Application.Services
 
 
         // The interface members under the names the other pieces of this class give them; another
-        // version of these four members is left out in CmsService.OutraVersao.cs.
+        // version of these three members is left out in CmsService.OutraVersao.cs.
         public Task VerificaInconsistencias(Guid idUser) => GetMsgInconsistenciaRD(idUser);
 
         public Task SaveMsgInconsistenciaRD(List<VisitaColuna> colunas, Guid idUser, bool isDelete = false)
@@ -123,8 +124,95 @@ namespace SolvoRa.Application.Services
         public Task SaveInconsistenciasDataquality(List<ResultDataQuality> inconsistencias, Guid idUser, Dictionary<Guid, List<string>>? errExecRgr = null)
             => UpdateVerificacaoDataQuality(inconsistencias, idUser, errExecRgr);
 
-        // Only the other version (CmsService.OutraVersao.cs) writes observation messages; here nothing is sent.
-        public Task SaveMsgVisitaObservacao(Guid idUser) => Task.CompletedTask;
+        public async Task SaveMsgVisitaObservacao(Guid idUser)
+        {
+            var unreadMessages = await _visitaObservacaoRepository.Entity
+                .Where(w => w.DatExclusao == null && w.DatLeitura == null)
+                .ToListAsync();
+
+            if (!unreadMessages.Any())
+                return;
+
+            var msgVisitaObservacao = unreadMessages.Select(x => x.RowId).ToList();
+            var vcs = await _vcRepository.Entity.AsNoTracking()
+                .Where(x => x.CodPropriedade != null &&
+                    x.DatExclusao != null &&
+                    x.VisitaObservacaos.Any(o => msgVisitaObservacao.Contains(o.RowId)))
+                .ToListAsync();
+
+            if (!vcs.Any())
+                return;
+
+            var urlPropriedade = $"/#/pagina_principal/apontamento_edit/{vcs.FirstOrDefault().CodPropriedade}";
+
+            var tipoMsg = _cmsTipoMensagemRepository.GetById(ExternalConstants.ID_TIPO_MENSAGEM_DATAQUALITY)?.Result;
+
+            var store = new CmsMensagemStore(_cmsVerificacaoDataqualityRepository.Context);
+            var destinatariosRule = await store.GetUsersByGrupoMensagemId(Guid.Parse(ExternalConstants.ID_GRUPO_DQOP_GALMETIA));
+            var fusoHorario = await store.GetTimeZoneByUserId(idUser);
+
+            var cmsMessages = new List<CmsMensagem>();
+
+            foreach (var messageItem in vcs)
+            {
+                var urlMsgItem = $"/#/pagina_principal/resultado_apontamento/{messageItem.RowId}";
+
+                var cmsMsg = new CmsMensagem
+                {
+                    RowId = Guid.NewGuid(),
+                    DscTitulo = "leituraobservacoesvi",
+                    DatInclusao = DateTimeOffset.Now.ConvertHorarioServidorParaFusoHorario((int)fusoHorario).DateTime,
+                    CodCmsGrupoMensagem = Guid.Parse(Domain.Constants.ExternalConstants.ID_GRUPO_DQOP_GALMETIA),
+                    Link = urlMsgItem,
+                    CodVisitaColuna = messageItem.RowId,
+                    CodCmsTipoMensagem = tipoMsg!.RowId,
+                };
+
+                cmsMessages.Add(cmsMsg);
+            }
+
+            await _cmsMsgRepository.AddRange(cmsMessages);
+
+            var cmsDestinatarios = new List<CmsDestinatario>();
+
+            foreach (var item in cmsMessages)
+            {
+                foreach (var user in destinatariosRule)
+                {
+                    var cmsDest = new CmsDestinatario
+                    {
+                        RowId = Guid.NewGuid(),
+                        CodCmsMensagem = item.RowId,
+                        DatEnvio = DateTimeOffset.Now.ConvertHorarioServidorParaFusoHorario((int)fusoHorario),
+                        CodUsuarioDestinatario = user.RowId,
+                    };
+
+                    cmsDestinatarios.Add(cmsDest);
+                }
+            }
+
+            if (cmsDestinatarios.Any())
+            {
+                await _cmsDestinatarioRepository.AddRange(cmsDestinatarios);
+            }
+
+
+            //enviando para os usuarios online
+            var dest = await GetMensagens();
+            await _signalRHub.Clients.All.getMessages(new
+            {
+                _cmsDestinatarioDto = dest,
+                _verificadosRowid = cmsDestinatarios.Select(s => s.RowId)
+            });
+
+            foreach (var vc in vcs)
+            {
+                vc.DatAlteracao = DateTimeOffset.Now.ConvertHorarioServidorParaFusoHorario((int)fusoHorario).DateTime;
+                vc.FlgAnaliseConsistencia = true;
+            }
+
+            await _vcRepository.UpdateRange(vcs);
+        }
 
 
         private async Task<List<CmsDestinatarioDto>> MontaDestinatarioDto(List<CmsDestinatario> cmsDestinatarios)

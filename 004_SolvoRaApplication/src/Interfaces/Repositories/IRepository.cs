@@ -41,6 +41,10 @@ namespace SolvoRa.Application.Interfaces.Repositories
 
         void Update(T entity);
 
+        Task AddRange(IEnumerable<T> entities);
+
+        Task UpdateRange(IEnumerable<T> entities);
+
         Task SaveAsync();
 
         List<string> ExtrairKml(byte[] arquivo, out List<string> erros);
