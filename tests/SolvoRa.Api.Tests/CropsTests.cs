@@ -16,6 +16,12 @@ using Talhao = SolvoRa.Domain.Entities.Talhao.Talhao;
 using TipoIrrigacao = SolvoRa.Domain.Entities.ProdutivoCafeicultura.TipoIrrigacao;
 using UnidadeMedida = SolvoRa.Domain.Entities.Common.UnidadeMedida;
 using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
+using Coluna = SolvoRa.Domain.Entities.Common.Coluna;
+using Item = SolvoRa.Domain.Entities.Common.Item;
+using Visita = SolvoRa.Domain.Entities.Common.Visita;
+using VisitaColuna = SolvoRa.Domain.Entities.Common.VisitaColuna;
+using VisitaObservacao = SolvoRa.Domain.Entities.Common.VisitaObservacao;
+using ExternalConstants = SolvoRa.Domain.Constants.ExternalConstants;
 
 namespace SolvoRa.Api.Tests;
 
@@ -133,6 +139,38 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
 
         Find(await Data(await client.GetAsync("/api/CmsGrupoMensagem")), "RowId", grupo.RowId);
         Find(await Data(await client.GetAsync("/api/CmsDestinatario")), "RowId", destinatario.RowId);
+    }
+
+    [Fact]
+    public async Task Listing_the_groups_sends_a_message_to_the_group_for_an_unread_observation()
+    {
+        var (client, _) = await Farm();
+        Guid propriedade;
+        using (var db = Db())
+        {
+            propriedade = db.Set<Propriedade>().First().RowId;
+            if (!db.Set<CmsTipoMensagem>().Any(t => t.RowId == ExternalConstants.ID_TIPO_MENSAGEM_DATAQUALITY))
+                Seed(new CmsTipoMensagem { RowId = ExternalConstants.ID_TIPO_MENSAGEM_DATAQUALITY, DscTipoMensagem = "Dataquality", CssClass = "", Ativo = true });
+        }
+        // The group key is hidden in the code (a placeholder); a group of the test's own stands in for it.
+        var grupo = Seed(new CmsGrupoMensagem { RowId = Guid.NewGuid(), DscCmsGrupoMensagem = "DQ", Icone = "", BaseUrl = "/", CssClass = "", RedirectText = "", Ativo = true });
+        ExternalConstants.ID_GRUPO_DQOP_GALMETIA = grupo.RowId.ToString();
+        var usuario = Seed(new Usuario { RowId = Guid.NewGuid(), CodUsuario = Random.Shared.Next(1000, 100000), Username = "dq", Ativo = true });
+        var anterior = Seed(new CmsMensagem { RowId = Guid.NewGuid(), CodCmsGrupoMensagem = grupo.RowId, CodCmsTipoMensagem = ExternalConstants.ID_TIPO_MENSAGEM_DATAQUALITY, DscTitulo = "", DscConteudo = "", DscRemetente = "", Icone = "", Link = "", Ativo = true });
+        Seed(new CmsDestinatario { RowId = Guid.NewGuid(), CodCmsMensagem = anterior.RowId, CodUsuarioDestinatario = usuario.RowId, DatEnvio = DateTimeOffset.Now, Ativo = true });
+        var visita = Seed(new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CoVisitaRezolve = "", CoStatusAprovacaoRezolve = "", DscTecnica = "", DscGerencial = "", Turno = "", DscObservacao = "", Ativo = true });
+        var coluna = Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Valor", CoColuna = "VALOR", Ativo = true });
+        var item = Seed(new Item { RowId = Guid.NewGuid(), NmItem = "Milho", Ativo = true });
+        var vc = Seed(new VisitaColuna { RowId = Guid.NewGuid(), CodVisita = visita.RowId, CodColuna = coluna.RowId, CodItem = item.RowId, CodPropriedade = propriedade, DscValor = "", DatExclusao = DateTime.Now, Ativo = true });
+        Seed(new VisitaObservacao { RowId = Guid.NewGuid(), CodVisitaColuna = vc.RowId, DscObservacao = "ver", Ativo = true });
+
+        await Data(await client.GetAsync("/api/CmsGrupoMensagem"));
+
+        using var check = Db();
+        var mensagem = check.Set<CmsMensagem>().Include(m => m.CmsDestinatarios).Single(m => m.CodVisitaColuna == vc.RowId);
+        Assert.Equal((grupo.RowId, "leituraobservacoesvi", $"/#/pagina_principal/resultado_apontamento/{vc.RowId}"), (mensagem.CodCmsGrupoMensagem, mensagem.DscTitulo, mensagem.Link));
+        Assert.Equal(usuario.RowId, Assert.Single(mensagem.CmsDestinatarios).CodUsuarioDestinatario);
+        Assert.True(check.Set<VisitaColuna>().Single(c => c.RowId == vc.RowId).FlgAnaliseConsistencia);
     }
 
     [Fact]

@@ -161,6 +161,9 @@ namespace SolvoRa.Application.Services
                 {
                     RowId = Guid.NewGuid(),
                     DscTitulo = "leituraobservacoesvi",
+                    DscRemetente = "SISABralaTra Offline",
+                    DscConteudo = string.Empty,
+                    Icone = string.Empty,
                     DatInclusao = DateTimeOffset.Now.ConvertHorarioServidorParaFusoHorario((int)fusoHorario).DateTime,
                     CodCmsGrupoMensagem = Guid.Parse(Domain.Constants.ExternalConstants.ID_GRUPO_DQOP_GALMETIA),
                     Link = urlMsgItem,
