@@ -1,6 +1,15 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using SolvoRa.Domain.Entities;
+using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
+using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaLeite;
+using SolvoRa.Domain.Entities.ProdutivoBovinoCorte;
+using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;
+using Atividade = SolvoRa.Domain.Entities.Atividade.Atividade;
+using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
+using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
+using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
 
 namespace SolvoRa.Api.Tests;
 
@@ -21,16 +30,18 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Dairy()
     {
         var client = await ClientAsync();
+        Seed(new Especie { RowId = Bovino, DscEspecie = "Bovino", Ativo = true }, new TipoUso { RowId = Producao, DscNome = "Produção", Ativo = true },
+            new CategoriaAnimal { RowId = Lactante, DscNome = "Lactante", FlgSexo = "F", Ativo = true });
         var lote = await CriarAsync(client, "api/LoteProducao", "api/LoteProducao", new() { ["NM_LOTE_PRODUCAO"] = "Lote 1" });
         await AlterarAsync(client, "api/LoteProducao", lote, new() { ["NM_LOTE_PRODUCAO"] = "Lote 2" });
         var animal = await CriarAsync(client, "api/Animal", "api/Animal/getAll", new()
         {
-            ["NM_ANIMAL"] = "Mimosa", ["FLG_SEXO"] = "F", ["COD_TIPO_USO"] = Producao, ["COD_ESPECIE"] = Bovino,
+            ["NM_ANIMAL"] = "Mimosa", ["DSC_IDENTIFICACAO"] = "12", ["FLG_SEXO"] = "F", ["COD_TIPO_USO"] = Producao, ["COD_ESPECIE"] = Bovino,
             ["COD_CATEGORIA_ANIMAL"] = Lactante, ["COD_LOTE_PRODUCAO"] = lote,
         });
         await AlterarAsync(client, "api/Animal", animal, new()
         {
-            ["NM_ANIMAL"] = "Estrela", ["FLG_SEXO"] = "F", ["COD_TIPO_USO"] = Producao, ["COD_ESPECIE"] = Bovino, ["COD_CATEGORIA_ANIMAL"] = Lactante,
+            ["NM_ANIMAL"] = "Estrela", ["DSC_IDENTIFICACAO"] = "12", ["FLG_SEXO"] = "F", ["COD_TIPO_USO"] = Producao, ["COD_ESPECIE"] = Bovino, ["COD_CATEGORIA_ANIMAL"] = Lactante,
         });
 
         // Milk control: a record under an unknown id is added, then listed on its milking date.
@@ -46,23 +57,28 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await ExcluirAsync(client, "api/LoteProducao", lote);
     }
 
+    // Beef and sheep/goat meat herds are kept by lot, one per animal category (a lookup the sync
+    // brings; its create DTO carries only RowId, so a category can't be made through the API): listing
+    // the categories of a farm of that activity gives each category its lot there.
     [Fact]
     public async Task Beef()
     {
-        var client = await ClientAsync();
-        var categoria = await CriarAsync(client, "api/AnimalCategoriaCorte", "api/AnimalCategoriaCorte", new());
+        var client = await ClientAsync(new("872D7585-8EBE-4176-B0E7-3068C79575BC"));
+        var categoria = Guid.NewGuid();
+        Seed(new CorteAnimalCategoria { RowId = categoria, NmCategoria = $"Matrizes {categoria}", FlgSexo = "F", Ativo = true });
+        Assert.Contains(categoria.ToString(), await client.GetStringAsync("api/AnimalCategoriaCorte"), StringComparison.OrdinalIgnoreCase);
         await AlterarAsync(client, "api/AnimalCategoriaCorte", categoria, new());
-        var lote = await CriarAsync(client, "api/LoteCorte", "api/LoteCorte", new());
+        var lote = LoteDe(await DataAsync(await client.GetAsync("api/LoteCorte")), categoria);
         await AlterarAsync(client, "api/LoteCorte", lote, new());
 
-        // Weighing: saved under its id for the lot, then read back on its date.
+        // Weighing: an unknown id is saved as a new weighing of the lot, then read back on its date.
         var pesagem = Guid.NewGuid();
         Assert.Equal(HttpStatusCode.OK, (await client.PutAsJsonAsync($"api/PesagemCorte/{pesagem}", new Dictionary<string, object?>
         {
             ["RowId"] = pesagem, ["COD_CORTE_LOTE"] = lote, ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria,
             ["DAT_PESAGEM"] = "2026-12-01", ["NU_PESO_ATUAL"] = 330,
         })).StatusCode);
-        Assert.Contains(pesagem.ToString(), await client.GetStringAsync("api/PesagemCorte/PorDatPesagem/2026-12-01"), StringComparison.OrdinalIgnoreCase);
+        Assert.Contains("\"NU_PESO_ATUAL\":330", await client.GetStringAsync("api/PesagemCorte/PorDatPesagem/2026-12-01"));
 
         // A breeding season is edited only under its own id.
         await RecusadoAsync(client.PutAsJsonAsync($"api/EstacaoMontaCorte/{Guid.NewGuid()}", new { RowId = Guid.NewGuid(), NM_ESTACAO_MONTA = "X" }));
@@ -74,9 +90,12 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task SheepAndGoatMeat()
     {
-        var client = await ClientAsync();
-        var categoria = await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new());
-        var lote = await CriarAsync(client, "api/LoteOvinoCorte/GetAll", "api/LoteOvinoCorte/GetAll", new());
+        var client = await ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
+        var categoria = Guid.NewGuid();
+        Seed(new OvCorteAnimalCategoria { RowId = categoria, NmCategoria = $"Matrizes {categoria}", FlgSexo = "F", Ativo = true });
+        Assert.Contains(categoria.ToString(), await client.GetStringAsync("api/AnimalCategoriaOvinoCorte"), StringComparison.OrdinalIgnoreCase);
+        await DataAsync(await client.PostAsync("api/AnimalCategoriaOvinoCorte/VerificaLotes", null));
+        var lote = LoteDe(await DataAsync(await client.GetAsync("api/LoteOvinoCorte/GetAll")), categoria);
         await AlterarAsync(client, "api/LoteOvinoCorte", lote, new());
 
         // Movement of the lot: recorded, then listed.
@@ -93,10 +112,16 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await ExcluirAsync(client, "api/AnimalCategoriaOvinoCorte", categoria);
     }
 
+    /// <summary>The lot the program made for the category (named after it).</summary>
+    private static Guid LoteDe(JsonElement lotes, Guid categoria) =>
+        lotes.EnumerateArray().Single(l => l.GetProperty("NM_LOTE").GetString() == $"Matrizes {categoria}").GetProperty("RowId").GetGuid();
+
     [Fact]
     public async Task SheepAndGoatMilk()
     {
         var client = await ClientAsync();
+        Seed(new OvLeiteTipoUso { RowId = OvProducao, DscNome = "Produção", Ativo = true },
+            new OvLeiteCategoriaAnimal { RowId = OvLactante, DscNome = "Lactante", FlgSexo = "F", Ativo = true });
         var lote = await CriarAsync(client, "api/OvLeiteLoteProducao", "api/OvLeiteLoteProducao", new() { ["NM_LOTE_PRODUCAO"] = "Lote 1" });
         await AlterarAsync(client, "api/OvLeiteLoteProducao", lote, new() { ["NM_LOTE_PRODUCAO"] = "Lote 2" });
         var animal = await CriarAsync(client, "api/OvLeiteAnimal", "api/OvLeiteAnimal/getAll", new()
@@ -125,13 +150,29 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await ExcluirAsync(client, "api/OvLeiteLoteProducao", lote);
     }
 
-    /// <summary>A client with the token and, in the "propriedade" header, the test user's first property link.</summary>
-    private async Task<HttpClient> ClientAsync()
+    /// <summary>A client with the token and, in the "propriedade" header, the technician's link to a farm of the activity (as a sync brings them).</summary>
+    private async Task<HttpClient> ClientAsync(Guid? atividade = null)
     {
         var client = await factory.LoginAsync();
-        var vinculos = await DataAsync(await client.GetAsync("api/PropriedadeTecnico"));
-        client.DefaultRequestHeaders.Add("propriedade", vinculos[0].GetProperty("RowId").GetString());
+        (await client.GetAsync("api/PropriedadeTecnico")).EnsureSuccessStatusCode(); // the tenant database now exists
+        var (propriedade, tecnico) = (Guid.NewGuid(), Guid.NewGuid());
+        Guid usuario;
+        using (var db = factory.Db()) usuario = db.Set<Usuario>().Single(u => u.Username == "tecnico").RowId; // put in by the login
+        Seed(new Propriedade { RowId = propriedade, Ativo = true });
+        if (atividade is Guid id) Seed(new Atividade { RowId = id, NmAtividade = "Atividade", Ativo = true });
+        Seed(new PropriedadeTecnico { RowId = tecnico, CodPropriedade = propriedade, CodAtividade = atividade, CodUsuarioTecnico = usuario, Ativo = true });
+        client.DefaultRequestHeaders.Add("propriedade", tecnico.ToString());
         return client;
+    }
+
+    /// <summary>Puts in the lookup rows a sync from the central server would bring (those already there are skipped).</summary>
+    private void Seed(params EntityBase[] rows)
+    {
+        using var db = factory.Db();
+        foreach (var row in rows)
+            if (db.Find(row.GetType(), row.RowId) == null)
+                db.Add(row);
+        db.SaveChanges();
     }
 
     /// <summary>POSTs the body under a new RowId, checks the list holds it, returns the id.</summary>

@@ -24,7 +24,7 @@ public class LoteProducao : EntityBase
     [System.ComponentModel.DataAnnotations.Schema.NotMapped]
     public int CodPropriedadeInt { get; set; }
 
-    public string DscRecomendacao { get; set; }
+    public string? DscRecomendacao { get; set; }
 
     /// <summary>
     /// Animals join a lot through their optional CodLoteProducao.

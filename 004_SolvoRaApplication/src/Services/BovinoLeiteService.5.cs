@@ -363,6 +363,8 @@ namespace SolvoRa.Application.Services
                 await _animalRepository.Context.SaveChangesAsync();
 
                 await transaction.CommitAsync();
+
+                dto.RowId = entity.RowId;
             }
             catch (Exception ex)
             {
