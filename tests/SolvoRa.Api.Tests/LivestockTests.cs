@@ -80,8 +80,9 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         })).StatusCode);
         Assert.Contains("\"NU_PESO_ATUAL\":330", await client.GetStringAsync("api/PesagemCorte/PorDatPesagem/2026-12-01"));
 
-        // A breeding season is edited only under its own id.
+        // A breeding season is edited only under its own id; a farm of another activity gets no beef lots.
         await RecusadoAsync(client.PutAsJsonAsync($"api/EstacaoMontaCorte/{Guid.NewGuid()}", new { RowId = Guid.NewGuid(), NM_ESTACAO_MONTA = "X" }));
+        await RecusadoAsync((await ClientAsync()).GetAsync("api/AnimalCategoriaCorte"));
 
         await ExcluirAsync(client, "api/LoteCorte", lote);
         await ExcluirAsync(client, "api/AnimalCategoriaCorte", categoria);
