@@ -12714,7 +12714,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("DAT_SINCRONIZACAO");
 
                     b.Property<string>("DscRecomendacao")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("DSC_RECOMENDACAO");
 

@@ -4493,7 +4493,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                     NM_LOTE_PRODUCAO = table.Column<string>(type: "nvarchar(max)", nullable: false),
                     DAT_RECOMENDACAO = table.Column<DateTime>(type: "datetime2", nullable: true),
                     COD_PROPRIEDADE = table.Column<Guid>(type: "uniqueidentifier", nullable: false),
-                    DSC_RECOMENDACAO = table.Column<string>(type: "nvarchar(max)", nullable: false),
+                    DSC_RECOMENDACAO = table.Column<string>(type: "nvarchar(max)", nullable: true),
                     DAT_INCLUSAO = table.Column<DateTime>(type: "datetime2", nullable: false),
                     DAT_ALTERACAO = table.Column<DateTime>(type: "datetime2", nullable: true),
                     DAT_SINCRONIZACAO = table.Column<DateTime>(type: "datetime2", nullable: true),
