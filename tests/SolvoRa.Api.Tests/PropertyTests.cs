@@ -1,6 +1,9 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using Atividade = SolvoRa.Domain.Entities.Atividade.Atividade;
+using Categoria = SolvoRa.Domain.Entities.Common.Categoria;
+using TipoMovimentacaoTalhao = SolvoRa.Domain.Entities.Talhao.TipoMovimentacaoTalhao;
 
 namespace SolvoRa.Api.Tests;
 
@@ -10,11 +13,11 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     private static readonly JsonSerializerOptions Json = new();
     private static readonly Guid Ativar = Guid.Parse("3CB573FC-4118-4B55-A7EC-C5B380B4D4F0");
 
-    private static object Propriedade(string nome, string telefone) => new
+    private static object Propriedade(string nome, string telefone, (Guid categoria, Guid atividade) lookups = default) => new
     {
         NM_IMOVEL = nome,
         NUM_TELEFONE = telefone,
-        ATIVIDADE = Guid.Empty,
+        ATIVIDADE = lookups.atividade,
         DSC_CAR = "",
         DSC_COMO_CHEGAR = "",
         DSC_EMAIL = "sitio@teste.br",
@@ -22,7 +25,7 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         DS_CIDADE = "Vitória",
         ST_CADASTRO_PROPRIEDADE = "",
         ST_VISITA_AGENDADA = "",
-        PROPRIEDADE_USUARIO = new[] { new { USUARIO = new { DSC_NOME = "Produtor", NUM_CPF = "123.456.789-09", NUM_TELEFONE = "(27) 99876-5432" } } }
+        PROPRIEDADE_USUARIO = new[] { new { COD_CATEGORIA = lookups.categoria, USUARIO = new { DSC_NOME = "Produtor", NUM_CPF = "123.456.789-09", NUM_TELEFONE = "(27) 99876-5432" } } }
     };
 
     private static object Talhao(Guid propriedade, string nome, decimal area) => new
@@ -45,8 +48,21 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         return JsonDocument.Parse(text).RootElement.GetProperty("data").Clone();
     }
 
-    private static async Task<Guid> CriarPropriedade(HttpClient client, string nome) =>
-        (await Data(await client.PostAsJsonAsync("/api/Propriedade", Propriedade(nome, "(27) 3222-1234"), Json))).GetProperty("RowId").GetGuid();
+    /// <summary>The producer category, the activity and the plot movement type "Ativar": lookup rows that only a sync from the central server would bring.</summary>
+    private (Guid, Guid) Lookups()
+    {
+        using var db = factory.Db();
+        var categoria = new Categoria { RowId = Guid.NewGuid(), CodCategoria = Random.Shared.Next(1000, 100000), DscCategoria = "Proprietário", Ativo = true };
+        var atividade = new Atividade { RowId = Guid.NewGuid(), CodAtividade = Random.Shared.Next(1000, 100000), NmAtividade = "Cafeicultura", Ativo = true };
+        db.AddRange(categoria, atividade);
+        if (!db.Set<TipoMovimentacaoTalhao>().Any(t => t.RowId == Ativar))
+            db.Add(new TipoMovimentacaoTalhao { RowId = Ativar, NmTipoMovimentacao = "Ativar", Ativo = true });
+        db.SaveChanges();
+        return (categoria.RowId, atividade.RowId);
+    }
+
+    private async Task<Guid> CriarPropriedade(HttpClient client, string nome, (Guid, Guid) lookups) =>
+        (await Data(await client.PostAsJsonAsync("/api/Propriedade", Propriedade(nome, "(27) 3222-1234", lookups), Json))).GetProperty("RowId").GetGuid();
 
     private static async Task<Dictionary<string, JsonElement>> Talhoes(HttpClient client, Guid propriedade) =>
         (await Data(await client.GetAsync("/api/talhao"))).EnumerateArray()
@@ -57,12 +73,13 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Property_is_created_and_edited()
     {
         var client = await factory.LoginAsync();
-        var id = await CriarPropriedade(client, "Sítio Boa Vista");
+        var lookups = Lookups();
+        var id = await CriarPropriedade(client, "Sítio Boa Vista", lookups);
 
         var lida = await Data(await client.GetAsync($"/api/Propriedade/{id}"));
         Assert.Equal("Sítio Boa Vista", lida.GetProperty("NM_IMOVEL").GetString());
 
-        var editada = await Data(await client.PutAsJsonAsync($"/api/Propriedade/{id}", Propriedade("Sítio Boa Esperança", "(27) 3222-1234"), Json));
+        var editada = await Data(await client.PutAsJsonAsync($"/api/Propriedade/{id}", Propriedade("Sítio Boa Esperança", "(27) 3222-1234", lookups), Json));
         Assert.Equal("Sítio Boa Esperança", editada.GetProperty("NM_IMOVEL").GetString());
     }
 
@@ -70,7 +87,7 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Properties_are_listed()
     {
         var client = await factory.LoginAsync();
-        await CriarPropriedade(client, "Sítio Listado");
+        await CriarPropriedade(client, "Sítio Listado", Lookups());
 
         var lista = await Data(await client.GetAsync("/api/Propriedade"));
         Assert.Contains(lista.EnumerateArray(), p => p.GetProperty("NM_IMOVEL").GetString() == "Sítio Listado");
@@ -94,7 +111,7 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     private async Task<(HttpClient client, Guid propriedade, Guid pai, Guid filho, HttpResponseMessage answer)> MoverTalhao(decimal area)
     {
         var client = await factory.LoginAsync();
-        var propriedade = await CriarPropriedade(client, $"Sítio {area} ha");
+        var propriedade = await CriarPropriedade(client, $"Sítio {area} ha", Lookups());
         await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Gleba", 10), Json));
         await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Talhão 1", area), Json));
         var talhoes = await Talhoes(client, propriedade);

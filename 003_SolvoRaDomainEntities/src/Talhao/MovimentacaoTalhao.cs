@@ -19,7 +19,7 @@ public class MovimentacaoTalhao : EntityBase
 
     public int? CodMovimentacaoTalhao { get; set; }
 
-    public string DscObservacao { get; set; }
+    public string? DscObservacao { get; set; }
 
     public DateTime DatMovimentacao { get; set; }
 

@@ -30,9 +30,9 @@ public class TalhaoCultura : EntityBase
 
     public decimal? VidaUtil { get; set; }
 
-    public string VariedadeClone { get; set; }
+    public string? VariedadeClone { get; set; }
 
-    public string Irrigacao { get; set; }
+    public string? Irrigacao { get; set; }
 
     public int? AnoPlantio { get; set; }
 
@@ -56,9 +56,9 @@ public class TalhaoCultura : EntityBase
     /// </summary>
     public int? OrdemCultura { get; set; }
 
-    public string NmSafraCultura { get; set; }
+    public string? NmSafraCultura { get; set; }
 
-    public string Observacao { get; set; }
+    public string? Observacao { get; set; }
 
     public Guid? CodSafra { get; set; }
 
