@@ -20251,7 +20251,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("DAT_SINCRONIZACAO");
 
                     b.Property<string>("DscObservacao")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("DSC_OBSERVACAO");
 
@@ -20633,12 +20632,10 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("FLG_PRODUCAO_VOLUMOSO");
 
                     b.Property<string>("Irrigacao")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("IRRIGACAO");
 
                     b.Property<string>("NmSafraCultura")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("NM_SAFRA_CULTURA");
 
@@ -20667,7 +20664,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("NU_QTD_PLANTAS");
 
                     b.Property<string>("Observacao")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("OBSERVACAO");
 
@@ -20684,7 +20680,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("TIPO_CULTURA");
 
                     b.Property<string>("VariedadeClone")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("VARIEDADE_CLONE");
 
