@@ -103,7 +103,9 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         object Sale(Guid id, decimal quantidade) => new { RowId = id, VALOR_UNITARIO = 2.5, QUANTIDADE = quantidade, COD_TIPO_HORTALICA = tipo, COD_HORTALICA = hortalica, COD_UNIDADE_MEDIDA = unidade };
 
         await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = new[] { Sale(Guid.Empty, 5) }, REMOVED_VENDA_OLERICULTURA = Array.Empty<Guid>() }));
-        var id = Find(await Data(await client.GetAsync("/api/OleVenda")), "COD_HORTALICA", hortalica).GetProperty("RowId").GetGuid();
+        var venda = Find(await Data(await client.GetAsync("/api/OleVenda")), "COD_HORTALICA", hortalica);
+        var id = venda.GetProperty("RowId").GetGuid();
+        Assert.NotEqual(JsonValueKind.Null, venda.GetProperty("DAT_INCLUSAO").ValueKind); // the creation date, not the exclusion's
 
         await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = new[] { Sale(id, 8) }, REMOVED_VENDA_OLERICULTURA = Array.Empty<Guid>() }));
         Assert.Equal(8m, Find(await Data(await client.GetAsync("/api/OleVenda")), "RowId", id).GetProperty("QUANTIDADE").GetDecimal());

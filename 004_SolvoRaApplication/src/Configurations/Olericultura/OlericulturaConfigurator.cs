@@ -21,14 +21,14 @@ internal static class OlericulturaConfigurator
             .Map(dest => dest.COD_TIPO_HORTALICA, src => src.CodOleTipoHortalica)
             .Map(dest => dest.NM_TIPO_HORTALICA, src => src.NmTipoHortalica)
             .Map(dest => dest.CodUsuarioExclusao, src => src.CodUsuarioExclusao)
-            .Map(dest => dest.DatInclusao, src => src.DatExclusao);
+            .Map(dest => dest.DatInclusao, src => src.DatInclusao);
 
         TypeAdapterConfig<OleHortalica, OleHortalicaDto>.NewConfig()
             .Map(dest => dest.COD_HORTALICA, src => src.CodOleHortalica)
             .Map(dest => dest.COD_TIPO_HORTALICA_GUID, src => src.CodOleTipoHortalica)
             .Map(dest => dest.NM_HORTALICA, src => src.NmHortalica)
             .Map(dest => dest.CodUsuarioExclusao, src => src.CodUsuarioExclusao)
-            .Map(dest => dest.DatInclusao, src => src.DatExclusao);
+            .Map(dest => dest.DatInclusao, src => src.DatInclusao);
 
         TypeAdapterConfig<OleHorUndMedida, OleHorUndMedidaDto>.NewConfig()
             .Map(dest => dest.COD_OLE_HOR_UND_MEDIDA, src => src.CodOleHorUndMedida)
@@ -36,7 +36,7 @@ internal static class OlericulturaConfigurator
             .Map(dest => dest.COD_HORTALICA_GUID, src => src.CodOleHortalica)
             .Map(dest => dest.COD_UNIDADE_MEDIDA_GUID, src => src.CodUnidadeMedida)
             .Map(dest => dest.CodUsuarioExclusao, src => src.CodUsuarioExclusao)
-            .Map(dest => dest.DatInclusao, src => src.DatExclusao);
+            .Map(dest => dest.DatInclusao, src => src.DatInclusao);
 
         // The GUIDs come from the related records' RowId through navigation properties, so those
         // navigations must be loaded for the DTO to carry them.
@@ -48,7 +48,7 @@ internal static class OlericulturaConfigurator
             .Map(dest => dest.VALOR_UNITARIO, src => src.ValorUnitario)
             .Map(dest => dest.QUANTIDADE, src => src.Quantidade)
             .Map(dest => dest.CodUsuarioExclusao, src => src.CodUsuarioExclusao)
-            .Map(dest => dest.DatInclusao, src => src.DatExclusao);
+            .Map(dest => dest.DatInclusao, src => src.DatInclusao);
 
         // This keeps both the integer keys and the related records' RowIds, which are read through
         // navigations that must be loaded.
@@ -59,7 +59,7 @@ internal static class OlericulturaConfigurator
             .Map(dest => dest.COD_VISITA_COLUNA_GUID, src => src.CodVisitaColunaNavigation.RowId)
             .Map(dest => dest.COD_VENDA_GUID, src => src.CodVendaNavigation.RowId)
             .Map(dest => dest.CodUsuarioExclusao, src => src.CodUsuarioExclusao)
-            .Map(dest => dest.DatInclusao, src => src.DatExclusao);
+            .Map(dest => dest.DatInclusao, src => src.DatInclusao);
 
         // Every DTO-to-entity mapping sets Ativo to true, even on updates, so mapping a DTO onto
         // an inactive record reactivates it. A RowId equal to Guid.Empty gets a fresh GUID, while
