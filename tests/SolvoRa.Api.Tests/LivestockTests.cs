@@ -108,6 +108,18 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         // A movement is edited only under its own id.
         await RecusadoAsync(client.PutAsJsonAsync($"api/AnimalMovimentacaoOvinoCorte/{movimentacao}", new { RowId = Guid.NewGuid() }));
 
+        // Weighing of the lot: recorded, then listed. A covering (no route writes one; a sync brings
+        // it) is read back among the season's records.
+        await CriarAsync(client, "api/PesagemOvinoCorte", "api/PesagemOvinoCorte", new()
+        {
+            ["COD_CORTE_LOTE"] = lote, ["DAT_PESAGEM"] = "2026-12-01", ["NU_PESO_ATUAL"] = 35,
+        });
+        var estacao = await CriarAsync(client, "api/EstacaoMontaOvinoCorte", "api/EstacaoMontaOvinoCorte", new() { ["NM_ESTACAO_MONTA"] = "Estação 1" });
+        var cobertura = Guid.NewGuid();
+        Seed(new OvCorteCobertura { RowId = cobertura, CodCorteLote = lote, CodCorteEstacaoMonta = estacao, NuQtdVacasCobertas = 8, Ativo = true });
+        Assert.Contains(cobertura.ToString(), await client.GetStringAsync($"api/CoberturaOvinoCorte/CoberturasPorEstacaoMonta/{estacao}/true?categorias={categoria}"),
+            StringComparison.OrdinalIgnoreCase);
+
         await ExcluirAsync(client, "api/AnimalMovimentacaoOvinoCorte", movimentacao);
         await ExcluirAsync(client, "api/LoteOvinoCorte", lote);
         await ExcluirAsync(client, "api/AnimalCategoriaOvinoCorte", categoria);

@@ -83,9 +83,13 @@ internal class CorteTransferenciaService : ICorteTransferenciaService
         await _repository.Delete(id, userId);
     }
 
-    public Task<List<CorteTransferenciaDto>> GetAllCorteTransferencia(Guid idPropriedade)
+    public async Task<List<CorteTransferenciaDto>> GetAllCorteTransferencia(Guid idPropriedade)
     {
-        throw new NotImplementedException();
+        var propriedadeTecnicoId = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+        var lst = await _repository.Entity.AsNoTracking()
+            .Where(w => w.CodLoteOrigemNavigation.CodPropriedade == propriedadeTecnicoId && w.DatExclusao == null)
+            .ToListAsync();
+        return lst.Adapt<List<CorteTransferenciaDto>>();
     }
 
     public async Task<List<CorteTransferenciaDto>>

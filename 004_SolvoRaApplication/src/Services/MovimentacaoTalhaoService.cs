@@ -13,10 +13,19 @@ internal class MovimentacaoTalhaoService(
 {
     private readonly IRepository<MovimentacaoTalhao> _repository = repository;
 
-    public Task<CreateMovimentacaoTalhaoDto> CreateMovimentacaoTalhao(Guid idPropriedade, 
+    public async Task<CreateMovimentacaoTalhaoDto> CreateMovimentacaoTalhao(Guid idPropriedade, 
         CreateMovimentacaoTalhaoDto dto)
     {
-        throw new NotImplementedException();
+        var entity = dto.Adapt<MovimentacaoTalhao>();
+        if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+        entity.DatInclusao = BrasiliaTime.Now;
+        entity.CodUsuarioInclusao = dto.User;
+        entity.DatAlteracao = BrasiliaTime.Now;
+        entity.CodUsuarioAlteracao = dto.User;
+        entity.Ativo = true;
+        await _repository.Context.AddAsync(entity);
+        await _repository.Context.SaveChangesAsync();
+        return dto;
     }
 
     public async Task DeleteMovimentacaoTalhao(Guid id, Guid userId)

@@ -7,8 +7,7 @@ using Mapster;
 namespace SolvoRa.Application.Services;
 
 /// <summary>
-/// Lists the breed catalogue. Only the read is implemented; the create, update and delete members
-/// throw NotImplementedException.
+/// Keeps the breed catalogue: lists it and creates, updates and deletes its rows.
 /// </summary>
 class OvLeiteRacaService : IOvLeiteRacaService
 {
@@ -18,14 +17,23 @@ class OvLeiteRacaService : IOvLeiteRacaService
         _repository = repository;
     }
 
-    public Task<CreateOvLeiteRacaDto> CreateOvLeiteRaca(Guid idPropriedade, CreateOvLeiteRacaDto dto)
+    public async Task<CreateOvLeiteRacaDto> CreateOvLeiteRaca(Guid idPropriedade, CreateOvLeiteRacaDto dto)
     {
-        throw new NotImplementedException();
+        var entity = dto.Adapt<OvLeiteRaca>();
+        if (entity.RowId == Guid.Empty) entity.RowId = Guid.NewGuid();
+        entity.DatInclusao = BrasiliaTime.Now;
+        entity.CodUsuarioInclusao = dto.User;
+        entity.DatAlteracao = BrasiliaTime.Now;
+        entity.CodUsuarioAlteracao = dto.User;
+        entity.Ativo = true;
+        await _repository.Context.AddAsync(entity);
+        await _repository.Context.SaveChangesAsync();
+        return dto;
     }
 
-    public Task DeleteOvLeiteRaca(Guid id, Guid userId)
+    public async Task DeleteOvLeiteRaca(Guid id, Guid userId)
     {
-        throw new NotImplementedException();
+        await _repository.Delete(id, userId);
     }
 
     /// <summary>
@@ -40,7 +48,18 @@ class OvLeiteRacaService : IOvLeiteRacaService
 
     public async Task<UpdateOvLeiteRacaDto> UpdateOvLeiteRaca(Guid id, UpdateOvLeiteRacaDto dto)
     {
-        await Task.CompletedTask;
-        throw new NotImplementedException();
+        if (id == Guid.Empty || id != dto.RowId)
+            throw new Exception("Erro ao alterar OvLeiteRaca.");
+
+        var entity = await _repository.GetById(id);
+        if (entity != null)
+        {
+            dto.Adapt(entity);
+            entity.DatAlteracao = BrasiliaTime.Now;
+            entity.CodUsuarioAlteracao = dto.User;
+            _repository.Entity.Update(entity);
+            await _repository.Context.SaveChangesAsync();
+        }
+        return dto;
     }
 }

@@ -22,9 +22,24 @@ namespace SolvoRa.Application.Services
             _repository = repository;
         }
 
-        public Task<CreatePesagemOvinoCorteDto> CreatePesagemOvinoCorte(Guid idPropriedade, CreatePesagemOvinoCorteDto dto)
+        public async Task<CreatePesagemOvinoCorteDto> CreatePesagemOvinoCorte(Guid idPropriedade, CreatePesagemOvinoCorteDto dto)
         {
-            throw new NotImplementedException();
+            var pesagemOvinoCorte = new OvCortePesagem
+            {
+                RowId = dto.RowId == Guid.Empty ? Guid.NewGuid() : dto.RowId,
+                Ativo = true,
+                NuPesoAtual = dto.NU_PESO_ATUAL,
+                Ecc = dto.ECC,
+                DatPesagem = dto.DAT_PESAGEM,
+                CodOvCorteLote = dto.CodOvCorteLote,
+                DatInclusao = BrasiliaTime.Now,
+                CodUsuarioInclusao = dto.User,
+                DatAlteracao = BrasiliaTime.Now,
+                CodUsuarioAlteracao = dto.User
+            };
+            await _repository.Context.AddAsync(pesagemOvinoCorte);
+            await _repository.Context.SaveChangesAsync();
+            return dto;
         }
 
         /// <summary>
@@ -35,9 +50,13 @@ namespace SolvoRa.Application.Services
             await _repository.Delete(id, userId);
         }
 
-        public Task<List<PesagemOvinoCorteDto>> GetAllPesagemOvinoCorte(Guid idPropriedade)
+        public async Task<List<PesagemOvinoCorteDto>> GetAllPesagemOvinoCorte(Guid idPropriedade)
         {
-            throw new NotImplementedException();
+            var propriedadeTecnicoId = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+            var lst = await _repository.Entity.AsNoTracking()
+                .Where(w => w.CodCorteLoteNavigation!.CodPropriedade == propriedadeTecnicoId && w.DatExclusao == null)
+                .ToListAsync();
+            return lst.Adapt<List<PesagemOvinoCorteDto>>();
         }
 
         public async Task<List<DatesLancamentosDto>> GetPesagemLancDates(Guid idPropriedade)

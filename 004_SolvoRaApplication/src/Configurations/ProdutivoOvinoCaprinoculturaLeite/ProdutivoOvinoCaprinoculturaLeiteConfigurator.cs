@@ -70,6 +70,8 @@ internal static class ProdutivoOvinoCaprinoculturaLeiteConfigurator
         TypeAdapterConfig<OvLeiteEventoSanitario, OvLeiteEventoSanitarioReturnDto>.NewConfig().NameMatchingStrategy(NameMatchingStrategy.Flexible);
         TypeAdapterConfig<OvLeiteMotivoAborto, OvLeiteMotivoAbortoDto>.NewConfig().NameMatchingStrategy(NameMatchingStrategy.Flexible);
         TypeAdapterConfig<OvLeitePesagem, OvLeitePesagemReturnDto>.NewConfig().NameMatchingStrategy(NameMatchingStrategy.Flexible);
+        TypeAdapterConfig<CreateOvLeiteRacaDto, OvLeiteRaca>.NewConfig().NameMatchingStrategy(NameMatchingStrategy.Flexible);
+        TypeAdapterConfig<UpdateOvLeiteRacaDto, OvLeiteRaca>.NewConfig().NameMatchingStrategy(NameMatchingStrategy.Flexible);
         TypeAdapterConfig<OvLeiteRaca, OvLeiteRacaDto>.NewConfig().NameMatchingStrategy(NameMatchingStrategy.Flexible)
             .Map(dest => dest.COD_OV_LEITE_ESPECIE, src => src.CodOvLeiteEspecieInt);
         TypeAdapterConfig<OvLeiteTipoEventoSanitario, OvLeiteTipoEventoSanitarioDto>.NewConfig().NameMatchingStrategy(NameMatchingStrategy.Flexible)
