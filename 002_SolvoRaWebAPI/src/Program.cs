@@ -218,6 +218,8 @@ public class Program
             });
         });
 
+        app.UseRequestLocalization();
+
         app.UseCors("AllowAll");
 
         app.UseHttpsRedirection();

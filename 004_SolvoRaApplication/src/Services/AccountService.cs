@@ -245,7 +245,7 @@ namespace SolvoRa.Application.Services
                 _user.Email = user?.Data?.Email;
                 _user.Token = user?.Data?.Token;
                 _user.UserName = user?.Data?.Login;
-                _user.CodUsuario = user?.Data?.CodUsuario;
+                _user.CodUsuario = user?.Data?.CodUsuario.GetValueOrDefault();
                 _user.UfRegional = user
                     ?.Data
                     ?.UfRegional

@@ -47,7 +47,7 @@ namespace SolvoRa.Infrastructure.Data.Factories
                     // Environment variables are added after the file, so they override its keys.
                     configuration = new ConfigurationBuilder()
                         .SetBasePath(basePath)
-                        .AddJsonFile("appsettings.json", optional: false, reloadOnChange: true)
+                        .AddJsonFile("appsettings.json", optional: false, reloadOnChange: false)
                         .AddEnvironmentVariables()
                         .Build();
                     Console.WriteLine("✅ Configuração carregada de: " + appSettingsPath);
