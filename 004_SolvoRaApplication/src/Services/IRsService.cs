@@ -67,7 +67,7 @@ namespace SolvoRa.Application.Services
             var query = await _irColunaRepository.Entity
                 .AsNoTracking()
                 .Where(x => x.DatExclusao == null)
-                .Include(x => x.CodIrNavigation)
+                .Include(x => x.CodIrNavigation).ThenInclude(x => x.CodProjetoNavigation)
                 .Include(x => x.CodColunaNavigation)
                 .Include(x => x.CodItemNavigation)
                 .Include(x => x.CodPropriedadeNavigation)
