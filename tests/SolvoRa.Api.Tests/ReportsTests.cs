@@ -1,0 +1,78 @@
+using System.Net.Http.Json;
+using System.Text.Json;
+using Atividade = SolvoRa.Domain.Entities.Atividade.Atividade;
+using Coluna = SolvoRa.Domain.Entities.Common.Coluna;
+using Item = SolvoRa.Domain.Entities.Common.Item;
+using Projeto = SolvoRa.Domain.Entities.Common.Projeto;
+using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
+using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
+using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
+
+namespace SolvoRa.Api.Tests;
+
+/// <summary>The resource inventory (IR: IrColuna, IrObservacao) through the controllers.</summary>
+public class ReportsTests(ApiFactory factory) : IClassFixture<ApiFactory>
+{
+    private T Seed<T>(T row) where T : class
+    {
+        using var db = factory.Db();
+        db.Add(row);
+        db.SaveChanges();
+        return row;
+    }
+
+    private static async Task<JsonElement> Data(HttpResponseMessage answer)
+    {
+        var body = await answer.Content.ReadAsStringAsync();
+        Assert.True(answer.IsSuccessStatusCode, body);
+        return JsonDocument.Parse(body).RootElement.GetProperty("data").Clone();
+    }
+
+    /// <summary>A farm linked to the technician with a project and activity, an item with its QUANTIDADE and VALOR
+    /// columns; records the item (2, "150000.5") and answers its columns as read back.</summary>
+    private async Task<(HttpClient Client, JsonElement Colunas)> Inventory()
+    {
+        var client = await factory.LoginAsync();
+        (await client.GetAsync("/api/TipoMensagem")).EnsureSuccessStatusCode(); // the tenant database now exists
+        Guid tecnico;
+        using (var db = factory.Db()) tecnico = db.Set<Usuario>().Single(u => u.Username == "tecnico").RowId;
+        var propriedade = Seed(new Propriedade { RowId = Guid.NewGuid(), Ativo = true }).RowId;
+        var projeto = Seed(new Projeto { RowId = Guid.NewGuid(), NmProjeto = "ATeG", Ativo = true }).RowId;
+        var atividade = Seed(new Atividade { RowId = Guid.NewGuid(), NmAtividade = "Cafeicultura", Ativo = true }).RowId;
+        var link = Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CodProjeto = projeto, CodAtividade = atividade, CodUsuarioTecnico = tecnico, Ativo = true }).RowId;
+        var item = Seed(new Item { RowId = Guid.NewGuid(), NmItem = "Trator", Ativo = true }).RowId;
+        var quantidade = Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Quantidade", CoColuna = "QUANTIDADE", Ativo = true }).RowId;
+        var valor = Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Valor", CoColuna = "VALOR", Ativo = true }).RowId;
+        client.DefaultRequestHeaders.Add("propriedade", link.ToString());
+
+        await Data(await client.PostAsJsonAsync("/api/IrColuna", new
+        {
+            COD_ATIVIDADE = atividade, COD_ITEM = item, COD_PROJETO = projeto, COD_PROPRIEDADE = propriedade,
+            COLUNAS = new { QUANTIDADE = new { COD_COLUNA = quantidade, Value = 2 }, VALOR = new { COD_COLUNA = valor, Value = "150000.5" } }
+        }));
+        var list = await Data(await client.GetAsync($"/api/IrColuna?codPropriedade={link}&codItem={item}"));
+        return (client, Assert.Single(list.EnumerateArray()).GetProperty("COLUNAS"));
+    }
+
+    [Fact]
+    public async Task Inventory_value_keeps_its_decimal_point_and_a_column_is_read_by_id()
+    {
+        var (client, colunas) = await Inventory();
+        Assert.Equal(150000.5m, colunas.GetProperty("VALOR").GetProperty("Value").GetDecimal()); // pt-BR request culture
+
+        var quantidade = colunas.GetProperty("QUANTIDADE");
+        var coluna = await Data(await client.GetAsync($"/api/IrColuna/{quantidade.GetProperty("RowId").GetGuid()}"));
+        Assert.Equal((2m, quantidade.GetProperty("COD_COLUNA").GetGuid()), (coluna.GetProperty("NUM_VALOR").GetDecimal(), coluna.GetProperty("COD_COLUNA").GetGuid()));
+    }
+
+    [Fact]
+    public async Task Inventory_note_is_saved_for_the_test_user_and_listed_by_column()
+    {
+        var (client, colunas) = await Inventory();
+        var valor = colunas.GetProperty("VALOR").GetProperty("RowId").GetGuid();
+
+        await Data(await client.PostAsJsonAsync("/api/IrObservacao", new { COD_IR_COLUNA = valor, DSC_OBSERVACAO = "Valor conforme nota fiscal" }));
+        var notas = await Data(await client.GetAsync($"/api/IrObservacao/coluna/{valor}"));
+        Assert.Equal("Valor conforme nota fiscal", Assert.Single(notas.EnumerateArray()).GetProperty("DSC_OBSERVACAO").GetString());
+    }
+}
