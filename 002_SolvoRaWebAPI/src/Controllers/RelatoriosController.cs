@@ -313,7 +313,7 @@ namespace SolvoRa.WebAPI.Controllers
                     idTalhao = tempGuid;
                 }
                 // Chama o serviço com os dados convertidos
-                return Ok(await _service.RelatorioUsoAreas(codSafra, codPropriedade, idTalhao));
+                return Ok(await _service.GetRelatorioUsoArea(codPropriedade, codSafra, idTalhao));
             }
             catch (Exception ex)
             {

@@ -52,6 +52,7 @@ public interface IRelatoriosService
     /// harvest.
     /// </summary>
     Task<List<RelatorioUsoAreaDto>> RelatorioUsoAreas(Guid codSafra, Guid codPropriedade, Guid? codTalhao);
+    Task<List<RelatorioUsoAreaDto>> GetRelatorioUsoArea(Guid codPropriedade, Guid codSafra, Guid? codTalhao);
     /// <summary>
     /// The integer argument is passed as is alongside the harvest; its meaning is set by the
     /// implementation.
