@@ -29,6 +29,7 @@ namespace SolvoRa.Application.Configurations.AnimalMovimentacaoCorte
                     .Map(dest => dest.OPERACAO, src => src.Operacao)
                     .Map(dest => dest.NU_QTD_NASCIMENTO, src => src.NuQtdNascimento)
                     .Map(dest => dest.NU_QTD_AQUISICAO, src => src.NuQtdAquisicao)
+                    .Map(dest => dest.NU_QTD_INICIAL, src => src.NuQtdInicial)
                     .Map(dest => dest.NU_PESO_MEDIO, src => src.NuPesoMedio)
                     .Map(dest => dest.NU_QTD_MORTE, src => src.NuQtdMorte)
                     .Map(dest => dest.NU_QTD_VENDA, src => src.NuQtdVenda)
