@@ -407,7 +407,8 @@ namespace SolvoRa.Application.Services
                                  i.CodFemeaNavigation.FlgAnimalVendido == false &&
                                  i.CodFemeaNavigation.FlgNatimorto == false &&
                                  i.CodFemeaNavigation.DatExclusao == null && 
-                                 i.CodFemeaNavigation.CodPropriedade == idPropriedadeTecnico);
+                                 i.CodFemeaNavigation.CodPropriedade == idPropriedadeTecnico &&
+                                 i.DatExclusao == null);
 
             var resultado = query.ToList();
 
