@@ -236,7 +236,7 @@ namespace SolvoRa.Application.Services
                 {
                     foreach (var item in dto.ANIMAIS)
                     {
-                        var entity = await _repository.GetById(item) ?? throw new Exception("Animal não encontrado.");
+                        var entity = await _repository.Entity.FindAsync(item) ?? throw new Exception("Animal não encontrado.");
                         entity.CodOvLeiteLoteProducao = dto.RowId;
 
                         _repository.Context.Update(entity);
