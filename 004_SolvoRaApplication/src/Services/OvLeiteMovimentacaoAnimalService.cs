@@ -27,6 +27,16 @@ namespace SolvoRa.Application.Services
                 // Each key is set before the reason links are built, because each link stores this
                 // key as its movement reference.
                 movimentacao.RowId = Guid.NewGuid();
+                await _repository.Context.Set<OvLeiteMovimentacaoAnimal>().AddAsync(new OvLeiteMovimentacaoAnimal
+                {
+                    RowId = movimentacao.RowId,
+                    Ativo = true,
+                    DatInclusao = BrasiliaTime.Now,
+                    CodUsuarioInclusao = dto.User,
+                    CodOvLeiteAnimal = movimentacao.COD_OV_LEITE_ANIMAL_GUID,
+                    CodOvLeiteTipoMovimentacao = movimentacao.COD_OV_LEITE_TIPO_MOVIMENTACAO_GUID,
+                    DatMovimentacao = movimentacao.DAT_MOVIMENTACAO
+                });
                 if (dto.MOTIVO_MOVIMENTACAO != null)
                 {
                     foreach (var motivoRowId in dto.MOTIVO_MOVIMENTACAO)
@@ -47,8 +57,8 @@ namespace SolvoRa.Application.Services
                     }
                 }
             }
-            // Saves the reason links on their own, before any animal change. If the later save
-            // fails, these links stay stored.
+            // Saves the movements and their reason links on their own, before any animal change. If
+            // the later save fails, these stay stored.
             await _repository.Context.SaveChangesAsync();
 
 
