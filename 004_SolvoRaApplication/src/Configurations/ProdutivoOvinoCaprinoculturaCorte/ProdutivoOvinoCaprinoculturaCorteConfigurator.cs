@@ -38,6 +38,10 @@ internal static class ProdutivoOvinoCaprinoculturaCorteConfigurator
             .Map(dest => dest.FlgSexo, src => src.FLG_SEXO)
             .Map(dest => dest.Ativo, src => true)
             .Map(dest => dest.RowId, src => Guid.Empty == src.RowId ? Guid.NewGuid() : src.RowId);
+        TypeAdapterConfig<Dtos.AnimalCategoriaOvinoCorte.CreateAnimalCategoriaOvinoCorteDto, OvCorteAnimalCategoria>
+            .NewConfig()
+            .Map(dest => dest.NmCategoria, src => src.NM_CATEGORIA)
+            .Map(dest => dest.FlgSexo, src => src.FLG_SEXO);
 
         // Manejo
         // Map Domain -> Dto
@@ -241,6 +245,13 @@ internal static class ProdutivoOvinoCaprinoculturaCorteConfigurator
             .Map(dest => dest.Observacao, src => src.OBSERVACAO)
             .Map(dest => dest.Ativo, src => true)
             .Map(dest => dest.RowId, src => Guid.Empty == src.RowId ? Guid.NewGuid() : src.RowId);
+        TypeAdapterConfig<CreateManejoOvinoCorteDto, OvCorteManejo>
+            .NewConfig()
+            .Map(dest => dest.CodOvCorteLote, src => src.COD_CORTE_LOTE)
+            .Map(dest => dest.CodOvCorteTipoManejo, src => src.COD_CORTE_TIPO_MANEJO)
+            .Map(dest => dest.DatManejo, src => src.DAT_MANEJO)
+            .Map(dest => dest.NuQtdRealizada, src => src.NU_QTD_REALIZADA)
+            .Map(dest => dest.Observacao, src => src.OBSERVACAO);
         // Pesagem
         TypeAdapterConfig<OvCortePesagem, PesagemOvinoCorteDto>
             .NewConfig()

@@ -4,8 +4,8 @@ using System.Text.Json.Serialization;
 namespace SolvoRa.Application.Dtos.ManejoOvinoCorte;
 
 /// <summary>
-/// Update payload that adds all handling fields on top of the empty create request, with upper-case
-/// property names.
+/// Update payload that repeats the handling fields of the create request and adds the display
+/// names and the animal count, with upper-case property names.
 /// </summary>
 public class UpdateManejoOvinoCorteDto : CreateManejoOvinoCorteDto
 {

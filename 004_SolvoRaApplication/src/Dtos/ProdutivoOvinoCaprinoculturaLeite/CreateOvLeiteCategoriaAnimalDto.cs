@@ -7,6 +7,15 @@ namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite
     /// </summary>
     public class CreateOvLeiteCategoriaAnimalDto : RequestBase
     {
-        
+        /// <summary>
+        /// Nome da Categoria
+        /// </summary>
+        [JsonPropertyName("DSC_NOME")]
+        public string? DSC_NOME {get;set;}
+        /// <summary>
+        /// Sexo
+        /// </summary>
+        [JsonPropertyName("FLG_SEXO")]
+        public string? FLG_SEXO {get;set;}
     }
 }

@@ -7,6 +7,10 @@ namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite
     /// </summary>
     public class CreateOvLeiteEspecieDto : RequestBase
     {
-        
+        /// <summary>
+        /// Descrição da Espécie
+        /// </summary>
+        [JsonPropertyName("DSC_ESPECIE")]
+        public string? DSC_ESPECIE {get;set;}
     }
 }

@@ -7,6 +7,15 @@ namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite
     /// </summary>
     public class CreateOvLeiteMotivoMovimentacaoDto : RequestBase
     {
-        
+        /// <summary>
+        /// Descrição do Motivo
+        /// </summary>
+        [JsonPropertyName("DSC_MOTIVO")]
+        public string? DSC_MOTIVO {get;set;}
+        /// <summary>
+        /// Código do Tipo de Movimentação
+        /// </summary>
+        [JsonPropertyName("COD_OV_LEITE_TIPO_MOVIMENTACAO")]
+        public Guid COD_OV_LEITE_TIPO_MOVIMENTACAO {get;set;}
     }
 }
