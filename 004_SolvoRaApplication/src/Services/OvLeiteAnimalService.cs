@@ -181,7 +181,7 @@ namespace SolvoRa.Application.Services
             {
                 try
                 {
-                    var entity = await _repository.GetById(id);
+                    var entity = await _repository.Entity.FindAsync(id);
 
                     if (entity != null)
                     {
