@@ -48,6 +48,7 @@ namespace SolvoRa.Application.Services
                         {
                             var motivoMovimentacao = new OvLeiteMovimentacaoAnimalMotivo
                             {
+                                RowId = Guid.NewGuid(),
                                 Ativo = true,
                                 CodOvLeiteMotivoMovimentacao = motivo.RowId,
                                 CodOvLeiteMovimentacaoAnimal = movimentacao.RowId
