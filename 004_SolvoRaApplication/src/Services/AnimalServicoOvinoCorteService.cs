@@ -63,7 +63,7 @@ namespace SolvoRa.Application.Services
             {
                 foreach (var item in dto)
                 {
-                    var entity = await _repository.GetById(item.RowId);
+                    var entity = await _repository.Entity.FindAsync(item.RowId);
 
                     if (entity != null)
                     {
