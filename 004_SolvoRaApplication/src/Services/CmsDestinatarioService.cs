@@ -56,7 +56,7 @@ internal class CmsDestinatarioService(IRepository<CmsDestinatario> repository) :
 
             if (dest.CodCmsMensagemNavigation.CodVisitaColuna != null)
             {
-                var visitaColuna = _repository.Context.Set<Domain.Entities.Common.VisitaColuna>().FirstOrDefault(w => w.RowId == dest.CodCmsMensagemNavigation.CodVisitaColuna);
+                var visitaColuna = _repository.Context.Set<Domain.Entities.Common.VisitaColuna>().Include(i => i.CodPropriedadeNavigation).FirstOrDefault(w => w.RowId == dest.CodCmsMensagemNavigation.CodVisitaColuna);
                 if (visitaColuna != null)
                 {
                     dest.CodCmsMensagemNavigation.COD_PROPRIEDADE = visitaColuna.CodPropriedade;

@@ -178,7 +178,7 @@ namespace SolvoRa.Application.Services
 
                 // The same filter as above, applied across all rules before saving. The error
                 // dictionary is saved along with the rows.
-                await _cmsService.SaveInconsistenciasDataquality(inconsistencias.Where(w => w.FLG_COORD_IN_UF_BRAZIL != true).ToList(), idUser, erros);
+                await _cmsService.SaveInconsistenciasDataquality(inconsistencias?.Where(w => w.FLG_COORD_IN_UF_BRAZIL != true).ToList(), idUser, erros);
 
                 return result;
             }
