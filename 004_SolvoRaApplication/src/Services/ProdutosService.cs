@@ -45,12 +45,12 @@ namespace SolvoRa.Application.Services
 
         public async Task<GrupoProdutosReturnDto> GetByIdGrupoProdutos(Guid id)
         {
-            return (await _grupoProdutosRepository.GetAll()).Adapt<GrupoProdutosReturnDto>();
+            return (await _grupoProdutosRepository.GetById(id)).Adapt<GrupoProdutosReturnDto>();
         }
 
         public async Task<PrincipioAtivoReturnDto> GetByIdPrincipioAtivo(Guid id)
         {
-            return (await _principioAtivoRepository.GetAll()).Adapt<PrincipioAtivoReturnDto>();
+            return (await _principioAtivoRepository.GetById(id)).Adapt<PrincipioAtivoReturnDto>();
         }
 
         public async Task<ProdutoReturnDto> GetByIdProduto(Guid id)

@@ -224,7 +224,8 @@ namespace SolvoRa.Application.Configurations.Common
             // the two can hold different text.
             TypeAdapterConfig<Indicador, IndicadorReturnDto>.NewConfig()
                 .Map(dest => dest.UnidadeMedida, src => src.CodUnidadeMedidaNavigation)
-                .Map(dest => dest.DscUnidadeMedida, src => src.DscUnidadeMedida);
+                .Map(dest => dest.DscUnidadeMedida, src => src.DscUnidadeMedida)
+                .Ignore(dest => dest.AtividadeIndicadors);
         }
         
         private static void ConfigureTelefoneReturnDto()
@@ -243,9 +244,10 @@ namespace SolvoRa.Application.Configurations.Common
         {
             // The entity's collection Conversaos feeds the DTO's Conversao list; the names differ,
             // so without this rule the list would stay unset. Each element is shaped by the
-            // Conversao rule, which also maps that element's UnidadeMedida back to a unit.
+            // Conversao rule, which also maps that element's UnidadeMedida back to a unit; MaxDepth
+            // leaves that second unit null, so the unit-conversion loop ends there.
             TypeAdapterConfig<UnidadeMedida, UnidadeMedidaReturnDto>.NewConfig()
-                .Map(dest => dest.Conversao, src => src.Conversaos);
+                .Map(dest => dest.Conversao, src => src.Conversaos).MaxDepth(2);
         }
         
         private static void ConfigureTipoTelefoneReturnDto()
