@@ -19,7 +19,7 @@ public class Formulario : EntityBase
     /// <summary>
     /// Tags and Forms start null; no list is created here.
     /// </summary>
-    public List<string> Tags { get; set; }
+    public List<string>? Tags { get; set; }
     public List<Forms> Forms { get; set; }
 
     public Formulario()

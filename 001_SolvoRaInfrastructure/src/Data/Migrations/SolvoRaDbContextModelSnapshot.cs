@@ -6252,7 +6252,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnType("bit");
 
                     b.PrimitiveCollection<string>("Tags")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)");
 
                     b.HasKey("RowId");

@@ -598,7 +598,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                     ConfigAnswerRegionals = table.Column<bool>(type: "bit", nullable: false),
                     ConfigAnswerProperties = table.Column<bool>(type: "bit", nullable: false),
                     ConfigAnswerUsers = table.Column<bool>(type: "bit", nullable: false),
-                    Tags = table.Column<string>(type: "nvarchar(max)", nullable: false),
+                    Tags = table.Column<string>(type: "nvarchar(max)", nullable: true),
                     DAT_INCLUSAO = table.Column<DateTime>(type: "datetime2", nullable: false),
                     DAT_ALTERACAO = table.Column<DateTime>(type: "datetime2", nullable: true),
                     DAT_SINCRONIZACAO = table.Column<DateTime>(type: "datetime2", nullable: true),
