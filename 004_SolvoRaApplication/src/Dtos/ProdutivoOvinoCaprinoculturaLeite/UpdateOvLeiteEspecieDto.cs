@@ -4,8 +4,8 @@ using System.Text.Json.Serialization;
 namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite;
 
 /// <summary>
-/// Carries only what RequestBase defines; it adds no fields of its own.
+/// Carries the fields of its create DTO.
 /// </summary>
-public class UpdateOvLeiteEspecieDto : RequestBase
+public class UpdateOvLeiteEspecieDto : CreateOvLeiteEspecieDto
 {
 }

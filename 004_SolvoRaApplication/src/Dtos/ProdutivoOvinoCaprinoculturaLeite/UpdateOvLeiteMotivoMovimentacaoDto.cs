@@ -3,8 +3,8 @@ using SolvoRa.Application.Requests;
 namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite;
 
 /// <summary>
-/// Carries only what RequestBase defines; it adds no fields of its own.
+/// Carries the fields of its create DTO.
 /// </summary>
-public class UpdateOvLeiteMotivoMovimentacaoDto : RequestBase
+public class UpdateOvLeiteMotivoMovimentacaoDto : CreateOvLeiteMotivoMovimentacaoDto
 {
 }
