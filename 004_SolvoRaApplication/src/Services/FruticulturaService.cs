@@ -439,6 +439,7 @@ namespace SolvoRa.Application.Services
                 .AsNoTracking()
                 .Include(x => x.CodTalhaoNavigation)
                 .Include(x => x.CodFrutTipoPodaNavigation)
+                .Include(x => x.FrutFinalidadeFrutPoda)
                 .FirstOrDefaultAsync(x => x.RowId == id && x.DatExclusao == null);
 
             return result.Adapt<FrutPodaReturnDto>();

@@ -291,6 +291,14 @@ internal static class FruticulturaConfigurator
                 src => (System.Guid.Empty == src.RowId) ? System.Guid.NewGuid() : src.RowId
             );
 
+        TypeAdapterConfig<FrutInsumo, FrutInsumoDto>.NewConfig()
+            .Map(dest => dest.COD_FRUT_INSUMO, src => src.CodFrutInsumo)
+            .Map(dest => dest.DSC_INSUMO, src => src.DscInsumo);
+
+        TypeAdapterConfig<FrutProcesso, FrutProcessoDto>.NewConfig()
+            .Map(dest => dest.COD_FRUT_PROCESSO, src => src.CodFrutProcesso)
+            .Map(dest => dest.DSC_PROCESSO, src => src.DscProcesso);
+
         //FrutMetodoDto
         TypeAdapterConfig<FrutMetodoDto, FrutMetodo>.NewConfig()
             .Map(

@@ -1,3 +1,5 @@
+using System.Text.Json.Serialization;
+
 namespace SolvoRa.Application.Dtos.Fruticultura
 {
     /// <summary>
@@ -5,7 +7,9 @@ namespace SolvoRa.Application.Dtos.Fruticultura
     /// </summary>
     public class FrutInsumoDto : BaseDto
     {
+        [JsonPropertyName("COD_FRUT_INSUMO")]
         public int? COD_FRUT_INSUMO { get; set; }
+        [JsonPropertyName("DSC_INSUMO")]
         public string? DSC_INSUMO { get; set; }
     }
 }

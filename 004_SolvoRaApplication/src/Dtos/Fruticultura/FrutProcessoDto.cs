@@ -1,3 +1,5 @@
+using System.Text.Json.Serialization;
+
 namespace SolvoRa.Application.Dtos.Fruticultura;
 
 /// <summary>
@@ -5,6 +7,8 @@ namespace SolvoRa.Application.Dtos.Fruticultura;
 /// </summary>
 public class FrutProcessoDto : BaseDto
 {
+    [JsonPropertyName("COD_FRUT_PROCESSO")]
     public int? COD_FRUT_PROCESSO { get; set; }
+    [JsonPropertyName("DSC_PROCESSO")]
     public string? DSC_PROCESSO { get; set; }
 }
