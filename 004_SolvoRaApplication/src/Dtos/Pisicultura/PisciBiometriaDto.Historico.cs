@@ -2,7 +2,7 @@ namespace SolvoRa.Application.Dtos.Pisicultura;
 
 /// <summary>
 /// Members the read-side copy (Configurations/PisciBiometria/PisciBiometriaDto.cs, left out) adds:
-/// the four earlier weighings that GetAllPisciBiometria fills, and the batch.
+/// the four earlier weighings that GetAllPisciBiometria fills.
 /// </summary>
 public partial class PisciBiometriaDto
 {
@@ -44,7 +44,4 @@ public partial class PisciBiometriaDto
 
     [JsonPropertyName("GMD_ANTES_ANT_PENULT_BIOMETRIA")]
     public decimal? GMD_ANTES_ANT_PENULT_BIOMETRIA { get; set; }
-
-    [JsonPropertyName("PISCI_LOTE")]
-    public PisciLote.PisciLoteDto? CodLoteNavigation { get; set; }
 }
