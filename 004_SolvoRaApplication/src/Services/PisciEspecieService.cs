@@ -63,6 +63,8 @@ internal class PisciEspecieService(IRepository<PisciEspecie> repository) : IPisc
             var entity = await _repository.GetById(id);
             if (entity is not null)
             {
+                entity.CodPisciEspecie = dto.CodPisciEspecie;
+                entity.NmEspecie = dto.NmEspecie;
                 _repository.Entity.Update(entity);
                 await _repository.Context.SaveChangesAsync();
                 await transaction.CommitAsync();

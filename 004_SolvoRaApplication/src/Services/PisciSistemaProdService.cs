@@ -63,6 +63,8 @@ internal class PisciSistemaProdService(IRepository<PisciSistemaProd> repository)
             var entity = await _repository.GetById(id);
             if (entity is not null)
             {
+                entity.CodPisciSistemaProd = dto.CodPisciSistemaProd;
+                entity.DscSistemaProd = dto.DscSistemaProd;
                 _repository.Entity.Update(entity);
                 await _repository.Context.SaveChangesAsync();
                 await transaction.CommitAsync();

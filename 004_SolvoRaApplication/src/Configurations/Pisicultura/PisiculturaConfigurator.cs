@@ -36,6 +36,16 @@ internal static class PisiculturaConfigurator
            .Map(dest => dest.RowId,
                  src => src.RowId == Guid.Empty ? Guid.NewGuid() : src.RowId);
 
+        TypeAdapterConfig<Dtos.PisciEspecie.CreatePisciEspecieDto, PisciEspecie>.NewConfig()
+           .Map(dest => dest.Ativo, src => true)
+           .Map(dest => dest.RowId,
+                 src => src.RowId == Guid.Empty ? Guid.NewGuid() : src.RowId);
+
+        TypeAdapterConfig<Dtos.PisciSistemaProd.CreatePisciSistemaProdDto, PisciSistemaProd>.NewConfig()
+           .Map(dest => dest.Ativo, src => true)
+           .Map(dest => dest.RowId,
+                 src => src.RowId == Guid.Empty ? Guid.NewGuid() : src.RowId);
+
         TypeAdapterConfig<PisciLote, Dtos.PisciLote.PisciLoteDto>.NewConfig()
             .Map(dest => dest.PISCI_DESPESCA, src => src.PisciDespescas)
             .Map(dest => dest.PISCI_BIOMETRIA, src => src.PisciBiometria)
@@ -115,6 +125,13 @@ internal static class PisiculturaConfigurator
             .Map(dest => dest.Ativo, src => true)
             .Map(dest => dest.RowId,
                  src => src.RowId == Guid.Empty ? Guid.NewGuid() : src.RowId);
+
+        TypeAdapterConfig<PisciDespesca, Dtos.Pisicultura.PisciDespescaDto>.NewConfig()
+            .Map(dest => dest.COD_DESPESCA, src => src.CodPisciDespesca)
+            .Map(dest => dest.NU_PESO_FINAL, src => src.NuPesoFinal)
+            .Map(dest => dest.DAT_SAIDA, src => src.DatSaida)
+            .Map(dest => dest.NU_ANIMAIS_DESPESCADO, src => src.NuAnimaisDespescado)
+            .Map(dest => dest.FLG_KILO_P_GRAMA, src => src.FlgKiloPGrama);
 
         TypeAdapterConfig<PisciDespesca, Dtos.PisciDespesca.PisciDespescaDto>.NewConfig()
             .Map(dest => dest.PisciLote, src => src.CodLoteNavigation!);

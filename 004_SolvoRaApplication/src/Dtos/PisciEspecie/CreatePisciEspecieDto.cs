@@ -4,8 +4,13 @@ using SolvoRa.Application.Requests;
 namespace SolvoRa.Application.Dtos.PisciEspecie;
 
 /// <summary>
-/// Adds no fields; everything comes from RequestBase.
+/// Request to add a species.
 /// </summary>
 public class CreatePisciEspecieDto : RequestBase
 {
+    [JsonPropertyName("COD_ESPECIE")]
+    public int? CodPisciEspecie { get; set; }
+
+    [JsonPropertyName("NM_ESPECIE")]
+    public string? NmEspecie { get; set; }
 }
