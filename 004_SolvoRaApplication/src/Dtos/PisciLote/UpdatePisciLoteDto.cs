@@ -3,10 +3,10 @@ using System.Text.Json.Serialization;
 namespace SolvoRa.Application.Dtos.PisciLote;
 
 /// <summary>
-/// Adds a non-nullable closing date, so an update that omits it binds DateTime.MinValue.
+/// Adds the closing date; null while the batch is still open.
 /// </summary>
 public class UpdatePisciLoteDto : CreatePisciLoteDto
 {
     [JsonPropertyName("DAT_ENCERRAMENTO_LOTE")]
-    public DateTime DatEncerramentoLote { set; get; }
+    public DateTime? DatEncerramentoLote { set; get; }
 }
