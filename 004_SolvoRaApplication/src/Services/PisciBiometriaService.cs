@@ -277,7 +277,7 @@ namespace SolvoRa.Application.Services
                 // {0} is sent as a database parameter through FormattableStringFactory and
                 // SqlQuery, not spliced into the SQL text.
                 sql += " AND PL.COD_PROPRIEDADE = {0}";
-                parametros.Add(idPropriedade);
+                parametros.Add(await _repository.GetPropriedadeTecnicoId(idPropriedade));
             }
 
             return await _repository.Context.Database
@@ -304,11 +304,11 @@ namespace SolvoRa.Application.Services
             {
                 try
                 {
-                    // Loaded before anything is saved, so it reflects the database as it was
-                    // before this edit. Its daily gain is recalculated further down and saved in
-                    // the same transaction.
+                    // The lot's next weighing after this one. Its daily gain is recalculated
+                    // further down, once this edit is saved, in the same transaction.
                     var biometriaPosterior = await _repository.Entity
-                                                              .Where(w => w.DatBiometria > dto.DAT_BIOMETRIA)
+                                                              .Where(w => w.CodPisciLote == dto.COD_LOTE && w.DatBiometria > dto.DAT_BIOMETRIA)
+                                                              .OrderBy(o => o.DatBiometria)
                                                               .FirstOrDefaultAsync();
 
                     // This works as an upsert. An existing row is updated, and otherwise a new row
@@ -344,8 +344,9 @@ namespace SolvoRa.Application.Services
                         await _repository.Entity.AddAsync(newPisciBiometria);
                     }
 
-                    // The recalculated gain is only queued here. The following SaveChangesAsync
-                    // writes it together with the edit, so both commit or roll back as one.
+                    // The edit is saved first so the recalculation reads it; both commit or roll
+                    // back as one.
+                    await _repository.Context.SaveChangesAsync();
                     AtualizaBiometriaPosterior(biometriaPosterior);
                     await _repository.Context.SaveChangesAsync();
                     await transaction.CommitAsync(); // Confirma sucesso na operação
@@ -369,9 +370,8 @@ namespace SolvoRa.Application.Services
         {
             if (biometriaPosterior != null)
             {
-                // This query runs before SaveChangesAsync, so it reads stored rows only. The
-                // values this call has just assigned to the edited or new weighing are not part of
-                // the result. Unlike the read path, it does not filter on DatExclusao.
+                // This query runs after the edit is saved, so it reads the edited or new weighing.
+                // Unlike the read path, it does not filter on DatExclusao.
                 var datUltimaBiometria = _repository.Entity
                                       .Where(w =>
                                               w.CodPisciLote == biometriaPosterior.CodPisciLote &&
