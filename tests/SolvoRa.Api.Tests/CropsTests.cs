@@ -8,6 +8,9 @@ using CmsGrupoMensagem = SolvoRa.Domain.Entities.CentralMensagens.CmsGrupoMensag
 using CmsMensagem = SolvoRa.Domain.Entities.CentralMensagens.CmsMensagem;
 using CmsTipoMensagem = SolvoRa.Domain.Entities.CentralMensagens.CmsTipoMensagem;
 using Formulario = SolvoRa.Domain.Entities.Formulario.Formulario;
+using FrutTipoPoda = SolvoRa.Domain.Entities.Fruticultura.FrutTipoPoda;
+using PisciBiometria = SolvoRa.Domain.Entities.Pisicultura.PisciBiometria;
+using PisciEspecie = SolvoRa.Domain.Entities.Pisicultura.PisciEspecie;
 using OleHortalica = SolvoRa.Domain.Entities.Olericultura.OleHortalica;
 using OleTipoHortalica = SolvoRa.Domain.Entities.Olericultura.OleTipoHortalica;
 using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
@@ -94,6 +97,18 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task Fruit_pruning_read_by_id_holds_its_purposes_and_a_new_input_answers_its_name()
+    {
+        var (client, talhao) = await Farm();
+        Assert.Equal("Cera", (await Data(await client.PostAsJsonAsync("/api/FrutInsumo", new { DSC_INSUMO = "Cera" }))).GetProperty("DSC_INSUMO").GetString());
+        var finalidade = (await Data(await client.PostAsJsonAsync("/api/FrutFinalidadePoda", new { DSC_FINALIDADE = "Limpeza" }))).GetProperty("RowId").GetGuid();
+        var tipo = Seed(new FrutTipoPoda { RowId = Guid.NewGuid(), NmPoda = "Frutificação", Ativo = true }).RowId;
+        await Data(await client.PostAsJsonAsync("/api/FrutPoda", new { COD_TALHAO = talhao, COD_FRUT_TIPO_PODA = tipo, TIPO_HORA = "D", FRUT_FINALIDADE_PODA = new[] { finalidade } }));
+        var id = Find(await Data(await client.GetAsync("/api/FrutPoda")), "COD_TALHAO", talhao).GetProperty("RowId").GetGuid();
+        Assert.Equal(finalidade, Assert.Single((await Data(await client.GetAsync($"/api/FrutPoda/{id}"))).GetProperty("FRUT_FINALIDADE_PODA").EnumerateArray()).GetGuid());
+    }
+
+    [Fact]
     public async Task Vegetable_sale_is_created_listed_edited_and_removed()
     {
         var (client, _) = await Farm();
@@ -127,6 +142,47 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
 
         await Data(await client.DeleteAsync($"/api/PisciLote/{id}"));
         Assert.Empty((await Data(await client.GetAsync("/api/PisciLote"))).EnumerateArray());
+    }
+
+    [Fact]
+    public async Task Fish_species_and_system_are_added_and_renamed()
+    {
+        var (client, _) = await Farm();
+        await Data(await client.PostAsJsonAsync("/api/PisciEspecie", new { NM_ESPECIE = "Pacu" }));
+        var especie = (await Data(await client.GetAsync("/api/PisciEspecie"))).EnumerateArray().Single(e => e.GetProperty("NM_ESPECIE").GetString() == "Pacu").GetProperty("RowId").GetGuid();
+        await Data(await client.PutAsJsonAsync($"/api/PisciEspecie/{especie}", new { RowId = especie, NM_ESPECIE = "Pacu-caranha" }));
+        using (var db = Db()) Assert.Equal("Pacu-caranha", db.Set<PisciEspecie>().Single(e => e.RowId == especie).NmEspecie);
+
+        await Data(await client.PostAsJsonAsync("/api/PisciSistemaProd", new { COD_SISTEMA_PROD = 3, DSC_SISTEMA_PROD = "Raceway" }));
+        var sistema = (await Data(await client.GetAsync("/api/PisciSistemaProd"))).EnumerateArray().Single(e => e.GetProperty("DSC_SISTEMA_PROD").GetString() == "Raceway").GetProperty("RowId").GetGuid();
+        await Data(await client.PutAsJsonAsync($"/api/PisciSistemaProd/{sistema}", new { RowId = sistema, COD_SISTEMA_PROD = 3, DSC_SISTEMA_PROD = "Raceway 2" }));
+        Assert.Equal("Raceway 2", (await Data(await client.GetAsync($"/api/PisciSistemaProd/{sistema}"))).GetProperty("DSC_SISTEMA_PROD").GetString());
+    }
+
+    [Fact]
+    public async Task Fish_batch_lists_its_harvests_and_a_changed_weighing_recomputes_the_next_gain()
+    {
+        var (client, _) = await Farm();
+        var (lote, outro) = (Guid.NewGuid(), Guid.NewGuid());
+        object Lot(Guid id) => new { RowId = id, NM_LOTE = "Lote", COD_STATUS = 1, NU_ANIMAIS = 1000, NU_PESO_INICIAL = 0.05, DAT_ENTRADA = "2026-10-01" };
+        await Data(await client.PostAsJsonAsync("/api/PisciLote", Lot(lote)));
+        await Data(await client.PostAsJsonAsync("/api/PisciLote", Lot(outro)));
+        await Data(await client.PutAsJsonAsync($"/api/PisciLote/{lote}", Lot(lote))); // still active: no closing date
+        await Data(await client.PostAsJsonAsync("/api/PisciDespesca", new { RowId = Guid.NewGuid(), COD_LOTE = lote, DAT_SAIDA = "2026-12-01", NU_ANIMAIS_DESPESCADO = 300, NU_PESO_FINAL = 0.85 }));
+        var listed = Find(await Data(await client.GetAsync("/api/PisciLote")), "RowId", lote);
+        Assert.Equal((JsonValueKind.Null, 300), (listed.GetProperty("DAT_ENCERRAMENTO_LOTE").ValueKind, listed.GetProperty("NU_ANIMAIS_DESPESCADOS_LOTE").GetInt32()));
+
+        // A weighing of the other lot lies between the two of this lot; changing the first recomputes this lot's next one.
+        var (b1, bx, b2) = (Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
+        object W(Guid id, Guid lot, string dia, decimal peso) => new { RowId = id, COD_LOTE = lot, DAT_BIOMETRIA = dia, NU_PESO = peso, GMD = 0.05 };
+        await Data(await client.PutAsJsonAsync($"/api/PisciBiometria/{b1}", W(b1, lote, "2026-11-01", 0.7m)));
+        await Data(await client.PutAsJsonAsync($"/api/PisciBiometria/{bx}", W(bx, outro, "2026-11-05", 0.9m)));
+        await Data(await client.PutAsJsonAsync($"/api/PisciBiometria/{b2}", W(b2, lote, "2026-11-11", 1.2m)));
+        await Data(await client.PutAsJsonAsync($"/api/PisciBiometria/{b1}", W(b1, lote, "2026-11-01", 0.8m)));
+        using (var db = Db()) Assert.Equal(0.04m, db.Set<PisciBiometria>().Single(b => b.RowId == b2).Gmd);
+
+        Assert.Equal(3, (await Data(await client.GetAsync("/api/PisciBiometria/getBiometriaLancDates"))).GetArrayLength());
+        Assert.Equal(0.8m, Find(await Data(await client.GetAsync("/api/PisciBiometria?date=2026-11-01")), "RowId", b1).GetProperty("NU_PESO").GetDecimal());
     }
 
     [Fact]
