@@ -170,7 +170,7 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await Data(await client.PutAsJsonAsync($"/api/PisciLote/{lote}", Lot(lote))); // still active: no closing date
         await Data(await client.PostAsJsonAsync("/api/PisciDespesca", new { RowId = Guid.NewGuid(), COD_LOTE = lote, DAT_SAIDA = "2026-12-01", NU_ANIMAIS_DESPESCADO = 300, NU_PESO_FINAL = 0.85 }));
         var listed = Find(await Data(await client.GetAsync("/api/PisciLote")), "RowId", lote);
-        Assert.Equal((JsonValueKind.Null, 300), (listed.GetProperty("DAT_ENCERRAMENTO_LOTE").ValueKind, listed.GetProperty("NU_ANIMAIS_DESPESCADOS_LOTE").GetInt32()));
+        Assert.Equal((JsonValueKind.Null, 300, 0.0131m), (listed.GetProperty("DAT_ENCERRAMENTO_LOTE").ValueKind, listed.GetProperty("NU_ANIMAIS_DESPESCADOS_LOTE").GetInt32(), Math.Round(listed.GetProperty("GMD_MEDIO_DESPESCA").GetDecimal(), 4)));
 
         // A weighing of the other lot lies between the two of this lot; changing the first recomputes this lot's next one.
         var (b1, bx, b2) = (Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());

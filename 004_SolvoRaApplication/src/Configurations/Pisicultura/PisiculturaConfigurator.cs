@@ -133,6 +133,11 @@ internal static class PisiculturaConfigurator
             .Map(dest => dest.NU_ANIMAIS_DESPESCADO, src => src.NuAnimaisDespescado)
             .Map(dest => dest.FLG_KILO_P_GRAMA, src => src.FlgKiloPGrama);
 
+        // The lot's entry date and initial weight that the harvest's GMD_DESPESCA reads.
+        TypeAdapterConfig<PisciLote, Dtos.Pisicultura.PisciLoteDto>.NewConfig()
+            .Map(dest => dest.DAT_ENTRADA, src => src.DatEntrada)
+            .Map(dest => dest.NU_PESO_INICIAL, src => src.NuPesoInicial);
+
         TypeAdapterConfig<PisciDespesca, Dtos.PisciDespesca.PisciDespescaDto>.NewConfig()
             .Map(dest => dest.PisciLote, src => src.CodLoteNavigation!);
 
