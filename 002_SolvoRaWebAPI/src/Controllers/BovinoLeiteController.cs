@@ -2119,7 +2119,7 @@ namespace SolvoRa.WebAPI.Controllers
         {
             try
             {
-                var retorno = await _service.getPesagemLancDates(GetIdPropriedade());
+                var retorno = await _service.LancamentosPesagens(GetIdPropriedade());
                 
                 return Ok(new DefaultPaginatedResponse(retorno, new Response(status: 1, message: "OK!")));
             }

@@ -22,7 +22,7 @@ namespace SolvoRa.Domain.Entities.ProdutivoBovinoCorte
         /// <summary>
         /// Operation kept as free text.
         /// </summary>
-        public string Operacao { get; set; }
+        public string? Operacao { get; set; }
 
         public int? NuQtdNascimento { get; set; }
 

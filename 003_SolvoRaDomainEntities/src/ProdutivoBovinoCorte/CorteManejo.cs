@@ -36,7 +36,7 @@ namespace SolvoRa.Domain.Entities.ProdutivoBovinoCorte
         /// Count of animals on which the task was done, stored separately from the lot's headcount.
         /// </summary>
         public int NuQtdRealizada { get; set; }
-        public string Observacao { get; set; }
+        public string? Observacao { get; set; }
 
         public virtual CorteLote CodCorteLoteNavigation { get; set; }
         public virtual CorteTipoManejo CodCorteTipoManejoNavigation { get; set; }

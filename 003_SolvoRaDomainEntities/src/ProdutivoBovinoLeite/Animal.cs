@@ -66,7 +66,7 @@ namespace SolvoRa.Domain.Entities.ProdutivoBovinoLeite
 
         public int? NuVidaUtil { get; set; }
 
-        public string DscIdentificacao { get; set; }
+        public string? DscIdentificacao { get; set; }
 
         /// <summary>
         /// Kept as a string; the allowed values are not checked here.

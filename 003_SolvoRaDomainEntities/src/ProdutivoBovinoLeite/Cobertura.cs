@@ -31,7 +31,7 @@ public class Cobertura : EntityBase
 
     public int? CodCobertura { get; set; }
 
-    public string MotivoAborto { get; set; }
+    public string? MotivoAborto { get; set; }
 
     [System.ComponentModel.DataAnnotations.Schema.NotMapped]
     public int CodFemeaInt { get; set; }
@@ -62,10 +62,10 @@ public class Cobertura : EntityBase
 
     public virtual Animal? CodMachoNavigation { get; set; }
 
-    public virtual SituacaoCobertura CodSituacaoCoberturaNavigation { get; set; } = null!;
+    public virtual SituacaoCobertura? CodSituacaoCoberturaNavigation { get; set; }
 
     /// <summary>
-    /// Not nullable-annotated, though a breeding may have no birth yet.
+    /// Null while a breeding has no birth yet.
     /// </summary>
-    public virtual Parto Parto { get; set; }
+    public virtual Parto? Parto { get; set; }
 }

@@ -22,7 +22,7 @@ public partial class BovinoLeiteService : IBovinoLeiteService
         try
         {
             var data = BrasiliaTime.Now;
-            var animal = await _animalRepository.GetById(id)
+            var animal = await _animalRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == id)
                 ?? throw new Exception("Animal não encontrado.");
             // The genetic-value flag is always derived here and overrides the value sent in the
             // dto: it is true only when the value is above zero and the use type is not SERVICO.

@@ -264,7 +264,7 @@ namespace SolvoRa.Application.Services
                 await transaction.CommitAsync();
 
                 // Category updates run after the commit. If one of them fails, the drying-off
-                // records are already stored, and the rollback in the catch has no effect on them.
+                // records are already stored, and the catch does not roll back the committed transaction.
                 foreach (var item in animais.CodAnimal)
                 {
                     await UpdateCategoriaAnimal(item, CategoriaAnimal.F_PL_SECA, userId);
@@ -272,7 +272,7 @@ namespace SolvoRa.Application.Services
             }
             catch (Exception ex)
             {
-                await transaction.RollbackAsync();
+                if (_secagemRepository.Context.Database.CurrentTransaction != null) await transaction.RollbackAsync();
                 throw new Exception(ex.Message);
             }
             finally

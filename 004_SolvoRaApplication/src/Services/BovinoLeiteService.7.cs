@@ -134,7 +134,7 @@ public partial class BovinoLeiteService : IBovinoLeiteService
         using var transaction = await _animalRepository.Context.Database.BeginTransactionAsync();
         try
         {
-            var entity = await _animalRepository.GetById(id) ?? throw new Exception("Animal não encontrado.");
+            var entity = await _animalRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == id) ?? throw new Exception("Animal não encontrado.");
             entity.CodCategoriaAnimal = novaCategoria;
             entity.DatAlteracao = BrasiliaTime.Now;
             entity.CodUsuarioAlteracao = userId;
@@ -163,7 +163,7 @@ public partial class BovinoLeiteService : IBovinoLeiteService
         {
             foreach (var item in dto.ANIMAIS)
             {
-                var entity = await _animalRepository.GetById(item) ?? throw new Exception("Animal não encontrado.");
+                var entity = await _animalRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == item) ?? throw new Exception("Animal não encontrado.");
                 entity.CodLoteProducao = dto.RowId;
                 entity.DatAlteracao = BrasiliaTime.Now;
                 entity.CodUsuarioAlteracao = userId;
@@ -409,7 +409,7 @@ public partial class BovinoLeiteService : IBovinoLeiteService
         using var transaction = await _eventoSanitarioRepository.Context.Database.BeginTransactionAsync();
         try
         {
-            var entity = await _eventoSanitarioRepository.GetById(id) ?? throw new Exception("Evento sanitário não encontrado.");
+            var entity = await _eventoSanitarioRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == id) ?? throw new Exception("Evento sanitário não encontrado.");
             // Only the type and the observation can change. The date and the animal stay as first
             // recorded.
             entity.CodTipoEventoSanitario = dto.CodTipoEventoSanitario;

@@ -256,6 +256,7 @@ public partial class BovinoLeiteService(
             {
                 item.Ordenha1 = dto.Ordenha1;
                 item.Ordenha2 = dto.Ordenha2;
+                item.Ordenha3 = dto.Ordenha3;
 
                 item.DatAlteracao = BrasiliaTime.Now;
                 item.CodUsuarioAlteracao = userId;

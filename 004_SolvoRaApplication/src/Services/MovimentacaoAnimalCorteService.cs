@@ -31,6 +31,17 @@ internal class MovimentacaoAnimalCorteService(IRepository<CorteMovAnimalServico>
                 // before anything is saved.
                 movimentacao.RowId = Guid.NewGuid();
 
+                await _repository.Entity.AddAsync(new CorteMovAnimalServico()
+                {
+                    RowId = movimentacao.RowId,
+                    CodCorteAnimalServico = movimentacao.COD_CORTE_ANIMAL_SERVICO,
+                    CodCorteTipoMovimentacao = movimentacao.COD_CORTE_TIPO_MOVIMENTACAO,
+                    DatMovimentacao = movimentacao.DAT_MOVIMENTACAO,
+                    DatInclusao = BrasiliaTime.Now,
+                    CodUsuarioInclusao = dto.User,
+                    Ativo = true
+                });
+
                 // A null reason list is allowed; in that case no reason rows are created.
                 if (dto.CORTE_MOTIVO_MOVIMENTACAO != null)
                 {
@@ -38,7 +49,7 @@ internal class MovimentacaoAnimalCorteService(IRepository<CorteMovAnimalServico>
                     {
                         var motivo = await _repository
                                         .Context
-                                        .Set<CorteMovAnimalServico>()
+                                        .Set<CorteMotivoMovimentacao>()
                                         .FirstOrDefaultAsync(w => w.RowId == motivoRowId);
 
                         // Reason ids that match no row are skipped without error.
@@ -46,6 +57,7 @@ internal class MovimentacaoAnimalCorteService(IRepository<CorteMovAnimalServico>
                         {
                             var entityMotivo = new CorteMovAnimalServicoMotivo()
                             {
+                                RowId = Guid.NewGuid(),
                                 CodCorteMotivoMovimentacao = motivo.RowId,
                                 CodCorteMovAnimalServico = movimentacao.RowId,
                                 DatInclusao = BrasiliaTime.Now,

@@ -10466,7 +10466,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("NU_QTD_VENDA");
 
                     b.Property<string>("Operacao")
-                        .IsRequired()
                         .HasMaxLength(1)
                         .HasColumnType("nvarchar(1)")
                         .HasColumnName("OPERACAO");
@@ -11103,7 +11102,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("NU_QTD_REALIZADA");
 
                     b.Property<string>("Observacao")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("OBSERVACAO");
 
@@ -12148,7 +12146,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("DAT_VENDA");
 
                     b.Property<string>("DscIdentificacao")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("DSC_IDENTIFICACAO");
 
@@ -12447,7 +12444,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("FLG_INSEMINACAO_ARTIFICIAL");
 
                     b.Property<string>("MotivoAborto")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("MOTIVO_ABORTO");
 
@@ -26083,8 +26079,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                 {
                     b.Navigation("Abortos");
 
-                    b.Navigation("Parto")
-                        .IsRequired();
+                    b.Navigation("Parto");
                 });
 
             modelBuilder.Entity("SolvoRa.Domain.Entities.ProdutivoBovinoLeite.Especie", b =>

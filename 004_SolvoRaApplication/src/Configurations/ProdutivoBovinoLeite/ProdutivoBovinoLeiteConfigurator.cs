@@ -135,14 +135,13 @@ namespace SolvoRa.Application.Configurations.ProdutivoBovinoLeite
                 .Map(dest => dest.SEMEN, src => src.Semen)
                 .Map(dest => dest.CONTROLE_LEITEIRO, src => src.ControleLeiteiros);
 
-            // The nested ANIMAL is converted with the AnimalSemenDto to Animal mapping below and
-            // attached as the navigation. Only the fields listed there are copied onto that
-            // Animal.
+            // The nested ANIMAL is not attached as the navigation: the service saves a new bull
+            // itself, and an existing one is named by COD_ANIMAL.
             TypeAdapterConfig<CreateSemenDto, Semen>.NewConfig()
                 .Map(dest => dest.CodSemen, src => src.COD_SEMEN)
                 .Map(dest => dest.CodAnimal, src => src.COD_ANIMAL)
                 .Map(dest => dest.FlgSexado, src => src.FLG_SEXADO)
-                .Map(dest => dest.CodAnimalNavigation, src => src.ANIMAL);
+                .Ignore(dest => dest.CodAnimalNavigation);
 
             // Only these descriptive and foreign-key fields are copied. Other Animal properties
             // are left to Mapster's name matching against AnimalSemenDto.

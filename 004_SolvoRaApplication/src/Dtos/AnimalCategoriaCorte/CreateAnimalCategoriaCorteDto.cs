@@ -4,9 +4,13 @@ using SolvoRa.Application.Requests;
 namespace SolvoRa.Application.Dtos.AnimalCategoriaCorte;
 
 /// <summary>
-/// Carries only the fields of RequestBase.
+/// The category's name and sex, besides the fields of RequestBase.
 /// </summary>
 public class CreateAnimalCategoriaCorteDto : RequestBase
 {
-    // Todos campos dos pais
+    [JsonPropertyName("NM_CATEGORIA")]
+    public string NmCategoria { get; set; } = default!;
+
+    [JsonPropertyName("FLG_SEXO")]
+    public string FlgSexo { get; set; } = default!;
 }

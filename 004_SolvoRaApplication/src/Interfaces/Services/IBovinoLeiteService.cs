@@ -111,6 +111,7 @@ public interface IBovinoLeiteService
     Task<List<Parto>> GetTemPartoFemea(Guid codFemea);
     Task<List<PartoReturnDto>> GetAllParto();
     Task<List<DatesLancamentosDto>> getPesagemLancDates(Guid idPropriedade);
+    Task<List<DatesLancamentosDto>> LancamentosPesagens(Guid idPropriedade);
     Task<List<PesagemReturnDto>> GetAllPesagem(Guid idPropriedade, string date);
     Task DeletePesagem(Guid id, Guid userId);
     Task<List<SecagemReturnDto>> GetAllSecagem();
