@@ -39,15 +39,32 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
             ["NM_ANIMAL"] = "Mimosa", ["DSC_IDENTIFICACAO"] = "12", ["FLG_SEXO"] = "F", ["COD_TIPO_USO"] = Producao, ["COD_ESPECIE"] = Bovino,
             ["COD_CATEGORIA_ANIMAL"] = Lactante, ["COD_LOTE_PRODUCAO"] = lote,
         });
+        // The update and MoverAnimais change the animal's lot (the lot loaded with the animal doesn't take it back).
+        var outroLote = await CriarAsync(client, "api/LoteProducao", "api/LoteProducao", new() { ["NM_LOTE_PRODUCAO"] = "Lote 3" });
         await AlterarAsync(client, "api/Animal", animal, new()
         {
             ["NM_ANIMAL"] = "Estrela", ["DSC_IDENTIFICACAO"] = "12", ["FLG_SEXO"] = "F", ["COD_TIPO_USO"] = Producao, ["COD_ESPECIE"] = Bovino, ["COD_CATEGORIA_ANIMAL"] = Lactante,
+            ["COD_LOTE_PRODUCAO"] = outroLote,
         });
+        Assert.Equal(outroLote, (await DataAsync(await client.GetAsync($"api/Animal/{animal}"))).GetProperty("COD_LOTE_PRODUCAO").GetGuid());
+        await DataAsync(await client.PostAsJsonAsync("api/MoverAnimais", new { RowId = lote, ANIMAIS = new[] { animal } }));
+        Assert.Equal(lote, (await DataAsync(await client.GetAsync($"api/Animal/{animal}"))).GetProperty("COD_LOTE_PRODUCAO").GetGuid());
 
-        // Milk control: a record under an unknown id is added, then listed on its milking date.
+        // Milk control: a record under an unknown id is added, listed on its milking date, then its three milkings changed.
         Assert.Equal(HttpStatusCode.OK, (await client.PutAsJsonAsync($"api/ControleLeiteiro/{Guid.NewGuid()}",
             new { DAT_ORDENHA = "2026-12-01", ORDENHA_1 = 12.5, COD_ANIMAL = animal })).StatusCode);
-        Assert.Contains("12.5", await client.GetStringAsync("api/ControleLeiteiro?date=2026-12-01&x=x"));
+        var controle = (await DataAsync(await client.GetAsync("api/ControleLeiteiro?date=2026-12-01&x=x"))).EnumerateArray()
+            .Single(c => c.GetProperty("ORDENHA_1").GetDecimal() == 12.5m).GetProperty("RowId").GetGuid();
+        await AlterarAsync(client, "api/ControleLeiteiro", controle, new()
+        {
+            ["DAT_ORDENHA"] = "2026-12-01", ["ORDENHA_1"] = 13, ["ORDENHA_2"] = 11, ["ORDENHA_3"] = 4, ["COD_ANIMAL"] = animal,
+        });
+        Assert.Equal(4, (await DataAsync(await client.GetAsync($"api/ControleLeiteiro/{controle}"))).GetProperty("ORDENHA_3").GetDecimal());
+
+        // A weighing's date is listed among the weighing dates.
+        Assert.Equal(HttpStatusCode.OK, (await client.PutAsJsonAsync($"api/Pesagem/{Guid.NewGuid()}",
+            new { COD_ANIMAL = animal, DAT_PESAGEM = "2026-11-20", VLR_PESO = 452.5 })).StatusCode);
+        Assert.Contains("2026-11-20", (await DataAsync(await client.GetAsync("api/Pesagem/getPesagemLancDates"))).ToString());
 
         // The route id must be the animal in the body; an unknown lot cannot be edited.
         await RecusadoAsync(client.PutAsJsonAsync($"api/Animal/{animal}", new { RowId = Guid.NewGuid(), NM_ANIMAL = "X" }));
@@ -57,15 +74,58 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await ExcluirAsync(client, "api/LoteProducao", lote);
     }
 
+    [Fact]
+    public async Task DairyBreedingAndHealth()
+    {
+        var client = await ClientAsync();
+        Seed(new Especie { RowId = Bovino, DscEspecie = "Bovino", Ativo = true }, new TipoUso { RowId = Producao, DscNome = "Produção", Ativo = true },
+            new CategoriaAnimal { RowId = Lactante, DscNome = "Lactante", FlgSexo = "F", Ativo = true },
+            new CategoriaAnimal { RowId = CategoriaAnimal.F_PL_SECA, DscNome = "Seca", FlgSexo = "F", Ativo = true },
+            new CategoriaAnimal { RowId = CategoriaAnimal.M_REPRODUTOR, DscNome = "Reprodutor", FlgSexo = "M", Ativo = true },
+            new SituacaoCobertura { RowId = SituacaoCobertura.NAO_DIAGNOSTICADO, DscNome = "Não diagnosticado", Ativo = true });
+        var vaca = await CriarAsync(client, "api/Animal", "api/Animal/getAll", new()
+        {
+            ["NM_ANIMAL"] = "Mimosa", ["DSC_IDENTIFICACAO"] = "7", ["FLG_SEXO"] = "F", ["COD_TIPO_USO"] = Producao, ["COD_ESPECIE"] = Bovino, ["COD_CATEGORIA_ANIMAL"] = Lactante,
+        });
+
+        // Semen of a new bull (saved with no tag), then more semen of that bull: no second animal is made.
+        await DataAsync(await client.PostAsJsonAsync("api/Semen", new { COD_ANIMAL = Guid.Empty, FLG_SEXADO = true, ANIMAL = new { NM_ANIMAL = "Touro Alfa" } }));
+        var touro = (await DataAsync(await client.GetAsync("api/Semen"))).EnumerateArray().Single().GetProperty("COD_ANIMAL").GetGuid();
+        await DataAsync(await client.PostAsJsonAsync("api/Semen", new { COD_ANIMAL = touro, FLG_SEXADO = false, ANIMAL = new { NM_ANIMAL = "Touro Alfa" } }));
+        Assert.All((await DataAsync(await client.GetAsync("api/Semen"))).EnumerateArray(), s => Assert.Equal(touro, s.GetProperty("COD_ANIMAL").GetGuid()));
+        using (var db = factory.Db()) Assert.Single(db.Set<Animal>().Where(a => a.NmAnimal == "Touro Alfa"));
+
+        // A covering (no abortion reason) is saved and listed under its state.
+        await DataAsync(await client.PostAsJsonAsync("api/Cobertura", new
+        {
+            COBERTURA = new { COD_FEMEA = vaca, COD_MACHO = touro, DAT_COBERTURA = "2026-10-01", FLG_INSEMINACAO_ARTIFICIAL = 0, COD_SITUACAO_COBERTURA = SituacaoCobertura.NAO_DIAGNOSTICADO },
+        }));
+        Assert.Contains(vaca.ToString(), await client.GetStringAsync($"api/Cobertura?situacaoCobertura={SituacaoCobertura.NAO_DIAGNOSTICADO}"), StringComparison.OrdinalIgnoreCase);
+
+        // Drying-off makes the cow dry; its deletion makes her lactating again.
+        await DataAsync(await client.PostAsJsonAsync("api/Secagem", new { ANIMAIS = new[] { vaca }, DAT_SECAGEM = "2026-11-25", DSC_OBSERVACAO = "fim" }));
+        Assert.Equal(CategoriaAnimal.F_PL_SECA, (await DataAsync(await client.GetAsync($"api/Animal/{vaca}"))).GetProperty("COD_CATEGORIA_ANIMAL").GetGuid());
+        await ExcluirAsync(client, "api/Secagem/Delete", (await DataAsync(await client.GetAsync("api/Secagem"))).EnumerateArray().Single().GetProperty("RowId").GetGuid());
+        Assert.Equal(Lactante, (await DataAsync(await client.GetAsync($"api/Animal/{vaca}"))).GetProperty("COD_CATEGORIA_ANIMAL").GetGuid());
+
+        // A health event's type is changed.
+        var vacina = await CriarAsync(client, "api/TipoEventoSanitario", "api/TipoEventoSanitario", new() { ["DSC_TIPO_EVENTO_SANITARIO"] = "Vacina" });
+        var vermifugo = await CriarAsync(client, "api/TipoEventoSanitario", "api/TipoEventoSanitario", new() { ["DSC_TIPO_EVENTO_SANITARIO"] = "Vermífugo" });
+        await DataAsync(await client.PostAsJsonAsync("api/EventoSanitario", new { DAT_EVENTO = "2026-11-15", COD_TIPO_EVENTO_SANITARIO = vacina, DSC_OBSERVACAO = "dose 1", ANIMAIS = new[] { vaca } }));
+        var evento = (await DataAsync(await client.GetAsync("api/EventoSanitario"))).EnumerateArray().Single().GetProperty("RowId").GetGuid();
+        await AlterarAsync(client, "api/EventoSanitario", evento, new() { ["DAT_EVENTO"] = "2026-11-15", ["COD_ANIMAL"] = vaca, ["COD_TIPO_EVENTO_SANITARIO"] = vermifugo, ["DSC_OBSERVACAO"] = "dose 2" });
+        Assert.Equal(vermifugo, (await DataAsync(await client.GetAsync($"api/EventoSanitario/{evento}"))).GetProperty("COD_TIPO_EVENTO_SANITARIO").GetGuid());
+    }
+
     // Beef and sheep/goat meat herds are kept by lot, one per animal category (a lookup the sync
-    // brings; its create DTO carries only RowId, so a category can't be made through the API): listing
-    // the categories of a farm of that activity gives each category its lot there.
+    // brings; the beef one is also made through the API here): listing the categories of a farm of
+    // that activity gives each category its lot there.
     [Fact]
     public async Task Beef()
     {
         var client = await ClientAsync(new("872D7585-8EBE-4176-B0E7-3068C79575BC"));
         var categoria = Guid.NewGuid();
-        Seed(new CorteAnimalCategoria { RowId = categoria, NmCategoria = $"Matrizes {categoria}", FlgSexo = "F", Ativo = true });
+        await DataAsync(await client.PostAsJsonAsync("api/AnimalCategoriaCorte", new { RowId = categoria, NM_CATEGORIA = $"Matrizes {categoria}", FLG_SEXO = "F" }));
         Assert.Contains(categoria.ToString(), await client.GetStringAsync("api/AnimalCategoriaCorte"), StringComparison.OrdinalIgnoreCase);
         await AlterarAsync(client, "api/AnimalCategoriaCorte", categoria, new());
         var lote = LoteDe(await DataAsync(await client.GetAsync("api/LoteCorte")), categoria);
@@ -79,6 +139,36 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
             ["DAT_PESAGEM"] = "2026-12-01", ["NU_PESO_ATUAL"] = 330,
         })).StatusCode);
         Assert.Contains("\"NU_PESO_ATUAL\":330", await client.GetStringAsync("api/PesagemCorte/PorDatPesagem/2026-12-01"));
+
+        // A lot, a movement of the lot's counts and a handling with no note are created and listed.
+        await CriarAsync(client, "api/LoteCorte", "api/LoteCorte", new() { ["NM_LOTE"] = "Lote novo", ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria, ["NU_ANIMAIS"] = 12 });
+        await CriarAsync(client, "api/AnimalMovimentacaoCorte", "api/AnimalMovimentacaoCorte", new()
+        {
+            ["COD_CORTE_LOTE"] = lote, ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria, ["DAT_REFERENCIA"] = "2026-12-01", ["NU_QTD_INICIAL"] = 40,
+        });
+        var manejo = Guid.NewGuid();
+        Seed(new CorteTipoManejo { RowId = manejo, NmTpManejo = "Vacinação", Ativo = true });
+        await CriarAsync(client, "api/ManejoCorte", "api/ManejoCorte", new()
+        {
+            ["COD_CORTE_TIPO_MANEJO"] = manejo, ["COD_CORTE_LOTE"] = lote, ["DAT_MANEJO"] = "2026-11-05", ["NU_QTD_REALIZADA"] = 38,
+        });
+
+        // The sale of a service animal stores the movement with its reason.
+        Seed(new Especie { RowId = Bovino, DscEspecie = "Bovino", Ativo = true },
+            new CorteTipoMovimentacao { RowId = CorteTipoMovimentacao.VENDA, NmCorteTipoMovimentacao = "Venda", Ativo = true });
+        await DataAsync(await client.PostAsJsonAsync("api/AnimalServicoCorte", new { COD_ESPECIE = Bovino, NM_ANIMAL = "Rufião", FLG_SEXO = "M", DAT_ENTRADA = "2026-02-10" }));
+        var touro = (await DataAsync(await client.GetAsync("api/AnimalServicoCorte"))).EnumerateArray().Single().GetProperty("RowId").GetGuid();
+        await DataAsync(await client.PostAsJsonAsync("api/MotivoMovimentacaoCorte", new { DSC_MOTIVO = "Frigorífico", COD_CORTE_TIPO_MOVIMENTACAO = CorteTipoMovimentacao.VENDA }));
+        var motivo = (await DataAsync(await client.GetAsync("api/MotivoMovimentacaoCorte"))).EnumerateArray().Single().GetProperty("RowId").GetGuid();
+        await DataAsync(await client.PostAsJsonAsync("api/MovimentacaoAnimalCorte", new
+        {
+            DAT_MOVIMENTACAO = "2026-12-05", COD_CORTE_TIPO_MOVIMENTACAO = CorteTipoMovimentacao.VENDA, ANIMAIS = new[] { touro }, CORTE_MOTIVO_MOVIMENTACAO = new[] { motivo },
+        }));
+        using (var db = factory.Db())
+        {
+            var venda = db.Set<CorteMovAnimalServico>().Single(m => m.CodCorteAnimalServico == touro);
+            Assert.Equal(motivo, db.Set<CorteMovAnimalServicoMotivo>().Single(m => m.CodCorteMovAnimalServico == venda.RowId).CodCorteMotivoMovimentacao);
+        }
 
         // A breeding season is edited only under its own id; a farm of another activity gets no beef lots.
         await RecusadoAsync(client.PutAsJsonAsync($"api/EstacaoMontaCorte/{Guid.NewGuid()}", new { RowId = Guid.NewGuid(), NM_ESTACAO_MONTA = "X" }));
