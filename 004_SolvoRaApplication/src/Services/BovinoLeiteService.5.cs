@@ -312,7 +312,7 @@ namespace SolvoRa.Application.Services
                 {
                     foreach (var wItem in model.ANIMAIS)
                     {
-                        var animal = await _animalRepository.GetById(wItem);
+                        var animal = await _animalRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == wItem);
 
                         if (model.COD_TIPO_MOVIMENTACAO == TipoMovimentacao.ABATE)
                         {
@@ -452,7 +452,7 @@ namespace SolvoRa.Application.Services
 
                 if (dto.COD_ANIMAL != Guid.Empty && dto.ANIMAL != null)
                 {
-                    var animal = await _animalRepository.GetById(dto.COD_ANIMAL);
+                    var animal = await _animalRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == dto.COD_ANIMAL);
 
                     animal.NmAnimal = dto.ANIMAL.NM_ANIMAL;
                     animal.CodRaca = dto.ANIMAL.COD_RACA;
@@ -462,7 +462,7 @@ namespace SolvoRa.Application.Services
                     _animalRepository.Entity.Update(animal);
                 }
 
-                var semen = await _semenRepository.GetById(id)
+                var semen = await _semenRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == id)
                     ?? throw new Exception("Sêmen não encontrado.");
 
                 semen.FlgSexado = dto.FLG_SEXADO;

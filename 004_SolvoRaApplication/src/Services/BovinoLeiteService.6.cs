@@ -40,7 +40,7 @@ namespace SolvoRa.Application.Services
                 if (id != dto.RowId)
                     throw new Exception("Erro ao alterar a cobertura.");
 
-                var cobertura = await _coberturaRepository.GetById(dto.RowId) ?? throw new Exception("Cobertura não encontrada.");
+                var cobertura = await _coberturaRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == dto.RowId) ?? throw new Exception("Cobertura não encontrada.");
 
                 cobertura.DatCobertura = dto.DAT_COBERTURA;
                 cobertura.CodFemea = dto.COD_FEMEA;
@@ -73,7 +73,7 @@ namespace SolvoRa.Application.Services
                 {
                     foreach (var item in dto.COBERTURAS)
                     {
-                        var cobertura = await _coberturaRepository.GetById(item.RowId) ?? throw new Exception("Cobertura não encontrada.");
+                        var cobertura = await _coberturaRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == item.RowId) ?? throw new Exception("Cobertura não encontrada.");
                         cobertura.DatDiagnosticoCobertura = dto.DAT_DIAGNOSTICO_COBERTURA;
                         cobertura.CodSituacaoCobertura = dto.COD_SITUACAO_COBERTURA;
                         cobertura.DatAlteracao = BrasiliaTime.Now;
@@ -146,7 +146,7 @@ namespace SolvoRa.Application.Services
             {
                 foreach (var item in dto.COBERTURAS)
                 {
-                    var cobertura = await _coberturaRepository.GetById(item.RowId);
+                    var cobertura = await _coberturaRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == item.RowId);
                     cobertura.CodSituacaoCobertura = SituacaoCobertura.NAO_DIAGNOSTICADO;
                     cobertura.DatDiagnosticoCobertura = null;
                     cobertura.DatAlteracao = BrasiliaTime.Now;

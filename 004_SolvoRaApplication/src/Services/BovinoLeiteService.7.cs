@@ -79,7 +79,7 @@ public partial class BovinoLeiteService : IBovinoLeiteService
         }
         catch (Exception ex)
         {
-            await transaction.RollbackAsync();
+            if (_partoRepository.Context.Database.CurrentTransaction != null) await transaction.RollbackAsync();
             // Callers receive a plain Exception that carries only the original message.
             throw new Exception(ex.Message);
         }

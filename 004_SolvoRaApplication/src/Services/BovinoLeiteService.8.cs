@@ -236,7 +236,7 @@ namespace SolvoRa.Application.Services
             using var transaction = await _cmtRepository.Context.Database.BeginTransactionAsync();
             try
             {
-                var cmt = await _cmtRepository.GetById(id);
+                var cmt = await _cmtRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == id);
 
                 if (cmt != null)
                 {
