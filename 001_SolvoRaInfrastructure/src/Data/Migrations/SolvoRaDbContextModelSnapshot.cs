@@ -10465,7 +10465,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("NU_QTD_VENDA");
 
                     b.Property<string>("Operacao")
-                        .IsRequired()
                         .HasMaxLength(1)
                         .HasColumnType("nvarchar(1)")
                         .HasColumnName("OPERACAO");
@@ -11102,7 +11101,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("NU_QTD_REALIZADA");
 
                     b.Property<string>("Observacao")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("OBSERVACAO");
 
@@ -12147,7 +12145,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("DAT_VENDA");
 
                     b.Property<string>("DscIdentificacao")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("DSC_IDENTIFICACAO");
 
@@ -12446,7 +12443,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("FLG_INSEMINACAO_ARTIFICIAL");
 
                     b.Property<string>("MotivoAborto")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("MOTIVO_ABORTO");
 
@@ -26082,8 +26078,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                 {
                     b.Navigation("Abortos");
 
-                    b.Navigation("Parto")
-                        .IsRequired();
+                    b.Navigation("Parto");
                 });
 
             modelBuilder.Entity("SolvoRa.Domain.Entities.ProdutivoBovinoLeite.Especie", b =>
