@@ -127,7 +127,8 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var categoria = Guid.NewGuid();
         await DataAsync(await client.PostAsJsonAsync("api/AnimalCategoriaCorte", new { RowId = categoria, NM_CATEGORIA = $"Matrizes {categoria}", FLG_SEXO = "F" }));
         Assert.Contains(categoria.ToString(), await client.GetStringAsync("api/AnimalCategoriaCorte"), StringComparison.OrdinalIgnoreCase);
-        await AlterarAsync(client, "api/AnimalCategoriaCorte", categoria, new());
+        await AlterarAsync(client, "api/AnimalCategoriaCorte", categoria, new() { ["NM_CATEGORIA"] = "Novilhas", ["FLG_SEXO"] = "F" });
+        Assert.Contains("Novilhas", await client.GetStringAsync("api/AnimalCategoriaCorte"));
         var lote = LoteDe(await DataAsync(await client.GetAsync("api/LoteCorte")), categoria);
         await AlterarAsync(client, "api/LoteCorte", lote, new());
 

@@ -6,7 +6,7 @@ namespace SolvoRa.Application.Dtos.AnimalCategoriaCorte;
 /// <summary>
 /// Same fields as the create request.
 /// </summary>
-public class UpdateAnimalCategoriaCorteDto : RequestBase
+public class UpdateAnimalCategoriaCorteDto : CreateAnimalCategoriaCorteDto
 {
     // Todos campos dos pais
 }
