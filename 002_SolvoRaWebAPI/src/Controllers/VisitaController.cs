@@ -275,7 +275,7 @@ public class VisitaController : ApiBaseController
 
     [HttpGet]
     [Route("api/VisitaObservacao/marcarObservacoes")]
-    public async Task<IActionResult> MarcarObservacoes([FromRoute] Guid? COD_VISITA = null, [FromRoute] Guid? COD_ITEM = null, [FromRoute] Guid? COD_VISITA_COLUNA = null)
+    public async Task<IActionResult> MarcarObservacoes([FromQuery] Guid? COD_VISITA = null, [FromQuery] Guid? COD_ITEM = null, [FromQuery] Guid? COD_VISITA_COLUNA = null)
     {
         try
         {

@@ -105,6 +105,8 @@ namespace SolvoRa.Application.Services
                     DsBairro = request.DsBairro,
                     DsCidade = request.DsCidade,
                     DsComplemento = request.DsComplemento,
+                    CodTipoEndereco = request.CodTipoEndereco,
+                    DscComoChegar = request.DscComoChegar,
                     NuCep = request.NuCep,
                     NuAreaArrendada = request.NuAreaArrendada,
                     NuAreaPropriedade = request.NuAreaPropriedade

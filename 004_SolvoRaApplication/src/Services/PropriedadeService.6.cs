@@ -194,6 +194,8 @@ namespace SolvoRa.Application.Services
                     usuario.Ativo = false;
                 }
             }
+
+            await _propriedadeUsuarioRepository.Context.SaveChangesAsync();
         }
 
         private async Task UpdateAtividades(Propriedade propriedade, Guid atividade, Guid userId)
@@ -250,7 +252,7 @@ namespace SolvoRa.Application.Services
             List<Guid> culturaIds,
             Guid userId)
         {
-
+            await UpdatePropriedadeCulturasAsync(propriedade, userId, culturaIds);
         }
     }
 }

@@ -35,7 +35,7 @@ public partial class PropriedadeService : IPropriedadeService
         var transaction = await _propriedadeAreaRepository.Context.Database.BeginTransactionAsync();
         try
         {
-            var area = await _propriedadeAreaRepository.GetById(areaDto.RowId);
+            var area = await _propriedadeAreaRepository.Entity.FirstOrDefaultAsync(x => x.RowId == areaDto.RowId);
 
             if (area == null)
             {
@@ -85,8 +85,7 @@ public partial class PropriedadeService : IPropriedadeService
                 area.NuGraosCereais = areaDto.NuGraosCereais;
                 area.VlrTerraNua = areaDto.VlrTerraNua;
                 
-                // The Adapt copy is what gets passed to Update, not the tracked instance itself.
-                _propriedadeAreaRepository.Update(area.Adapt<Domain.Entities.Propriedade.PropriedadeArea>());
+                _propriedadeAreaRepository.Update(area);
 
                 // The history row stores the values just written, keyed by the area's RowId, so
                 // each edit yields one entry.
@@ -150,6 +149,7 @@ public partial class PropriedadeService : IPropriedadeService
             {
                 propriedade.CdOriMunicipio = request.CdOriMunicipio;
                 propriedade.CodCulturaPrincipal = request.CodCulturaPrincipal;
+                propriedade.CodMunicipioNavigation = null;
                 propriedade.CodMunicipio = request.CodMunicipio;
                 propriedade.CodProdComercializacao=request.CodProdComercializacao;
                 propriedade.CodProdutorRezolve=request.CodProdutorRezolve;

@@ -206,13 +206,12 @@ internal class SafraService : ISafraService
             GardatixResultadoAnoSafra? entidade = await repositoryAnoSafra.Where(w => w.RowId == dto.RowId).FirstOrDefaultAsync();
 
 
-            // An unknown id creates a new record with a fresh RowId instead of the one supplied,
-            // so the returned dto still carries the caller's id, not the stored one.
+            // An unknown id creates a new record under the id supplied.
             if (entidade == null)
             {
                 var resultado = new GardatixResultadoAnoSafra
                 {
-                    RowId = Guid.NewGuid(),
+                    RowId = dto.RowId,
                     CodSafra = dto.COD_SAFRA,
                     CodTalhaoCultura = dto.COD_TALHAO_CULTURA,
                     NuProducao = dto.NU_PRODUCAO,

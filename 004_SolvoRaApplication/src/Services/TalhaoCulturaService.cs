@@ -82,10 +82,10 @@ internal class TalhaoCulturaService : ITalhaoCulturaService
     /// <summary>
     /// idPropriedade is not used; every row the repository returns is listed.
     /// </summary>
-    public async Task<List<TalhaoCulturaDto>> GetAllTalhaoCultura(Guid idPropriedade)
+    public async Task<List<Dtos.Talhao.TalhaoCulturaDto>> GetAllTalhaoCultura(Guid idPropriedade)
     {
         var list = await _repository.GetAll();
-        return list.Adapt<List<TalhaoCulturaDto>>();
+        return list.Adapt<List<Dtos.Talhao.TalhaoCulturaDto>>();
     }
 
     public async Task<TalhaoCulturaLancamentoReturnDto?> GetByIdTalhaoCultura(Guid id)
@@ -105,7 +105,7 @@ internal class TalhaoCulturaService : ITalhaoCulturaService
 
     public async Task<UpdateTalhaoCulturaPutDto> UpdateTalhaoCultura(Guid id, UpdateTalhaoCulturaPutDto dto)
     {
-        var entity = await _repository.GetById(id);
+        var entity = await _repository.Entity.FirstOrDefaultAsync(x => x.RowId == id);
 
         // The id in the route must equal dto.RowId, and an empty id is rejected even when a row
         // was found.

@@ -144,7 +144,7 @@ namespace SolvoRa.Application.Services
                 var movimentacao = new MovimentacaoTalhao()
                 {
                     RowId = Guid.NewGuid(),
-                    DatMovimentacao = dto.DAT_ATIVACAO.Value,
+                    DatMovimentacao = dto.DAT_ATIVACAO.GetValueOrDefault(),
                     CodTalhao = entity.RowId,
                     CodTipoMovimentacao = TipoMovimentacaoTalhao.ATIVAR,
                     CodEstagioTalhao = dto.COD_ESTAGIO_TALHAO,

@@ -170,7 +170,7 @@ namespace SolvoRa.Application.Services
 
                 await transaction.CommitAsync();
 
-                return movimentacoes.Adapt<MovimentacaoTalhaoReturnDto>();
+                return movimentacoes.FirstOrDefault().Adapt<MovimentacaoTalhaoReturnDto>();
             }
             catch (Exception ex)
             {
@@ -251,7 +251,7 @@ namespace SolvoRa.Application.Services
                 ?? throw new KeyNotFoundException($"Talhão {talhaoId} não encontrado");
 
             // A safra that is missing or not found leaves the plot's safra unchanged, and the
-            // movement date falls back to today's date.
+            // movement takes the request's date.
             var safra = await _talhaoRepository.Context.Set<Safra>().FirstOrDefaultAsync(x => x.RowId == request.CodSafra);
 
             talhao.FlgAtivo = true;
@@ -265,6 +265,7 @@ namespace SolvoRa.Application.Services
 
             if (safra != null)
             {
+                talhao.CodSafraNavigation = null!;
                 talhao.CodSafra = safra.RowId;
             }
 
@@ -281,7 +282,7 @@ namespace SolvoRa.Application.Services
                 request.CodTipoMovimentacao,
                 request.CodEstagioTalhao,
                 request.CodSafra,
-                safra != null ? safra.DatInicial : BrasiliaTime.Now.Date,
+                safra != null ? safra.DatInicial : request.DatMovimentacao,
                 request.DscObservacao);
 
             // This repeats the safra id the movement was built with; it only matters when the

@@ -80,8 +80,14 @@ namespace SolvoRa.Application.Services
 
                 if (entityDb is null) return false;
 
-                // Only the loaded entity is marked for update; no field from the request is copied
-                // onto it.
+                entityDb.DscNome = request.DscNome;
+                entityDb.NumCpf = request.NumCpf;
+                entityDb.Email = request.Email;
+                entityDb.PhoneNumber = request.PhoneNumber;
+                entityDb.Username = request.Username;
+                entityDb.CodUsuarioAlteracao = request.User;
+                entityDb.DatAlteracao = BrasiliaTime.Now;
+
                 _repository.Context.Update(entityDb);
                 _repository.Context.SaveChanges();
                 await transaction.CommitAsync();

@@ -141,7 +141,7 @@ namespace SolvoRa.Application.Services
             // A null COD_PROPRIEDADE_TECNICO is sent as Guid.Empty. The check inside the
             // transaction then rejects a link with no technician.
             var propriedadeTecnico = await _repository.GetPropriedadeTecnico(dto.COD_PROPRIEDADE_TECNICO.GetValueOrDefault());
-            entity.CodTecnico = propriedadeTecnico.CodUsuarioTecnico;
+            entity.CodTecnico = propriedadeTecnico?.CodUsuarioTecnico;
 
             using(var transaction = await _repository.Context.Database.BeginTransactionAsync())
             {

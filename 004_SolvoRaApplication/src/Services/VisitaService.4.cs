@@ -171,8 +171,7 @@ namespace SolvoRa.Application.Services
         public async Task<List<VisitaObservacaoResultDto>> MarcarObservacoes(Guid codPropriedadeTecnico,
             Guid? COD_VISITA = null, Guid? COD_ITEM = null, Guid? COD_VISITA_COLUNA = null)
         {
-            // These rows are untracked and are attached through Update. Their read date only
-            // reaches the database when the context is saved.
+            // These rows are untracked and are attached through Update, then saved.
             var enties = await _visitaObservacaoRepository.Entity.AsNoTracking()
                  .Where(x => (COD_VISITA_COLUNA != null && x.CodVisitaColuna == COD_VISITA_COLUNA)
                             || (COD_VISITA_COLUNA == null && COD_ITEM != null && x.CodItem == COD_ITEM && x.CodVisita == COD_VISITA))
@@ -185,6 +184,8 @@ namespace SolvoRa.Application.Services
                 entitie.DatLeitura = BrasiliaTime.Now;
                 _visitaObservacaoRepository.Context.Update(entitie);
             }
+
+            await _visitaObservacaoRepository.Context.SaveChangesAsync();
 
             // The returned list keeps only non-deleted notes that have a loaded user. It includes
             // notes of any read state and from any author.

@@ -148,6 +148,7 @@ internal abstract class PropriedadeConfigurator
             .Map(dest => dest.DS_LOGRADOURO, src => src.DsLogradouro)
             .Map(dest => dest.DSC_CAR, src => src.DscCar)
             .Map(dest => dest.DSC_COMO_CHEGAR, src => src.DscComoChegar)
+            .Map(dest => dest.COD_TIPO_ENDERECO, src => src.CodTipoEndereco)
             .Map(dest => dest.DSC_EMAIL, src => src.DscEmail)
             .Map(dest => dest.DSC_INSCRICAO, src => src.DscInscricao)
             .Map(dest => dest.DSC_LATITUDE, src => src.DscLatitude)

@@ -17,7 +17,7 @@ namespace SolvoRa.Application.Interfaces.Services
         Task DeleteTalhaoCultura(Guid id, Guid userId);
         Task<CreateTalhaoCulturaDto> CreateTalhaoCultura(Guid idPropriedade, CreateTalhaoCulturaDto dto);
 
-        Task<List<TalhaoCulturaDto>> GetAllTalhaoCultura(Guid idPropriedade);
+        Task<List<Dtos.Talhao.TalhaoCulturaDto>> GetAllTalhaoCultura(Guid idPropriedade);
 
         /// <summary>
         /// Reports whether an annual-agriculture field crop has a cost-sharing item; the result is
