@@ -56,10 +56,7 @@ namespace SolvoRa.Domain.Entities.Propriedade
 
         public virtual Propriedade CodPropriedadeNavigation { get; set; } = null!;
 
-        /// <summary>
-        /// Declared non-null although CodTipoFuncao may be null, so check it before use.
-        /// </summary>
-        public virtual TipoFuncao CodTipoFuncaoNavigation { get; set; } = null!;
+        public virtual TipoFuncao? CodTipoFuncaoNavigation { get; set; }
 
         public virtual Usuario.Usuario CodUsuarioNavigation { get; set; } = null!;
     }
