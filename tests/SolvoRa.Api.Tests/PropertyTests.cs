@@ -1,8 +1,15 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using Atividade = SolvoRa.Domain.Entities.Atividade.Atividade;
 using Categoria = SolvoRa.Domain.Entities.Common.Categoria;
+using Cultura = SolvoRa.Domain.Entities.Common.Cultura;
+using Municipio = SolvoRa.Domain.Entities.Endereco.Municipio;
+using Regional = SolvoRa.Domain.Entities.Endereco.Regional;
+using Safra = SolvoRa.Domain.Entities.Common.Safra;
+using TipoEndereco = SolvoRa.Domain.Entities.Endereco.TipoEndereco;
+using UnidadeFederacao = SolvoRa.Domain.Entities.Endereco.UnidadeFederacao;
 using TipoMovimentacaoTalhao = SolvoRa.Domain.Entities.Talhao.TipoMovimentacaoTalhao;
 
 namespace SolvoRa.Api.Tests;
@@ -83,6 +90,58 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         Assert.Equal("Sítio Boa Esperança", editada.GetProperty("NM_IMOVEL").GetString());
     }
 
+    [Fact]
+    public async Task Property_edit_keeps_address_type_and_changes_town_area_secondary_culture_and_producers()
+    {
+        var client = await factory.LoginAsync();
+        var lookups = Lookups();
+        var uf = new UnidadeFederacao { RowId = Guid.NewGuid(), SiglaUf = "ES", Ativo = true };
+        Municipio Municipio(string nome) => new() { RowId = Guid.NewGuid(), CodMunicipio = Random.Shared.Next(1000, 100000), NomMunicipio = nome, NumUf = uf.RowId, Ativo = true };
+        var (vitoria, cariacica) = (Municipio("Vitória"), Municipio("Cariacica"));
+        var tipo = new TipoEndereco { RowId = Guid.NewGuid(), CodTipoEndereco = Random.Shared.Next(1000, 100000), DscTipoEndereco = "Rural", Ativo = true };
+        var cafe = new Cultura { RowId = Guid.NewGuid(), NmCultura = "Café", Ativo = true };
+        using (var db = factory.Db()) { db.AddRange(uf, vitoria, cariacica, tipo, cafe); db.SaveChanges(); }
+        JsonObject Corpo(Guid municipio)
+        {
+            var corpo = JsonSerializer.SerializeToNode(Propriedade("Sítio Endereço", "(27) 3222-1234", lookups))!.AsObject();
+            (corpo["NUM_UF"], corpo["CD_MUNICIPIO"], corpo["COD_TIPO_ENDERECO"], corpo["DSC_COMO_CHEGAR"]) = (uf.RowId, municipio, tipo.RowId, "Após a igreja");
+            return corpo;
+        }
+
+        var id = (await Data(await client.PostAsJsonAsync("/api/Propriedade", Corpo(vitoria.RowId), Json))).GetProperty("RowId").GetGuid();
+        var lida = await Data(await client.GetAsync($"/api/Propriedade/{id}"));
+        Assert.Equal(tipo.RowId, lida.GetProperty("COD_TIPO_ENDERECO").GetGuid());
+        Assert.Equal("Após a igreja", lida.GetProperty("DSC_COMO_CHEGAR").GetString());
+        Assert.Contains((await Data(await client.GetAsync("/api/PropriedadeUsuario"))).EnumerateArray(), pu => pu.GetProperty("COD_PROPRIEDADE").GetGuid() == id);
+
+        // The area the GET answered goes back with the change; the producer is sent without its RowId, so its link is removed.
+        var area = lida.GetProperty("PROPRIEDADE_AREA_ATIVA").GetProperty("RowId").GetGuid();
+        var mudanca = Corpo(cariacica.RowId);
+        (mudanca["RowId"], mudanca["COD_CULTURA_SECUNDARIA"]) = (id, new JsonArray(cafe.RowId));
+        mudanca["PROPRIEDADE_AREA_ATIVA"] = JsonSerializer.SerializeToNode(new { RowId = area, COD_PROPRIEDADE = id, NU_AREA_TOTAL = 25.5m });
+        await Data(await client.PutAsJsonAsync($"/api/Propriedade/{id}", mudanca, Json));
+        var editada = await Data(await client.GetAsync($"/api/Propriedade/{id}"));
+        Assert.Equal("Cariacica", editada.GetProperty("NOM_MUNICIPIO").GetString());
+        Assert.Equal(cafe.RowId, editada.GetProperty("COD_CULTURA_SECUNDARIA").EnumerateArray().Single().GetGuid());
+        using (var db = factory.Db())
+        {
+            Assert.Equal(25.5m, db.Set<SolvoRa.Domain.Entities.Propriedade.PropriedadeArea>().Single(a => a.RowId == area).NuAreaTotal);
+            Assert.False(db.Set<SolvoRa.Domain.Entities.Propriedade.PropriedadeUsuario>().Single(pu => pu.CodPropriedade == id).Ativo);
+        }
+    }
+
+    [Fact]
+    public async Task User_edit_stores_the_fields_sent()
+    {
+        var client = await factory.LoginAsync();
+        var id = (await Data(await client.PostAsJsonAsync("/api/Usuario", new { DSC_NOME = "Ana Técnica", NUM_CPF = "111.222.333-96", EMAIL = "ana@teste.br", USERNAME = "ana" }))).GetGuid();
+
+        Assert.True((await Data(await client.PutAsJsonAsync($"/api/Usuario/{id}", new { RowId = id, DSC_NOME = "Ana Maria", NUM_CPF = "111.222.333-96", EMAIL = "ana.maria@teste.br", USERNAME = "ana" }))).GetBoolean());
+        var lida = await Data(await client.GetAsync($"/api/Usuario/{id}"));
+        Assert.Equal("Ana Maria", lida.GetProperty("DSC_NOME").GetString());
+        Assert.Equal("ana.maria@teste.br", lida.GetProperty("Email").GetString());
+    }
+
     [Fact(Skip = "GetAll runs SQL Server-only SQL (GETDATE, YEAR, MONTH); fails on the SQLite stand-in")]
     public async Task Properties_are_listed()
     {
@@ -126,11 +185,44 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task Plot_is_created_moved_under_a_parent_and_listed()
     {
-        var (client, propriedade, pai, _, answer) = await MoverTalhao(4);
-        await Data(answer);
+        var (client, propriedade, pai, filho, answer) = await MoverTalhao(4);
+        var movimentacao = await Data(answer);
+        Assert.Equal(filho, movimentacao.GetProperty("COD_TALHAO").GetGuid());
+        Assert.Equal(new DateTime(2025, 2, 1), movimentacao.GetProperty("DAT_MOVIMENTACAO").GetDateTime());
 
         var depois = await Talhoes(client, propriedade);
         Assert.Equal(pai, depois["Talhão 1"].GetProperty("COD_TALHAO_PAI").GetGuid());
+    }
+
+    [Fact]
+    public async Task Plot_moves_with_a_harvest_year_its_cultures_change_and_a_harvest_result_keeps_its_id()
+    {
+        var (client, _, pai, filho, answer) = await MoverTalhao(4);
+        await Data(answer);
+        var atividade = new Atividade { RowId = Guid.NewGuid(), CodAtividade = Random.Shared.Next(1000, 100000), NmAtividade = "Agricultura Anual", Ativo = true };
+        var regional = new Regional { RowId = Guid.NewGuid(), SiglaUf = "ES", NmUf = "Espírito Santo", Ativo = true };
+        var (milho, feijao) = (new Cultura { RowId = Guid.NewGuid(), NmCultura = "Milho", Ativo = true }, new Cultura { RowId = Guid.NewGuid(), NmCultura = "Feijão", Ativo = true });
+        var safra = new Safra { RowId = Guid.NewGuid(), CodAtividade = atividade.RowId, CodRegional = regional.RowId, CodCultura = milho.RowId, DscSafra = "Milho 2025/2026", NmCultura = "Milho", DatInicial = new DateTime(2025, 9, 1), DatFinal = new DateTime(2026, 8, 31), Ativo = true };
+        using (var db = factory.Db()) { db.AddRange(atividade, regional, milho, feijao, safra); db.SaveChanges(); }
+
+        await Data(await client.PostAsJsonAsync("/api/MovimentacaoTalhao/MovimentarByTipo",
+            new { COD_TALHAO_PAI = pai, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 9, 1), COD_SAFRA = safra.RowId, TALHOES_MOVIMENTAR = new[] { filho } }, Json));
+        Assert.Equal(safra.RowId, (await Data(await client.GetAsync($"/api/Talhao/{filho}"))).GetProperty("COD_SAFRA").GetGuid());
+        await Data(await client.PostAsJsonAsync("/api/MovimentacaoTalhao", new { COD_TALHAO = filho, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 3, 1) }, Json));
+
+        await Data(await client.PostAsJsonAsync("/api/TalhaoCultura", new { COD_TALHAO = filho, COD_CULTURA = feijao.RowId, DAT_ATIVACAO = new DateTime(2026, 3, 5), NM_SAFRA_CULTURA = "Feijão safrinha" }, Json));
+        var cultura = (await Data(await client.GetAsync("/api/TalhaoCultura"))).EnumerateArray().Single(c => c.GetProperty("NM_SAFRA_CULTURA").GetString() == "Feijão safrinha").GetProperty("RowId").GetGuid();
+        await Data(await client.PutAsJsonAsync($"/api/TalhaoCultura/{cultura}", new { RowId = cultura, COD_TALHAO = filho, COD_CULTURA = milho.RowId, DAT_ATIVACAO = new DateTime(2026, 3, 10) }, Json));
+
+        var resultado = Guid.NewGuid();
+        foreach (var producao in new[] { 42.5m, 50m })
+            await Data(await client.PutAsJsonAsync($"/api/ResultadosAnoSafra/{resultado}", new { RowId = resultado, COD_SAFRA = safra.RowId, COD_TALHAO_CULTURA = cultura, NU_PRODUCAO = producao }, Json));
+        using (var db = factory.Db())
+        {
+            Assert.Equal(milho.RowId, db.Set<SolvoRa.Domain.Entities.Talhao.TalhaoCultura>().Single(c => c.RowId == cultura).CodCultura);
+            var gravado = db.Set<SolvoRa.Domain.Entities.AgriculturaAnual.GardatixResultadoAnoSafra>().Single(r => r.CodSafra == safra.RowId);
+            Assert.Equal((resultado, 50m), (gravado.RowId, gravado.NuProducao));
+        }
     }
 
     [Fact]

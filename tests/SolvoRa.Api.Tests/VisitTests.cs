@@ -8,6 +8,7 @@ using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
 using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
 using SituacaoPlanejamento = SolvoRa.Domain.Entities.Planejamento.SituacaoPlanejamento;
 using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
+using VisitaObservacao = SolvoRa.Domain.Entities.Common.VisitaObservacao;
 
 namespace SolvoRa.Api.Tests;
 
@@ -60,6 +61,13 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var columns = (await Data(await client.GetAsync($"/api/VisitaColuna/{link.RowId}/{item.RowId}"))).EnumerateArray().Single();
         Assert.Equal(visita, columns.GetProperty("COD_VISITA").GetGuid());
         Assert.Equal(12m, columns.GetProperty("COLUNAS").GetProperty("QUANTIDADE").GetProperty("Value").GetDecimal());
+
+        // A note on the value: its thread, asked by the value's id, answers it and marks it read.
+        var valor = columns.GetProperty("COLUNAS").GetProperty("QUANTIDADE").GetProperty("RowId").GetGuid();
+        var nota = (await Data(await client.PostAsJsonAsync("/api/VisitaObservacao", new { COD_VISITA_COLUNA = valor, COD_VISITA = visita, COD_ITEM = item.RowId, DSC_OBSERVACAO = "Conferir a dose" }))).GetGuid();
+        var thread = await Data(await client.GetAsync($"/api/VisitaObservacao/marcarObservacoes?COD_VISITA_COLUNA={valor}"));
+        Assert.Equal("Conferir a dose", thread.EnumerateArray().Single().GetProperty("DSC_OBSERVACAO").GetString());
+        using (var db = factory.Db()) Assert.NotNull(db.Set<VisitaObservacao>().Single(o => o.RowId == nota).DatLeitura);
 
         var report = (await Data(await client.PostAsJsonAsync("/api/QtdeLancPorPeriodo/getMesesLancamentos", new { DAT_INICIAL = new DateTime(2026, 1, 1), DAT_FINAL = new DateTime(2026, 12, 31) }))).EnumerateArray().Single();
         Assert.Equal("03/2026", report.GetProperty("label").GetString());
