@@ -205,8 +205,10 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var safra = new Safra { RowId = Guid.NewGuid(), CodAtividade = atividade.RowId, CodRegional = regional.RowId, CodCultura = milho.RowId, DscSafra = "Milho 2025/2026", NmCultura = "Milho", DatInicial = new DateTime(2025, 9, 1), DatFinal = new DateTime(2026, 8, 31), Ativo = true };
         using (var db = factory.Db()) { db.AddRange(atividade, regional, milho, feijao, safra); db.SaveChanges(); }
 
-        await Data(await client.PostAsJsonAsync("/api/MovimentacaoTalhao/MovimentarByTipo",
-            new { COD_TALHAO_PAI = pai, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 9, 1), COD_SAFRA = safra.RowId, TALHOES_MOVIMENTAR = new[] { filho } }, Json));
+        // The second move reads the plot with the harvest year the first one gave it.
+        for (var vez = 0; vez < 2; vez++)
+            await Data(await client.PostAsJsonAsync("/api/MovimentacaoTalhao/MovimentarByTipo",
+                new { COD_TALHAO_PAI = pai, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 9, 1), COD_SAFRA = safra.RowId, TALHOES_MOVIMENTAR = new[] { filho } }, Json));
         Assert.Equal(safra.RowId, (await Data(await client.GetAsync($"/api/Talhao/{filho}"))).GetProperty("COD_SAFRA").GetGuid());
         await Data(await client.PostAsJsonAsync("/api/MovimentacaoTalhao", new { COD_TALHAO = filho, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 3, 1) }, Json));
 
