@@ -130,7 +130,7 @@ namespace SolvoRa.WebAPI.Controllers
             {
                 dto.SetUser(LoggedInUserId());
 
-                await _service.Update(id, dto);
+                if (!await _service.Update(id, dto)) return BadRequest(new DefaultResponse("Erro ao alterar Planejamento."));
                 return Ok(new DefaultResponse(dto, new Response(message: "O registro foi salvo com sucesso!")));
             }
             catch (Exception ex)

@@ -27,8 +27,8 @@ public class FipHisPoligono : EntityBase
     public virtual FipArea? CodFipAreaNavigation { get; set; }
 
     //Pai
-    public virtual FipPoligono CodFipPoligonoNavigation { get; set; } = null!;
+    public virtual FipPoligono? CodFipPoligonoNavigation { get; set; }
 
     //Pai
-    public virtual Propriedade.Propriedade CodPropriedadeNavigation { get; set; } = null!;
+    public virtual Propriedade.Propriedade? CodPropriedadeNavigation { get; set; }
 }

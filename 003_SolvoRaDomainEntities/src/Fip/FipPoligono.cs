@@ -23,7 +23,7 @@ public class FipPoligono : EntityBase
     public virtual FipArea? CodFipAreaNavigation { get; set; }
 
     //Pai
-    public virtual Propriedade.Propriedade CodPropriedadeNavigation { get; set; } = null!;
+    public virtual Propriedade.Propriedade? CodPropriedadeNavigation { get; set; }
 
     //Filho
     public virtual ICollection<FipHisPoligono> FipHisPoligonos { get; set; } = new List<FipHisPoligono>();

@@ -100,10 +100,7 @@ public partial class Planejamento: EntityBase
 
     public virtual Propriedade.Propriedade? CodPropriedadeNavigation { get; set; }
 
-    /// <summary>
-    /// Initialised with null!, so it is null until loaded even though the type says otherwise.
-    /// </summary>
-    public virtual SituacaoPlanejamento CodSituacaoPlanejamentoNavigation { get; set; } = null!;
+    public virtual SituacaoPlanejamento? CodSituacaoPlanejamentoNavigation { get; set; }
 
     public virtual TalhaoCultura? CodTalhaoCulturaNavigation { get; set; }
 

@@ -438,9 +438,6 @@ public class FipService : IFipService
     {
         return await _fipRecomendacaoRepository.Entity.AsNoTracking()
                                                        .Where(x => x.DatExclusao == null)
-                                                       .Include(s => s.CodAreaNavigation)
-                                                       .Include(s => s.CodStatusNavigation)
-                                                       .Include(s => s.CodSubgrupoRecomendacaoNavigation)
                                                        .FirstOrDefaultAsync(x => x.RowId == id);
     }
     public async Task<Guid> SaveFipRecomendacao(Guid id, Guid user, Guid propriedade, FipRecomendacaoDto request)
@@ -660,7 +657,7 @@ public class FipService : IFipService
             var kml = kmls.First();
 
             var anterior = await _fipPoligonoRepository.Entity.FirstOrDefaultAsync(w => w.CodFipArea == codFipArea
-                                                                && w.CodFipArea != null);
+                                                                && w.CodFipArea != null && w.DatExclusao == null);
 
             var entity = anterior ?? new FipPoligono();
             entity.CodPropriedade = codPropriedade;
@@ -701,7 +698,7 @@ public class FipService : IFipService
         {
             try
             {
-                var fipPoligono = await _fipPoligonoRepository.GetById(id);
+                var fipPoligono = await _fipPoligonoRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == id);
                 if (fipPoligono == null)
                 {
                     throw new InvalidOperationException("FipPoligono não encontrado.");

@@ -78,7 +78,7 @@ internal class PlanoAcaoService : IPlanoAcaoService
         return (await _repository.Entity
                                          .AsNoTracking()
                                          .Include(x => x.CodStatusNavigation)
-                                         .Include(x => x.CodMetaNavigation)
+                                         .Include(x => x.CodMetaNavigation).ThenInclude(m => m.CodIndicadorNavigation)
                                          .Where(x => x.DatExclusao == null)
                                          .FirstOrDefaultAsync(x => x.RowId == id))
                                          .Adapt<PlanoAcaoReturnDto>();
@@ -86,7 +86,7 @@ internal class PlanoAcaoService : IPlanoAcaoService
 
     public async Task<PlanoAcaoReturnDto> UpdateByIdPlanoAcao(Guid id, PlanoAcaoReturnDto dto)
     {
-        var entity = await _repository.GetById(id);
+        var entity = await _repository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == id);
 
         if (entity == null)
         {

@@ -62,6 +62,11 @@ namespace SolvoRa.Application.Configurations.Fip
                 .Map(dest => dest.FipClassificacao, src => src.CodClassificacaoNavigation)
                 .Map(dest => dest.Propriedade, src => src.CodPropriedadeNavigation);
 
+            //Area DropDown
+            TypeAdapterConfig<FipArea, FipAreaDropDownReturnDto>
+                .NewConfig()
+                .Map(dest => dest.CodArea, src => src.CodFipArea);
+
             //Estrategia
             TypeAdapterConfig<FipEstrategia, FipEstrategiaReturnDto>
                 .NewConfig()
