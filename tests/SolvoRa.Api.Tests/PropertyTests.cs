@@ -98,9 +98,10 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var uf = new UnidadeFederacao { RowId = Guid.NewGuid(), SiglaUf = "ES", Ativo = true };
         Municipio Municipio(string nome) => new() { RowId = Guid.NewGuid(), CodMunicipio = Random.Shared.Next(1000, 100000), NomMunicipio = nome, NumUf = uf.RowId, Ativo = true };
         var (vitoria, cariacica) = (Municipio("Vitória"), Municipio("Cariacica"));
-        var tipo = new TipoEndereco { RowId = Guid.NewGuid(), CodTipoEndereco = Random.Shared.Next(1000, 100000), DscTipoEndereco = "Rural", Ativo = true };
+        TipoEndereco Tipo(string nome) => new() { RowId = Guid.NewGuid(), CodTipoEndereco = Random.Shared.Next(1000, 100000), DscTipoEndereco = nome, Ativo = true };
+        var (tipo, urbano) = (Tipo("Rural"), Tipo("Urbano"));
         var cafe = new Cultura { RowId = Guid.NewGuid(), NmCultura = "Café", Ativo = true };
-        using (var db = factory.Db()) { db.AddRange(uf, vitoria, cariacica, tipo, cafe); db.SaveChanges(); }
+        using (var db = factory.Db()) { db.AddRange(uf, vitoria, cariacica, tipo, urbano, cafe); db.SaveChanges(); }
         JsonObject Corpo(Guid municipio)
         {
             var corpo = JsonSerializer.SerializeToNode(Propriedade("Sítio Endereço", "(27) 3222-1234", lookups))!.AsObject();
@@ -117,11 +118,12 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         // The area the GET answered goes back with the change; the producer is sent without its RowId, so its link is removed.
         var area = lida.GetProperty("PROPRIEDADE_AREA_ATIVA").GetProperty("RowId").GetGuid();
         var mudanca = Corpo(cariacica.RowId);
-        (mudanca["RowId"], mudanca["COD_CULTURA_SECUNDARIA"]) = (id, new JsonArray(cafe.RowId));
+        (mudanca["RowId"], mudanca["COD_CULTURA_SECUNDARIA"], mudanca["COD_TIPO_ENDERECO"]) = (id, new JsonArray(cafe.RowId), urbano.RowId);
         mudanca["PROPRIEDADE_AREA_ATIVA"] = JsonSerializer.SerializeToNode(new { RowId = area, COD_PROPRIEDADE = id, NU_AREA_TOTAL = 25.5m });
         await Data(await client.PutAsJsonAsync($"/api/Propriedade/{id}", mudanca, Json));
         var editada = await Data(await client.GetAsync($"/api/Propriedade/{id}"));
         Assert.Equal("Cariacica", editada.GetProperty("NOM_MUNICIPIO").GetString());
+        Assert.Equal(urbano.RowId, editada.GetProperty("COD_TIPO_ENDERECO").GetGuid());
         Assert.Equal(cafe.RowId, editada.GetProperty("COD_CULTURA_SECUNDARIA").EnumerateArray().Single().GetGuid());
         using (var db = factory.Db())
         {

@@ -150,6 +150,9 @@ public partial class PropriedadeService : IPropriedadeService
                 propriedade.CdOriMunicipio = request.CdOriMunicipio;
                 propriedade.CodCulturaPrincipal = request.CodCulturaPrincipal;
                 propriedade.CodMunicipioNavigation = null;
+                propriedade.CodCulturaPrincipalNavigation = null;
+                propriedade.CodRegionalNavigation = null;
+                propriedade.CodTipoEnderecoNavigation = null;
                 propriedade.CodMunicipio = request.CodMunicipio;
                 propriedade.CodProdComercializacao=request.CodProdComercializacao;
                 propriedade.CodProdutorRezolve=request.CodProdutorRezolve;
