@@ -42,4 +42,13 @@ public class ApiFactory : WebApplicationFactory<Program>
     public SolvoRaDbContext Db(string username = "tecnico") =>
         new(new DbContextOptionsBuilder<SolvoRaDbContext>()
             .UseSqlite($"Data Source={Directory.GetFiles(_dir, $"*SOLVORA_{username.ToUpper()}.db").Single()}").Options);
+
+    /// <summary>Puts one row into the tecnico's tenant database.</summary>
+    public T Seed<T>(T row) where T : class
+    {
+        using var db = Db();
+        db.Add(row);
+        db.SaveChanges();
+        return row;
+    }
 }

@@ -34,22 +34,14 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
     /// <summary>The tenant database of the logged-in user, opened beside the program to put in the rows the records point to.</summary>
     private SolvoRaDbContext Db() => factory.Db();
 
-    private T Seed<T>(T row) where T : class
-    {
-        using var db = Db();
-        db.Add(row);
-        db.SaveChanges();
-        return row;
-    }
-
     /// <summary>A logged-in client with a farm, its technician link (the "propriedade" header) and a plot.</summary>
     private async Task<(HttpClient Client, Guid Talhao)> Farm()
     {
         var client = await factory.LoginAsync();
         (await client.GetAsync("/api/TipoMensagem")).EnsureSuccessStatusCode(); // the tenant database now exists
-        var propriedade = Seed(new Propriedade { RowId = Guid.NewGuid(), Ativo = true });
-        var tecnico = Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, Ativo = true });
-        var talhao = Seed(new Talhao { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, NmTalhao = "Talhão 1", DscObservacao = "", Ativo = true });
+        var propriedade = factory.Seed(new Propriedade { RowId = Guid.NewGuid(), Ativo = true });
+        var tecnico = factory.Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, Ativo = true });
+        var talhao = factory.Seed(new Talhao { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, NmTalhao = "Talhão 1", DscObservacao = "", Ativo = true });
         client.DefaultRequestHeaders.Add("propriedade", tecnico.RowId.ToString());
         return (client, talhao.RowId);
     }
@@ -83,7 +75,7 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Fruit_irrigation_is_created_listed_edited_and_deleted()
     {
         var (client, talhao) = await Farm();
-        var tipo = Seed(new TipoIrrigacao { RowId = Guid.NewGuid(), NmTipoIrrigacao = "Gotejamento", Ativo = true }).RowId;
+        var tipo = factory.Seed(new TipoIrrigacao { RowId = Guid.NewGuid(), NmTipoIrrigacao = "Gotejamento", Ativo = true }).RowId;
         object Body(Guid id, decimal volume) => new { RowId = id, COD_TALHAO = talhao, COD_TIPO_IRRIGACAO = tipo, FLG_FERTIRRIGACAO = 0, NU_VOLUME = volume };
 
         await Data(await client.PostAsJsonAsync("/api/FrutIrrigacao", Body(Guid.Empty, 10)));
@@ -102,7 +94,7 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var (client, talhao) = await Farm();
         Assert.Equal("Cera", (await Data(await client.PostAsJsonAsync("/api/FrutInsumo", new { DSC_INSUMO = "Cera" }))).GetProperty("DSC_INSUMO").GetString());
         var finalidade = (await Data(await client.PostAsJsonAsync("/api/FrutFinalidadePoda", new { DSC_FINALIDADE = "Limpeza" }))).GetProperty("RowId").GetGuid();
-        var tipo = Seed(new FrutTipoPoda { RowId = Guid.NewGuid(), NmPoda = "Frutificação", Ativo = true }).RowId;
+        var tipo = factory.Seed(new FrutTipoPoda { RowId = Guid.NewGuid(), NmPoda = "Frutificação", Ativo = true }).RowId;
         await Data(await client.PostAsJsonAsync("/api/FrutPoda", new { COD_TALHAO = talhao, COD_FRUT_TIPO_PODA = tipo, TIPO_HORA = "D", FRUT_FINALIDADE_PODA = new[] { finalidade } }));
         var id = Find(await Data(await client.GetAsync("/api/FrutPoda")), "COD_TALHAO", talhao).GetProperty("RowId").GetGuid();
         Assert.Equal(finalidade, Assert.Single((await Data(await client.GetAsync($"/api/FrutPoda/{id}"))).GetProperty("FRUT_FINALIDADE_PODA").EnumerateArray()).GetGuid());
@@ -112,9 +104,9 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Vegetable_sale_is_created_listed_edited_and_removed()
     {
         var (client, _) = await Farm();
-        var tipo = Seed(new OleTipoHortalica { RowId = Guid.NewGuid(), NmTipoHortalica = "Folhosas", Ativo = true }).RowId;
-        var hortalica = Seed(new OleHortalica { RowId = Guid.NewGuid(), NmHortalica = "Alface", CodOleTipoHortalica = tipo, Ativo = true }).RowId;
-        var unidade = Seed(new UnidadeMedida { RowId = Guid.NewGuid(), CodUnidadeMedida = Random.Shared.Next(1000, 100000), NmUnidadeMedida = "Maço", DsSimbolo = "mç", CoUnidadeLancamentoRezolve = "MC", Ativo = true }).RowId;
+        var tipo = factory.Seed(new OleTipoHortalica { RowId = Guid.NewGuid(), NmTipoHortalica = "Folhosas", Ativo = true }).RowId;
+        var hortalica = factory.Seed(new OleHortalica { RowId = Guid.NewGuid(), NmHortalica = "Alface", CodOleTipoHortalica = tipo, Ativo = true }).RowId;
+        var unidade = factory.Seed(new UnidadeMedida { RowId = Guid.NewGuid(), CodUnidadeMedida = Random.Shared.Next(1000, 100000), NmUnidadeMedida = "Maço", DsSimbolo = "mç", CoUnidadeLancamentoRezolve = "MC", Ativo = true }).RowId;
         object Sale(Guid id, decimal quantidade) => new { RowId = id, VALOR_UNITARIO = 2.5, QUANTIDADE = quantidade, COD_TIPO_HORTALICA = tipo, COD_HORTALICA = hortalica, COD_UNIDADE_MEDIDA = unidade };
 
         await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", new { VENDA_OLERICULTURA = new[] { Sale(Guid.Empty, 5) }, REMOVED_VENDA_OLERICULTURA = Array.Empty<Guid>() }));
@@ -189,11 +181,11 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Message_centre_lists_groups_and_recipients()
     {
         var (client, _) = await Farm();
-        var usuario = Seed(new Usuario { RowId = Guid.NewGuid(), CodUsuario = Random.Shared.Next(1000, 100000), Username = "destinatario", Ativo = true });
-        var grupo = Seed(new CmsGrupoMensagem { RowId = Guid.NewGuid(), DscCmsGrupoMensagem = "Alertas", Icone = "fa fa-bell", BaseUrl = "/", CssClass = "", RedirectText = "", Visible = true, Ativo = true });
-        var tipo = Seed(new CmsTipoMensagem { RowId = Guid.NewGuid(), DscTipoMensagem = "Aviso", CssClass = "", Ativo = true });
-        var mensagem = Seed(new CmsMensagem { RowId = Guid.NewGuid(), CodCmsGrupoMensagem = grupo.RowId, CodCmsTipoMensagem = tipo.RowId, DscTitulo = "Título", DscConteudo = "Conteúdo", DscRemetente = "Teste", Icone = "", Link = "", Ativo = true });
-        var destinatario = Seed(new CmsDestinatario { RowId = Guid.NewGuid(), CodCmsMensagem = mensagem.RowId, CodUsuarioDestinatario = usuario.RowId, DatEnvio = DateTimeOffset.Now, Ativo = true });
+        var usuario = factory.Seed(new Usuario { RowId = Guid.NewGuid(), CodUsuario = Random.Shared.Next(1000, 100000), Username = "destinatario", Ativo = true });
+        var grupo = factory.Seed(new CmsGrupoMensagem { RowId = Guid.NewGuid(), DscCmsGrupoMensagem = "Alertas", Icone = "fa fa-bell", BaseUrl = "/", CssClass = "", RedirectText = "", Visible = true, Ativo = true });
+        var tipo = factory.Seed(new CmsTipoMensagem { RowId = Guid.NewGuid(), DscTipoMensagem = "Aviso", CssClass = "", Ativo = true });
+        var mensagem = factory.Seed(new CmsMensagem { RowId = Guid.NewGuid(), CodCmsGrupoMensagem = grupo.RowId, CodCmsTipoMensagem = tipo.RowId, DscTitulo = "Título", DscConteudo = "Conteúdo", DscRemetente = "Teste", Icone = "", Link = "", Ativo = true });
+        var destinatario = factory.Seed(new CmsDestinatario { RowId = Guid.NewGuid(), CodCmsMensagem = mensagem.RowId, CodUsuarioDestinatario = usuario.RowId, DatEnvio = DateTimeOffset.Now, Ativo = true });
 
         Find(await Data(await client.GetAsync("/api/CmsGrupoMensagem")), "RowId", grupo.RowId);
         Find(await Data(await client.GetAsync("/api/CmsDestinatario")), "RowId", destinatario.RowId);
@@ -208,19 +200,19 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         {
             propriedade = db.Set<Propriedade>().First().RowId;
             if (!db.Set<CmsTipoMensagem>().Any(t => t.RowId == ExternalConstants.ID_TIPO_MENSAGEM_DATAQUALITY))
-                Seed(new CmsTipoMensagem { RowId = ExternalConstants.ID_TIPO_MENSAGEM_DATAQUALITY, DscTipoMensagem = "Dataquality", CssClass = "", Ativo = true });
+                factory.Seed(new CmsTipoMensagem { RowId = ExternalConstants.ID_TIPO_MENSAGEM_DATAQUALITY, DscTipoMensagem = "Dataquality", CssClass = "", Ativo = true });
         }
         // The group key is hidden in the code (a placeholder); a group of the test's own stands in for it.
-        var grupo = Seed(new CmsGrupoMensagem { RowId = Guid.NewGuid(), DscCmsGrupoMensagem = "DQ", Icone = "", BaseUrl = "/", CssClass = "", RedirectText = "", Ativo = true });
+        var grupo = factory.Seed(new CmsGrupoMensagem { RowId = Guid.NewGuid(), DscCmsGrupoMensagem = "DQ", Icone = "", BaseUrl = "/", CssClass = "", RedirectText = "", Ativo = true });
         ExternalConstants.ID_GRUPO_DQOP_GALMETIA = grupo.RowId.ToString();
-        var usuario = Seed(new Usuario { RowId = Guid.NewGuid(), CodUsuario = Random.Shared.Next(1000, 100000), Username = "dq", Ativo = true });
-        var anterior = Seed(new CmsMensagem { RowId = Guid.NewGuid(), CodCmsGrupoMensagem = grupo.RowId, CodCmsTipoMensagem = ExternalConstants.ID_TIPO_MENSAGEM_DATAQUALITY, DscTitulo = "", DscConteudo = "", DscRemetente = "", Icone = "", Link = "", Ativo = true });
-        Seed(new CmsDestinatario { RowId = Guid.NewGuid(), CodCmsMensagem = anterior.RowId, CodUsuarioDestinatario = usuario.RowId, DatEnvio = DateTimeOffset.Now, Ativo = true });
-        var visita = Seed(new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CoVisitaRezolve = "", CoStatusAprovacaoRezolve = "", DscTecnica = "", DscGerencial = "", Turno = "", DscObservacao = "", Ativo = true });
-        var coluna = Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Valor", CoColuna = "VALOR", Ativo = true });
-        var item = Seed(new Item { RowId = Guid.NewGuid(), NmItem = "Milho", Ativo = true });
-        var vc = Seed(new VisitaColuna { RowId = Guid.NewGuid(), CodVisita = visita.RowId, CodColuna = coluna.RowId, CodItem = item.RowId, CodPropriedade = propriedade, DscValor = "", DatExclusao = DateTime.Now, Ativo = true });
-        Seed(new VisitaObservacao { RowId = Guid.NewGuid(), CodVisitaColuna = vc.RowId, DscObservacao = "ver", Ativo = true });
+        var usuario = factory.Seed(new Usuario { RowId = Guid.NewGuid(), CodUsuario = Random.Shared.Next(1000, 100000), Username = "dq", Ativo = true });
+        var anterior = factory.Seed(new CmsMensagem { RowId = Guid.NewGuid(), CodCmsGrupoMensagem = grupo.RowId, CodCmsTipoMensagem = ExternalConstants.ID_TIPO_MENSAGEM_DATAQUALITY, DscTitulo = "", DscConteudo = "", DscRemetente = "", Icone = "", Link = "", Ativo = true });
+        factory.Seed(new CmsDestinatario { RowId = Guid.NewGuid(), CodCmsMensagem = anterior.RowId, CodUsuarioDestinatario = usuario.RowId, DatEnvio = DateTimeOffset.Now, Ativo = true });
+        var visita = factory.Seed(new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CoVisitaRezolve = "", CoStatusAprovacaoRezolve = "", DscTecnica = "", DscGerencial = "", Turno = "", DscObservacao = "", Ativo = true });
+        var coluna = factory.Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Valor", CoColuna = "VALOR", Ativo = true });
+        var item = factory.Seed(new Item { RowId = Guid.NewGuid(), NmItem = "Milho", Ativo = true });
+        var vc = factory.Seed(new VisitaColuna { RowId = Guid.NewGuid(), CodVisita = visita.RowId, CodColuna = coluna.RowId, CodItem = item.RowId, CodPropriedade = propriedade, DscValor = "", DatExclusao = DateTime.Now, Ativo = true });
+        factory.Seed(new VisitaObservacao { RowId = Guid.NewGuid(), CodVisitaColuna = vc.RowId, DscObservacao = "ver", Ativo = true });
 
         await Data(await client.GetAsync("/api/CmsGrupoMensagem"));
 
@@ -249,7 +241,7 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Lookups_answer_from_the_rows_put_in()
     {
         var (client, _) = await Farm();
-        var tipo = Seed(new OleTipoHortalica { RowId = Guid.NewGuid(), NmTipoHortalica = "Raízes", Ativo = true }).RowId;
+        var tipo = factory.Seed(new OleTipoHortalica { RowId = Guid.NewGuid(), NmTipoHortalica = "Raízes", Ativo = true }).RowId;
         Find(await Data(await client.GetAsync("/api/OleTipoHortalica")), "RowId", tipo);
 
         var chuva = Guid.NewGuid();

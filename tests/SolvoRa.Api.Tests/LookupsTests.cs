@@ -28,14 +28,6 @@ public class LookupsTests(ApiFactory factory) : IClassFixture<ApiFactory>
 {
     private SolvoRaDbContext Db() => factory.Db();
 
-    private T Seed<T>(T row) where T : class
-    {
-        using var db = Db();
-        db.Add(row);
-        db.SaveChanges();
-        return row;
-    }
-
     private async Task<HttpClient> Client()
     {
         var client = await factory.LoginAsync();
@@ -57,16 +49,16 @@ public class LookupsTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Visit_column_warning_names_its_property_and_data_quality_without_rules_is_empty()
     {
         var client = await Client();
-        var propriedade = Seed(new Propriedade { RowId = Guid.NewGuid(), NmImovel = "Sítio Boa Vista", Ativo = true });
-        var visita = Seed(new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, CoVisitaRezolve = "", CoStatusAprovacaoRezolve = "", DscTecnica = "", DscGerencial = "", Turno = "", DscObservacao = "", Ativo = true });
-        var coluna = Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Quantidade", CoColuna = "QUANTIDADE", Ativo = true });
-        var item = Seed(new Item { RowId = Guid.NewGuid(), NmItem = "Café", Ativo = true });
-        var vc = Seed(new VisitaColuna { RowId = Guid.NewGuid(), CodVisita = visita.RowId, CodColuna = coluna.RowId, CodItem = item.RowId, CodPropriedade = propriedade.RowId, DscValor = "", Ativo = true });
-        var grupo = Seed(new CmsGrupoMensagem { RowId = Guid.NewGuid(), DscCmsGrupoMensagem = "Análise", Icone = "", BaseUrl = "/", CssClass = "", RedirectText = "", Visible = true, Ativo = true });
-        var tipo = Seed(new CmsTipoMensagem { RowId = Guid.NewGuid(), DscTipoMensagem = "Inconsistência", CssClass = "", Ativo = true });
-        var usuario = Seed(new Usuario { RowId = Guid.NewGuid(), CodUsuario = Code(), Username = "destino", Ativo = true });
-        var mensagem = Seed(new CmsMensagem { RowId = Guid.NewGuid(), CodCmsGrupoMensagem = grupo.RowId, CodCmsTipoMensagem = tipo.RowId, CodVisitaColuna = vc.RowId, DscTitulo = "Café", DscConteudo = "fora da faixa", DscRemetente = "", Icone = "", Link = "", Ativo = true });
-        var destinatario = Seed(new CmsDestinatario { RowId = Guid.NewGuid(), CodCmsMensagem = mensagem.RowId, CodUsuarioDestinatario = usuario.RowId, DatEnvio = DateTimeOffset.Now, Ativo = true });
+        var propriedade = factory.Seed(new Propriedade { RowId = Guid.NewGuid(), NmImovel = "Sítio Boa Vista", Ativo = true });
+        var visita = factory.Seed(new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, CoVisitaRezolve = "", CoStatusAprovacaoRezolve = "", DscTecnica = "", DscGerencial = "", Turno = "", DscObservacao = "", Ativo = true });
+        var coluna = factory.Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Quantidade", CoColuna = "QUANTIDADE", Ativo = true });
+        var item = factory.Seed(new Item { RowId = Guid.NewGuid(), NmItem = "Café", Ativo = true });
+        var vc = factory.Seed(new VisitaColuna { RowId = Guid.NewGuid(), CodVisita = visita.RowId, CodColuna = coluna.RowId, CodItem = item.RowId, CodPropriedade = propriedade.RowId, DscValor = "", Ativo = true });
+        var grupo = factory.Seed(new CmsGrupoMensagem { RowId = Guid.NewGuid(), DscCmsGrupoMensagem = "Análise", Icone = "", BaseUrl = "/", CssClass = "", RedirectText = "", Visible = true, Ativo = true });
+        var tipo = factory.Seed(new CmsTipoMensagem { RowId = Guid.NewGuid(), DscTipoMensagem = "Inconsistência", CssClass = "", Ativo = true });
+        var usuario = factory.Seed(new Usuario { RowId = Guid.NewGuid(), CodUsuario = Code(), Username = "destino", Ativo = true });
+        var mensagem = factory.Seed(new CmsMensagem { RowId = Guid.NewGuid(), CodCmsGrupoMensagem = grupo.RowId, CodCmsTipoMensagem = tipo.RowId, CodVisitaColuna = vc.RowId, DscTitulo = "Café", DscConteudo = "fora da faixa", DscRemetente = "", Icone = "", Link = "", Ativo = true });
+        var destinatario = factory.Seed(new CmsDestinatario { RowId = Guid.NewGuid(), CodCmsMensagem = mensagem.RowId, CodUsuarioDestinatario = usuario.RowId, DatEnvio = DateTimeOffset.Now, Ativo = true });
 
         var aviso = (await Data(await client.GetAsync("/api/CmsDestinatario"))).EnumerateArray().Single(d => d.GetProperty("RowId").GetGuid() == destinatario.RowId);
         Assert.Equal("Sítio Boa Vista", aviso.GetProperty("CMS_MENSAGEM").GetProperty("NM_IMOVEL").GetString());
@@ -90,13 +82,13 @@ public class LookupsTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Units_conversions_indicators_and_product_lookups_read_by_id()
     {
         var client = await Client();
-        var unidade = Seed(new UnidadeMedida { RowId = Guid.NewGuid(), CodUnidadeMedida = Code(), NmUnidadeMedida = "Saca 60 kg", DsSimbolo = "sc", CoUnidadeLancamentoRezolve = "SC", Ativo = true });
-        var conversao = Seed(new Conversao { RowId = Guid.NewGuid(), CodConversao = Code(), NmConversao = "Saca para kg", VlEquivalencia = 60, DsSimbolo = "kg", CdUnidadeMedida = unidade.RowId, Ativo = true });
-        var atividade = Seed(new Atividade { RowId = Guid.NewGuid(), CodAtividade = Code(), NmAtividade = "Cafeicultura", StAtivo = true, Ativo = true });
-        var indicador = Seed(new Indicador { RowId = Guid.NewGuid(), CodIndicador = Code(), DscIndicador = "Produtividade", NuMesPeriodo = 12, CodUnidadeMedida = unidade.RowId, Ativo = true });
-        var ligacao = Seed(new AtividadeIndicador { RowId = Guid.NewGuid(), CodAtividadeIndicador = Code(), CodAtividade = atividade.RowId, CodIndicador = indicador.RowId, Ativo = true });
-        var propriedade = Seed(new Propriedade { RowId = Guid.NewGuid(), Ativo = true });
-        var tecnico = Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, CodAtividade = atividade.RowId, Ativo = true });
+        var unidade = factory.Seed(new UnidadeMedida { RowId = Guid.NewGuid(), CodUnidadeMedida = Code(), NmUnidadeMedida = "Saca 60 kg", DsSimbolo = "sc", CoUnidadeLancamentoRezolve = "SC", Ativo = true });
+        var conversao = factory.Seed(new Conversao { RowId = Guid.NewGuid(), CodConversao = Code(), NmConversao = "Saca para kg", VlEquivalencia = 60, DsSimbolo = "kg", CdUnidadeMedida = unidade.RowId, Ativo = true });
+        var atividade = factory.Seed(new Atividade { RowId = Guid.NewGuid(), CodAtividade = Code(), NmAtividade = "Cafeicultura", StAtivo = true, Ativo = true });
+        var indicador = factory.Seed(new Indicador { RowId = Guid.NewGuid(), CodIndicador = Code(), DscIndicador = "Produtividade", NuMesPeriodo = 12, CodUnidadeMedida = unidade.RowId, Ativo = true });
+        var ligacao = factory.Seed(new AtividadeIndicador { RowId = Guid.NewGuid(), CodAtividadeIndicador = Code(), CodAtividade = atividade.RowId, CodIndicador = indicador.RowId, Ativo = true });
+        var propriedade = factory.Seed(new Propriedade { RowId = Guid.NewGuid(), Ativo = true });
+        var tecnico = factory.Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, CodAtividade = atividade.RowId, Ativo = true });
         client.DefaultRequestHeaders.Add("propriedade", tecnico.RowId.ToString());
 
         Assert.Equal("Saca para kg", (await Data(await client.GetAsync("/api/UnidadeMedida"))).EnumerateArray()
@@ -108,8 +100,8 @@ public class LookupsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         Assert.Contains("Produtividade", (await Data(await client.GetAsync("/api/AtividadeIndicador"))).GetRawText());
         Assert.Equal("Cafeicultura", (await Data(await client.GetAsync($"/api/AtividadeIndicador/{ligacao.RowId}"))).GetProperty("ATIVIDADE").GetProperty("NM_ATIVIDADE").GetString());
 
-        var grupos = new[] { "Fertilizantes", "Defensivos" }.Select(n => Seed(new GrupoProdutos { RowId = Guid.NewGuid(), CodGrupoProdutos = Code(), NmGrupoProdutos = n, Ativo = true })).ToList();
-        var principios = new[] { "Glifosato", "Cobre" }.Select(n => Seed(new PrincipioAtivo { RowId = Guid.NewGuid(), CodPrincipioAtivo = Code(), NmPrincipioAtivo = n, Ativo = true })).ToList();
+        var grupos = new[] { "Fertilizantes", "Defensivos" }.Select(n => factory.Seed(new GrupoProdutos { RowId = Guid.NewGuid(), CodGrupoProdutos = Code(), NmGrupoProdutos = n, Ativo = true })).ToList();
+        var principios = new[] { "Glifosato", "Cobre" }.Select(n => factory.Seed(new PrincipioAtivo { RowId = Guid.NewGuid(), CodPrincipioAtivo = Code(), NmPrincipioAtivo = n, Ativo = true })).ToList();
         foreach (var g in grupos)
             Assert.Equal(g.NmGrupoProdutos, (await Data(await client.GetAsync($"/api/GrupoProdutos/{g.RowId}"))).GetProperty("NM_GRUPO_PRODUTOS").GetString());
         foreach (var p in principios)

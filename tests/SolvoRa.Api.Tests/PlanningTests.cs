@@ -21,21 +21,13 @@ public class PlanningTests(ApiFactory factory) : IClassFixture<ApiFactory>
 {
     private SolvoRaDbContext Db() => factory.Db();
 
-    private T Seed<T>(T row) where T : class
-    {
-        using var db = Db();
-        db.Add(row);
-        db.SaveChanges();
-        return row;
-    }
-
     /// <summary>A logged-in client with a farm and its technician link (the "propriedade" header).</summary>
     private async Task<(HttpClient Client, Guid Farm)> Farm()
     {
         var client = await factory.LoginAsync();
         (await client.GetAsync("/api/TipoMensagem")).EnsureSuccessStatusCode(); // the tenant database now exists
-        var propriedade = Seed(new Propriedade { RowId = Guid.NewGuid(), NmImovel = "Sitio", Ativo = true });
-        var tecnico = Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, Ativo = true });
+        var propriedade = factory.Seed(new Propriedade { RowId = Guid.NewGuid(), NmImovel = "Sitio", Ativo = true });
+        var tecnico = factory.Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, Ativo = true });
         client.DefaultRequestHeaders.Add("propriedade", tecnico.RowId.ToString());
         return (client, propriedade.RowId);
     }
@@ -54,10 +46,10 @@ public class PlanningTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Plan_goal_and_action_plan_are_listed_changed_and_read_back()
     {
         var (client, _) = await Farm();
-        Seed(new SituacaoPlanejamento { RowId = SituacaoPlanejamento.ABERTO, DscSituacaoPlanejamento = "Aberto", Ativo = true });
-        var indicador = Seed(new Indicador { RowId = Guid.NewGuid(), NuIndicador = 11, DscIndicador = "Produtividade", NuMesPeriodo = 12, Ativo = true });
-        var naoIniciado = Seed(new PlanoAcaoStatus { RowId = Guid.NewGuid(), DscStatus = "Não iniciado", Ativo = true });
-        var emAndamento = Seed(new PlanoAcaoStatus { RowId = Guid.NewGuid(), DscStatus = "Em andamento", Ativo = true });
+        factory.Seed(new SituacaoPlanejamento { RowId = SituacaoPlanejamento.ABERTO, DscSituacaoPlanejamento = "Aberto", Ativo = true });
+        var indicador = factory.Seed(new Indicador { RowId = Guid.NewGuid(), NuIndicador = 11, DscIndicador = "Produtividade", NuMesPeriodo = 12, Ativo = true });
+        var naoIniciado = factory.Seed(new PlanoAcaoStatus { RowId = Guid.NewGuid(), DscStatus = "Não iniciado", Ativo = true });
+        var emAndamento = factory.Seed(new PlanoAcaoStatus { RowId = Guid.NewGuid(), DscStatus = "Em andamento", Ativo = true });
 
         // The farm's plans are listed though their situation is not loaded.
         var plano = (await Data(await client.PostAsJsonAsync("/api/Planejamento", new { DAT_INICIAL = "2026-01-01T00:00:00", DAT_FINAL = "2026-12-31T00:00:00", NU_AREA_CULTIVADA = 12.5 }))).GetGuid();
@@ -81,19 +73,19 @@ public class PlanningTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task Fip_recommendation_and_polygons_are_saved_moved_and_read_back()
     {
         var (client, farm) = await Farm();
-        var classificacao = Seed(new FipClassificacao { RowId = Guid.NewGuid(), DscClassificacao = "APP", Ativo = true });
-        var pendente = Seed(new FipStatusRecomendacao { RowId = Guid.NewGuid(), CodFipStatusRecomendacao = 1, DscStatus = "Pendente", Ativo = true });
-        var concluida = Seed(new FipStatusRecomendacao { RowId = Guid.NewGuid(), CodFipStatusRecomendacao = 2, DscStatus = "Concluída", Ativo = true });
-        var grupo = Seed(new FipGrupoRecomendacao { RowId = Guid.NewGuid(), NmGrupo = "Recomposição", Ativo = true });
-        var cercamento = Seed(new FipSubGrupoRecomendacao { RowId = Guid.NewGuid(), CodFipSubGrupoRecomendacao = 1, CodFipGrupoRecomendacao = grupo.RowId, Ativo = true });
-        var plantio = Seed(new FipSubGrupoRecomendacao { RowId = Guid.NewGuid(), CodFipSubGrupoRecomendacao = 2, CodFipGrupoRecomendacao = grupo.RowId, Ativo = true });
+        var classificacao = factory.Seed(new FipClassificacao { RowId = Guid.NewGuid(), DscClassificacao = "APP", Ativo = true });
+        var pendente = factory.Seed(new FipStatusRecomendacao { RowId = Guid.NewGuid(), CodFipStatusRecomendacao = 1, DscStatus = "Pendente", Ativo = true });
+        var concluida = factory.Seed(new FipStatusRecomendacao { RowId = Guid.NewGuid(), CodFipStatusRecomendacao = 2, DscStatus = "Concluída", Ativo = true });
+        var grupo = factory.Seed(new FipGrupoRecomendacao { RowId = Guid.NewGuid(), NmGrupo = "Recomposição", Ativo = true });
+        var cercamento = factory.Seed(new FipSubGrupoRecomendacao { RowId = Guid.NewGuid(), CodFipSubGrupoRecomendacao = 1, CodFipGrupoRecomendacao = grupo.RowId, Ativo = true });
+        var plantio = factory.Seed(new FipSubGrupoRecomendacao { RowId = Guid.NewGuid(), CodFipSubGrupoRecomendacao = 2, CodFipGrupoRecomendacao = grupo.RowId, Ativo = true });
         async Task<Guid> Area(string nome) => (await Data(await client.PostAsJsonAsync("/api/FipArea", new { COD_CLASSIFICACAO = classificacao.RowId, COD_TIPO_AREA = 1, NM_AREA = nome, NU_AREA = 2 }))).GetGuid();
         var area = await Area("APP do córrego");
         var outra = await Area("Reserva");
 
         // The recommendation is saved under its area's code (the one the central server gave it), its new status and subgroup read back.
         using (var db = Db()) { db.Find<FipArea>(area)!.CodFipArea = 501; db.SaveChanges(); }
-        var recomendacao = Seed(new FipRecomendacao { RowId = Guid.NewGuid(), CodFipRecomendacao = 101, CodFipArea = outra, DscRecomendacao = "Cercar", CodFipStatusRecomendacao = pendente.RowId, CodFipSubGrupoRecomendacao = cercamento.RowId, Ativo = true });
+        var recomendacao = factory.Seed(new FipRecomendacao { RowId = Guid.NewGuid(), CodFipRecomendacao = 101, CodFipArea = outra, DscRecomendacao = "Cercar", CodFipStatusRecomendacao = pendente.RowId, CodFipSubGrupoRecomendacao = cercamento.RowId, Ativo = true });
         await Data(await client.PostAsJsonAsync($"/api/FipRecomendacao/Save/{recomendacao.RowId}", new { COD_RECOMENDACAO = 101, COD_AREA = 501, COD_STATUS = 2, DSC_RECOMENDACAO = "Cercar a APP", COD_SUBGRUPO_RECOMENDACAO = 2, DAT_RECOMENDACAO = "2026-03-01T00:00:00" }));
         var salva = await Data(await client.GetAsync($"/api/FipRecomendacao/{recomendacao.RowId}"));
         Assert.Equal((area, concluida.RowId, plantio.RowId), (salva.GetProperty("COD_AREA").GetGuid(), salva.GetProperty("COD_STATUS").GetGuid(), salva.GetProperty("COD_SUBGRUPO_RECOMENDACAO").GetGuid()));

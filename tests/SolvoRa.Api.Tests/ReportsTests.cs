@@ -13,14 +13,6 @@ namespace SolvoRa.Api.Tests;
 /// <summary>The resource inventory (IR: IrColuna, IrObservacao) through the controllers.</summary>
 public class ReportsTests(ApiFactory factory) : IClassFixture<ApiFactory>
 {
-    private T Seed<T>(T row) where T : class
-    {
-        using var db = factory.Db();
-        db.Add(row);
-        db.SaveChanges();
-        return row;
-    }
-
     private static async Task<JsonElement> Data(HttpResponseMessage answer)
     {
         var body = await answer.Content.ReadAsStringAsync();
@@ -36,13 +28,13 @@ public class ReportsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         (await client.GetAsync("/api/TipoMensagem")).EnsureSuccessStatusCode(); // the tenant database now exists
         Guid tecnico;
         using (var db = factory.Db()) tecnico = db.Set<Usuario>().Single(u => u.Username == "tecnico").RowId;
-        var propriedade = Seed(new Propriedade { RowId = Guid.NewGuid(), Ativo = true }).RowId;
-        var projeto = Seed(new Projeto { RowId = Guid.NewGuid(), NmProjeto = "ATeG", Ativo = true }).RowId;
-        var atividade = Seed(new Atividade { RowId = Guid.NewGuid(), NmAtividade = "Cafeicultura", Ativo = true }).RowId;
-        var link = Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CodProjeto = projeto, CodAtividade = atividade, CodUsuarioTecnico = tecnico, Ativo = true }).RowId;
-        var item = Seed(new Item { RowId = Guid.NewGuid(), NmItem = "Trator", Ativo = true }).RowId;
-        var quantidade = Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Quantidade", CoColuna = "QUANTIDADE", Ativo = true }).RowId;
-        var valor = Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Valor", CoColuna = "VALOR", Ativo = true }).RowId;
+        var propriedade = factory.Seed(new Propriedade { RowId = Guid.NewGuid(), Ativo = true }).RowId;
+        var projeto = factory.Seed(new Projeto { RowId = Guid.NewGuid(), NmProjeto = "ATeG", Ativo = true }).RowId;
+        var atividade = factory.Seed(new Atividade { RowId = Guid.NewGuid(), NmAtividade = "Cafeicultura", Ativo = true }).RowId;
+        var link = factory.Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CodProjeto = projeto, CodAtividade = atividade, CodUsuarioTecnico = tecnico, Ativo = true }).RowId;
+        var item = factory.Seed(new Item { RowId = Guid.NewGuid(), NmItem = "Trator", Ativo = true }).RowId;
+        var quantidade = factory.Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Quantidade", CoColuna = "QUANTIDADE", Ativo = true }).RowId;
+        var valor = factory.Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Valor", CoColuna = "VALOR", Ativo = true }).RowId;
         client.DefaultRequestHeaders.Add("propriedade", link.ToString());
 
         await Data(await client.PostAsJsonAsync("/api/IrColuna", new
