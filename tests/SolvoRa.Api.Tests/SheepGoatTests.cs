@@ -52,6 +52,51 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task MeatLotCreatedAndEditedWithItsFields()
+    {
+        var client = await ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
+        var categoria = await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new() { ["NM_CATEGORIA"] = "Capões", ["FLG_SEXO"] = "M" });
+        var lote = await CriarAsync(client, "api/LoteOvinoCorte/GetAll", "api/LoteOvinoCorte/GetAll", new()
+        {
+            ["NM_LOTE"] = "Capões 1", ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria, ["NU_ANIMAIS"] = 12,
+        });
+        await DataAsync(await client.PutAsJsonAsync($"api/LoteOvinoCorte/{lote}", new Dictionary<string, object?>
+        {
+            ["RowId"] = lote, ["NM_LOTE"] = "Capões 2", ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria, ["NU_ANIMAIS"] = 15,
+        }));
+        var lido = (await DataAsync(await client.GetAsync("api/LoteOvinoCorte/GetAll"))).EnumerateArray().Single(l => l.GetProperty("RowId").GetGuid() == lote);
+        Assert.Equal(("Capões 2", 15, categoria), (lido.GetProperty("NM_LOTE").GetString(), lido.GetProperty("NU_ANIMAIS").GetInt32(), lido.GetProperty("COD_CORTE_ANIMAL_CATEGORIA").GetGuid()));
+    }
+
+    [Fact]
+    public async Task MeatTransferEditKeepsTheNewDestination()
+    {
+        var client = await ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
+        var categorias = new List<Guid>();
+        foreach (var nome in new[] { "Matrizes", "Marrãs", "Descarte" })
+            categorias.Add(await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new() { ["NM_CATEGORIA"] = nome, ["FLG_SEXO"] = "F" }));
+        await DataAsync(await client.PostAsync("api/AnimalCategoriaOvinoCorte/VerificaLotes", null));
+        var lotes = (await DataAsync(await client.GetAsync("api/LoteOvinoCorte/GetAll"))).EnumerateArray()
+            .ToDictionary(l => l.GetProperty("COD_CORTE_ANIMAL_CATEGORIA").GetGuid(), l => l.GetProperty("RowId").GetGuid());
+        var id = Guid.NewGuid();
+        Seed(new OvCorteTransferencia
+        {
+            RowId = id, CodLoteOrigem = lotes[categorias[0]], CodCatLoteOrigem = categorias[0], CodLoteDestino = lotes[categorias[1]], CodCatLoteDestino = categorias[1],
+            NuQtdTransferida = 5, DatTransferencia = new DateTime(2026, 12, 10), Ativo = true,
+        });
+
+        // The recalculation after the commit is SQL Server-only, so the PUT's answer is not read.
+        await client.PutAsJsonAsync($"api/OvCorteTransferencia/{id}", new
+        {
+            RowId = id, COD_LOTE_ORIGEM = lotes[categorias[0]], COD_CAT_LOTE_ORIGEM = categorias[0], COD_LOTE_DESTINO = lotes[categorias[2]],
+            COD_CAT_LOTE_DESTINO = categorias[2], NU_QTD_TRANSFERIDA = 7, DAT_TRANSFERENCIA = "2026-12-10",
+        });
+        var lida = (await DataAsync(await client.GetAsync("api/OvCorteTransferencia"))).EnumerateArray().Single(t => t.GetProperty("RowId").GetGuid() == id);
+        Assert.Equal((7, lotes[categorias[2]], categorias[2]),
+            (lida.GetProperty("NU_QTD_TRANSFERIDA").GetInt32(), lida.GetProperty("COD_LOTE_DESTINO").GetGuid(), lida.GetProperty("COD_CAT_LOTE_DESTINO").GetGuid()));
+    }
+
+    [Fact]
     public async Task MilkLookupsCreatedThroughTheirRoutes()
     {
         var client = await ClientAsync();
@@ -132,6 +177,32 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
         }));
         using var db = factory.Db();
         Assert.Equal(2, db.Set<OvLeiteMovimentacaoAnimal>().Count(m => animais.Contains(m.CodOvLeiteAnimal)));
+    }
+
+    [Fact]
+    public async Task MilkAnimalsListedByCategoryAndSex()
+    {
+        var (client, situacao) = (await ClientAsync(), Guid.NewGuid());
+        Seed(new OvLeiteTipoUso { RowId = OvLeiteTipoUso.PRODUCAO, DscNome = "Produção", Ativo = true },
+            new OvLeiteCategoriaAnimal { RowId = OvLeiteCategoriaAnimal.F_MAT_LACTANTE, DscNome = "Lactante", FlgSexo = "F", Ativo = true },
+            new OvLeiteCategoriaAnimal { RowId = OvLeiteCategoriaAnimal.F_MAT_SECA, DscNome = "Seca", FlgSexo = "F", Ativo = true },
+            new OvLeiteSituacaoCobertura { RowId = situacao, CodOvLeiteSituacaoCobertura = 424, DscNome = "Vazia", Ativo = true });
+        var animais = new List<Guid>();
+        foreach (var (nome, categoria) in new[] { ("Cabrita", OvLeiteCategoriaAnimal.F_MAT_LACTANTE), ("Rosa", OvLeiteCategoriaAnimal.F_MAT_SECA) })
+        {
+            var corpo = new Dictionary<string, object?>
+            {
+                ["NM_ANIMAL"] = nome, ["FLG_SEXO"] = "F", ["COD_OV_LEITE_CATEGORIA_ANIMAL"] = categoria, ["COD_OV_LEITE_TIPO_USO"] = OvLeiteTipoUso.PRODUCAO,
+            };
+            animais.Add(await CriarAsync(client, "api/OvLeiteAnimal", "api/OvLeiteAnimal/getAll", corpo));
+            corpo["COD_OV_LEITE_SITUACAO_COBERTURA"] = situacao;
+            await DataAsync(await client.PutAsJsonAsync($"api/OvLeiteAnimal/{animais[^1]}", corpo));
+        }
+
+        // Both in the covering situation the route keeps (code 424); the lactating goat only is
+        // asked for, and the dry one's name holds the default filter's "R".
+        var lactantes = await DataAsync(await client.GetAsync($"api/OvLeiteAnimal/getEnableByCategoria?categoria={OvLeiteCategoriaAnimal.F_MAT_LACTANTE}&sexo=F&tipoUso={OvLeiteTipoUso.PRODUCAO}"));
+        Assert.Equal([animais[0]], lactantes.EnumerateArray().Select(a => a.GetProperty("RowId").GetGuid()));
     }
 
     /// <summary>A client with the token and the technician's link to a farm of the activity, as in LivestockTests.</summary>

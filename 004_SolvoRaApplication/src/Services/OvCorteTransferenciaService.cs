@@ -183,7 +183,7 @@ namespace SolvoRa.Application.Services
             {
                 try
                 {
-                    var encontrado = await _repository.GetById(id);
+                    var encontrado = await _repository.Entity.AsNoTracking().FirstOrDefaultAsync(w => w.RowId == id);
 
                     if (encontrado != null)
                     {

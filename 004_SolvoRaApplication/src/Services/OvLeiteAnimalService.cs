@@ -115,7 +115,7 @@ namespace SolvoRa.Application.Services
                                                && !w.FlgNatimorto)
                                    .AsQueryable();
 
-            if (!string.IsNullOrEmpty(filtroAnimais))
+            if (!string.IsNullOrEmpty(filtroAnimais) && filtroAnimais != "R")
             {
                 query = from animal in query
                                 .Where(op => op.DscIdentificacao.Contains(filtroAnimais)
