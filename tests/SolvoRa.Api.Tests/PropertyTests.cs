@@ -5,11 +5,18 @@ using System.Text.Json.Nodes;
 using Atividade = SolvoRa.Domain.Entities.Atividade.Atividade;
 using Categoria = SolvoRa.Domain.Entities.Common.Categoria;
 using Cultura = SolvoRa.Domain.Entities.Common.Cultura;
+using Item = SolvoRa.Domain.Entities.Common.Item;
 using Municipio = SolvoRa.Domain.Entities.Endereco.Municipio;
+using MovimentacaoTalhaoItem = SolvoRa.Domain.Entities.Talhao.MovimentacaoTalhaoItem;
+using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
+using Rateio = SolvoRa.Domain.Entities.TabelasRateio.Rateio;
+using RateioItem = SolvoRa.Domain.Entities.TabelasRateio.RateioItem;
 using Regional = SolvoRa.Domain.Entities.Endereco.Regional;
 using Safra = SolvoRa.Domain.Entities.Common.Safra;
+using TalhaoCultura = SolvoRa.Domain.Entities.Talhao.TalhaoCultura;
 using TipoEndereco = SolvoRa.Domain.Entities.Endereco.TipoEndereco;
 using UnidadeFederacao = SolvoRa.Domain.Entities.Endereco.UnidadeFederacao;
+using Visita = SolvoRa.Domain.Entities.Common.Visita;
 using TipoMovimentacaoTalhao = SolvoRa.Domain.Entities.Talhao.TipoMovimentacaoTalhao;
 
 namespace SolvoRa.Api.Tests;
@@ -35,9 +42,10 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         PROPRIEDADE_USUARIO = new[] { new { COD_CATEGORIA = lookups.categoria, USUARIO = new { DSC_NOME = "Produtor", NUM_CPF = "123.456.789-09", NUM_TELEFONE = "(27) 99876-5432" } } }
     };
 
-    private static object Talhao(Guid propriedade, string nome, decimal area) => new
+    private static object Talhao(Guid propriedade, string nome, decimal area, Guid? atividade = null) => new
     {
         COD_PROPRIEDADE = propriedade,
+        COD_ATIVIDADE = atividade,
         NM_TALHAO = nome,
         NU_AREA_TOTAL = area,
         FLG_ATIVO = true,
@@ -194,6 +202,70 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
 
         var depois = await Talhoes(client, propriedade);
         Assert.Equal(pai, depois["Talhão 1"].GetProperty("COD_TALHAO_PAI").GetGuid());
+    }
+
+    [Fact]
+    public async Task Two_plots_of_one_activity_are_moved_under_a_parent_in_one_call()
+    {
+        var client = await factory.LoginAsync();
+        var lookups = Lookups();
+        var propriedade = await CriarPropriedade(client, "Sítio Dois Talhões", lookups);
+        foreach (var (nome, area) in new[] { ("Gleba", 10m), ("Talhão 1", 3m), ("Talhão 2", 3m) })
+            await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, nome, area, lookups.Item2), Json));
+        var talhoes = await Talhoes(client, propriedade);
+        var pai = talhoes["Gleba"].GetProperty("RowId").GetGuid();
+
+        await Data(await client.PostAsJsonAsync("/api/MovimentacaoTalhao/MovimentarByTipo", new { COD_TALHAO_PAI = pai, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 2, 1),
+            TALHOES_MOVIMENTAR = new[] { talhoes["Talhão 1"].GetProperty("RowId").GetGuid(), talhoes["Talhão 2"].GetProperty("RowId").GetGuid() } }, Json));
+        var depois = await Talhoes(client, propriedade);
+        Assert.All(new[] { "Talhão 1", "Talhão 2" }, nome => Assert.Equal(pai, depois[nome].GetProperty("COD_TALHAO_PAI").GetGuid()));
+    }
+
+    [Fact]
+    public async Task A_movement_item_is_read_by_id_with_its_movement()
+    {
+        var (client, _, _, filho, answer) = await MoverTalhao(4);
+        await Data(answer);
+        var movimentacao = (await Data(await client.GetAsync("/api/MovimentacaoTalhao"))).EnumerateArray().First(m => m.GetProperty("COD_TALHAO").GetGuid() == filho).GetProperty("RowId").GetGuid();
+        var item = factory.Seed(new MovimentacaoTalhaoItem { RowId = Guid.NewGuid(), CodMovimentacaoTalhao = movimentacao, CodTalhao = filho, Ativo = true });
+
+        var lido = await Data(await client.GetAsync($"/api/MovimentacaoTalhaoItem/{item.RowId}"));
+        Assert.Equal(movimentacao, lido.GetProperty("MOVIMENTACAO_TALHAO").GetProperty("RowId").GetGuid());
+    }
+
+    [Fact]
+    public async Task A_plot_split_without_a_note_is_saved()
+    {
+        var client = await factory.LoginAsync();
+        var propriedade = await CriarPropriedade(client, "Sítio Dividido", Lookups());
+        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Talhão Grande", 10), Json));
+        var origem = (await Talhoes(client, propriedade))["Talhão Grande"].GetProperty("RowId").GetGuid();
+        var cafe = factory.Seed(new Cultura { RowId = Guid.NewGuid(), NmCultura = "Café", Ativo = true });
+        factory.Seed(new TipoMovimentacaoTalhao { RowId = TipoMovimentacaoTalhao.DIVIDIR, NmTipoMovimentacao = "Dividir", Ativo = true });
+        object Parte(string nome, decimal area) => new { COD_PROPRIEDADE = propriedade, NM_TALHAO = nome, NU_AREA_TOTAL = area, FLG_ATIVO = true, DAT_ATIVACAO = new DateTime(2025, 3, 1),
+            COD_TALHOES_ORIGEM = new[] { origem }, CULTURA_ATIVA = new { COD_CULTURA = cafe.RowId, DAT_ATIVACAO = new DateTime(2025, 3, 1) } };
+
+        await Data(await client.PostAsJsonAsync("/api/Talhao/DividirUnirTalhao", new[] { Parte("Talhão A", 6), Parte("Talhão B", 4) }, Json));
+        var depois = await Talhoes(client, propriedade);
+        Assert.Equal((6m, 4m), (depois["Talhão A"].GetProperty("NU_AREA_TOTAL").GetDecimal(), depois["Talhão B"].GetProperty("NU_AREA_TOTAL").GetDecimal()));
+    }
+
+    [Fact]
+    public async Task Forage_crops_answer_their_apportionment_items_with_item_and_month()
+    {
+        var client = await factory.LoginAsync();
+        var propriedade = await CriarPropriedade(client, "Sítio Volumoso", Lookups());
+        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Capineira", 2), Json));
+        var talhao = (await Talhoes(client, propriedade))["Capineira"].GetProperty("RowId").GetGuid();
+        var cultura = factory.Seed(new TalhaoCultura { RowId = Guid.NewGuid(), CodTalhao = talhao, FlgProducaoVolumoso = true, Ativo = true });
+        var item = factory.Seed(new Item { RowId = Guid.NewGuid(), NmItem = "Silagem", Ativo = true });
+        var visita = factory.Seed(new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CoVisitaRezolve = "", CoStatusAprovacaoRezolve = "", DscTecnica = "", DscGerencial = "", Turno = "", DscObservacao = "", Ativo = true });
+        var rateio = factory.Seed(new Rateio { RowId = Guid.NewGuid(), CodVisita = visita.RowId, CodItem = item.RowId, Ativo = true });
+        factory.Seed(new RateioItem { RowId = Guid.NewGuid(), CodRateio = rateio.RowId, CodTalhaoCultura = cultura.RowId, DatReferencia = new DateTime(2025, 3, 1), Ativo = true });
+        client.DefaultRequestHeaders.Add("propriedade", factory.Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade, Ativo = true }).RowId.ToString());
+
+        var culturas = await Data(await client.GetAsync("/api/TalhaoCultura/ProducaoVolumoso/Safras"));
+        Assert.Equal("Silagem - 03/2025", culturas.EnumerateArray().Single().GetProperty("RATEIO_ITEMS").EnumerateArray().Single().GetProperty("ITEM_REFERENCIA").GetString());
     }
 
     [Fact]

@@ -94,7 +94,7 @@ public class Talhao : EntityBase
 
     public bool? FlgConsorciada { get; set; }
 
-    public string DscObservacao { get; set; }
+    public string? DscObservacao { get; set; }
 
     public DateTime? DatPlantio { get; set; }
 

@@ -247,7 +247,7 @@ namespace SolvoRa.Application.Services
         {
             var dbTransaction = transaction.GetDbTransaction();
 
-            var talhao = await _talhaoRepository.GetById(talhaoId)
+            var talhao = await _talhaoRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == talhaoId)
                 ?? throw new KeyNotFoundException($"Talhão {talhaoId} não encontrado");
 
             // A safra that is missing or not found leaves the plot's safra unchanged, and the

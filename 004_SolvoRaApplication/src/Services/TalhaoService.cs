@@ -251,15 +251,14 @@ namespace SolvoRa.Application.Services
         }
 
         /// <summary>
-        /// The item is loaded with its plot and only non-deleted rows match. The second Include
-        /// names CodMovimentacaoTalhao as it stands in the entity.
+        /// The item is loaded with its plot and its movement, and only non-deleted rows match.
         /// </summary>
         public async Task<MovimentacaoTalhaoItemReturnDto?> GetByIdMovimentacaoTalhaoItem(Guid id)
         {
             var model = await _movimentacaoTalhaoItemRepository.Entity
                 .AsNoTracking()
                 .Include(x => x.CodTalhaoNavigation)
-                .Include(x => x.CodMovimentacaoTalhao)
+                .Include(x => x.CodMovimentacaoTalhaoNavigation)
                 .Where(x => x.DatExclusao == null)
                 .FirstOrDefaultAsync(x => x.RowId == id);
 

@@ -20475,7 +20475,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("DAT_SINCRONIZACAO");
 
                     b.Property<string>("DscObservacao")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("DSC_OBSERVACAO");
 

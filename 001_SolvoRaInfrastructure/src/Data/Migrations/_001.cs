@@ -5127,7 +5127,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                     FLG_PERENIDADE_ANUAL = table.Column<bool>(type: "bit", nullable: true),
                     FLG_ARRENDADO = table.Column<bool>(type: "bit", nullable: true),
                     FLG_CONSORCIADA = table.Column<bool>(type: "bit", nullable: true),
-                    DSC_OBSERVACAO = table.Column<string>(type: "nvarchar(max)", nullable: false),
+                    DSC_OBSERVACAO = table.Column<string>(type: "nvarchar(max)", nullable: true),
                     DAT_PLANTIO = table.Column<DateTime>(type: "datetime2", nullable: true),
                     DAT_INCLUSAO = table.Column<DateTime>(type: "datetime2", nullable: false),
                     DAT_ALTERACAO = table.Column<DateTime>(type: "datetime2", nullable: true),

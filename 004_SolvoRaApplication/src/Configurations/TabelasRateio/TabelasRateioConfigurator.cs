@@ -34,6 +34,7 @@ internal static class TabelasRateioConfigurator
             .Map(dest => dest.COD_CULTURA, src => src.COD_CULTURA)
             .Map(dest => dest.STATUS_CULTURA, src => src.STATUS_CULTURA)
             .Map(dest => dest.NM_SAFRA_CULTURA, src => src.NM_SAFRA_CULTURA)
+            .Map(dest => dest.ITEM_REFERENCIA, src => src.ItemReferencia)
             .Map(dest => dest.IsSaved, src => src.isSaved);
 
         // These mappings rely entirely on Mapster's name matching, so they change whenever a
