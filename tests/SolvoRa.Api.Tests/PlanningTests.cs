@@ -1,3 +1,4 @@
+using System.IO.Compression;
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
@@ -105,6 +106,35 @@ public class PlanningTests(ApiFactory factory) : IClassFixture<ApiFactory>
             using var arquivo = new MultipartFormDataContent { { new StringContent("<kml><Placemark><Polygon><coordinates>-40.3,-20.3 -40.31,-20.3 -40.3,-20.3</coordinates></Polygon></Placemark></kml>"), "file", "area.kml" } };
             var kml = (await Data(await client.PostAsync($"/api/FipPoligono/ArquivoMapas/{farm}/{outra}", arquivo))).GetGuid();
             Assert.NotEqual(poligono, kml);
+            Find(await Data(await client.GetAsync("/api/FipPoligono")), kml);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("ASPNETCORE_SyncBasePath", null);
+            Directory.Delete(pasta, true);
+        }
+    }
+
+    [Fact]
+    public async Task A_kmz_of_several_polygons_is_taken_for_an_area_whose_polygon_was_deleted()
+    {
+        var (client, farm) = await Farm();
+        var classificacao = factory.Seed(new FipClassificacao { RowId = Guid.NewGuid(), DscClassificacao = "APP", Ativo = true });
+        var area = (await Data(await client.PostAsJsonAsync("/api/FipArea", new { COD_CLASSIFICACAO = classificacao.RowId, COD_TIPO_AREA = 1, NM_AREA = "Nascente", NU_AREA = 1 }))).GetGuid();
+        var poligono = (await Data(await client.PostAsJsonAsync("/api/FipPoligono", new { COD_PROPRIEDADE = farm, COD_FIP_AREA = area, FEATURE_JSON = "{}" }))).GetProperty("RowId").GetGuid();
+        await Data(await client.DeleteAsync($"/api/FipPoligono/{poligono}"));
+
+        // A KMZ with two KML files: two polygons for the area.
+        using var kmz = new MemoryStream();
+        using (var zip = new ZipArchive(kmz, ZipArchiveMode.Create, true))
+            foreach (var nome in new[] { "a.kml", "b.kml" })
+                using (var escrita = new StreamWriter(zip.CreateEntry(nome).Open())) escrita.Write("<kml><Placemark><Polygon><coordinates>-40.3,-20.3 -40.31,-20.3 -40.3,-20.3</coordinates></Polygon></Placemark></kml>");
+        var pasta = Directory.CreateTempSubdirectory("solvora-fip").FullName;
+        Environment.SetEnvironmentVariable("ASPNETCORE_SyncBasePath", pasta);
+        try
+        {
+            using var arquivo = new MultipartFormDataContent { { new ByteArrayContent(kmz.ToArray()), "file", "area.kmz" } };
+            var kml = (await Data(await client.PostAsync($"/api/FipPoligono/ArquivoMapas/{farm}/{area}", arquivo))).GetGuid();
             Find(await Data(await client.GetAsync("/api/FipPoligono")), kml);
         }
         finally

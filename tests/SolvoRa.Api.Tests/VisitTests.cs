@@ -2,12 +2,18 @@ using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Coluna = SolvoRa.Domain.Entities.Common.Coluna;
+using GrupoRecomendacao = SolvoRa.Domain.Entities.Common.GrupoRecomendacao;
 using Indicador = SolvoRa.Domain.Entities.Common.Indicador;
 using Item = SolvoRa.Domain.Entities.Common.Item;
 using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
 using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
+using RelVisitaRecomendacao = SolvoRa.Domain.Entities.Common.RelVisitaRecomendacao;
+using RelVisSituacaoRecomendacao = SolvoRa.Domain.Entities.Common.RelVisSituacaoRecomendacao;
 using SituacaoPlanejamento = SolvoRa.Domain.Entities.Planejamento.SituacaoPlanejamento;
 using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
+using Visita = SolvoRa.Domain.Entities.Common.Visita;
+using VisitaIndicadorCorte = SolvoRa.Domain.Entities.ProdutivoBovinoCorte.VisitaIndicadorCorte;
+using VisitaIndicadorOvLeite = SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaLeite.VisitaIndicadorOvLeite;
 using VisitaObservacao = SolvoRa.Domain.Entities.Common.VisitaObservacao;
 
 namespace SolvoRa.Api.Tests;
@@ -72,6 +78,50 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var report = (await Data(await client.PostAsJsonAsync("/api/QtdeLancPorPeriodo/getMesesLancamentos", new { DAT_INICIAL = new DateTime(2026, 1, 1), DAT_FINAL = new DateTime(2026, 12, 31) }))).EnumerateArray().Single();
         Assert.Equal("03/2026", report.GetProperty("label").GetString());
         Assert.Equal(1, report.GetProperty("qtd").GetInt32());
+    }
+
+    /// <summary>A logged-in client with a farm's technician link as its "propriedade" header, and a visit to the farm.</summary>
+    private async Task<(HttpClient Client, Guid Visita)> Visit()
+    {
+        var client = await factory.LoginAsync();
+        var propriedade = new Propriedade { RowId = Guid.NewGuid(), Ativo = true };
+        var link = new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, Ativo = true };
+        var visita = new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, DatReferencia = new DateTime(2026, 3, 10), Ativo = true };
+        Seed(propriedade, link, visita);
+        client.DefaultRequestHeaders.Add("propriedade", link.RowId.ToString());
+        return (client, visita.RowId);
+    }
+
+    [Fact]
+    public async Task A_beef_indicator_change_is_stored()
+    {
+        var (client, visita) = await Visit();
+        var indicador = new VisitaIndicadorCorte { RowId = Guid.NewGuid(), CodVisita = visita, NuMatrizes = 10, Ativo = true };
+        Seed(indicador);
+        await Data(await client.PutAsJsonAsync($"/api/VisitaIndicadoresCorte/{indicador.RowId}", new { indicador.RowId, COD_VISITA = visita, NU_MATRIZES = 25 }));
+        using var db = factory.Db();
+        Assert.Equal(25, db.Set<VisitaIndicadorCorte>().Single(i => i.RowId == indicador.RowId).NuMatrizes);
+    }
+
+    [Fact]
+    public async Task The_environmental_recommendations_of_the_header_farm_are_listed()
+    {
+        var (client, visita) = await Visit();
+        var grupo = new GrupoRecomendacao { RowId = Guid.NewGuid(), DscGrupoRecomendacao = "IQA - Água", Ativo = true };
+        var situacao = new RelVisSituacaoRecomendacao { RowId = Guid.NewGuid(), DscNome = "Aberto", Ativo = true };
+        Seed(grupo, situacao, new RelVisitaRecomendacao { RowId = Guid.NewGuid(), CodVisita = visita, CodGrupoRecomendacao = grupo.RowId, CodRelVisSituacaoRecomendacao = situacao.RowId, DscRecomendacao = "Proteger a nascente", Ativo = true });
+        var lista = await Data(await client.GetAsync("/api/RelatorioVisitaRecomendacaoAmbiental"));
+        Assert.Equal("Proteger a nascente", lista.EnumerateArray().Single().GetProperty("DSC_RECOMENDACAO").GetString());
+    }
+
+    [Fact]
+    public async Task The_sheep_goat_milk_production_is_read_with_its_decimals()
+    {
+        var (client, visita) = await Visit();
+        Seed(new VisitaIndicadorOvLeite { RowId = Guid.NewGuid(), CodVisita = visita, NuProducaoLeite = 45.5m, Ativo = true });
+        // Both routes answer the indicator itself, not wrapped in "data".
+        foreach (var rota in new[] { "getIncadoresLeiteByVisita", "getFemeasByCategory" })
+            Assert.Equal(45.5m, JsonDocument.Parse(await client.GetStringAsync($"/api/VisitaIndicadoresOvLeite/{rota}/{visita}")).RootElement.GetProperty("NU_PRODUCAO_LEITE").GetDecimal());
     }
 
     [Fact]

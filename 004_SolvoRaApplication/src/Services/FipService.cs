@@ -614,7 +614,7 @@ public class FipService : IFipService
             if (codFipArea.HasValue)
             {
                 var existente = await _fipPoligonoRepository.Entity.AsNoTracking()
-                    .FirstOrDefaultAsync(w => w.CodFipArea == codFipArea && w.CodFipArea != null);
+                    .FirstOrDefaultAsync(w => w.CodFipArea == codFipArea && w.CodFipArea != null && w.DatExclusao == null);
 
                 if (existente != null)
                     throw new InvalidOperationException("Não é possível importar mais de uma poligonal para uma área de intervenção já existente.");

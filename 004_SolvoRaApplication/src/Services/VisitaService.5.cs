@@ -417,6 +417,7 @@ namespace SolvoRa.Application.Services
 
         public async Task<List<FipRecomendacaoReturnDto>> GetRelVisitaRecomendacaoAmbiental(Guid idPropriedade)
         {
+            idPropriedade = await _repository.GetPropriedadeTecnicoId(idPropriedade);
             // Only recommendations whose group description contains "IQA" are returned, with the
             // group, recommendation and visit all not excluded and the visit belonging to the
             // given property; newest alteration first.

@@ -243,9 +243,8 @@ namespace SolvoRa.Application.Services
 
 
         /// <summary>
-        /// Unlike the other updaters, this copies stored values onto the dto and never saves. The
-        /// indicator row is left unchanged, and the dto's own counts are replaced with the stored
-        /// ones.
+        /// Writes the dto's counts into the indicator row and saves; the dto comes back with the
+        /// row's keys and audit fields.
         /// </summary>
         public async Task<VisitaIndicadoresReturnDto> UpdateVisitaIndicadoresCorte(Guid id, VisitaIndicadoresReturnDto dto)
         {
@@ -266,23 +265,24 @@ namespace SolvoRa.Application.Services
                 dto.DatAlteracao = data.DatAlteracao;
                 dto.DatInclusao = data.DatInclusao;
 
-                dto.NU_DOADORAS = data.NuDoadoras;
-                dto.NU_FEM_0_A_3 = data.NuFem0A3;
-                dto.NU_FEM_3_A_6 = data.NuFem3A6;
-                dto.NU_FEMEAS_6_ACIMA = data.NuFemeas6Acima;
-                dto.NU_FEMEAS_ALEITAMENTO = data.NuFemeasAleitamento;
-                dto.NU_FEMEAS_RECRIA = data.NuFemeasRecria;
-                dto.NU_FEMEAS_TERMINACAO = data.NuFemeasTerminacao;
-                dto.NU_MACHO_0_A_3 = data.NuMacho0A3;
-                dto.NU_MACHO_3_A_6 = data.NuMacho3A6;
-                dto.NU_MACHOS_6_ACIMA = data.NuMachos6Acima;
-                dto.NU_MACHOS_ALEITAMENTO = data.NuMachosAleitamento;
-                dto.NU_MACHOS_RECRIA = data.NuMachosRecria;
-                dto.NU_MACHOS_TERMINACAO = data.NuMachosTerminacao;
-                dto.NU_MATRIZES = data.NuMatrizes;
-                dto.NU_REPRODUTORES = data.NuReprodutores;
-                dto.NU_RUFIOES = data.NuRufioes;
+                data.NuDoadoras = dto.NU_DOADORAS;
+                data.NuFem0A3 = dto.NU_FEM_0_A_3;
+                data.NuFem3A6 = dto.NU_FEM_3_A_6;
+                data.NuFemeas6Acima = dto.NU_FEMEAS_6_ACIMA;
+                data.NuFemeasAleitamento = dto.NU_FEMEAS_ALEITAMENTO;
+                data.NuFemeasRecria = dto.NU_FEMEAS_RECRIA;
+                data.NuFemeasTerminacao = dto.NU_FEMEAS_TERMINACAO;
+                data.NuMacho0A3 = dto.NU_MACHO_0_A_3;
+                data.NuMacho3A6 = dto.NU_MACHO_3_A_6;
+                data.NuMachos6Acima = dto.NU_MACHOS_6_ACIMA;
+                data.NuMachosAleitamento = dto.NU_MACHOS_ALEITAMENTO;
+                data.NuMachosRecria = dto.NU_MACHOS_RECRIA;
+                data.NuMachosTerminacao = dto.NU_MACHOS_TERMINACAO;
+                data.NuMatrizes = dto.NU_MATRIZES;
+                data.NuReprodutores = dto.NU_REPRODUTORES;
+                data.NuRufioes = dto.NU_RUFIOES;
 
+                await _visitaIndicadorCorteRepository.Context.SaveChangesAsync();
                 return dto;
             }
             catch (Exception e) { throw new Exception(e.Message); }

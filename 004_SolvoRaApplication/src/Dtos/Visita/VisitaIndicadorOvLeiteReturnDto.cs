@@ -74,11 +74,10 @@ namespace SolvoRa.Application.Dtos.Visita
         public int NuMatrizesSecas { get; set; }
 
         /// <summary>
-        /// Int here, so a fractional value such as 12.5 fails to deserialize rather than being
-        /// rounded.
+        /// Decimal, as the entity and the update DTO, so a fractional value such as 12.5 is kept.
         /// </summary>
         [JsonPropertyName("NU_PRODUCAO_LEITE")]
-        public int NuProducaoLeite { get; set; }
+        public decimal NuProducaoLeite { get; set; }
 
         [JsonPropertyName("NU_REPRODUTORES")]
         public int NuReprodutores { get; set; }
