@@ -115,6 +115,23 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var evento = (await DataAsync(await client.GetAsync("api/EventoSanitario"))).EnumerateArray().Single().GetProperty("RowId").GetGuid();
         await AlterarAsync(client, "api/EventoSanitario", evento, new() { ["DAT_EVENTO"] = "2026-11-15", ["COD_ANIMAL"] = vaca, ["COD_TIPO_EVENTO_SANITARIO"] = vermifugo, ["DSC_OBSERVACAO"] = "dose 2" });
         Assert.Equal(vermifugo, (await DataAsync(await client.GetAsync($"api/EventoSanitario/{evento}"))).GetProperty("COD_TIPO_EVENTO_SANITARIO").GetGuid());
+
+        // A calving (keyed by its covering) with a calf is deleted in one call, the calf's COD_PARTO cleared.
+        Guid cobertura;
+        using (var db = factory.Db()) cobertura = db.Set<Cobertura>().Single(c => c.CodFemea == vaca).RowId;
+        await AlterarAsync(client, "api/Parto", cobertura, new() { ["COD_MAE"] = vaca, ["DAT_PARTO"] = "2026-12-20" });
+        var cria = await CriarAsync(client, "api/Animal", "api/Animal/getAll", new()
+        {
+            ["NM_ANIMAL"] = "Bezerra", ["FLG_SEXO"] = "F", ["COD_TIPO_USO"] = Producao, ["COD_ESPECIE"] = Bovino, ["COD_CATEGORIA_ANIMAL"] = Lactante, ["COD_PARTO"] = cobertura,
+        });
+        await ExcluirAsync(client, "api/Parto", cobertura);
+        using (var db = factory.Db()) Assert.True(db.Set<Parto>().Find(cobertura) == null && db.Set<Animal>().Find(cria)!.CodParto == null);
+
+        // An abortion with no description stores its reasons.
+        var motivo = Guid.NewGuid();
+        Seed(new MotivoAborto { RowId = motivo, DscMotivo = "Brucelose", Ativo = true });
+        await DataAsync(await client.PostAsJsonAsync("api/Aborto", new { COBERTURA = new[] { cobertura }, DAT_ABORTO = "2026-12-02", MOTIVO_ABORTO = new[] { motivo } }));
+        Assert.Contains(motivo.ToString(), await client.GetStringAsync("api/MotivosAborto"), StringComparison.OrdinalIgnoreCase);
     }
 
     // Beef and sheep/goat meat herds are kept by lot, one per animal category (a lookup the sync
@@ -130,7 +147,12 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await AlterarAsync(client, "api/AnimalCategoriaCorte", categoria, new() { ["NM_CATEGORIA"] = "Novilhas", ["FLG_SEXO"] = "F" });
         Assert.Contains("Novilhas", await client.GetStringAsync("api/AnimalCategoriaCorte"));
         var lote = LoteDe(await DataAsync(await client.GetAsync("api/LoteCorte")), categoria);
-        await AlterarAsync(client, "api/LoteCorte", lote, new());
+        // The lot's PUT renames it and moves it to another category (the loaded category doesn't take it back).
+        var outra = Guid.NewGuid();
+        await DataAsync(await client.PostAsJsonAsync("api/AnimalCategoriaCorte", new { RowId = outra, NM_CATEGORIA = $"Matrizes {outra}", FLG_SEXO = "F" }));
+        await AlterarAsync(client, "api/LoteCorte", lote, new() { ["NM_LOTE"] = "Lote renomeado", ["COD_CORTE_ANIMAL_CATEGORIA"] = outra });
+        var alterado = (await DataAsync(await client.GetAsync("api/LoteCorte"))).EnumerateArray().Single(l => l.GetProperty("RowId").GetGuid() == lote);
+        Assert.Equal(("Lote renomeado", outra), (alterado.GetProperty("NM_LOTE").GetString(), alterado.GetProperty("COD_CORTE_ANIMAL_CATEGORIA").GetGuid()));
 
         // Weighing: an unknown id is saved as a new weighing of the lot, then read back on its date.
         var pesagem = Guid.NewGuid();

@@ -18,7 +18,7 @@ public class Aborto : EntityBase
 
     public DateTime DatAborto { get; set; }
 
-    public string DSC_ABORTO { get; set; }
+    public string? DSC_ABORTO { get; set; }
 
     [System.ComponentModel.DataAnnotations.Schema.NotMapped]
     public int CodCoberturaInt { get; set; }

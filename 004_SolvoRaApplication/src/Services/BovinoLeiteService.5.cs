@@ -262,7 +262,7 @@ namespace SolvoRa.Application.Services
                             .Update(entityCobertura);
                     }
 
-                    movimentacao.MotivosAbortos = new List<MotivosAborto>();
+                    movimentacao.MotivosAbortos = model.MOTIVO_ABORTO.Select(m => new MotivosAborto { RowId = Guid.NewGuid(), CodMotivoAborto = m, Ativo = true }).ToList();
 
                     await _abortoRepository.Entity.AddAsync(movimentacao);
                 }

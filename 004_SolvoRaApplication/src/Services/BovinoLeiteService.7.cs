@@ -111,7 +111,7 @@ public partial class BovinoLeiteService : IBovinoLeiteService
         {
             // A missing calving throws inside the try, so the rollback runs before the error
             // reaches the caller.
-            var entity = await _partoRepository.GetById(id) ?? throw new Exception("Parto não encontrado.");
+            var entity = await _partoRepository.Entity.Include(i => i.Animals).FirstOrDefaultAsync(x => x.RowId == id) ?? throw new Exception("Parto não encontrado.");
             // This removes the row outright, while other deletes in this service go through the
             // repository's Delete with the user id.
             _partoRepository.Context.Remove(entity);

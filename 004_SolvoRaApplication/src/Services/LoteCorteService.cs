@@ -71,7 +71,7 @@ internal partial class LoteCorteService : ILoteCorteService
         if (id == Guid.Empty || id != dto.RowId)
             throw new Exception("Erro ao alterar LoteCorte.");
 
-        var entity = await _repository.GetById(id);
+        var entity = await _repository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == id);
         if (entity != null)
         {
             dto.Adapt(entity);

@@ -11928,7 +11928,6 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                         .HasColumnName("COD_USUARIO_INCLUSAO");
 
                     b.Property<string>("DSC_ABORTO")
-                        .IsRequired()
                         .HasColumnType("nvarchar(max)")
                         .HasColumnName("DSC_ABORTO");
 

@@ -3,8 +3,8 @@ using SolvoRa.Application.Requests;
 namespace SolvoRa.Application.Dtos.LoteCorte;
 
 /// <summary>
-/// Adds no members; all update data comes from RequestBase.
+/// Same fields as the create request.
 /// </summary>
-public class UpdateLoteCorteDto : RequestBase
+public class UpdateLoteCorteDto : CreateLoteCorteDto
 {
 }
