@@ -56,16 +56,17 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
     {
         var client = await ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
         var categoria = await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new() { ["NM_CATEGORIA"] = "Capões", ["FLG_SEXO"] = "M" });
+        var outra = await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new() { ["NM_CATEGORIA"] = "Borregos", ["FLG_SEXO"] = "M" });
         var lote = await CriarAsync(client, "api/LoteOvinoCorte/GetAll", "api/LoteOvinoCorte/GetAll", new()
         {
             ["NM_LOTE"] = "Capões 1", ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria, ["NU_ANIMAIS"] = 12,
         });
         await DataAsync(await client.PutAsJsonAsync($"api/LoteOvinoCorte/{lote}", new Dictionary<string, object?>
         {
-            ["RowId"] = lote, ["NM_LOTE"] = "Capões 2", ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria, ["NU_ANIMAIS"] = 15,
+            ["RowId"] = lote, ["NM_LOTE"] = "Capões 2", ["COD_CORTE_ANIMAL_CATEGORIA"] = outra, ["NU_ANIMAIS"] = 15,
         }));
         var lido = (await DataAsync(await client.GetAsync("api/LoteOvinoCorte/GetAll"))).EnumerateArray().Single(l => l.GetProperty("RowId").GetGuid() == lote);
-        Assert.Equal(("Capões 2", 15, categoria), (lido.GetProperty("NM_LOTE").GetString(), lido.GetProperty("NU_ANIMAIS").GetInt32(), lido.GetProperty("COD_CORTE_ANIMAL_CATEGORIA").GetGuid()));
+        Assert.Equal(("Capões 2", 15, outra), (lido.GetProperty("NM_LOTE").GetString(), lido.GetProperty("NU_ANIMAIS").GetInt32(), lido.GetProperty("COD_CORTE_ANIMAL_CATEGORIA").GetGuid()));
     }
 
     [Fact]

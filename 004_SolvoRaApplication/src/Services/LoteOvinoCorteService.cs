@@ -80,7 +80,7 @@ internal partial class LoteOvinoCorteService : ILoteOvinoCorteService
         if (id == Guid.Empty || id != dto.RowId)
             throw new Exception("Erro ao alterar LoteOvinoCorte.");
 
-        var entity = await _repository.GetById(id);
+        var entity = await _repository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == id);
         if (entity != null)
         {
             dto.Adapt(entity);
