@@ -210,7 +210,7 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         Assert.Contains(categoria.ToString(), await client.GetStringAsync("api/AnimalCategoriaOvinoCorte"), StringComparison.OrdinalIgnoreCase);
         await DataAsync(await client.PostAsync("api/AnimalCategoriaOvinoCorte/VerificaLotes", null));
         var lote = LoteDe(await DataAsync(await client.GetAsync("api/LoteOvinoCorte/GetAll")), categoria);
-        await AlterarAsync(client, "api/LoteOvinoCorte", lote, new());
+        await AlterarAsync(client, "api/LoteOvinoCorte", lote, new() { ["NM_LOTE"] = "Matrizes", ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria });
 
         // Movement of the lot: recorded, then listed.
         var movimentacao = await CriarAsync(client, "api/AnimalMovimentacaoOvinoCorte", "api/AnimalMovimentacaoOvinoCorte", new()
