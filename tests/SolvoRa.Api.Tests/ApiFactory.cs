@@ -4,7 +4,12 @@ using System.Text.Json;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.EntityFrameworkCore;
+using SolvoRa.Domain.Entities;
 using SolvoRa.Infrastructure.Data.Contexts;
+using Atividade = SolvoRa.Domain.Entities.Atividade.Atividade;
+using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
+using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
+using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
 
 // Each factory builds the program, and the program configures Mapster's global mappings as it
 // starts: test classes run one after another so that no start resets them under another's request.
@@ -44,11 +49,34 @@ public class ApiFactory : WebApplicationFactory<Program>
             .UseSqlite($"Data Source={Directory.GetFiles(_dir, $"*SOLVORA_{username.ToUpper()}.db").Single()}").Options);
 
     /// <summary>Puts one row into the tecnico's tenant database.</summary>
-    public T Seed<T>(T row) where T : class
+    public T Seed<T>(T row) where T : EntityBase
+    {
+        Seed(new EntityBase[] { row });
+        return row;
+    }
+
+    /// <summary>Puts in the lookup rows a sync from the central server would bring (those already there are skipped).</summary>
+    public void Seed(params EntityBase[] rows)
     {
         using var db = Db();
-        db.Add(row);
+        foreach (var row in rows)
+            if (db.Find(row.GetType(), row.RowId) == null)
+                db.Add(row);
         db.SaveChanges();
-        return row;
+    }
+
+    /// <summary>A client with the token and, in the "propriedade" header, the technician's link to a farm of the activity (as a sync brings them).</summary>
+    public async Task<HttpClient> ClientAsync(Guid? atividade = null)
+    {
+        var client = await LoginAsync();
+        (await client.GetAsync("api/PropriedadeTecnico")).EnsureSuccessStatusCode(); // the tenant database now exists
+        var (propriedade, tecnico) = (Guid.NewGuid(), Guid.NewGuid());
+        Guid usuario;
+        using (var db = Db()) usuario = db.Set<Usuario>().Single(u => u.Username == "tecnico").RowId; // put in by the login
+        Seed(new Propriedade { RowId = propriedade, Ativo = true });
+        if (atividade is Guid id) Seed(new Atividade { RowId = id, NmAtividade = "Atividade", Ativo = true });
+        Seed(new PropriedadeTecnico { RowId = tecnico, CodPropriedade = propriedade, CodAtividade = atividade, CodUsuarioTecnico = usuario, Ativo = true });
+        client.DefaultRequestHeaders.Add("propriedade", tecnico.ToString());
+        return client;
     }
 }

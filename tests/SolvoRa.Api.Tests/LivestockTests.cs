@@ -6,10 +6,6 @@ using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaLeite;
 using SolvoRa.Domain.Entities.ProdutivoBovinoCorte;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;
-using Atividade = SolvoRa.Domain.Entities.Atividade.Atividade;
-using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
-using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
-using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
 
 namespace SolvoRa.Api.Tests;
 
@@ -29,8 +25,8 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task Dairy()
     {
-        var client = await ClientAsync();
-        Seed(new Especie { RowId = Bovino, DscEspecie = "Bovino", Ativo = true }, new TipoUso { RowId = Producao, DscNome = "Produção", Ativo = true },
+        var client = await factory.ClientAsync();
+        factory.Seed(new Especie { RowId = Bovino, DscEspecie = "Bovino", Ativo = true }, new TipoUso { RowId = Producao, DscNome = "Produção", Ativo = true },
             new CategoriaAnimal { RowId = Lactante, DscNome = "Lactante", FlgSexo = "F", Ativo = true });
         var lote = await CriarAsync(client, "api/LoteProducao", "api/LoteProducao", new() { ["NM_LOTE_PRODUCAO"] = "Lote 1" });
         await AlterarAsync(client, "api/LoteProducao", lote, new() { ["NM_LOTE_PRODUCAO"] = "Lote 2" });
@@ -77,8 +73,8 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task DairyBreedingAndHealth()
     {
-        var client = await ClientAsync();
-        Seed(new Especie { RowId = Bovino, DscEspecie = "Bovino", Ativo = true }, new TipoUso { RowId = Producao, DscNome = "Produção", Ativo = true },
+        var client = await factory.ClientAsync();
+        factory.Seed(new Especie { RowId = Bovino, DscEspecie = "Bovino", Ativo = true }, new TipoUso { RowId = Producao, DscNome = "Produção", Ativo = true },
             new CategoriaAnimal { RowId = Lactante, DscNome = "Lactante", FlgSexo = "F", Ativo = true },
             new CategoriaAnimal { RowId = CategoriaAnimal.F_PL_SECA, DscNome = "Seca", FlgSexo = "F", Ativo = true },
             new CategoriaAnimal { RowId = CategoriaAnimal.M_REPRODUTOR, DscNome = "Reprodutor", FlgSexo = "M", Ativo = true },
@@ -129,7 +125,7 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
 
         // An abortion with no description stores its reasons.
         var motivo = Guid.NewGuid();
-        Seed(new MotivoAborto { RowId = motivo, DscMotivo = "Brucelose", Ativo = true });
+        factory.Seed(new MotivoAborto { RowId = motivo, DscMotivo = "Brucelose", Ativo = true });
         await DataAsync(await client.PostAsJsonAsync("api/Aborto", new { COBERTURA = new[] { cobertura }, DAT_ABORTO = "2026-12-02", MOTIVO_ABORTO = new[] { motivo } }));
         Assert.Contains(motivo.ToString(), await client.GetStringAsync("api/MotivosAborto"), StringComparison.OrdinalIgnoreCase);
     }
@@ -140,7 +136,7 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task Beef()
     {
-        var client = await ClientAsync(new("872D7585-8EBE-4176-B0E7-3068C79575BC"));
+        var client = await factory.ClientAsync(new("872D7585-8EBE-4176-B0E7-3068C79575BC"));
         var categoria = Guid.NewGuid();
         await DataAsync(await client.PostAsJsonAsync("api/AnimalCategoriaCorte", new { RowId = categoria, NM_CATEGORIA = $"Matrizes {categoria}", FLG_SEXO = "F" }));
         Assert.Contains(categoria.ToString(), await client.GetStringAsync("api/AnimalCategoriaCorte"), StringComparison.OrdinalIgnoreCase);
@@ -170,14 +166,14 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
             ["COD_CORTE_LOTE"] = lote, ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria, ["DAT_REFERENCIA"] = "2026-12-01", ["NU_QTD_INICIAL"] = 40,
         });
         var manejo = Guid.NewGuid();
-        Seed(new CorteTipoManejo { RowId = manejo, NmTpManejo = "Vacinação", Ativo = true });
+        factory.Seed(new CorteTipoManejo { RowId = manejo, NmTpManejo = "Vacinação", Ativo = true });
         await CriarAsync(client, "api/ManejoCorte", "api/ManejoCorte", new()
         {
             ["COD_CORTE_TIPO_MANEJO"] = manejo, ["COD_CORTE_LOTE"] = lote, ["DAT_MANEJO"] = "2026-11-05", ["NU_QTD_REALIZADA"] = 38,
         });
 
         // The sale of a service animal stores the movement with its reason.
-        Seed(new Especie { RowId = Bovino, DscEspecie = "Bovino", Ativo = true },
+        factory.Seed(new Especie { RowId = Bovino, DscEspecie = "Bovino", Ativo = true },
             new CorteTipoMovimentacao { RowId = CorteTipoMovimentacao.VENDA, NmCorteTipoMovimentacao = "Venda", Ativo = true });
         await DataAsync(await client.PostAsJsonAsync("api/AnimalServicoCorte", new { COD_ESPECIE = Bovino, NM_ANIMAL = "Rufião", FLG_SEXO = "M", DAT_ENTRADA = "2026-02-10" }));
         var touro = (await DataAsync(await client.GetAsync("api/AnimalServicoCorte"))).EnumerateArray().Single().GetProperty("RowId").GetGuid();
@@ -195,7 +191,7 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
 
         // A breeding season is edited only under its own id; a farm of another activity gets no beef lots.
         await RecusadoAsync(client.PutAsJsonAsync($"api/EstacaoMontaCorte/{Guid.NewGuid()}", new { RowId = Guid.NewGuid(), NM_ESTACAO_MONTA = "X" }));
-        await RecusadoAsync((await ClientAsync()).GetAsync("api/AnimalCategoriaCorte"));
+        await RecusadoAsync((await factory.ClientAsync()).GetAsync("api/AnimalCategoriaCorte"));
 
         await ExcluirAsync(client, "api/LoteCorte", lote);
         await ExcluirAsync(client, "api/AnimalCategoriaCorte", categoria);
@@ -204,9 +200,9 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task SheepAndGoatMeat()
     {
-        var client = await ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
+        var client = await factory.ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
         var categoria = Guid.NewGuid();
-        Seed(new OvCorteAnimalCategoria { RowId = categoria, NmCategoria = $"Matrizes {categoria}", FlgSexo = "F", Ativo = true });
+        factory.Seed(new OvCorteAnimalCategoria { RowId = categoria, NmCategoria = $"Matrizes {categoria}", FlgSexo = "F", Ativo = true });
         Assert.Contains(categoria.ToString(), await client.GetStringAsync("api/AnimalCategoriaOvinoCorte"), StringComparison.OrdinalIgnoreCase);
         await DataAsync(await client.PostAsync("api/AnimalCategoriaOvinoCorte/VerificaLotes", null));
         var lote = LoteDe(await DataAsync(await client.GetAsync("api/LoteOvinoCorte/GetAll")), categoria);
@@ -229,7 +225,7 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         });
         var estacao = await CriarAsync(client, "api/EstacaoMontaOvinoCorte", "api/EstacaoMontaOvinoCorte", new() { ["NM_ESTACAO_MONTA"] = "Estação 1" });
         var cobertura = Guid.NewGuid();
-        Seed(new OvCorteCobertura { RowId = cobertura, CodCorteLote = lote, CodCorteEstacaoMonta = estacao, NuQtdVacasCobertas = 8, Ativo = true });
+        factory.Seed(new OvCorteCobertura { RowId = cobertura, CodCorteLote = lote, CodCorteEstacaoMonta = estacao, NuQtdVacasCobertas = 8, Ativo = true });
         Assert.Contains(cobertura.ToString(), await client.GetStringAsync($"api/CoberturaOvinoCorte/CoberturasPorEstacaoMonta/{estacao}/true?categorias={categoria}"),
             StringComparison.OrdinalIgnoreCase);
 
@@ -245,8 +241,8 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task SheepAndGoatMilk()
     {
-        var client = await ClientAsync();
-        Seed(new OvLeiteTipoUso { RowId = OvProducao, DscNome = "Produção", Ativo = true },
+        var client = await factory.ClientAsync();
+        factory.Seed(new OvLeiteTipoUso { RowId = OvProducao, DscNome = "Produção", Ativo = true },
             new OvLeiteCategoriaAnimal { RowId = OvLactante, DscNome = "Lactante", FlgSexo = "F", Ativo = true });
         var lote = await CriarAsync(client, "api/OvLeiteLoteProducao", "api/OvLeiteLoteProducao", new() { ["NM_LOTE_PRODUCAO"] = "Lote 1" });
         await AlterarAsync(client, "api/OvLeiteLoteProducao", lote, new() { ["NM_LOTE_PRODUCAO"] = "Lote 2" });
@@ -274,31 +270,6 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await ExcluirAsync(client, "api/OvLeiteControleLeiteiro", controle);
         await ExcluirAsync(client, "api/OvLeiteAnimal", animal);
         await ExcluirAsync(client, "api/OvLeiteLoteProducao", lote);
-    }
-
-    /// <summary>A client with the token and, in the "propriedade" header, the technician's link to a farm of the activity (as a sync brings them).</summary>
-    private async Task<HttpClient> ClientAsync(Guid? atividade = null)
-    {
-        var client = await factory.LoginAsync();
-        (await client.GetAsync("api/PropriedadeTecnico")).EnsureSuccessStatusCode(); // the tenant database now exists
-        var (propriedade, tecnico) = (Guid.NewGuid(), Guid.NewGuid());
-        Guid usuario;
-        using (var db = factory.Db()) usuario = db.Set<Usuario>().Single(u => u.Username == "tecnico").RowId; // put in by the login
-        Seed(new Propriedade { RowId = propriedade, Ativo = true });
-        if (atividade is Guid id) Seed(new Atividade { RowId = id, NmAtividade = "Atividade", Ativo = true });
-        Seed(new PropriedadeTecnico { RowId = tecnico, CodPropriedade = propriedade, CodAtividade = atividade, CodUsuarioTecnico = usuario, Ativo = true });
-        client.DefaultRequestHeaders.Add("propriedade", tecnico.ToString());
-        return client;
-    }
-
-    /// <summary>Puts in the lookup rows a sync from the central server would bring (those already there are skipped).</summary>
-    private void Seed(params EntityBase[] rows)
-    {
-        using var db = factory.Db();
-        foreach (var row in rows)
-            if (db.Find(row.GetType(), row.RowId) == null)
-                db.Add(row);
-        db.SaveChanges();
     }
 
     /// <summary>POSTs the body under a new RowId, checks the list holds it, returns the id.</summary>

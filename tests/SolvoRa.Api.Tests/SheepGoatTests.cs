@@ -5,10 +5,6 @@ using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaCorte;
 using SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaLeite;
-using Atividade = SolvoRa.Domain.Entities.Atividade.Atividade;
-using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
-using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
-using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
 
 namespace SolvoRa.Api.Tests;
 
@@ -23,9 +19,9 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task MeatCategoryHandlingMovementAndExits()
     {
-        var client = await ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
+        var client = await factory.ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
         var tipoManejo = Guid.NewGuid();
-        Seed(new OvCorteTipoManejo { RowId = tipoManejo, NmTpManejo = "Casqueamento", Ativo = true }, new Especie { RowId = Bovino, DscEspecie = "Ovino", Ativo = true });
+        factory.Seed(new OvCorteTipoManejo { RowId = tipoManejo, NmTpManejo = "Casqueamento", Ativo = true }, new Especie { RowId = Bovino, DscEspecie = "Ovino", Ativo = true });
         var categoria = await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new() { ["NM_CATEGORIA"] = "Borregas", ["FLG_SEXO"] = "F" });
         await DataAsync(await client.PostAsync("api/AnimalCategoriaOvinoCorte/VerificaLotes", null));
         var lote = (await DataAsync(await client.GetAsync("api/LoteOvinoCorte/GetAll"))).EnumerateArray()
@@ -54,7 +50,7 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task MeatLotCreatedAndEditedWithItsFields()
     {
-        var client = await ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
+        var client = await factory.ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
         var categoria = await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new() { ["NM_CATEGORIA"] = "Capões", ["FLG_SEXO"] = "M" });
         var outra = await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new() { ["NM_CATEGORIA"] = "Borregos", ["FLG_SEXO"] = "M" });
         var lote = await CriarAsync(client, "api/LoteOvinoCorte/GetAll", "api/LoteOvinoCorte/GetAll", new()
@@ -72,7 +68,7 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task MeatTransferEditKeepsTheNewDestination()
     {
-        var client = await ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
+        var client = await factory.ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
         var categorias = new List<Guid>();
         foreach (var nome in new[] { "Matrizes", "Marrãs", "Descarte" })
             categorias.Add(await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new() { ["NM_CATEGORIA"] = nome, ["FLG_SEXO"] = "F" }));
@@ -80,7 +76,7 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var lotes = (await DataAsync(await client.GetAsync("api/LoteOvinoCorte/GetAll"))).EnumerateArray()
             .ToDictionary(l => l.GetProperty("COD_CORTE_ANIMAL_CATEGORIA").GetGuid(), l => l.GetProperty("RowId").GetGuid());
         var id = Guid.NewGuid();
-        Seed(new OvCorteTransferencia
+        factory.Seed(new OvCorteTransferencia
         {
             RowId = id, CodLoteOrigem = lotes[categorias[0]], CodCatLoteOrigem = categorias[0], CodLoteDestino = lotes[categorias[1]], CodCatLoteDestino = categorias[1],
             NuQtdTransferida = 5, DatTransferencia = new DateTime(2026, 12, 10), Ativo = true,
@@ -100,7 +96,7 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task MilkLookupsCreatedThroughTheirRoutes()
     {
-        var client = await ClientAsync();
+        var client = await factory.ClientAsync();
         var especie = await CriarAsync(client, "api/OvLeiteEspecie", "api/OvLeiteEspecie", new() { ["DSC_ESPECIE"] = "Caprino" });
         await CriarAsync(client, "api/OvLeiteRaca", "api/OvLeiteRaca", new() { ["DSC_RACA"] = "Saanen", ["COD_OV_LEITE_ESPECIE"] = especie });
         var categoria = await CriarAsync(client, "api/OvLeiteCategoriaAnimal", "api/OvLeiteCategoriaAnimal", new() { ["DSC_NOME"] = "Cabrita", ["FLG_SEXO"] = "F" });
@@ -108,7 +104,7 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
         Assert.Contains($"\"COD_OV_LEITE_ESPECIE\":\"{especie}\"", await client.GetStringAsync("api/OvLeiteRaca"));
         Assert.Contains("Cabrita", await client.GetStringAsync("api/OvLeiteCategoriaAnimal"));
 
-        Seed(new OvLeiteTipoMovimentacao { RowId = OvLeiteTipoMovimentacao.VENDA, NmTipoMovimentacao = "Venda", Ativo = true });
+        factory.Seed(new OvLeiteTipoMovimentacao { RowId = OvLeiteTipoMovimentacao.VENDA, NmTipoMovimentacao = "Venda", Ativo = true });
         await CriarAsync(client, "api/OvLeiteMotivoMovimentacao", "api/OvLeiteMotivoMovimentacao", new()
         {
             ["DSC_MOTIVO"] = "Baixa produção", ["COD_OV_LEITE_TIPO_MOVIMENTACAO"] = OvLeiteTipoMovimentacao.VENDA,
@@ -123,8 +119,8 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task MilkAnimalsMovedCoveredAnalysedAndSold()
     {
-        var client = await ClientAsync();
-        Seed(new OvLeiteTipoUso { RowId = OvLeiteTipoUso.PRODUCAO, DscNome = "Produção", Ativo = true },
+        var client = await factory.ClientAsync();
+        factory.Seed(new OvLeiteTipoUso { RowId = OvLeiteTipoUso.PRODUCAO, DscNome = "Produção", Ativo = true },
             new OvLeiteCategoriaAnimal { RowId = OvLeiteCategoriaAnimal.F_MAT_LACTANTE, DscNome = "Lactante", FlgSexo = "F", Ativo = true },
             new OvLeiteCategoriaAnimal { RowId = OvLeiteCategoriaAnimal.F_MAT_SECA, DscNome = "Seca", FlgSexo = "F", Ativo = true },
             new OvLeiteCategoriaAnimal { RowId = OvLeiteCategoriaAnimal.M_REPRODUTOR, DscNome = "Reprodutor", FlgSexo = "M", Ativo = true },
@@ -183,8 +179,8 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
     [Fact]
     public async Task MilkAnimalsListedByCategoryAndSex()
     {
-        var (client, situacao) = (await ClientAsync(), Guid.NewGuid());
-        Seed(new OvLeiteTipoUso { RowId = OvLeiteTipoUso.PRODUCAO, DscNome = "Produção", Ativo = true },
+        var (client, situacao) = (await factory.ClientAsync(), Guid.NewGuid());
+        factory.Seed(new OvLeiteTipoUso { RowId = OvLeiteTipoUso.PRODUCAO, DscNome = "Produção", Ativo = true },
             new OvLeiteCategoriaAnimal { RowId = OvLeiteCategoriaAnimal.F_MAT_LACTANTE, DscNome = "Lactante", FlgSexo = "F", Ativo = true },
             new OvLeiteCategoriaAnimal { RowId = OvLeiteCategoriaAnimal.F_MAT_SECA, DscNome = "Seca", FlgSexo = "F", Ativo = true },
             new OvLeiteSituacaoCobertura { RowId = situacao, CodOvLeiteSituacaoCobertura = 424, DscNome = "Vazia", Ativo = true });
@@ -204,30 +200,6 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
         // asked for, and the dry one's name holds the default filter's "R".
         var lactantes = await DataAsync(await client.GetAsync($"api/OvLeiteAnimal/getEnableByCategoria?categoria={OvLeiteCategoriaAnimal.F_MAT_LACTANTE}&sexo=F&tipoUso={OvLeiteTipoUso.PRODUCAO}"));
         Assert.Equal([animais[0]], lactantes.EnumerateArray().Select(a => a.GetProperty("RowId").GetGuid()));
-    }
-
-    /// <summary>A client with the token and the technician's link to a farm of the activity, as in LivestockTests.</summary>
-    private async Task<HttpClient> ClientAsync(Guid? atividade = null)
-    {
-        var client = await factory.LoginAsync();
-        (await client.GetAsync("api/PropriedadeTecnico")).EnsureSuccessStatusCode();
-        var (propriedade, tecnico) = (Guid.NewGuid(), Guid.NewGuid());
-        Guid usuario;
-        using (var db = factory.Db()) usuario = db.Set<Usuario>().Single(u => u.Username == "tecnico").RowId;
-        Seed(new Propriedade { RowId = propriedade, Ativo = true });
-        if (atividade is Guid id) Seed(new Atividade { RowId = id, NmAtividade = "Atividade", Ativo = true });
-        Seed(new PropriedadeTecnico { RowId = tecnico, CodPropriedade = propriedade, CodAtividade = atividade, CodUsuarioTecnico = usuario, Ativo = true });
-        client.DefaultRequestHeaders.Add("propriedade", tecnico.ToString());
-        return client;
-    }
-
-    private void Seed(params EntityBase[] rows)
-    {
-        using var db = factory.Db();
-        foreach (var row in rows)
-            if (db.Find(row.GetType(), row.RowId) == null)
-                db.Add(row);
-        db.SaveChanges();
     }
 
     /// <summary>POSTs the body under a new RowId, checks the list holds it, returns the id.</summary>

@@ -22,13 +22,6 @@ namespace SolvoRa.Api.Tests;
 public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
 {
     /// <summary>Puts in the rows only a sync from the central server would bring.</summary>
-    private void Seed(params object[] rows)
-    {
-        using var db = factory.Db();
-        db.AddRange(rows);
-        db.SaveChanges();
-    }
-
     private static async Task<JsonElement> Data(HttpResponseMessage answer)
     {
         var body = await answer.Content.ReadAsStringAsync();
@@ -46,7 +39,7 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var link = new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, CodUsuarioTecnico = tecnico, Ativo = true };
         var item = new Item { RowId = Guid.NewGuid(), NmItem = "Milho", Ativo = true };
         var coluna = new Coluna { RowId = Guid.NewGuid(), NomColuna = "Quantidade", CoColuna = "QUANTIDADE", Ativo = true };
-        Seed(propriedade, link, item, coluna);
+        factory.Seed(propriedade, link, item, coluna);
         client.DefaultRequestHeaders.Add("propriedade", link.RowId.ToString());
         var day = new DateTime(2026, 3, 10);
 
@@ -87,7 +80,7 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var propriedade = new Propriedade { RowId = Guid.NewGuid(), Ativo = true };
         var link = new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, Ativo = true };
         var visita = new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, DatReferencia = new DateTime(2026, 3, 10), Ativo = true };
-        Seed(propriedade, link, visita);
+        factory.Seed(propriedade, link, visita);
         client.DefaultRequestHeaders.Add("propriedade", link.RowId.ToString());
         return (client, visita.RowId);
     }
@@ -97,7 +90,7 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
     {
         var (client, visita) = await Visit();
         var indicador = new VisitaIndicadorCorte { RowId = Guid.NewGuid(), CodVisita = visita, NuMatrizes = 10, Ativo = true };
-        Seed(indicador);
+        factory.Seed(indicador);
         await Data(await client.PutAsJsonAsync($"/api/VisitaIndicadoresCorte/{indicador.RowId}", new { indicador.RowId, COD_VISITA = visita, NU_MATRIZES = 25 }));
         using var db = factory.Db();
         Assert.Equal(25, db.Set<VisitaIndicadorCorte>().Single(i => i.RowId == indicador.RowId).NuMatrizes);
@@ -109,7 +102,7 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var (client, visita) = await Visit();
         var grupo = new GrupoRecomendacao { RowId = Guid.NewGuid(), DscGrupoRecomendacao = "IQA - Água", Ativo = true };
         var situacao = new RelVisSituacaoRecomendacao { RowId = Guid.NewGuid(), DscNome = "Aberto", Ativo = true };
-        Seed(grupo, situacao, new RelVisitaRecomendacao { RowId = Guid.NewGuid(), CodVisita = visita, CodGrupoRecomendacao = grupo.RowId, CodRelVisSituacaoRecomendacao = situacao.RowId, DscRecomendacao = "Proteger a nascente", Ativo = true });
+        factory.Seed(grupo, situacao, new RelVisitaRecomendacao { RowId = Guid.NewGuid(), CodVisita = visita, CodGrupoRecomendacao = grupo.RowId, CodRelVisSituacaoRecomendacao = situacao.RowId, DscRecomendacao = "Proteger a nascente", Ativo = true });
         var lista = await Data(await client.GetAsync("/api/RelatorioVisitaRecomendacaoAmbiental"));
         Assert.Equal("Proteger a nascente", lista.EnumerateArray().Single().GetProperty("DSC_RECOMENDACAO").GetString());
     }
@@ -118,7 +111,7 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
     public async Task The_sheep_goat_milk_production_is_read_with_its_decimals()
     {
         var (client, visita) = await Visit();
-        Seed(new VisitaIndicadorOvLeite { RowId = Guid.NewGuid(), CodVisita = visita, NuProducaoLeite = 45.5m, Ativo = true });
+        factory.Seed(new VisitaIndicadorOvLeite { RowId = Guid.NewGuid(), CodVisita = visita, NuProducaoLeite = 45.5m, Ativo = true });
         // Both routes answer the indicator itself, not wrapped in "data".
         foreach (var rota in new[] { "getIncadoresLeiteByVisita", "getFemeasByCategory" })
             Assert.Equal(45.5m, JsonDocument.Parse(await client.GetStringAsync($"/api/VisitaIndicadoresOvLeite/{rota}/{visita}")).RootElement.GetProperty("NU_PRODUCAO_LEITE").GetDecimal());
@@ -129,7 +122,7 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
     {
         var client = await factory.LoginAsync();
         var indicador = new Indicador { RowId = Guid.NewGuid(), DscIndicador = "Produtividade", NuMesPeriodo = 12, Ativo = true };
-        Seed(indicador, new SituacaoPlanejamento { RowId = Guid.Parse("867d8f7f-2c05-463f-ac21-ecfac4da5e09"), DscSituacaoPlanejamento = "Aberto", Ativo = true },
+        factory.Seed(indicador, new SituacaoPlanejamento { RowId = Guid.Parse("867d8f7f-2c05-463f-ac21-ecfac4da5e09"), DscSituacaoPlanejamento = "Aberto", Ativo = true },
             new SituacaoPlanejamento { RowId = SituacaoPlanejamento.CONCLUIDO, DscSituacaoPlanejamento = "Concluído", Ativo = true });
 
         var planId = (await Data(await client.PostAsJsonAsync("/api/Planejamento", new { DAT_INICIAL = DateTime.Today, DAT_FINAL = DateTime.Today.AddMonths(6) }))).GetGuid();

@@ -265,7 +265,6 @@ namespace SolvoRa.Application.Services
 
             if (safra != null)
             {
-                talhao.CodSafraNavigation = null!;
                 talhao.CodSafra = safra.RowId;
             }
 
