@@ -66,13 +66,9 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     /// <summary>The producer category, the activity and the plot movement type "Ativar": lookup rows that only a sync from the central server would bring.</summary>
     private (Guid, Guid) Lookups()
     {
-        using var db = factory.Db();
         var categoria = new Categoria { RowId = Guid.NewGuid(), CodCategoria = Random.Shared.Next(1000, 100000), DscCategoria = "Proprietário", Ativo = true };
         var atividade = new Atividade { RowId = Guid.NewGuid(), CodAtividade = Random.Shared.Next(1000, 100000), NmAtividade = "Cafeicultura", Ativo = true };
-        db.AddRange(categoria, atividade);
-        if (!db.Set<TipoMovimentacaoTalhao>().Any(t => t.RowId == Ativar))
-            db.Add(new TipoMovimentacaoTalhao { RowId = Ativar, NmTipoMovimentacao = "Ativar", Ativo = true });
-        db.SaveChanges();
+        factory.Seed(categoria, atividade, new TipoMovimentacaoTalhao { RowId = Ativar, NmTipoMovimentacao = "Ativar", Ativo = true });
         return (categoria.RowId, atividade.RowId);
     }
 
@@ -109,7 +105,7 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         TipoEndereco Tipo(string nome) => new() { RowId = Guid.NewGuid(), CodTipoEndereco = Random.Shared.Next(1000, 100000), DscTipoEndereco = nome, Ativo = true };
         var (tipo, urbano) = (Tipo("Rural"), Tipo("Urbano"));
         var cafe = new Cultura { RowId = Guid.NewGuid(), NmCultura = "Café", Ativo = true };
-        using (var db = factory.Db()) { db.AddRange(uf, vitoria, cariacica, tipo, urbano, cafe); db.SaveChanges(); }
+        factory.Seed(uf, vitoria, cariacica, tipo, urbano, cafe);
         JsonObject Corpo(Guid municipio)
         {
             var corpo = JsonSerializer.SerializeToNode(Propriedade("Sítio Endereço", "(27) 3222-1234", lookups))!.AsObject();
@@ -277,7 +273,7 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var regional = new Regional { RowId = Guid.NewGuid(), SiglaUf = "ES", NmUf = "Espírito Santo", Ativo = true };
         var (milho, feijao) = (new Cultura { RowId = Guid.NewGuid(), NmCultura = "Milho", Ativo = true }, new Cultura { RowId = Guid.NewGuid(), NmCultura = "Feijão", Ativo = true });
         var safra = new Safra { RowId = Guid.NewGuid(), CodAtividade = atividade.RowId, CodRegional = regional.RowId, CodCultura = milho.RowId, DscSafra = "Milho 2025/2026", NmCultura = "Milho", DatInicial = new DateTime(2025, 9, 1), DatFinal = new DateTime(2026, 8, 31), Ativo = true };
-        using (var db = factory.Db()) { db.AddRange(atividade, regional, milho, feijao, safra); db.SaveChanges(); }
+        factory.Seed(atividade, regional, milho, feijao, safra);
 
         // The second move reads the plot with the harvest year the first one gave it.
         for (var vez = 0; vez < 2; vez++)
