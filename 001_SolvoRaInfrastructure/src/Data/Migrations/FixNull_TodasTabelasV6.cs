@@ -17,8 +17,8 @@ namespace SolvoRa.Infrastructure.Data.Migrations
             // because a table name cannot be passed as a parameter. QUOTENAME brackets each name.
             // Any old ##tables is dropped first so a rerun does not fail on CREATE. A creation
             // date on or before 1900-01-01 counts as missing. It takes DAT_ALTERACAO when that is
-            // later, otherwise GETDATE(). In the second UPDATE, the subquery yields one value per
-            // table, and every matching row gets that same value.
+            // later, otherwise GETDATE(). In the second UPDATE, each matching row takes its own
+            // COD_USUARIO_ALTERACAO.
             migrationBuilder.Sql(@"
                 DECLARE @tableName VARCHAR(255)
                 DECLARE @sql NVARCHAR(MAX)
@@ -51,7 +51,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                    EXEC (@sql)
 
                    SET @sql = 'UPDATE ' + QUOTENAME(@tableName) +
-                   ' SET COD_USUARIO_INCLUSAO = (SELECT TOP 1 COD_USUARIO_ALTERACAO FROM ' + QUOTENAME(@tableName) + ' WHERE COD_USUARIO_INCLUSAO = ''00000000-0000-0000-0000-000000000000'')
+                   ' SET COD_USUARIO_INCLUSAO = COD_USUARIO_ALTERACAO
                    , DAT_ALTERACAO = GETDATE()
                    WHERE COD_USUARIO_INCLUSAO = ''00000000-0000-0000-0000-000000000000'''
                    EXEC (@sql)
