@@ -47,7 +47,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                    EXEC (@sql)
 
                    SET @sql = 'UPDATE ' + QUOTENAME(@tableName) +
-                   ' SET COD_USUARIO_INCLUSAO = (SELECT TOP 1 COD_USUARIO_ALTERACAO FROM ' + QUOTENAME(@tableName) + ' WHERE COD_USUARIO_INCLUSAO = ''00000000-0000-0000-0000-000000000000'')
+                   ' SET COD_USUARIO_INCLUSAO = COD_USUARIO_ALTERACAO
                    , DAT_ALTERACAO = GETDATE()
                    WHERE COD_USUARIO_INCLUSAO = ''00000000-0000-0000-0000-000000000000'''
                    EXEC (@sql)
