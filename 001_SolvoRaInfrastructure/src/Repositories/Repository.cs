@@ -354,7 +354,7 @@ public class Repository<T> : IRepository<T> where T : EntityBase
             var shouldDelete = request.GetType().GetProperty("ShouldDelete")?.GetValue(request) as bool?;
             if (shouldDelete == true && id.HasValue)
             {
-                var deleteResult = await Delete(id.Value, userId);
+                var deleteResult = await DeleteEntity(typeof(TEntity), id.Value, userId);
                 var deleted = deleteResult;
                 await transaction.CommitAsync();
                 return deleted;
@@ -450,6 +450,21 @@ public class Repository<T> : IRepository<T> where T : EntityBase
             await transaction.RollbackAsync();
             throw new Exception($"Erro ao processar entidade: {ex.Message}", ex);
         }
+    }
+
+    private async Task<bool> DeleteEntity(Type type, Guid id, Guid userId)
+    {
+        var line = await Context.FindAsync(type, id);
+        if (line == null) return false;
+
+        var tipo = line.GetType();
+        SetPropertyValue(tipo, line, "Ativo", false);
+        SetPropertyValue(tipo, line, "CodUsuarioExclusao", userId);
+        SetPropertyValue(tipo, line, "DatExclusao", BrasiliaTime.Now);
+
+        Context.Update(line);
+        await Context.SaveChangesAsync();
+        return true;
     }
 
     private bool IsValidRelationshipProperty(PropertyInfo requestProp, out bool isCollection)
@@ -589,7 +604,7 @@ public class Repository<T> : IRepository<T> where T : EntityBase
             foreach (var item in entityColecao.Cast<object>().ToList())
             {
                 var itemId = (Guid)primaryKeyPropriedade?.GetValue(item);
-                await Delete(itemId, userId);
+                await DeleteEntity(collectionItemType, itemId, userId);
                 entityColecao.Remove(item);
             }
             return;
@@ -639,7 +654,7 @@ public class Repository<T> : IRepository<T> where T : EntityBase
         foreach (var item in itemsToDelete)
         {
             var itemId = (Guid)entityPkProp.GetValue(item);
-            await Delete(itemId, userId);
+            await DeleteEntity(entityItemType, itemId, userId);
             entityCollection.Remove(item);
         }
 
@@ -749,7 +764,7 @@ public class Repository<T> : IRepository<T> where T : EntityBase
 
         var pkName = primaryKey.Properties[0].Name;
         var pkProperty = referenceType.GetProperty(pkName);
-        var referenceId = pkProperty?.GetValue(requestReference);
+        var referenceId = requestReference.GetType().GetProperty(pkName)?.GetValue(requestReference);
 
         if (referenceId == null) return;
 
