@@ -70,6 +70,7 @@ public class DiagnosticsController : ControllerBase
                         l.Contains("ENVDB", StringComparison.OrdinalIgnoreCase) ||
                         l.Contains("DirectoryPublish", StringComparison.OrdinalIgnoreCase))
                     .Select(l => l.Trim())
+                    .Select(l => connRaw.Length > 0 ? l.Replace(connRaw, connMasked) : l)
                     .ToArray();
             }
             catch { /* debug view pode falhar; seguir sem ele */ }
