@@ -27,7 +27,7 @@ public class ReferenciaController(IReferenciaService service) : ApiBaseControlle
     }
 
     [HttpGet]
-    [Route("api/Referencia/{id:Guid}/{visita:Guid}")]
+    [Route("api/Referencia/{id:Guid}/{visita:Guid?}")]
     public async Task<IActionResult> GetReferencias(Guid id, Guid? visita = null)
     {
         try
