@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using SolvoRa.Application;
 using SolvoRa.Application.Hubs;
 using SolvoRa.Domain.Utilities;
@@ -160,6 +161,7 @@ public class Program
                 .Where(l => l.Contains("ConnectionStrings", StringComparison.OrdinalIgnoreCase)
                          || l.Contains("ENVDB", StringComparison.OrdinalIgnoreCase)
                          || l.Contains("DirectoryPublish", StringComparison.OrdinalIgnoreCase))
+                .Select(l => Regex.Replace(l, @"(?i)(password|pwd)\s*=[^;]*", "$1=***"))
                 .ToArray();
             if (relevantLines.Length > 0)
                 logger.LogInformation("DIAG_STARTUP ConfigSources:\n{Linhas}", string.Join("\n", relevantLines));
