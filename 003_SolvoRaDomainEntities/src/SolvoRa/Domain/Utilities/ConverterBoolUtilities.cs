@@ -7,10 +7,12 @@ public class ConverterBoolUtilities : JsonConverter<bool>
 {
     public override bool Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
     {
-        // A JSON number token, even 1, reaches the final return false; only true, "true" in any
-        // case, or the string "1" give true.
+        // Only true, "true" in any case, the string "1" or the number 1 give true.
         if (reader.TokenType == JsonTokenType.True)
             return true;
+
+        if (reader.TokenType == JsonTokenType.Number)
+            return reader.TryGetInt64(out var number) && number == 1;
 
         if (reader.TokenType == JsonTokenType.String)
         {
