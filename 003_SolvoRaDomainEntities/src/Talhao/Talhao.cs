@@ -208,9 +208,9 @@ public class Talhao : EntityBase
     {
         // The active main crop is the first crop that is not secondary (false or null), not
         // deleted, has no OrdemCultura and is not forage production. It must also have no
-        // inactivation date or one already in the past. A crop inactivated tomorrow is therefore
+        // inactivation date or one still in the future. A crop already inactivated is therefore
         // skipped, so check this rule before changing it. Returns null when nothing matches.
-        get => _talhaoCultura = TalhaoCulturas.Where(w => (w.FlgCulturaSecundaria == false || w.FlgCulturaSecundaria == null) && w.DatExclusao == null && w.OrdemCultura == null && w.FlgProducaoVolumoso != true).Where(w => w.DatInativacao < DateTime.Now || w.DatInativacao == null).FirstOrDefault();
+        get => _talhaoCultura = TalhaoCulturas.Where(w => (w.FlgCulturaSecundaria == false || w.FlgCulturaSecundaria == null) && w.DatExclusao == null && w.OrdemCultura == null && w.FlgProducaoVolumoso != true).Where(w => w.DatInativacao > DateTime.Now || w.DatInativacao == null).FirstOrDefault();
         set
         {
             // Assigning null does nothing, so the active crop cannot be cleared through this
