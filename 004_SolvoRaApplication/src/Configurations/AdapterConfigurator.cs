@@ -149,7 +149,7 @@ internal static class AdapterConfigurator
 
         // TelefoneUsuario
         TypeAdapterConfig<TelefoneDto, Telefone>.NewConfig()
-            .Map(dest => dest.CodTipoTelefone, src => src.COD_TELEFONE)
+            .Map(dest => dest.CodTelefone, src => src.COD_TELEFONE)
             .Map(dest => dest.CodUsuario, src => src.COD_USUARIO)
             .Map(dest => dest.DscTelefone, src => src.DSC_TELEFONE)
             .Map(dest => dest.CodTipoTelefoneInt, src => src.COD_TIPO_TELEFONE)
