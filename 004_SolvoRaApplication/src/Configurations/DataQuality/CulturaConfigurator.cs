@@ -15,7 +15,10 @@ internal static class CulturaConfigurator
         TypeAdapterConfig<Cultura, CulturaReturnDto>.NewConfig();
 
         TypeAdapterConfig<Cultura, CulturaDto>.NewConfig()
-            .Map(d => d.NM_CULTURA, s => s.NmCultura);
+            .Map(d => d.COD_CULTURA, s => s.CodCultura)
+            .Map(d => d.NM_CULTURA, s => s.NmCultura)
+            .Map(d => d.NM_VARIEDADE, s => s.NmVariedade)
+            .Map(d => d.FLG_TIPO_CULTURA, s => s.FlgTipoCultura);
 
         // A non-empty RowId is kept, so updates keep their identity; an empty one gets a new Guid.
         // Ativo is always set true.
