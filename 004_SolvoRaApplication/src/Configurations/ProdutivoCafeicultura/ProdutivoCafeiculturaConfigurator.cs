@@ -25,8 +25,13 @@ namespace SolvoRa.Application.Configurations.ProdutivoCafeicultura
                 .Map<Dtos.ProdutivoCafeicultura.TipoCafeReturnDto, Domain.Entities.ProdutivoCafeicultura.TipoCafe>(dest => dest.TipoCafe, src => src.CodTipoCafeNavigation)
                 .Map<Dtos.Talhao.TalhaoReturnDto, Domain.Entities.Talhao.Talhao>(dest => dest.Talhao, src => src.CodTalhaoNavigation);
             
-            // A plain mapping that relies on matching member names, with no nested property.
-            TypeAdapterConfig<Domain.Entities.ProdutivoCafeicultura.ControlePluviometrico, Dtos.ProdutivoCafeicultura.ControlePluviometricoDto>.NewConfig();
+            // A plain mapping with no nested property; the form's upper-case members are mapped
+            // explicitly from the entity names.
+            TypeAdapterConfig<Domain.Entities.ProdutivoCafeicultura.ControlePluviometrico, Dtos.ProdutivoCafeicultura.ControlePluviometricoDto>.NewConfig()
+                .Map<int?, int?>(dest => dest.COD_CONTROLE_PLUVIOMETRICO, src => src.CodControlePluviometrico)
+                .Map<DateTime, DateTime>(dest => dest.DAT_CONTROLE, src => src.DatControle)
+                .Map<decimal, decimal>(dest => dest.VOLUME, src => src.Volume)
+                .Map<int?, int?>(dest => dest.COD_PROPRIEDADE, src => src.CodPropriedadeInt);
             
             // Rainfall is tied to a property rather than a plot, so only the property navigation
             // is nested here.
