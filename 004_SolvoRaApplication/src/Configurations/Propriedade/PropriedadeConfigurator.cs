@@ -88,7 +88,7 @@ internal abstract class PropriedadeConfigurator
                 src => src.CodProjetoNavigation)
             // 9
             .Map(dest => dest.Disabled,
-                src => src.CodAtividadeNavigation == null || src.CodPropriedadeNavigation == null || src.CodPropriedadeNavigation == null);
+                src => src.CodAtividadeNavigation == null || src.CodPropriedadeNavigation == null || src.CodProdutorNavigation == null || src.CodProjetoNavigation == null);
 
         // Only the nested area record is configured here; every other member of the history DTO is
         // filled by Mapster's default name matching.
