@@ -22,7 +22,7 @@ internal static class TabelasRateioConfigurator
         TypeAdapterConfig<Domain.Entities.TabelasRateio.RateioItem, RateioItemsDto>
             .NewConfig()
             .Map(dest => dest.COD_TALHAO, src => src.CodTalhao)
-            .Map(dest => dest.COD_RATEIO, src => src.CodRateio)
+            .Map(dest => dest.COD_RATEIO, src => src.CodRateio, src => Guid.Empty == src.COD_RATEIO)
             .Map(dest => dest.COD_RATEIO, src => Guid.Empty == src.COD_RATEIO ? src.CodRateio : src.COD_RATEIO)
             .Map(dest => dest.COD_SAFRA, src => src.CodSafra)
             .Map(dest => dest.NU_QUANTIDADE, src => src.NuQuantidade)
