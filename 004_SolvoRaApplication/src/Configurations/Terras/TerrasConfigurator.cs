@@ -35,10 +35,10 @@ namespace SolvoRa.Application.Configurations.Terras
             // Entity-to-DTO direction for a property's land-use breakdown. The DTO names use
             // upper-case column-style names, so almost every member needs an explicit Map; without
             // one it would stay at its default value, because Mapster matches members by name.
-            // RowId is exposed as COD_PROPRIEDADE_GUID, so the DTO identifies the property area by
-            // its Guid rather than by RowId.
+            // CodPropriedade is exposed as COD_PROPRIEDADE_GUID, so the DTO identifies the owning
+            // property by its Guid, while RowId is copied by name matching.
             TypeAdapterConfig<PropriedadeArea, PropriedadeAreaDto>.NewConfig()
-                .Map(dest => dest.COD_PROPRIEDADE_GUID, src => src.RowId)
+                .Map(dest => dest.COD_PROPRIEDADE_GUID, src => src.CodPropriedade)
                 .Map(dest => dest.COD_PROPRIEDADE_AREA, src => src.CodPropriedadeArea)
                 .Map(dest => dest.CodUsuarioExclusao, src => src.CodUsuarioExclusao)
                 .Map(dest => dest.DAT_ATIVACAO, src => src.DatAtivacao)
