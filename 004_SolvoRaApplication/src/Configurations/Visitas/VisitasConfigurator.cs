@@ -280,7 +280,7 @@ namespace SolvoRa.Application.Configurations.Visitas
                 .Map(dest => dest.Projeto, src => src.CodProjetoNavigation)
                 .Map(dest => dest.Propriedade, src => src.CodPropriedadeNavigation)
                 .Map(dest => dest.SituacaoRelVisita, src => src.CodSituacaoRelVisitaNavigation)
-                .Map(dest => dest.SituacaoVisita, src => src.CodSituacaoVisita)
+                .Map(dest => dest.SituacaoVisita, src => src.CodSituacaoVisitaNavigation)
                 .Map(dest => dest.Tecnico, src => src.CodTecnicoNavigation)
                 .Map(dest => dest.Atividade, src => src.CodAtividadeNavigation);
 
