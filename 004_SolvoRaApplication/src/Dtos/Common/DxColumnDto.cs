@@ -41,21 +41,27 @@ public class DxColumnDto
             // null.
             if (!string.IsNullOrEmpty(_calculateCellValue))
             {
+                // Only column codes in braces, numbers, operators, parentheses and spaces are
+                // turned into a script; any other text gives an empty string.
+                var regexFormula = new Regex(@"^(?>\s+|\{\w+\}|[0-9]+(?:\.[0-9]+)?|\.[0-9]+|[\+\-\*\/\(\)])*$");
+                if (!regexFormula.IsMatch(_calculateCellValue))
+                    return string.Empty;
+
                 var regexColuna = new Regex(@"(\{[\w_]+\})");
                 regexColuna
                     .Split(_calculateCellValue);
 
                 var regexOperators = new Regex(@"[\+\-\*\/]");
                 var regexOnly = new Regex(@"[\(\)\{\}\[\] ]");
-                Regex regexOnlyNumber = new Regex(@"^[0-9]+$");
+                Regex regexOnlyNumber = new Regex(@"^([0-9]+(\.[0-9]+)?|\.[0-9]+)$");
 
-                // Strips brackets, braces and spaces, then splits on + - * /. Whole-number
-                // constants are dropped, so only column codes remain. For example, "{A}*{B}+2"
+                // Strips brackets, braces and spaces, then splits on + - * /. Numeric constants
+                // and empty tokens are dropped, so only column codes remain. For example, "{A}*{B}+2"
                 // gives the codes A and B.
                 var colunas = regexOperators.Split(regexOnly.Replace(_calculateCellValue, ""))
                     .Where(w =>
                     {
-                        return !regexOnlyNumber.IsMatch(w);
+                        return !string.IsNullOrEmpty(w) && !regexOnlyNumber.IsMatch(w);
                     })
                     .Select(s =>
                     {
