@@ -33,12 +33,12 @@ public class GardatixMovimentacaoTalhaoDto : BaseReturnDto
             {
                 // Equal timestamps count as one day.
                 if (DAT_DESATIVACAO == DAT_ATIVACAO) return 1;
-                // TimeSpan.Days drops partial days and ignores time of day, e.g. 1 Mar 10:00 to 3
-                // Mar 09:00 gives 1.
-                int dias = (DAT_DESATIVACAO.Value - DAT_ATIVACAO.Value).Days;
-                // Both ends count, so 1 Mar to 3 Mar gives 3. Zero or negative spans are returned
-                // as they are; a deactivation before activation yields a negative number.
-                return dias <= 0 ? dias : dias + 1;
+                // Calendar dates are compared and time of day is ignored, e.g. 1 Mar 10:00 to 3
+                // Mar 09:00 gives 2.
+                int dias = (DAT_DESATIVACAO.Value.Date - DAT_ATIVACAO.Value.Date).Days;
+                // Both ends count, so 1 Mar to 3 Mar gives 3 and the same day gives 1. Negative
+                // spans are returned as they are; a deactivation before activation yields a negative number.
+                return dias < 0 ? dias : dias + 1;
             }
 
             return 0;
