@@ -7,7 +7,7 @@ namespace SolvoRa.Application.Dtos.ProdutivoBovinoCorte;
 /// </summary>
 public class CorteValoresAnimaisReturnDto: BaseDto
 {
-    [JsonPropertyName("CATEGORIA_ANIMAL")]
+    [JsonPropertyName("COD_VALORES_ANIMAIS")]
     public int? CodValoresAnimais { get; set; }
     
     [JsonPropertyName("COD_CATEGORIA_ANIMAL")]
