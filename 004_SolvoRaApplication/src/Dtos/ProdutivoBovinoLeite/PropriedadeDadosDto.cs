@@ -29,10 +29,10 @@ public class PropriedadeDadosDto: PropriedadeReturnGridDto
         {
             // Month bounds come from BrasiliaTime, not server local time.
             var primeiroDiaDoMesAtual = new DateTime(BrasiliaTime.Now.Year, BrasiliaTime.Now.Month, 1);
-            // The upper bound is midnight of the last day, e.g. for March it is March 31 00:00, so
-            // a visit later that day with a time part is not counted.
+            // The last day counts whole: the exclusive upper bound is midnight after it, e.g. for
+            // March it is April 1 00:00.
             var ultimoDiaDoMesAtual = primeiroDiaDoMesAtual.AddMonths(1).AddDays(-1);
-            return VISITA.Count(w => w.DAT_VISITA >= primeiroDiaDoMesAtual && w.DAT_VISITA <= ultimoDiaDoMesAtual && !w.DatExclusao.HasValue);
+            return VISITA.Count(w => w.DAT_VISITA >= primeiroDiaDoMesAtual && w.DAT_VISITA < ultimoDiaDoMesAtual.AddDays(1) && !w.DatExclusao.HasValue);
         }
     }
 
