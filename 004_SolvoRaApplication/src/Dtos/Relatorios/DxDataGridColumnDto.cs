@@ -181,6 +181,7 @@ public class DxDataGridColumnDto
     /// <summary>
     /// Obtém ou define se as colunas tem seu posicionamento travado
     /// </summary>
+    [JsonPropertyName("fixed")]
     public string fixed1 { get; set; }
         
     /// <summary>
@@ -305,6 +306,9 @@ public class DxDataGridColumnDto
     /// <summary>
     /// Obtém ou define a visibilidade da coluna.
     /// </summary>
+    /// <remarks>Left out of the JSON while unset, so the grid keeps its default (visible).</remarks>
+    [JsonPropertyName("visible")]
+    [JsonIgnore(Condition = JsonIgnoreCondition.WhenWritingNull)]
     public string visible1 { get; set; }
     
     /// <summary>
