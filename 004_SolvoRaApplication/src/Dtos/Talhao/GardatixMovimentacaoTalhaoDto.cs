@@ -41,12 +41,12 @@ public class GardatixMovimentacaoTalhaoDto
                     return 1;
                 else
                 {
-                    // Days truncates the time of day, so dates 20 hours apart on different days
-                    // give 0 here and 0 is returned.
-                    int dates = (int)(DAT_DESATIVACAO.Value - DAT_ATIVACAO.Value).Days;
+                    // Calendar dates are compared, so dates 20 hours apart on different days
+                    // give 1 here and 2 is returned; the same day gives 0 here and 1 is returned.
+                    int dates = (int)(DAT_DESATIVACAO.Value.Date - DAT_ATIVACAO.Value.Date).Days;
                     // A deactivation before activation gives a negative count, returned without
                     // the extra day.
-                    if (dates <= 0)
+                    if (dates < 0)
                         return dates;
                     else
                         return dates + 1;
