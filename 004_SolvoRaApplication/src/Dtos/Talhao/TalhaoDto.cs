@@ -132,9 +132,9 @@ namespace SolvoRa.Application.Dtos.Talhao
             get
             {
                 // Primary, not deleted, unordered, non-bulk-forage crops, then the first whose
-                // inactivation is past or unset, by current Brasilia time. Throws if
+                // inactivation is future or unset, by current Brasilia time. Yields no crop if
                 // TALHAO_CULTURA was set to null.
-                _talhaoCultura = TALHAO_CULTURA.Where(w => (w.FLG_CULTURA_SECUNDARIA == false || w.FLG_CULTURA_SECUNDARIA == null) && w.DatExclusao == null && w.ORDEM_CULTURA == null && w.FLG_PRODUCAO_VOLUMOSO != true).FirstOrDefault(w => w.DAT_INATIVACAO < BrasiliaTime.Now || w.DAT_INATIVACAO == null);
+                _talhaoCultura = TALHAO_CULTURA?.Where(w => (w.FLG_CULTURA_SECUNDARIA == false || w.FLG_CULTURA_SECUNDARIA == null) && w.DatExclusao == null && w.ORDEM_CULTURA == null && w.FLG_PRODUCAO_VOLUMOSO != true).FirstOrDefault(w => w.DAT_INATIVACAO > BrasiliaTime.Now || w.DAT_INATIVACAO == null);
                 // An empty DTO instead of null, so callers can read members without null checks.
                 return _talhaoCultura ?? new TalhaoCulturaDto();
             }
@@ -185,8 +185,7 @@ namespace SolvoRa.Application.Dtos.Talhao
 
 
         /// <summary>
-        /// Nullable but initialized empty; the CULTURA_ATIVA getter dereferences it without a null
-        /// check.
+        /// Nullable but initialized empty; the CULTURA_ATIVA getter treats null as an empty list.
         /// </summary>
         [JsonPropertyName("TALHAO_CULTURA")]
         public ICollection<TalhaoCulturaDto>? TALHAO_CULTURA { get; set; } = new List<TalhaoCulturaDto>();
