@@ -127,7 +127,7 @@ namespace SolvoRa.Application.Dtos.Talhao
         /// <summary>
         /// Main active crop of the plot. A crop qualifies when it is not secondary (false or null),
         /// not deleted, has no ORDEM_CULTURA and is not flagged as forage production. Among those,
-        /// the first one with no inactivation date or one earlier than Brasilia time wins. Null
+        /// the first one with no inactivation date or one later than Brasilia time wins. Null
         /// when none match.
         /// </summary>
         [JsonPropertyName("CULTURA_ATIVA")]
@@ -142,7 +142,7 @@ namespace SolvoRa.Application.Dtos.Talhao
                         w => (w.FLG_CULTURA_SECUNDARIA == false || w.FLG_CULTURA_SECUNDARIA == null) && w.DatExclusao == null &&
                         w.ORDEM_CULTURA == null &&  w.FLG_PRODUCAO_VOLUMOSO != true)
                     .FirstOrDefault(
-                        w => w.DAT_INATIVACAO == null || w.DAT_INATIVACAO < BrasiliaTime.Now);
+                        w => w.DAT_INATIVACAO == null || w.DAT_INATIVACAO > BrasiliaTime.Now);
 
                 return _talhaoCultura;
             }
