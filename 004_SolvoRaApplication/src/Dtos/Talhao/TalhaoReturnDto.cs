@@ -91,7 +91,7 @@ public class TalhaoReturnDto : BaseReturnDto
                                 && w.ORDEM_CULTURA == null
                                 && !(w.FLG_PRODUCAO_VOLUMOSO ?? false))
                     .FirstOrDefault(w =>
-                        w.DAT_INATIVACAO < BrasiliaTime.Now ||
+                        w.DAT_INATIVACAO > BrasiliaTime.Now ||
                         w.DAT_INATIVACAO == null);
             }
             return TTalhaoCultura ?? null;
