@@ -52,7 +52,7 @@ public class HisPropriedadeAreaRequest : RequestBase
     public decimal NuAreaAgricultura { get; set; }
 
     [JsonPropertyName("NU_AREA_APP")]
-    public decimal NuAreaApp { get; set; } = 4.4M;
+    public decimal NuAreaApp { get; set; }
 
     [JsonPropertyName("NU_AREA_ATIVIDADES_PRODUTIVAS")]
     public decimal NuAreaAtividadesProdutivas { get; set; }
