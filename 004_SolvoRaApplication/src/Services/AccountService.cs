@@ -124,7 +124,7 @@ namespace SolvoRa.Application.Services
                 {
                     await _dataBaseService.SetConnectionString(responseContent.Data.Login);
 
-                    await Register(responseContent, request.Password);
+                    request.IdGuid = await Register(responseContent, request.Password);
 
                     var auxRes = await AuthenticationInternal(request);
 
