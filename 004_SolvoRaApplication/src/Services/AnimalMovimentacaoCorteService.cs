@@ -521,43 +521,43 @@ internal class AnimalMovimentacaoCorteService : IAnimalMovimentacaoCorteService
         var InticadorReturn = new Domain.Entities.ProdutivoBovinoCorte.VisitaIndicadorCorte();
         InticadorReturn.NuReprodutores = result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_REPRODUTORES).Sum(s => s.NU_QTD_TOTAL) > 0 ?
             result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_REPRODUTORES).Sum(s => s.NU_QTD_TOTAL) :
-            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_REPRODUTORES).Select(s => s.NU_QTD_TOTAL).FirstOrDefault();
+            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_REPRODUTORES).GroupBy(g => g.CodCorteLote).Sum(g => g.First().NU_QTD_TOTAL);
 
         InticadorReturn.NuRufioes = result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_RUFIOES).Sum(s => s.NU_QTD_TOTAL) > 0 ?
             result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_RUFIOES).Sum(s => s.NU_QTD_TOTAL) :
-            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_RUFIOES).Select(s => s.NU_QTD_TOTAL).FirstOrDefault();
+            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_RUFIOES).GroupBy(g => g.CodCorteLote).Sum(g => g.First().NU_QTD_TOTAL);
 
         InticadorReturn.NuMatrizes = result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_MATRIZES).Sum(s => s.NU_QTD_TOTAL) > 0 ?
             result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_MATRIZES).Sum(s => s.NU_QTD_TOTAL) :
-            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_MATRIZES).Select(s => s.NU_QTD_TOTAL).FirstOrDefault();
+            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_MATRIZES).GroupBy(g => g.CodCorteLote).Sum(g => g.First().NU_QTD_TOTAL);
 
         InticadorReturn.NuFemeasAleitamento = result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_ALEITAMENTO).Sum(s => s.NU_QTD_TOTAL) > 0 ?
             result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_ALEITAMENTO).Sum(s => s.NU_QTD_TOTAL) :
-            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_ALEITAMENTO).Select(s => s.NU_QTD_TOTAL).FirstOrDefault();
+            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_ALEITAMENTO).GroupBy(g => g.CodCorteLote).Sum(g => g.First().NU_QTD_TOTAL);
 
         InticadorReturn.NuFemeasRecria = result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_RECRIA).Sum(s => s.NU_QTD_TOTAL) > 0 ?
             result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_RECRIA).Sum(s => s.NU_QTD_TOTAL) :
-            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_RECRIA).Select(s => s.NU_QTD_TOTAL).FirstOrDefault();
+            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_RECRIA).GroupBy(g => g.CodCorteLote).Sum(g => g.First().NU_QTD_TOTAL);
 
         InticadorReturn.NuFemeasTerminacao = result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_TERMINACAO).Sum(s => s.NU_QTD_TOTAL) > 0 ?
             result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_TERMINACAO).Sum(s => s.NU_QTD_TOTAL) :
-            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_TERMINACAO).Select(s => s.NU_QTD_TOTAL).FirstOrDefault();
+            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_FEMEAS_TERMINACAO).GroupBy(g => g.CodCorteLote).Sum(g => g.First().NU_QTD_TOTAL);
 
         InticadorReturn.NuMachosAleitamento = result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_ALEITAMENTO).Sum(s => s.NU_QTD_TOTAL) > 0 ?
             result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_ALEITAMENTO).Sum(s => s.NU_QTD_TOTAL) :
-            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_ALEITAMENTO).Select(s => s.NU_QTD_TOTAL).FirstOrDefault();
+            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_ALEITAMENTO).GroupBy(g => g.CodCorteLote).Sum(g => g.First().NU_QTD_TOTAL);
 
         InticadorReturn.NuMachosRecria = result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_RECRIA).Sum(s => s.NU_QTD_TOTAL) > 0 ?
             result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_RECRIA).Sum(s => s.NU_QTD_TOTAL) :
-            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_RECRIA).Select(s => s.NU_QTD_TOTAL).FirstOrDefault();
+            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_RECRIA).GroupBy(g => g.CodCorteLote).Sum(g => g.First().NU_QTD_TOTAL);
 
         InticadorReturn.NuMachosTerminacao = result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_TERMINACAO).Sum(s => s.NU_QTD_TOTAL) > 0 ?
             result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_TERMINACAO).Sum(s => s.NU_QTD_TOTAL) :
-            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_TERMINACAO).Select(s => s.NU_QTD_TOTAL).FirstOrDefault();
+            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.M_MACHOS_TERMINACAO).GroupBy(g => g.CodCorteLote).Sum(g => g.First().NU_QTD_TOTAL);
 
         InticadorReturn.NuDoadoras = result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_DOADORAS).Sum(s => s.NU_QTD_TOTAL) > 0 ?
             result.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_DOADORAS).Sum(s => s.NU_QTD_TOTAL) :
-            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_DOADORAS).Select(s => s.NU_QTD_TOTAL).FirstOrDefault();
+            resultOrdered.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria.F_DOADORAS).GroupBy(g => g.CodCorteLote).Sum(g => g.First().NU_QTD_TOTAL);
 
         InticadorReturn.VISITA_INDICADOR_SALVA = _repository.Context.Set<Domain.Entities.ProdutivoBovinoCorte.VisitaIndicadorCorte>().Where(w => w.CodVisita == codVisita && w.DatExclusao == null).Any() ? true : false;
         InticadorReturn.RowId = indicador?.RowId ?? Guid.Empty;
