@@ -150,18 +150,20 @@ namespace SolvoRa.Application.Services
         {
             var visitas = _repository.Context.Set<Visita>().AsNoTracking().Where(f => f.CodPropriedade == propriedadeTecnicoId && f.DatExclusao == null).OrderByDescending(o=>o.DatReferencia);
 
-            // Visit year and month are collapsed to the first day of the month. A missing year or
-            // month falls back to 0, which DateTime rejects.
+            // Visit year and month are collapsed to the first day of the month. Visits without a
+            // year or month are skipped.
             var refsVisitas = visitas
+                .Where(s => s.NumAnoReferencia != null && s.NumMesReferencia != null)
                 .Select(s => new { s.RowId, NU_ANO_REFERENCIA = s.NumAnoReferencia, NU_MES_REFERENCIA = s.NumMesReferencia, DAT_REFERENCIA = new DateTime(s.NumAnoReferencia.GetValueOrDefault(), s.NumMesReferencia.GetValueOrDefault(), 1) })
                 .GroupBy(g => new { g.NU_ANO_REFERENCIA, g.NU_MES_REFERENCIA, g.DAT_REFERENCIA });
             var onlyRefs = refsVisitas.Select(s => s.Key.DAT_REFERENCIA).ToList();
             
             var caele = _repository.Entity.AsNoTracking().Include(i => i.CodCorteLoteNavigation).ThenInclude(i=>i.CodCorteAnimalCategoriaNavigation)
-                .Where(w => w.CodCorteLoteNavigation != null && w.CodCorteLoteNavigation.CodCorteAnimalCategoriaNavigation != null && w.CodCorteLoteNavigation.CodPropriedade == propriedadeTecnicoId && w.CodCorteLoteNavigation.CodCorteAnimalCategoriaNavigation.DatExclusao == null);
+                .Where(w => w.DatExclusao == null && w.CodCorteLoteNavigation != null && w.CodCorteLoteNavigation.CodCorteAnimalCategoriaNavigation != null && w.CodCorteLoteNavigation.CodPropriedade == propriedadeTecnicoId && w.CodCorteLoteNavigation.CodCorteAnimalCategoriaNavigation.DatExclusao == null);
 
             // Movement dates are truncated to the month. Only months absent from the visit list
             // are kept, once each. These are the months later flagged SEM_VISITA_CADASTRADA.
+            // Deleted movements are left out.
             var lotesDif = caele.Select(s => new { DatReferencia = new DateTime(s.DatReferencia.Year, s.DatReferencia.Month, 1) }).AsEnumerable()
                 .Where(w => !onlyRefs.Any(a => a.Year == w.DatReferencia.Year && a.Month == w.DatReferencia.Month))
                 .Select(w => w.DatReferencia).GroupBy(g => g).Select(s => s.Key).ToList();
@@ -194,7 +196,7 @@ namespace SolvoRa.Application.Services
                 // display.
                 var todasMovimentacoes = _repository.Entity
                     .Include(i => i.CodCorteLoteNavigation).ThenInclude(i => i.CodCorteAnimalCategoriaNavigation).AsTracking()
-                    .Where(w => w.DatReferencia >= dataInicio && w.DatReferencia < dataFim)
+                    .Where(w => w.DatExclusao == null && w.DatReferencia >= dataInicio && w.DatReferencia < dataFim)
                     .ToList();
 
                 var dadosBrutos = todasMovimentacoes.Where(w => lotes2.Contains(w.CodOvCorteLote)).ToList();
