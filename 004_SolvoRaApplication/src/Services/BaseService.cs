@@ -26,9 +26,9 @@ namespace SolvoRa.Application.Services
             foreach (var item in dto.COLUNAS)
             {
                 var numberRegex = new Regex(@"^(?:\d*[\.,])?\d+$");
-                // The unescaped dot matches any character, so text such as "1x5E-3" is also
-                // treated as numeric.
-                var exponentialRegex = new Regex("^(([0-9]+.)?[0-9]+E-[0-9]+)");
+                // The separator must be a dot or comma and the whole text must match, so text such
+                // as "1x5E-3" is stored as text.
+                var exponentialRegex = new Regex("^(([0-9]+[.,])?[0-9]+E-[0-9]+)$");
                 var numStringCedula = Convert.ToString(item.Value.Value).Trim();
                 // Accepts plain decimals such as "12", ".5" or "3,25", or a negative exponent such
                 // as "1.2E-3"; anything else is stored as text.
@@ -106,8 +106,9 @@ namespace SolvoRa.Application.Services
                 };
                 visitaColunasItem.Add(field);
 
-                // LANCAMENTO_DETALHE is not null-checked here, unlike in the OleVendaTelaDto
+                // LANCAMENTO_DETALHE is null-checked here, as in the OleVendaTelaDto
                 // overload.
+                if (dto.LANCAMENTO_DETALHE != null)
                 foreach (var item2 in dto.LANCAMENTO_DETALHE)
                 {
                     numStringCedula = Convert.ToString(item2.COLUNAS[item.Key].Value).Trim();
