@@ -89,11 +89,12 @@ namespace SolvoRa.Application.Services
             // Counts non-deleted weighings per calendar day for the property's active production
             // animals, newest day first. The interpolated values are sent as SQL parameters, not
             // joined into the text.
+            var propriedadeTecnicoId = await _animalRepository.GetPropriedadeTecnicoId(idPropriedade);
             var LancamentosDate = await _pesagemRepository.Context.Database.SqlQuery<Dtos.Pisicultura.DatesLancamentosDto>
                    ($@"SELECT CAST(DatPesagem AS DATE) AS DatLancamento, COUNT(Pe.RowId) AS QtdLancamentos
                              FROM ProdutivoBovinoLeite.Pesagem Pe 
                              JOIN ProdutivoBovinoLeite.Animal an ON an.RowId=Pe.CodAnimal
-                                    WHERE Pe.DatExclusao IS NULL AND an.CodPropriedade={idPropriedade}
+                                    WHERE Pe.DatExclusao IS NULL AND an.CodPropriedade={propriedadeTecnicoId}
                                     AND an.FlgAnimalVendido=0 AND an.FlgAnimalMorto=0 AND an.FlgAnimalAbate=0 
                                     AND an.FlgNatimorto=0 AND an.CodTipoUso = {TipoUso.PRODUCAO} and an.DatExclusao is null
                                  GROUP BY CAST(DatPesagem AS DATE) ORDER BY 1 DESC")
