@@ -288,12 +288,14 @@ namespace SolvoRa.Application.Services
                     var entityMovimentacao = await _animalRepository
                         .Context
                         .Set<MovimentacaoAnimal>()
-                        .FirstOrDefaultAsync(x => x.CodAnimal == movimentacao.CodAnimal);
+                        .FirstOrDefaultAsync(x => x.CodAnimal == movimentacao.CodAnimal
+                            && x.CodTipoMovimentacao == model.COD_TIPO_MOVIMENTACAO);
 
                     if (entityMovimentacao != null)
                     {
                         entityMovimentacao.DatExclusao = null;
                         entityMovimentacao.CodTipoMovimentacao = model.COD_TIPO_MOVIMENTACAO;
+                        entityMovimentacao.DatMovimentacao = movimentacao.DatMovimentacao;
                         entityMovimentacao.DSC_MOTIVO_MOVIMENTACAO = movimentacao.DSC_MOTIVO_MOVIMENTACAO;
 
                         _animalRepository
@@ -389,7 +391,7 @@ namespace SolvoRa.Application.Services
             {
                 var propriedadeTecnicoId = await _semenRepository.GetPropriedadeTecnicoId(idPropriedade);
 
-                if (dto.ANIMAL == null)
+                if (dto.ANIMAL == null && dto.COD_ANIMAL == Guid.Empty)
                 {
                     throw new Exception("Animal não informado.");
                 }
