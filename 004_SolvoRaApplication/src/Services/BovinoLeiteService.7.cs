@@ -480,7 +480,7 @@ public partial class BovinoLeiteService : IBovinoLeiteService
             else
             {
                 if (tipoUso.HasValue)
-                    list = list.Where(w => w.CodTipoUso == tipoUso || w.CodTipoUso == TipoUso.GENETICA || w.CodTipoUso == TipoUso.REALOJAMENTO);
+                    list = list.Where(w => w.CodTipoUso == null || w.CodTipoUso == tipoUso || w.CodTipoUso == TipoUso.GENETICA || w.CodTipoUso == TipoUso.REALOJAMENTO);
                 // categoria must not be null. An empty array means no category filter.
                 if (categoria.Length > 0)
                     list = list.Where(w => w.CodCategoriaAnimal.HasValue && categoria.Contains(w.CodCategoriaAnimal.Value));
