@@ -67,7 +67,19 @@ public partial class BovinoLeiteService : IBovinoLeiteService
 
         }
 
-        List<CoberturaReturnDto> result = (await query.ToListAsync()).Adapt<List<CoberturaReturnDto>>();
+        var filtradas = await query.ToListAsync();
+
+        foreach (var item in filtradas)
+        {
+            var calculada = coberturas.FirstOrDefault(c => c.RowId == item.RowId);
+            if (calculada != null)
+            {
+                item.QTDE_CRIA = calculada.QTDE_CRIA;
+                item.DAT_PARTO = calculada.DAT_PARTO;
+            }
+        }
+
+        List<CoberturaReturnDto> result = filtradas.Adapt<List<CoberturaReturnDto>>();
 
         return result;
     }
