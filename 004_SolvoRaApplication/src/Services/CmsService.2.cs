@@ -51,10 +51,10 @@ namespace SolvoRa.Application.Services
                 case 9:
                 case 10:
                     // Only these codes rewrite the message body, putting the property name in bold
-                    // and then the producer name. Both values are concatenated into HTML as they
-                    // are.
-                    msg.DscConteudo = "<b>" + propriedade.NmImovel + "</b><br>"
-                        + " Produtor: " + inc!.NM_PRODUTOR;
+                    // and then the producer name. Both values are HTML-encoded before they are
+                    // concatenated.
+                    msg.DscConteudo = "<b>" + System.Net.WebUtility.HtmlEncode(propriedade.NmImovel) + "</b><br>"
+                        + " Produtor: " + System.Net.WebUtility.HtmlEncode(inc!.NM_PRODUTOR);
                     msg.Link = CmsVerificacaoDataquality.EDIT_PROPRIEDADE.LINK.Replace("{{codPropriedade}}", inc!.COD_PROPRIEDADE.ToString());
                     break;
                     
