@@ -151,8 +151,8 @@ internal class CoberturaCorteService : ICoberturaCorteService
                     CodCorteLote = itemlist.CodCorteLoteNavigation.RowId,
                     COD_CORTE_ANIMAL_CATEGORIA = itemlist.CodCorteLoteNavigation.CodCorteAnimalCategoria,
                     NM_CORTE_ANIMAL_CATEGORIA = itemlist.CodCorteLoteNavigation.CodCorteAnimalCategoriaNavigation.NmCategoria,
-                    QTD_ANIMAIS = listLote.Result.Find(f => f.CodCorteAnimalCategoriaNavigation.RowId == itemlist.CodCorteLoteNavigation.CodCorteAnimalCategoriaNavigation.RowId).NuAnimais,
-                    NM_CORTE_LOTE = listLote.Result.Find(f => f.CodCorteAnimalCategoriaNavigation.RowId == itemlist.CodCorteLoteNavigation.CodCorteAnimalCategoriaNavigation.RowId).NmLote,
+                    QTD_ANIMAIS = listLote.Result.Find(f => f.RowId == itemlist.CodCorteLote).NuAnimais,
+                    NM_CORTE_LOTE = listLote.Result.Find(f => f.RowId == itemlist.CodCorteLote).NmLote,
                     DAT_ULTIMO_DIAGNOSTICO = itemlist.DatDiagnostico,
 
                     // Dados da Cobertura
