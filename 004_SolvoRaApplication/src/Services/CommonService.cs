@@ -144,14 +144,14 @@ namespace SolvoRa.Application.Services
         {
             // The activity code used in the filter below comes from this lookup, so the indicator
             // query depends on it producing a PropriedadeTecnico for this idPropriedade.
-            Task<PropriedadeTecnico?> p = _propriedadeRepository.GetPropriedadeTecnico(idPropriedade);
+            PropriedadeTecnico? p = await _propriedadeRepository.GetPropriedadeTecnico(idPropriedade);
             // The unit of measure is included so the mapped DTO can carry it. Conversaos are not
             // loaded here.
             return (await _indicadorRepository.Entity
                 .AsNoTracking()
                 .Include(i => i.CodUnidadeMedidaNavigation)
                 .Where(t => t.DatExclusao == null)
-                .Where(w => w.AtividadeIndicadors.Any(w1 => w1.CodAtividade == p.Result.CodAtividade))
+                .Where(w => w.AtividadeIndicadors.Any(w1 => w1.CodAtividade == p.CodAtividade))
                 .OrderBy(t => t.DscIndicador).ToListAsync()).Adapt<List<IndicadorReturnDto>>();
         }
 
