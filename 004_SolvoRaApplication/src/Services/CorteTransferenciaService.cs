@@ -57,12 +57,6 @@ internal class CorteTransferenciaService : ICorteTransferenciaService
             await _repository.Entity.AddAsync(data);
             await _repository.Context.SaveChangesAsync();
             await transaction.CommitAsync();
-
-            await SeedCorrigirTransferencias(
-                _repository.Context,
-                dto.User,
-                propriedadeTecnicoId
-            );
         }
         catch (Exception ex)
         {
@@ -74,6 +68,12 @@ internal class CorteTransferenciaService : ICorteTransferenciaService
         {
             transaction.Dispose();
         }
+
+        await SeedCorrigirTransferencias(
+            _repository.Context,
+            dto.User,
+            propriedadeTecnicoId
+        );
 
         return dto;
     }
@@ -160,12 +160,6 @@ internal class CorteTransferenciaService : ICorteTransferenciaService
             _repository.Context.Update(data);
             await _repository.Context.SaveChangesAsync();
             await transaction.CommitAsync();
-
-            await SeedCorrigirTransferencias(
-                _repository.Context,
-                dto.User,
-                idPropriedade
-            );
         }
         catch (Exception ex)
         {
@@ -176,6 +170,12 @@ internal class CorteTransferenciaService : ICorteTransferenciaService
         {
             transaction.Dispose();
         }
+
+        await SeedCorrigirTransferencias(
+            _repository.Context,
+            dto.User,
+            idPropriedade
+        );
 
         return dto;
     }
@@ -341,7 +341,12 @@ internal class CorteTransferenciaService : ICorteTransferenciaService
                     }
 
                     // SALDO DE ORIGEM NA MOVIMENTAÇÃO
-                    var movimentacaoOrigem = await context.Set<CorteAnimalMovimentacao>()
+                    var movimentacaoOrigem = context.Set<CorteAnimalMovimentacao>().Local
+                        .FirstOrDefault(w => w.CodCorteLote == tr.CodLoteOrigem &&
+                                  w.DatReferencia.Year == refTransferencia.Year &&
+                                  w.DatReferencia.Month == refTransferencia.Month &&
+                                  w.DatExclusao == null)
+                        ?? await context.Set<CorteAnimalMovimentacao>()
                         .Where(w => w.CodCorteLote == tr.CodLoteOrigem && 
                                   w.DatReferencia.Year == refTransferencia.Year && 
                                   w.DatReferencia.Month == refTransferencia.Month &&
@@ -350,7 +355,12 @@ internal class CorteTransferenciaService : ICorteTransferenciaService
                         .FirstOrDefaultAsync();
 
                     // SALDO DE DESTINO NA MOVIMENTAÇÃO
-                    var movimentacaoDestino = await context.Set<CorteAnimalMovimentacao>()
+                    var movimentacaoDestino = context.Set<CorteAnimalMovimentacao>().Local
+                        .FirstOrDefault(w => w.CodCorteLote == tr.CodLoteDestino &&
+                                  w.DatReferencia.Year == refTransferencia.Year &&
+                                  w.DatReferencia.Month == refTransferencia.Month &&
+                                  w.DatExclusao == null)
+                        ?? await context.Set<CorteAnimalMovimentacao>()
                         .Where(w => w.CodCorteLote == tr.CodLoteDestino && 
                                   w.DatReferencia.Year == refTransferencia.Year && 
                                   w.DatReferencia.Month == refTransferencia.Month &&
@@ -361,10 +371,10 @@ internal class CorteTransferenciaService : ICorteTransferenciaService
                     // SE LOTE ORIGEM NÃO FOI EXCLUÍDO - PROCESSAR MOVIMENTAÇÃO
                     if (tr.CodLoteOrigemNavigation.DatExclusao == null)
                     {
-                        // The query above only sees rows already in the database, so a row added
-                        // here is not found again for a later transfer in the same month. For
-                        // example, two transfers of 5 out of the same lot in a month with no
-                        // stored row create two rows of -5 each, not one row of -10.
+                        // The lookup above checks rows already tracked by the context before the
+                        // database, so a row added here is found again for a later transfer in the
+                        // same month. For example, two transfers of 5 out of the same lot in a
+                        // month with no stored row create one row of -10.
                         if (movimentacaoOrigem is null)
                         {
                             var nova = new CorteAnimalMovimentacao
