@@ -151,70 +151,46 @@ public class FipService : IFipService
                 var estrategias = await _fipAreaEstrategiaRepository.Entity.Where(x => x.CodFipArea == id).ToListAsync();
                 _fipAreaEstrategiaRepository.Entity.RemoveRange(estrategias);
                 await _fipAreaRepository.Context.SaveChangesAsync();
+
+                if (request.EstrategiaRecomposicao != null)
+                {
+                    foreach (var instEstrategia in request.EstrategiaRecomposicao)
+                    {
+                        var ids = Guid.NewGuid();
+                        var areaEstrategia = new FipAreaEstrategia
+                        {
+                            RowId = ids,
+                            CodFipArea = id,
+                            CodFipEstrategia = instEstrategia,
+                            Ativo = true,
+                        };
+                        await _fipAreaRepository.Context.AddAsync(areaEstrategia);
+                    }
+                }
+
+                if (request.TecnicaRecomposicao != null)
+                {
+                    foreach (var instTecnica in request.TecnicaRecomposicao)
+                    {
+                        var ids = Guid.NewGuid();
+                        var areaEstrategia = new FipAreaEstrategia
+                        {
+                            RowId = ids,
+                            CodFipArea = id,
+                            CodFipEstrategia = instTecnica,
+                            Ativo = true,
+                        };
+                        await _fipAreaRepository.Context.AddAsync(areaEstrategia);
+                    }
+                }
+
+                await _fipAreaRepository.Context.SaveChangesAsync();
                 await transactionEstrategias.CommitAsync();
             }
             catch (Exception erro)
             {
                 await transactionEstrategias.RollbackAsync();
                 throw new Exception(erro.Message);
-            }
-        }
-
-        if (request.EstrategiaRecomposicao != null)
-        {
-            foreach (var instEstrategia in request.EstrategiaRecomposicao)
-            {
-                var ids = Guid.NewGuid();
-                var areaEstrategia = new FipAreaEstrategia
-                {
-                    RowId = ids,
-                    CodFipArea = id,
-                    CodFipEstrategia = instEstrategia,
-                    Ativo = true,
-                };
-                using (var transactionEstrategia = await _fipAreaEstrategiaRepository.Context.Database.BeginTransactionAsync())
-                {
-                    try
-                    {
-                        await _fipAreaRepository.Context.AddAsync(areaEstrategia);
-                        await _fipAreaRepository.Context.SaveChangesAsync();
-                        await transactionEstrategia.CommitAsync();
-                    }
-                    catch (Exception erro)
-                    {
-                        await transactionEstrategia.RollbackAsync();
-                        throw new Exception(erro.Message);
-                    }
-                }
-            }
-        }
-
-        if (request.TecnicaRecomposicao != null)
-        {
-            foreach (var instTecnica in request.TecnicaRecomposicao)
-            {
-                var ids = Guid.NewGuid();
-                var areaEstrategia = new FipAreaEstrategia
-                {
-                    RowId = ids,
-                    CodFipArea = id,
-                    CodFipEstrategia = instTecnica,
-                    Ativo = true,
-                };
-                using (var transactionEstrategia = await _fipAreaEstrategiaRepository.Context.Database.BeginTransactionAsync())
-                {
-                    try
-                    {
-                        await _fipAreaRepository.Context.AddAsync(areaEstrategia);
-                        await _fipAreaRepository.Context.SaveChangesAsync();
-                        await transactionEstrategia.CommitAsync();
-                    }
-                    catch (Exception erro)
-                    {
-                        await transactionEstrategia.RollbackAsync();
-                        throw new Exception(erro.Message);
-                    }
-                }
             }
         }
 
