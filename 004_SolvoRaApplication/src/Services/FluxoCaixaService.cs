@@ -40,15 +40,15 @@ namespace SolvoRa.Application.Services
             if (propriedade == null) return new List<FluxoCaixaDto>();
 
             // GerarQuery rewrites categoria only inside itself. The @categoria value sent below is
-            // always "G", so the outer SQL filter admits both R and D rows. Any narrowing by
-            // category comes only from the generated clause.
+            // R or D when one of those is requested, and "G" otherwise, matching that rewrite.
+            // Any further narrowing by category comes only from the generated clause.
             string sql = GerarQuery(propriedade, categoria);
 
             var parametros = new[]
             {
         new SqlParameter("@id", propriedadeId),
         new SqlParameter("@cod_atividade", propriedade.CodAtividade ?? Guid.Empty),
-        new SqlParameter("@categoria", "G")
+        new SqlParameter("@categoria", categoria == "R" || categoria == "D" ? categoria : "G")
         };
 
             return await _fluxoCaixaRepository.RawSqlQueryAsync<FluxoCaixaDto>(sql, parametros);
@@ -189,7 +189,7 @@ namespace SolvoRa.Application.Services
 					                        INNER JOIN VISITA v on v.COD_PROPRIEDADE = p.ROWID AND v.DAT_EXCLUSAO IS NULL
 					                        INNER JOIN VISITA_COLUNA vc on v.ROWID = vc.COD_VISITA AND vc.DAT_EXCLUSAO IS NULL
 					                        INNER JOIN ITEM i on vc.COD_ITEM = i.ROWID AND i.DAT_EXCLUSAO IS NULL
-					                        INNER JOIN SUBGRUPO s on i.CD_SUBGRUPO = s.ROWID AND v.DAT_EXCLUSAO IS NULL
+					                        INNER JOIN SUBGRUPO s on i.CD_SUBGRUPO = s.ROWID AND s.DAT_EXCLUSAO IS NULL
 					                        INNER JOIN GRUPO g on s.CD_GRUPO = g.ROWID AND g.DAT_EXCLUSAO IS NULL
 					                        INNER JOIN COLUNA c on vc.COD_COLUNA = c.ROWID AND c.DAT_EXCLUSAO IS NULL
                                             INNER JOIN ATIVIDADE_ITEM AI on I.ROWID = AI.COD_ITEM AND AI.DAT_EXCLUSAO IS NULL
@@ -556,7 +556,7 @@ namespace SolvoRa.Application.Services
 					                        INNER JOIN VISITA v on v.COD_PROPRIEDADE = p.ROWID AND v.DAT_EXCLUSAO IS NULL
 					                        INNER JOIN VISITA_COLUNA vc on v.ROWID = vc.COD_VISITA AND vc.DAT_EXCLUSAO IS NULL
 					                        INNER JOIN ITEM i on vc.COD_ITEM = i.ROWID AND i.DAT_EXCLUSAO IS NULL
-					                        INNER JOIN SUBGRUPO s on i.CD_SUBGRUPO = s.ROWID AND v.DAT_EXCLUSAO IS NULL
+					                        INNER JOIN SUBGRUPO s on i.CD_SUBGRUPO = s.ROWID AND s.DAT_EXCLUSAO IS NULL
 					                        INNER JOIN GRUPO g on s.CD_GRUPO = g.ROWID AND g.DAT_EXCLUSAO IS NULL
 					                        INNER JOIN COLUNA c on vc.COD_COLUNA = c.ROWID AND c.DAT_EXCLUSAO IS NULL
                                             INNER JOIN ATIVIDADE_ITEM AI on I.ROWID = AI.COD_ITEM AND AI.DAT_EXCLUSAO IS NULL
