@@ -822,7 +822,7 @@ namespace SolvoRa.Application.Services
                 {
                     foreach (var f in finalidades)
                     {
-                        if (!dto.FrutFinalidadePoda.Contains(f.CodFrutFinalidadePoda))
+                        if (dto.FrutFinalidadePoda != null && !dto.FrutFinalidadePoda.Contains(f.CodFrutFinalidadePoda))
                         {
                             f.DatExclusao = BrasiliaTime.Now;
                             f.CodUsuarioExclusao = idUser;
