@@ -7,6 +7,7 @@ using SolvoRa.Domain.Entities._Ir;
 using SolvoRa.Application.Requests.Ir;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -227,7 +228,7 @@ namespace SolvoRa.Application.Services
                     CodColuna = dtoIrColuna.Value.CodColuna,
                     DscValor = dscValue,
                     DatValor = dateValue,
-                    NumValor = pattern.IsMatch(value) ? Convert.ToDecimal(dtoIrColuna.Value.Value.ToString().Replace(".", ",")) : (decimal?)null,
+                    NumValor = pattern.IsMatch(value) ? Convert.ToDecimal(dtoIrColuna.Value.Value.ToString().Replace(",", "."), CultureInfo.InvariantCulture) : (decimal?)null,
                     CodPropriedade = dto.CodPropriedade,
                     CodUsuarioInclusao = dto.User,
                     DatInclusao = BrasiliaTime.Now,
@@ -392,6 +393,9 @@ namespace SolvoRa.Application.Services
                         w.CodItem == codItem &&
                         w.DatExclusao == null
                     )
+                    // Newest first: when a column has more than one live row, TryAdd below keeps
+                    // the one saved last.
+                    .OrderByDescending(o => o.DatInclusao)
                     .ToListAsync();
 
                 // Text values that look like "dd/MM/yyyy HH:mm:ss" are returned as DateTime; other
@@ -410,7 +414,7 @@ namespace SolvoRa.Application.Services
                             convertedValue = pattern.IsMatch(coluna.DscValor) ? (object)DateTime.Parse(coluna.DscValor) : Convert.ChangeType(coluna.DscValor, typeof(object));
                         }
 
-                        irColunaItemDto.Colunas.Add(
+                        irColunaItemDto.Colunas.TryAdd(
                             coluna.CodColunaNavigation.CoColuna ?? coluna.CodColunaNavigation.NomColuna.Replace(" ", "_"),
                             new IrColunaReturnDto
                             {
