@@ -90,6 +90,7 @@ internal class ManejoOvinoCorteService : IManejoOvinoCorteService
                                                 .Include(i => i.CodCorteLoteNavigation)
                                                 .ThenInclude(z => z.CodCorteAnimalCategoriaNavigation)
                                                 .Where(w => w.DatManejo == datManejo
+                                                            && w.DatExclusao == null
                                                             && w.CodCorteLoteNavigation.DatExclusao == null
                                                             && w.CodCorteLoteNavigation.CodPropriedade == propriedadeTecnicoId
                                                             && (codTipoManejo == null || w.CodOvCorteTipoManejo == codTipoManejo))
