@@ -210,7 +210,7 @@ internal class MetaService : IMetaService
     /// </summary>
     public async Task<List<MetaReturnDto>> GetMetaPlanejamento(Guid id, Guid idPropriedade)
     {
-        var itens = await _repository.Entity.Where(x => x.CodPlanejamento == id).ToListAsync();
+        var itens = await _repository.Entity.Where(x => x.CodPlanejamento == id && x.DatExclusao == null).ToListAsync();
 
         return itens.Adapt<List<MetaReturnDto>>();
     }
