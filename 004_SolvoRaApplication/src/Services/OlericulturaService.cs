@@ -132,6 +132,7 @@ namespace SolvoRa.Application.Services
                             // New sales always get a server-generated id; any RowId sent by the
                             // client for them is discarded.
                             oleVenda.RowId = Guid.NewGuid();
+                            oleVendaDto.RowId = oleVenda.RowId;
                         }
                         else
                         {
@@ -147,7 +148,7 @@ namespace SolvoRa.Application.Services
                         {
                             bool exi = await _oleVendaRepository.Context.Set<VisitaColuna>().AnyAsync(w => w.RowId == vs);
                             if(exi)
-                                exi = !await _oleVendaRepository.Context.Set<OleVndVisCol>().AnyAsync(w => w.DatExclusao == null && w.CodOleVenda == oleVenda.RowId);
+                                exi = !await _oleVendaRepository.Context.Set<OleVndVisCol>().AnyAsync(w => w.DatExclusao == null && w.CodOleVenda == oleVenda.RowId && w.CodVisitaColuna == vs);
                             if (exi)
                             {
                                 oleVenda.OleVndVisCols ??= new List<OleVndVisCol>();
@@ -203,8 +204,7 @@ namespace SolvoRa.Application.Services
             {
                 throw new Exception("Erro ao criar venda de olericultura: " + ex.Message);
             }
-            // The returned DTO still holds the client's sale ids, not the ones generated for new
-            // sales.
+            // The returned DTO holds the ids generated for new sales.
             return dto;
         }
 
