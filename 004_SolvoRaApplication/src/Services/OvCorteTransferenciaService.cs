@@ -265,7 +265,7 @@ namespace SolvoRa.Application.Services
                     else
                     {
                         //Libera todos os bezeros
-                        await context.Database.ExecuteSqlRawAsync("UPDATE CORTE_ANIMAL_MOVIMENTACAO SET NU_QTD_TRANSFERENCIA = NULL WHERE DAT_EXCLUSAO IS NULL");
+                        await context.Database.ExecuteSqlRawAsync("UPDATE OV_CORTE_ANIMAL_MOVIMENTACAO SET NU_QTD_TRANSFERENCIA = NULL WHERE DAT_EXCLUSAO IS NULL");
 
                         //Obtem todas as transferencias
                         query = context.Set<Domain.Entities.ProdutivoOvinoCaprinoculturaCorte.OvCorteTransferencia>()
@@ -333,7 +333,12 @@ namespace SolvoRa.Application.Services
                             // One movement row is kept per lot per month, matched on year and
                             // month of the reference date. A new row is always stored with day 1
                             // of that month.
-                            var bezerroOrigem = context.Set<Domain.Entities.ProdutivoOvinoCaprinoculturaCorte.OvCorteAnimalMovimentacao>().Where(w =>
+                            var bezerroOrigem = context.Set<Domain.Entities.ProdutivoOvinoCaprinoculturaCorte.OvCorteAnimalMovimentacao>().Local.FirstOrDefault(w =>
+                                w.CodOvCorteLote == tr.CodLoteOrigem
+                                && w.DatReferencia.Year == refTransferencia.Year
+                                && w.DatReferencia.Month == refTransferencia.Month
+                                && w.DatExclusao == null)
+                                ?? context.Set<Domain.Entities.ProdutivoOvinoCaprinoculturaCorte.OvCorteAnimalMovimentacao>().Where(w =>
 
                                 w.CodOvCorteLote == tr.CodLoteOrigem
                                 && w.DatReferencia.Year == refTransferencia.Year
@@ -371,7 +376,12 @@ namespace SolvoRa.Application.Services
                                 }
                             }
 
-                            var bezerroDestino = context.Set<Domain.Entities.ProdutivoOvinoCaprinoculturaCorte.OvCorteAnimalMovimentacao>().Where(w =>
+                            var bezerroDestino = context.Set<Domain.Entities.ProdutivoOvinoCaprinoculturaCorte.OvCorteAnimalMovimentacao>().Local.FirstOrDefault(w =>
+                                w.CodOvCorteLote == tr.CodLoteDestino
+                                && w.DatReferencia.Year == refTransferencia.Year
+                                && w.DatReferencia.Month == refTransferencia.Month
+                                && w.DatExclusao == null)
+                                ?? context.Set<Domain.Entities.ProdutivoOvinoCaprinoculturaCorte.OvCorteAnimalMovimentacao>().Where(w =>
 
                                 w.CodOvCorteLote == tr.CodLoteDestino
                                 && w.DatReferencia.Year == refTransferencia.Year
