@@ -110,6 +110,7 @@ namespace SolvoRa.Application.Services
             var query = _repository.Entity
                                    .AsNoTracking()
                                    .Where(w => w.CodPropriedade == propriedadeTecnicoId
+                                               && w.DatExclusao == null
                                                && !w.FlgAnimalMorto
                                                && !w.FlgAnimalVendido
                                                && !w.FlgNatimorto)
