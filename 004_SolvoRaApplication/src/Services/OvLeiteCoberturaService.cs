@@ -142,7 +142,7 @@ namespace SolvoRa.Application.Services
             var idPropriedadeTecnico = await _repository.GetPropriedadeTecnicoId(idPropriedade);
 
             var cobertura = PrepareQuery(_repository.Context.Set<OvLeiteCobertura>(), idPropriedadeTecnico)
-                .AsNoTracking()
+                .AsTracking()
                 .Include(i => i.CodFemeaNavigation)
                 .Include(i => i.CodOvLeiteSituacaoCoberturaNavigation)
                 .Include(i => i.OvLeiteParto)
@@ -336,7 +336,7 @@ namespace SolvoRa.Application.Services
             var idPropriedadeTecnico = await _repository.GetPropriedadeTecnicoId(idPropriedade);
 
             var cobertura = await PrepareQuery(_repository.Context.Set<OvLeiteCobertura>(), idPropriedadeTecnico)
-                .AsNoTracking()
+                .AsTracking()
                 .Include(i => i.CodFemeaNavigation)
                 .Include(i => i.CodOvLeiteSituacaoCoberturaNavigation)
                 .Include(i => i.OvLeiteParto)
