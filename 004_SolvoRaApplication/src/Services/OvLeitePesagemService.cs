@@ -44,6 +44,7 @@ namespace SolvoRa.Application.Services
                                         f.CodOvLeiteAnimalNavigation.CodOvLeiteTipoUso == OvLeiteTipoUso.PRODUCAO
                                         && f.CodOvLeiteAnimalNavigation.CodPropriedade == propriedadeTecnicoId
                                         && f.DatPesagem == date
+                                        && f.DatExclusao == null
                                 ).ToListAsync();
 
             foreach (var animal in animais )
