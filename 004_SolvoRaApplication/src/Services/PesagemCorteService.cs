@@ -55,11 +55,10 @@ namespace SolvoRa.Application.Services
                 {
                     foreach (var item in listResultFiltered)
                     {
-                        // This list holds every non-deleted weighing of the batch on any date,
-                        // newest first, not only three of them. Index 0 is the batch's latest
-                        // weighing overall, which may fall after the chosen day, so the gains are
-                        // not tied to the day being shown.
-                        var top3PesagensForLote = listResult.Where(w => w.CodCorteLote == item.CodCorteLote).OrderByDescending(d => d.DatPesagem).ToList();
+                        // This list holds every non-deleted weighing of the batch up to the end of
+                        // the chosen day, newest first, not only three of them. Index 0 is the
+                        // batch's latest weighing on or before the day being shown.
+                        var top3PesagensForLote = listResult.Where(w => w.CodCorteLote == item.CodCorteLote && w.DatPesagem < datPesagem.AddDays(1)).OrderByDescending(d => d.DatPesagem).ToList();
 
                         var pesagensAnterior = top3PesagensForLote.Skip(1).FirstOrDefault();
                         var pesagemRetroativo = top3PesagensForLote.Skip(2).FirstOrDefault();
@@ -70,13 +69,12 @@ namespace SolvoRa.Application.Services
                         // Daily gain is the weight difference over the day gap between the latest
                         // and the previous weighing of the batch, e.g. 450 kg then 420 kg ten days
                         // apart gives 3 kg per day. It stays null when the batch has only one
-                        // weighing. Two weighings with the same date and time make the divisor
-                        // zero.
-                        item.VLR_GMD_ATUAL = pesagensAnterior == null ? null : (top3PesagensForLote[0].NuPesoAtual - pesagensAnterior.NuPesoAtual) / Convert.ToDecimal((top3PesagensForLote[0].DatPesagem - pesagensAnterior.DatPesagem).TotalDays);
+                        // weighing or when both weighings have the same date and time.
+                        item.VLR_GMD_ATUAL = pesagensAnterior == null || pesagensAnterior.DatPesagem == top3PesagensForLote[0].DatPesagem ? null : (top3PesagensForLote[0].NuPesoAtual - pesagensAnterior.NuPesoAtual) / Convert.ToDecimal((top3PesagensForLote[0].DatPesagem - pesagensAnterior.DatPesagem).TotalDays);
                         var aux = item;
                         // The earlier gain uses the second and third newest weighings, so it needs
                         // at least three weighings in the batch and is null otherwise.
-                        aux.VLR_ULT_GMD = pesagensAnterior != null && pesagemRetroativo != null ?
+                        aux.VLR_ULT_GMD = pesagensAnterior != null && pesagemRetroativo != null && pesagensAnterior.DatPesagem != pesagemRetroativo.DatPesagem ?
                              (pesagensAnterior.NuPesoAtual - pesagemRetroativo.NuPesoAtual) / Convert.ToDecimal((pesagensAnterior.DatPesagem - pesagemRetroativo.DatPesagem).TotalDays) : null;
                         item.DAT_ULTIMA_PESAGEM = top3PesagensForLote[0].DatPesagem;
                         item.VLR_ULTIMA_PESAGEM = top3PesagensForLote[0].NuPesoAtual;
@@ -86,9 +84,10 @@ namespace SolvoRa.Application.Services
 
                 foreach (var item in listLotesSemLancamento)
                 {
-                    // The included weighings are not filtered by deletion, so deleted entries are
-                    // left out here by hand before taking the latest one.
-                    var ultLancamentoHist = item.CortePesagems.Where(w => w.DatExclusao == null).OrderByDescending(o => o.DatPesagem).FirstOrDefault();
+                    // The included weighings are not filtered by deletion, so deleted entries and
+                    // those after the chosen day are left out here by hand before taking the
+                    // latest one.
+                    var ultLancamentoHist = item.CortePesagems.Where(w => w.DatExclusao == null && w.DatPesagem < datPesagem.AddDays(1)).OrderByDescending(o => o.DatPesagem).FirstOrDefault();
                     // A placeholder gets a fresh RowId that is not stored anywhere, so saving it
                     // later through the update method will not find it and will insert a new
                     // weighing instead.
