@@ -137,7 +137,8 @@ namespace SolvoRa.Application.Services
                         .FirstOrDefault();
 
                     // Both gains stay null unless the lot has enough weighings: two for the
-                    // current gain, three for the previous one.
+                    // current gain, three for the previous one. A gain also stays null when its
+                    // two weighings have the same date and time.
                     decimal? currentDaysBetween = null;
                     decimal? lastDaysBetween = null;
 
@@ -149,7 +150,8 @@ namespace SolvoRa.Application.Services
                         //CALCULO PARA GANHO DE PESO POR PERIODO (ATUAL)
                         var weight = (firstOrDefault.NuPesoAtual - secondOrDefault.NuPesoAtual);
                         var day = Convert.ToDecimal((firstOrDefault.DatPesagem - secondOrDefault.DatPesagem).TotalDays);
-                        currentDaysBetween = weight / day;
+                        if (day != 0)
+                            currentDaysBetween = weight / day;
                     }
 
 
@@ -160,7 +162,8 @@ namespace SolvoRa.Application.Services
                         //CALCULO PARA GANHO DE PESO POR PERIODO (ULTIMO)
                         var weight = (secondOrDefault.NuPesoAtual - thirdOrDefault.NuPesoAtual);
                         var day = Convert.ToDecimal((secondOrDefault.DatPesagem - thirdOrDefault.DatPesagem).TotalDays);
-                        lastDaysBetween = weight / day;
+                        if (day != 0)
+                            lastDaysBetween = weight / day;
                     }
 
                     // These grid fields are set on untracked entities, so they only feed the
@@ -204,7 +207,8 @@ namespace SolvoRa.Application.Services
                     //CALCULO PARA GANHO DE PESO POR PERIODO (ATUAL)
                     var weight = (firstOrDefault.NuPesoAtual - secondOrDefault.NuPesoAtual);
                     var day = Convert.ToDecimal((firstOrDefault.DatPesagem - secondOrDefault.DatPesagem).TotalDays);
-                    currentDaysBetween = weight / day;
+                    if (day != 0)
+                        currentDaysBetween = weight / day;
                 }
 
                 if (secondOrDefault is not null && thirdOrDefault is not null)
@@ -212,7 +216,8 @@ namespace SolvoRa.Application.Services
                     //CALCULO PARA GANHO DE PESO POR PERIODO (ULTIMO)
                     var weight = (secondOrDefault.NuPesoAtual - thirdOrDefault.NuPesoAtual);
                     var day = Convert.ToDecimal((secondOrDefault.DatPesagem - thirdOrDefault.DatPesagem).TotalDays);
-                    lastDaysBetween = weight / day;
+                    if (day != 0)
+                        lastDaysBetween = weight / day;
                 }
 
                 // The row is a placeholder for the grid. It gets a fresh RowId, leaves the weight
