@@ -119,7 +119,7 @@ public class PlanejamentoService : IPlanejamentoService
                     if (entity.CodSituacaoPlanejamento != new Guid("BDA033BC-B4A5-4A06-83FD-3BBCC77E6B3F") && !temIndicadorSemSafra)
                     {
                         entity.CodSituacaoPlanejamento = new Guid("BDA033BC-B4A5-4A06-83FD-3BBCC77E6B3F");
-                        _repository.Context.Update(entity);
+                        _repository.Context.Entry(entity).State = EntityState.Modified;
                     }
                 }
 
@@ -566,7 +566,7 @@ public class PlanejamentoService : IPlanejamentoService
                                 indicador.ID)
                             {
                                 encerrado.VlrExecutado = indicador.VALOR;
-                                _repository.Context.Set<Meta>().Update(encerrado);
+                                _repository.Context.Entry(encerrado).State = EntityState.Modified;
                             }
                         }
                     }
@@ -638,7 +638,7 @@ public class PlanejamentoService : IPlanejamentoService
                                     if (metaProprietario.CodTalhao == null)
                                     {
                                         metaProprietario.VlrExecutado += indicador.VALOR;
-                                        _repository.Context.Set<Meta>().Update(metaProprietario);
+                                        _repository.Context.Entry(metaProprietario).State = EntityState.Modified;
                                     }
                                     else if (metaProprietario.CodTalhao == indicador.COD_TALHAO &&
                                              metaProprietario.CodIndicadorNavigation.CodIndicador ==
@@ -646,9 +646,7 @@ public class PlanejamentoService : IPlanejamentoService
                                     {
                                         metaProprietario.VlrExecutado =
                                             indicador.VALOR;
-                                        _repository.Context.Set<Meta>()
-                                            .Update(
-                                                metaProprietario);
+                                        _repository.Context.Entry(metaProprietario).State = EntityState.Modified;
                                     }
                                 }
                             }
