@@ -63,11 +63,13 @@ namespace SolvoRa.Application.Services
                 });
 
                 // Subgroups come from the Include without the activity, environmental or active
-                // filters. A subgroup is only emitted when the filtered item list has an item in
-                // it, so the item query narrows what is shown.
+                // filters. A subgroup is only emitted when it passes those filters and the
+                // filtered item list has an item in it.
                 foreach (var subgrupo in grupo.Subgrupos)
                 {
-                    bool possuiItem = items.Any(a => a.CodSubGrupo == subgrupo.RowId);
+                    bool possuiItem = items.Any(a => a.CodSubGrupo == subgrupo.RowId) &&
+                        subgrupo.DatExclusao == null && subgrupo.StAtivo == true &&
+                        (ambiental == 0 ? (subgrupo.FlgAmbiental == false || subgrupo.FlgAmbiental == null) : subgrupo.FlgAmbiental == true);
 
                     if (!possuiItem)
                         continue;
@@ -163,7 +165,7 @@ namespace SolvoRa.Application.Services
                         Id = item.RowId,
                         IsLaunch = isIr == false && isVisita ? item.VisitaColunas.Any(w => w.CodPropriedade == propriedadeTecnico.CodPropriedade && w.DatExclusao == null && w.CodVisitaNavigation != null && w.CodVisitaNavigation.DatExclusao == null) : isIr ? item.IrColunas.Any(w => w.CodPropriedade == propriedadeTecnico.CodPropriedade && w.DatExclusao == null && (w.CodIrNavigation == null || w.CodIrNavigation.FlgAtivo != false)) : false,
                         FlgAnaliseConsistencia = isIr == false && isVisita ? item.VisitaColunas.Any(w => w.CodPropriedade == propriedadeTecnico.CodPropriedade && w.DatExclusao == null && w.FlgAnaliseConsistencia == true && w.FlgExcecaoInconsistencia != true && (w.CodVisitaNavigation == null || w.CodVisitaNavigation.DatExclusao == null)) : isIr ? item.IrColunas.Any(w => w.CodPropriedade == propriedadeTecnico.CodPropriedade && w.DatExclusao == null && w.FlgAnaliseConsistencia == true && (w.CodIrNavigation == null || w.CodIrNavigation.FlgAtivo == true) && w.FlgExcecaoInconsistencia != true) : false,
-                        FlgRespostaInconsistencia = isIr == false && isVisita ? item.VisitaColunas.Any(w => w.CodPropriedade == propriedadeTecnico.CodPropriedade && w.DatExclusao == null && w.FlgRespostaInconsistencia == true && (w.CodVisitaNavigation == null || w.CodVisitaNavigation.DatExclusao == null)) : isIr ? item.IrColunas.Any(w => w.CodPropriedade == propriedadeTecnico.CodPropriedade && w.FlgRespostaInconsistencia == true && (w.CodIrNavigation == null || w.CodIrNavigation.FlgAtivo == true)) : false,
+                        FlgRespostaInconsistencia = isIr == false && isVisita ? item.VisitaColunas.Any(w => w.CodPropriedade == propriedadeTecnico.CodPropriedade && w.DatExclusao == null && w.FlgRespostaInconsistencia == true && (w.CodVisitaNavigation == null || w.CodVisitaNavigation.DatExclusao == null)) : isIr ? item.IrColunas.Any(w => w.CodPropriedade == propriedadeTecnico.CodPropriedade && w.DatExclusao == null && w.FlgRespostaInconsistencia == true && (w.CodIrNavigation == null || w.CodIrNavigation.FlgAtivo == true)) : false,
                         IsConsistMaxMin = await VerificaAnaliseConsistenciaVlrMinMax(cat, item.RowId, propriedadeTecnico.CodPropriedade),
                         IsComment = isVisita ? await VerificaObservacao(item.VisitaColunas.Select(s => s.RowId), (Guid)propriedadeTecnico.CodPropriedade) : false
                     };
