@@ -228,6 +228,7 @@ namespace SolvoRa.Application.Services
         public async Task<ReturnDto<PropriedadeReturnDto>> CreateAsync(PropriedadeRequest request)
         {
             using var transaction = await _context.Database.BeginTransactionAsync();
+            var transacaoConcluida = false;
             try
             {
                 var propriedade = request.Adapt<Propriedade>();
@@ -390,6 +391,7 @@ namespace SolvoRa.Application.Services
                 await _mapeamentoPropriedadeRepository.AddAsync(new MAPEAMENTO_PROPRIEDADE { PropriedadeId = propriedade.RowId, TemMapeamento = false });
 
                 await transaction.CommitAsync();
+                transacaoConcluida = true;
 
                 if (usuarioCriado is not null)
                 {
@@ -414,7 +416,10 @@ namespace SolvoRa.Application.Services
             }
             catch (Exception ex)
             {
-                await transaction.RollbackAsync();
+                if (!transacaoConcluida)
+                {
+                    await transaction.RollbackAsync();
+                }
                 _loggerService.LogException(ex);
                 Console.WriteLine(ex);
                 return new ReturnDto<PropriedadeReturnDto>.Builder()
