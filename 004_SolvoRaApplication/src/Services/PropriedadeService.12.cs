@@ -34,7 +34,7 @@ namespace SolvoRa.Application.Services
                 // tested below.
                 var usuarioProdutorIds = await _usuarioRepository.Entity.AsNoTracking().Where(u => u.NumCpf == produtorCpf && u.DatExclusao == null).Select(u => u.RowId).ToListAsync();
 
-                if (usuarioProdutorIds.Count > 0)
+                if (!string.IsNullOrEmpty(produtorCpf) && usuarioProdutorIds.Count > 0)
                 {
                     // A duplicate is a live link from any of those users to a live property where
                     // this same technician still has an open assignment (no end date) naming one
@@ -63,12 +63,15 @@ namespace SolvoRa.Application.Services
                     throw new Exception("Telefone Propriedade Inválido. DDD inválido ou com sequências de 9 dígitos consecutivos repetidos.");
                 }
 
-                // FirstOrDefault without null checks here means a missing producer list or
-                // producer fails with a null reference, which the catch wraps.
-                string telefoneFormatadoProdutor = FormatarTelefone(request.PropriedadeUsuarios.FirstOrDefault().Usuario.NumTelefone);
-                if (!ValidarTelefone(telefoneFormatadoProdutor))
+                // The producer phone is validated only when a first producer with user data is
+                // present.
+                if (request.PropriedadeUsuarios?.FirstOrDefault()?.Usuario is { } usuarioProdutor)
                 {
-                    throw new Exception("Telefone Produtor Inválido. DDD inválido ou com sequências de 9 dígitos consecutivos repetidos.");
+                    string telefoneFormatadoProdutor = FormatarTelefone(usuarioProdutor.NumTelefone);
+                    if (!ValidarTelefone(telefoneFormatadoProdutor))
+                    {
+                        throw new Exception("Telefone Produtor Inválido. DDD inválido ou com sequências de 9 dígitos consecutivos repetidos.");
+                    }
                 }
 
                 var novaPropriedade = new SolvoRa.Domain.Entities.Propriedade.Propriedade
