@@ -132,11 +132,11 @@ public partial class PropriedadeService : IPropriedadeService
                     }
 
                     indiceRecomendacaoRetornoDTO.TalhaoRecomendacao = gridResultado.GridBase;
-                    // This points the linked grid's TalhaoRecomendacaoVinculada property at the
-                    // linked grid itself, and the result is only reachable through gridResultado.
+                    // This points the base grid's TalhaoRecomendacaoVinculada property at the
+                    // linked grid, so it travels with the base grid.
                     // Only the base grid is passed on to the printed report, through
                     // indiceRecomendacaoRetornoDTO.
-                    gridResultado.GridVinculada.TalhaoRecomendacaoVinculada = gridResultado.GridVinculada;
+                    gridResultado.GridBase.TalhaoRecomendacaoVinculada = gridResultado.GridVinculada;
                 }
 
                 // The report row takes city and state from the property's technician. This
