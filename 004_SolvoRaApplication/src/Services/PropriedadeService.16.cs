@@ -180,6 +180,9 @@ namespace SolvoRa.Application.Services
                             FlgArrendado = existingTalhao.FlgArrendado,
                             FlgConsorciada = existingTalhao.FlgConsorciada,
                             DatPlantio = existingTalhao.DatPlantio,
+                            CodUsuarioInclusao = userId,
+                            DatInclusao = BrasiliaTime.Now,
+                            Ativo = true
                         };
 
                         await _historicoTalhaoRepository.Context.AddAsync(hisTlhUpdate);
