@@ -39,7 +39,8 @@ public partial class PropriedadeService : IPropriedadeService
 
             var usuariosDtoMap = usuariosDto
             .Where(u => u != null)
-            .ToDictionary(u => u.RowId, u => u);
+            .GroupBy(u => u.RowId)
+            .ToDictionary(g => g.Key, g => g.First());
 
             var usuariosToRemove = propriedadesUsuario.Where(x => !usuariosDto.Any(y => y.CodUsuario == x.CodUsuario)).ToList();
 
@@ -89,7 +90,9 @@ public partial class PropriedadeService : IPropriedadeService
                         usuarioTemp.Usuario1Navigation.FlgSexo = dto.Usuario.FlgSexo;
                         usuarioTemp.Usuario1Navigation.NumTelefone = dto.Usuario.NumTelefone;
                         usuarioTemp.Usuario1Navigation.CodEstadoCivil = dto.Usuario.CodEstadoCivil;
-                        usuarioTemp.Escolaridades.FirstOrDefault()!.CodFormacaoAcademica = dto.Usuario.CodEscolaridade!.Value;
+                        var escolaridadeAtual = usuarioTemp.Escolaridades?.FirstOrDefault();
+                        if (escolaridadeAtual != null && dto.Usuario.CodEscolaridade.HasValue)
+                            escolaridadeAtual.CodFormacaoAcademica = dto.Usuario.CodEscolaridade.Value;
                         usuarioTemp.Usuario1Navigation.DatNascimento = dto.Usuario.DatNascimento;
                         usuarioTemp.Usuario1Navigation.NumRg = dto.Usuario.NumRg;
                         usuarioTemp.Usuario1Navigation.DscOrgaoEmissor = dto.Usuario.DscOrgaoEmissor;
@@ -139,7 +142,9 @@ public partial class PropriedadeService : IPropriedadeService
                             usuario.Usuario1Navigation.FlgSexo = dto.Usuario.FlgSexo;
                             usuario.Usuario1Navigation.NumTelefone = dto.Usuario.NumTelefone;
                             usuario.Usuario1Navigation.CodEstadoCivil = dto.Usuario.CodEstadoCivil;
-                            usuario.Escolaridades.FirstOrDefault()!.CodFormacaoAcademica = dto.Usuario.CodEscolaridade!.Value;
+                            var escolaridadeUsuario = usuario.Escolaridades?.FirstOrDefault();
+                            if (escolaridadeUsuario != null && dto.Usuario.CodEscolaridade.HasValue)
+                                escolaridadeUsuario.CodFormacaoAcademica = dto.Usuario.CodEscolaridade.Value;
                             usuario.Usuario1Navigation.DatNascimento = dto.Usuario.DatNascimento;
                             usuario.Usuario1Navigation.NumRg = dto.Usuario.NumRg;
                             usuario.Usuario1Navigation.DscOrgaoEmissor = dto.Usuario.DscOrgaoEmissor;
