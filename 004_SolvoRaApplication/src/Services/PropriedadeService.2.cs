@@ -72,12 +72,12 @@ public partial class PropriedadeService : IPropriedadeService
                 atividadesVigentes.Contains(t.CodAtividade.Value))];
         }
 
-        entity.FlgTemCar = string.IsNullOrWhiteSpace(entity.DscCar);
-        entity.FlgTemCnpj = string.IsNullOrWhiteSpace(entity.NuCnpj);
-        entity.FlgTemCcir = string.IsNullOrWhiteSpace(entity.NuIdReceita);
-        entity.FlgTemIncra = string.IsNullOrWhiteSpace(entity.NuIdIncra);
-        entity.FlgTemInscricaoRural = string.IsNullOrWhiteSpace(entity.CoInscricaoRural);
-        entity.FlgTemDap = string.IsNullOrWhiteSpace(entity.NumDap);
+        entity.FlgTemCar = !string.IsNullOrWhiteSpace(entity.DscCar);
+        entity.FlgTemCnpj = !string.IsNullOrWhiteSpace(entity.NuCnpj);
+        entity.FlgTemCcir = !string.IsNullOrWhiteSpace(entity.NuIdReceita);
+        entity.FlgTemIncra = !string.IsNullOrWhiteSpace(entity.NuIdIncra);
+        entity.FlgTemInscricaoRural = !string.IsNullOrWhiteSpace(entity.CoInscricaoRural);
+        entity.FlgTemDap = !string.IsNullOrWhiteSpace(entity.NumDap);
         // This filter also guarantees the First() call below finds an item whenever the Count
         // check passes.
         entity.PropriedadeAtividades = [.. entity.PropriedadeAtividades.Where(w => !w.DatExclusao.HasValue)];
