@@ -27,14 +27,14 @@ namespace SolvoRa.Application.Services
             var flgAgroIndustria = propriedade?.CodAtividadeNavigation?.FlgAgroindustria;
 
             // Only top-level plots count: those with no parent plot, not inactivated and not
-            // deleted. The filter reads propriedade.CodPropriedadeNavigation, which is captured
-            // from the loaded record, so if GetPropriedadeTecnico returns null, building the query
-            // throws before any rows are read.
+            // deleted. The filter uses the property id taken from the loaded record; if
+            // GetPropriedadeTecnico returns null, no rows match and the report is empty.
+            var codPropriedade = propriedade?.CodPropriedadeNavigation?.RowId;
             var VW_RELATORIO_AREA_PRODUTIVA = await _repository.Context.Set<Domain.Entities.Talhao.Talhao>()
                 .Include(i => i.CodAtividadeNavigation)
                 .Include(i => i.CodPropriedadeNavigation.PropriedadeAreas)
-                .Where(w => propriedade.CodPropriedadeNavigation != null
-                            && w.CodPropriedade == propriedade.CodPropriedadeNavigation.RowId
+                .Where(w => codPropriedade != null
+                            && w.CodPropriedade == codPropriedade
                             && w.CodTalhaoPai == null && w.DatInativacao == null && w.DatExclusao == null)
                 .ToListAsync();
 
