@@ -99,9 +99,9 @@ namespace SolvoRa.Application.Services
 
                         if (item.COD_TALHAO != null && item.COD_TALHAO != Guid.Empty)
                         {
-                            // Dictionary.Add throws if the key already exists, so an indicator may
-                            // reach this line only once per harvest and plot.
-                            dto.VALORES?.Add("SAFRA" + contadorSafra + "TALHAO" + item.COD_TALHAO, item.VALOR);
+                            // The key does not depend on the selected plot being processed, so the
+                            // value written on the first pass is kept on later passes.
+                            dto.VALORES?.TryAdd("SAFRA" + contadorSafra + "TALHAO" + item.COD_TALHAO, item.VALOR);
                             var labels = dto.TALHOES_LEGENDA?.FirstOrDefault(x => x.Id == item.COD_TALHAO.Value);
 
                             if (labels == null)
