@@ -75,6 +75,7 @@ internal class RateioService : IRateioService
            var base_ = _repository.Context.Set<Talhao>()
                .AsNoTracking()
                .Include(i => i.TalhaoCulturas)
+               .ThenInclude(x => x.CodCulturaNavigation)
                .Where(w => w.CodPropriedade == visita.CodPropriedade
                            && w.DatExclusao == null
                            && w.CodTalhaoPai != null)
@@ -102,9 +103,9 @@ internal class RateioService : IRateioService
                        foreach (var tCultura in item.TalhaoCulturas)
                        {
 
-                           // Compares nullable Guids, so a null codSafra keeps only crops whose
-                           // CodSafra is also null.
-                           if (codSafra != tCultura.CodSafra)
+                           // A null codSafra keeps crops of every harvest; otherwise only crops
+                           // whose CodSafra matches are kept.
+                           if (codSafra != null && codSafra != tCultura.CodSafra)
                                continue;
 
                            // Unlike the plot check, a crop must have a DatInativacao to be kept;
@@ -210,9 +211,9 @@ internal class RateioService : IRateioService
         mapSubgrupoVolumoso.Add(275, true);
         mapSubgrupoVolumoso.Add(277, false);
         mapSubgrupoVolumoso.Add(278, false);
-        // subgrupo and CodAtividadeNavigation are dereferenced here and below without null checks.
-        // An item with no subgroup throws at this point.
-        bool buscaSomenteVolumosa = atividadesApenasProducaoVolumosas.Contains(tecnicoPropriedade.CodAtividadeNavigation.RowId) && (subgrupo.CodSubgrupo == 275 || subgrupo.CodSubgrupo == 276);
+        // CodAtividadeNavigation is dereferenced here and below without a null check.
+        // An item with no subgroup is not treated as volume-only.
+        bool buscaSomenteVolumosa = atividadesApenasProducaoVolumosas.Contains(tecnicoPropriedade.CodAtividadeNavigation.RowId) && (subgrupo?.CodSubgrupo == 275 || subgrupo?.CodSubgrupo == 276);
 
         foreach (var visita_ in visita)
         {
@@ -293,7 +294,7 @@ internal class RateioService : IRateioService
 
             // Subgroups in the map keep only plots whose FlgPerenidadeAnual equals the mapped
             // flag. Other subgroups keep every plot.
-            if (mapSubgrupoVolumoso.ContainsKey(subgrupo.CodSubgrupo))
+            if (subgrupo != null && mapSubgrupoVolumoso.ContainsKey(subgrupo.CodSubgrupo))
             {
                 // algumas CAFE estão marcadas como PerenidadeAnual = false, porém a produção é do ANO
                 itensTalhoes = itensTalhoes.Where(w =>
@@ -691,7 +692,7 @@ internal class RateioService : IRateioService
                 // GetByVisitaItem does.
                 var itensTalhoes = GetTalhoesAtivosPorVisita(_visita,  codSafra);
 
-                if (mapSubgrupoVolumoso.ContainsKey(subgrupo.CodSubgrupo))
+                if (subgrupo != null && mapSubgrupoVolumoso.ContainsKey(subgrupo.CodSubgrupo))
                 {
                     itensTalhoes = itensTalhoes.Where(w => w.FlgPerenidadeAnual == mapSubgrupoVolumoso[subgrupo.CodSubgrupo]);
                 }
@@ -757,10 +758,10 @@ internal class RateioService : IRateioService
 
                         // Weighted average: 10 at 3 and 30 at 5 give a total of 30 + 150 = 180
                         // over quantity 40, so the unit price is 4.5. A summed quantity of zero
-                        // makes the decimal division throw DivideByZeroException.
+                        // gives a unit price of zero.
                         totalPorTalhao[item.CodTalhao] =
                             totalPorTalhao[item.CodTalhao] + (item.NuQuantidade * item.VlrUnitario);
-                        _item.VlrUnitario = totalPorTalhao[item.CodTalhao] / _item.NuQuantidade;
+                        _item.VlrUnitario = _item.NuQuantidade == 0 ? 0 : totalPorTalhao[item.CodTalhao] / _item.NuQuantidade;
                         item.COD_TALHAO_PARENT = _item.RowId;
                     }
                 }
