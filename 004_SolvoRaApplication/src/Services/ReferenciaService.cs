@@ -162,6 +162,7 @@ internal class ReferenciaService : IReferenciaService
                 RowId = s.RowId,
                 NU_ANO_REFERENCIA = s.NumAnoReferencia,
                 NU_MES_REFERENCIA = s.NumMesReferencia,
+                DAT_REFERENCIA = s.DatReferencia,
                 Disabled = false,
                 Visible = !planejamento.Any(w => w.DatInicial.GetValueOrDefault().Date == s.DatReferencia.GetValueOrDefault().Date)
             })
@@ -199,6 +200,7 @@ internal class ReferenciaService : IReferenciaService
                                NU_ANO_REFERENCIA = s.NumAnoReferencia,
                                NU_MES_REFERENCIA = s.NumMesReferencia,
                                DAT_VISITA = s.DatVisita,
+                               DAT_REFERENCIA = s.DatReferencia,
                                FLG_RETORNO = s.FlgRetorno != null && s.FlgRetorno.Value,
                                Disabled = false
                            })
