@@ -22,11 +22,10 @@ namespace SolvoRa.Application.Services
                 dto.DAT_INICIAL = new DateTime(1900, 1, 1);
             }
 
-            // A missing end date also becomes 1900-01-01. With an open start, only births dated up
-            // to that day can match.
+            // A missing end date becomes the latest representable date, so the range is open at the top.
             if (dto.DAT_FINAL == null)
             {
-                dto.DAT_FINAL = new DateTime(1900, 1, 1);
+                dto.DAT_FINAL = DateTime.MaxValue;
             }
 
             // The category comes from an inner join, so an animal whose category row is missing or
@@ -87,10 +86,8 @@ namespace SolvoRa.Application.Services
 
         public async Task<DxDataGridDto<RelatorioQualidadeLeiteDto>> RelatorioQualidadeLeite(Guid idPropriedade)
         {
-            // The grouping is by animal name plus the four result values. An animal with two
-            // samples that differ in any value yields two rows, each carrying the latest date of
-            // its own combination. Two animals with the same name and the same results share one
-            // row.
+            // Only each animal's most recent undeleted sample is kept, and the grouping includes the
+            // animal id, so each animal yields one row and animals sharing a name stay apart.
             var sql = @"SELECT 
 	                    /*Campos Solicitados*/
 	                    A.NM_ANIMAL,
@@ -109,7 +106,8 @@ namespace SolvoRa.Application.Services
                         AND (A.FLG_ANIMAL_MORTO = 0 OR (A.FLG_ANIMAL_MORTO IS NULL AND AL.ROWID IS NOT NULL))
                         AND (A.FLG_ANIMAL_VENDIDO = 0 OR (A.FLG_ANIMAL_VENDIDO IS NULL AND AL.ROWID IS NOT NULL))
                         AND (A.FLG_ANIMAL_ABATE = 0 OR (A.FLG_ANIMAL_ABATE IS NULL AND AL.ROWID IS NOT NULL))
-                    GROUP BY A.NM_ANIMAL, AL.VLR_CCS, AL.VLR_CBT, AL.VLR_GORDURA, AL.VLR_PROTEINA
+                        AND AL.ROWID = (SELECT TOP 1 AL2.ROWID FROM ANALISE_LEITE AL2 WHERE AL2.COD_ANIMAL = AL.COD_ANIMAL AND AL2.COD_PROPRIEDADE = @ROWID_PROPRIEDADE AND AL2.DAT_EXCLUSAO IS NULL ORDER BY AL2.DAT_AMOSTRA DESC)
+                    GROUP BY A.ROWID, A.NM_ANIMAL, AL.VLR_CCS, AL.VLR_CBT, AL.VLR_GORDURA, AL.VLR_PROTEINA
                     ORDER BY DATA_ULTIMA_COLETA";
 
             SqlParameter[] parameters = [
@@ -268,13 +266,13 @@ Percentual de prenhez por propriedade / quantidade total de cobertura
 							        FROM ANIMAL A 
 							        WHERE A.FLG_SEXO = 'F'
 										AND A.COD_PROPRIEDADE = PROP.ROWID
-							        AND A.ROWID IN (SELECT X.COD_FEMEA FROM COBERTURA X WHERE X.COD_SITUACAO_COBERTURA = '725D68A2-FC28-49DC-9E74-E234C34E97B1') /*Prenhe*/
+							        AND A.ROWID IN (SELECT X.COD_FEMEA FROM COBERTURA X WHERE X.DAT_EXCLUSAO IS NULL AND X.COD_SITUACAO_COBERTURA = '725D68A2-FC28-49DC-9E74-E234C34E97B1') /*Prenhe*/
 							        AND A.FLG_ANIMAL_MORTO = 0 AND A.FLG_ANIMAL_ABATE = 0 AND A.FLG_ANIMAL_VENDIDO = 0 AND A.FLG_NATIMORTO = 0 AND A.DAT_EXCLUSAO IS NULL) VACAS_PRENHEZ,
 
 									(SELECT ((	SELECT CAST(COUNT(P.ROWID) AS decimal) 
 												FROM PARTO P 
 												JOIN COBERTURA C ON P.ROWID = C.ROWID
-												WHERE C.COD_FEMEA IN (SELECT ROWID FROM ANIMAL WHERE COD_PROPRIEDADE = PROP.ROWID))
+												WHERE C.DAT_EXCLUSAO IS NULL AND P.DAT_EXCLUSAO IS NULL AND C.COD_FEMEA IN (SELECT ROWID FROM ANIMAL WHERE COD_PROPRIEDADE = PROP.ROWID))
 											/ CASE WHEN CAST((SELECT COUNT(ROWID) FROM COBERTURA WHERE DAT_EXCLUSAO IS NULL AND COD_FEMEA IN (SELECT ROWID FROM ANIMAL WHERE COD_PROPRIEDADE = PROP.ROWID)) as decimal) > 0
 												   THEN CAST((SELECT COUNT(ROWID) FROM COBERTURA WHERE DAT_EXCLUSAO IS NULL AND COD_FEMEA IN (SELECT ROWID FROM ANIMAL WHERE COD_PROPRIEDADE = PROP.ROWID)) as decimal)
 												   ELSE 1 END
@@ -297,8 +295,8 @@ TFS 816
 																		JOIN ANIMAL A ON A.ROWID = C.COD_FEMEA
 																		WHERE C.DAT_EXCLUSAO IS NULL AND P.DAT_EXCLUSAO IS NULL
 																		AND C.COD_FEMEA = C1.COD_FEMEA AND A.COD_PROPRIEDADE = PROP.ROWID
-																		ORDER BY P.DAT_PARTO ASC
-																		) X)
+																		ORDER BY P.DAT_PARTO DESC
+																		) X ORDER BY X.DAT_PARTO ASC)
 																,
 																(SELECT TOP 1 P.DAT_PARTO	/*Selecionando a data de último Parto*/
 																	FROM COBERTURA C 
@@ -323,7 +321,7 @@ TFS 816
 									(SELECT AVG(XX.DIAS) FROM (
 											SELECT  DISTINCT C1.COD_FEMEA,
 											DATEDIFF(DAY,
-													(SELECT TOP 1 X.DAT_COBERTURA /*Selecionando a data de pennúltima Cobertura*/
+													(SELECT TOP 1 X.DAT_COBERTURA /*Selecionando a data de última Cobertura*/
 													FROM (
 														SELECT TOP 2 c.DAT_COBERTURA
 														FROM COBERTURA C 
@@ -331,8 +329,8 @@ TFS 816
 														JOIN ANIMAL A ON A.ROWID = C.COD_FEMEA
 														WHERE C.DAT_EXCLUSAO IS NULL AND P.DAT_EXCLUSAO IS NULL
 														AND C.COD_FEMEA = C1.COD_FEMEA AND A.COD_PROPRIEDADE = PROP.ROWID
-														ORDER BY c.DAT_COBERTURA ASC
-														) X)
+														ORDER BY c.DAT_COBERTURA DESC
+														) X ORDER BY X.DAT_COBERTURA DESC)
 													,
 													(SELECT TOP 1 P.DAT_PARTO /*Selecionando a data de último Parto*/
 													FROM COBERTURA C 
