@@ -22,7 +22,7 @@ namespace SolvoRa.Application.Services
         {
             // AsNoTracking suits a read-only report; the token is not passed to ToListAsync, so
             // cancelling does not stop this query.
-            var talhaoCulturas = await _repository.Context.Set<TalhaoCultura>().AsNoTracking().Where(w => w.CodSafra != null
+            var talhaoCulturas = await _repository.Context.Set<TalhaoCultura>().AsNoTracking().Include(i => i.CodCulturaNavigation).Where(w => w.CodSafra != null
                 && w.OrdemCultura != null
                 && w.StatusCultura != null
                 && w.DatExclusao == null).ToListAsync();
