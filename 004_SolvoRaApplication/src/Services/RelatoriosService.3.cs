@@ -252,11 +252,14 @@ namespace SolvoRa.Application.Services
    	                        CT.NU_ANIMAIS,
    	                        CC.NU_QTD_VACAS_COBERTAS, 
    	                        ISNULL(CC.NU_QTD_VACAS_PRENHE,0) AS NU_QTD_VACAS_PRENHE,
-   	                        ISNULL(CONVERT(DECIMAL(18,2), CONVERT(DECIMAL(18,2),CC.NU_QTD_VACAS_PRENHE) / CONVERT(DECIMAL(18,2),CC.NU_QTD_VACAS_COBERTAS) * 100.0),0) AS PRENHEZ
+   	                        ISNULL(CONVERT(DECIMAL(18,2), CONVERT(DECIMAL(18,2),CC.NU_QTD_VACAS_PRENHE) / NULLIF(CONVERT(DECIMAL(18,2),CC.NU_QTD_VACAS_COBERTAS),0) * 100.0),0) AS PRENHEZ
                            FROM CORTE_LOTE CT
                            INNER JOIN CORTE_COBERTURA CC ON CT.ROWID = CC.COD_CORTE_LOTE
                            INNER JOIN CORTE_ESTACAO_MONTA CEM ON CEM.ROWID = CC.COD_CORTE_ESTACAO_MONTA
                            WHERE 1 = 1
+                            AND CT.DAT_EXCLUSAO IS NULL
+                            AND CC.DAT_EXCLUSAO IS NULL
+                            AND CEM.DAT_EXCLUSAO IS NULL
                             ";
             sqlRaw += sql;
             sqlRaw += "ORDER BY CC.DAT_INICIO DESC;";
