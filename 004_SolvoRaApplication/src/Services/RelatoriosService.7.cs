@@ -489,8 +489,9 @@ namespace SolvoRa.Application.Services
         {
 
             // The Guids are formatted into the text by C# interpolation before Create, so no
-            // parameters are sent. A null codTalhao is formatted as empty text. NU_AREA is rounded
-            // to two decimals and must fit DECIMAL(10,2), that is, at most 8 integer digits.
+            // parameters are sent. A null codTalhao is formatted as empty text, which TRY_CAST
+            // turns into NULL, so every plot is kept. NU_AREA is rounded to two decimals and must
+            // fit DECIMAL(10,2), that is, at most 8 integer digits.
             var sql = @$" SELECT
 	                        tf.NM_TALHAO,
 	                        a.NM_AREA,
@@ -503,7 +504,7 @@ namespace SolvoRa.Application.Services
 	                        AND tf.COD_PROPRIEDADE = '{codPropriedade}'
 	                        AND tf.DAT_EXCLUSAO IS NULL
 	                        AND a.DAT_EXCLUSAO IS NULL
-	                        AND (COALESCE(CAST('{codTalhao}' AS UNIQUEIDENTIFIER), '') = '' OR '{codTalhao}' = tf.ROWID)";
+	                        AND (TRY_CAST('{codTalhao}' AS UNIQUEIDENTIFIER) IS NULL OR TRY_CAST('{codTalhao}' AS UNIQUEIDENTIFIER) = tf.ROWID)";
 
             var usoAreas = await _repository.Context.Database.SqlQuery<RelatorioUsoAreaDto>(FormattableStringFactory.Create(sql)).ToListAsync();
 
