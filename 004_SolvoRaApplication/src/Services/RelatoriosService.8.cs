@@ -184,8 +184,9 @@ namespace SolvoRa.Application.Services
 
         public async Task<DxDataGridDto<ReceitasPorReferenciaDto>> ReceitasPorReferencia(Guid idPropriedade, PeriodoFilterDto dto)
         {
-            // Missing dates are set to DateTime.MinValue, so the null checks further down always
-            // pass and both date bounds are always added to the SQL.
+            // A missing initial date is set to DateTime.MinValue and a missing final date to
+            // DateTime.MaxValue, so the null checks further down always pass and both date
+            // bounds are always added to the SQL.
             if (dto.DAT_INICIAL is null)
             {
                 dto.DAT_INICIAL = DateTime.MinValue;
@@ -193,7 +194,7 @@ namespace SolvoRa.Application.Services
 
             if (dto.DAT_FINAL is null)
             {
-                dto.DAT_FINAL = DateTime.MinValue;
+                dto.DAT_FINAL = DateTime.MaxValue;
             }
 
             // This runs after the date defaults and before the filters are built, because every
@@ -263,7 +264,8 @@ namespace SolvoRa.Application.Services
 									INNER JOIN dbo.VISITA_COLUNA VC1 ON VC1.ROWID = OVVC1.COD_VISITA_COLUNA
 									INNER JOIN dbo.VISITA V1 ON V1.ROWID = VC1.COD_VISITA
 									INNER JOIN dbo.COLUNA C1 ON C1.ROWID = VC1.COD_COLUNA
-									WHERE VC1.DAT_EXCLUSAO IS NULL
+									WHERE V1.DAT_EXCLUSAO IS NULL
+									AND VC1.DAT_EXCLUSAO IS NULL
 									AND OVVC1.DAT_EXCLUSAO IS NULL
 									AND OV1.DAT_EXCLUSAO IS NULL
 									AND C1.CO_COLUNA = 'VALOR_UNITARIO'
