@@ -18,7 +18,7 @@ namespace SolvoRa.Application.Services
             }
             if (dto.DAT_FINAL == null)
             {
-                dto.DAT_FINAL = DateTime.MinValue;
+                dto.DAT_FINAL = DateTime.MaxValue;
             }
 
             if (dto.COD_PROPRIEDADE == Guid.Empty)
@@ -151,7 +151,7 @@ namespace SolvoRa.Application.Services
             }
             if (dto.DAT_FINAL == null)
             {
-                dto.DAT_FINAL = DateTime.MinValue;
+                dto.DAT_FINAL = DateTime.MaxValue;
             }
 
             if (dto.COD_PROPRIEDADE == Guid.Empty)
