@@ -90,7 +90,8 @@ namespace SolvoRa.Application.Services
                             ,0.00 as VLR_POR_KG 
                         FROM (
 	                        SELECT DISTINCT
-		                          S.ROWID COD_SUBGRUPO
+		                          RI.ROWID AS COD_RATEIO_ITEM
+		                        , S.ROWID COD_SUBGRUPO
 		                        , S.NM_SUBGRUPO
 		                        , I.ROWID AS COD_ITEM
 		                        , I.NM_ITEM
@@ -177,7 +178,7 @@ namespace SolvoRa.Application.Services
                 // innerWhere. Absent values become Guid.Empty or 0 and are then unreferenced by
                 // the SQL.
                 SqlParameter[] parameters = {
-                    new SqlParameter("@TIPO_RELATORIO", filter.TIPO_RELATORIO),
+                    new SqlParameter("@TIPO_RELATORIO", (object)filter.TIPO_RELATORIO ?? DBNull.Value),
                     new SqlParameter("@COD_PROPRIEDADE", filter.COD_PROPRIEDADE),
                     new SqlParameter("@COD_ANO_SAFRA", filter.COD_ANO_SAFRA),
                     new SqlParameter("@COD_CULTURA", filter.COD_CULTURA.HasValue ? filter.COD_CULTURA : (Guid?)Guid.Empty),
