@@ -45,7 +45,7 @@ public class StatisticCardService(IRepository<VersaoConfig> repository
         // back through the current one.
         FormattableString sql = $@"SELECT
                                  V.DAT_REFERENCIA Date
-                                ,CAST(COUNT(V.ROWID) AS DECIMAL) Number
+                                ,CAST(COUNT(DISTINCT V.ROWID) AS DECIMAL) Number
                                 ,CAST(MAX(V.DAT_SINCRONIZACAO) AS DATE) Sinc
                             FROM VISITA V
                             INNER JOIN PROPRIEDADE_TECNICO PT ON PT.COD_PROPRIEDADE = V.COD_PROPRIEDADE
@@ -101,7 +101,7 @@ public class StatisticCardService(IRepository<VersaoConfig> repository
 				                                INNER JOIN GRUPO g on g.ROWID = s.CD_GRUPO
     			                                INNER JOIN COLUNA c on vc.COD_COLUNA = c.ROWID
     			                                INNER JOIN PROPRIEDADE p on vc.COD_PROPRIEDADE = p.ROWID
-    			                                INNER JOIN PROPRIEDADE_TECNICO pt on p.ROWID = pt.COD_PROPRIEDADE AND (pt.DAT_TERMINO IS NULL OR pt.DAT_TERMINO >= getdate())
+    			                                INNER JOIN (SELECT DISTINCT COD_PROPRIEDADE FROM PROPRIEDADE_TECNICO WHERE DAT_TERMINO IS NULL OR DAT_TERMINO >= getdate()) pt on p.ROWID = pt.COD_PROPRIEDADE
     		                                WHERE c.CO_COLUNA in ('QUANTIDADE', 'VALOR_UNITARIO')
 				                                AND G.CD_GRUPO = 15
 				                                AND S.ROWID NOT IN ('11AC410E-468F-4DB1-A192-5EE9A159C8E5','C3F1322D-3BBF-4B0C-87F4-36A802D17A1E') /*Empréstimo - recebimento; Investimento - venda de bem*/
@@ -158,7 +158,7 @@ public class StatisticCardService(IRepository<VersaoConfig> repository
 				                                INNER JOIN GRUPO g on g.ROWID = s.CD_GRUPO
     							                INNER JOIN COLUNA c on vc.COD_COLUNA = c.ROWID
     							                INNER JOIN PROPRIEDADE p on vc.COD_PROPRIEDADE = p.ROWID
-    							                INNER JOIN PROPRIEDADE_TECNICO pt on p.ROWID = pt.COD_PROPRIEDADE AND (pt.DAT_TERMINO IS NULL OR pt.DAT_TERMINO >= getdate())
+    							                INNER JOIN (SELECT DISTINCT COD_PROPRIEDADE FROM PROPRIEDADE_TECNICO WHERE DAT_TERMINO IS NULL OR DAT_TERMINO >= getdate()) pt on p.ROWID = pt.COD_PROPRIEDADE
     		                                WHERE c.CO_COLUNA in ('QUANTIDADE', 'VALOR_UNITARIO')
 								                AND G.CD_GRUPO = 15
 								                AND S.ROWID NOT IN ('11AC410E-468F-4DB1-A192-5EE9A159C8E5','C3F1322D-3BBF-4B0C-87F4-36A802D17A1E')
