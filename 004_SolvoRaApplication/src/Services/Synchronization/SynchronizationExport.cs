@@ -80,10 +80,9 @@ namespace SolvoRa.Application.Services.Synchronization
                                         {
                                             // A creation year of 1900 or earlier counts as unset;
                                             // it falls back to DAT_ALTERACAO, or to the current
-                                            // Brasilia time when that is null. Convert.ToDateTime
-                                            // fails on DBNull, so a null DAT_INCLUSAO aborts the
-                                            // export.
-                                            if (Convert.ToDateTime(value).Year <= 1900)
+                                            // Brasilia time when that is null. A null DAT_INCLUSAO
+                                            // is treated the same way.
+                                            if (value == DBNull.Value || Convert.ToDateTime(value).Year <= 1900)
                                             {
                                                 // This reads DAT_ALTERACAO by name, so any table
                                                 // carrying DAT_INCLUSAO must also select
@@ -96,16 +95,17 @@ namespace SolvoRa.Application.Services.Synchronization
                                         if (propName == "COD_USUARIO_INCLUSAO")
                                         {
                                             // A null or all-zero creator GUID is replaced by the
-                                            // last editor; this requires COD_USUARIO_ALTERACAO in
-                                            // the result set, and the replacement may itself be
+                                            // last editor when COD_USUARIO_ALTERACAO is in the
+                                            // result set, and the replacement may itself be
                                             // null.
-                                            if (value == DBNull.Value || value.ToString() == "00000000-0000-0000-0000-000000000000")
+                                            if ((value == DBNull.Value || value.ToString() == "00000000-0000-0000-0000-000000000000")
+                                                && columns.Any(x => x.Name == "COD_USUARIO_ALTERACAO"))
                                             {
                                                 value = reader.GetValue(reader.GetOrdinal("COD_USUARIO_ALTERACAO"));
                                                 bugInclusao = true;
                                             }
                                         }
-                                        if (propName == "DAT_REFERENCIA")
+                                        if (propName == "DAT_REFERENCIA" && value != DBNull.Value)
                                         {
                                             var dateValue = Convert.ToDateTime(value);
                                             if (dateValue.Year <= 1900)
@@ -476,10 +476,10 @@ namespace SolvoRa.Application.Services.Synchronization
         /// </summary>
         private static Type CreateDynamicType(List<ColumnInfo> columns, string typeName)
         {
-            // Defines a new run-only dynamic assembly on every call; each table export creates one
-            // more assembly.
+            // Defines a new collectible dynamic assembly on every call; each table export creates
+            // one more assembly, which can be unloaded once no longer referenced.
             AssemblyName assemblyName = new AssemblyName("DynamicTypes");
-            AssemblyBuilderAccess assemblyBuilderAccess = AssemblyBuilderAccess.Run;
+            AssemblyBuilderAccess assemblyBuilderAccess = AssemblyBuilderAccess.RunAndCollect;
             AssemblyBuilder assemblyBuilder = AssemblyBuilder.DefineDynamicAssembly(assemblyName, assemblyBuilderAccess);
             ModuleBuilder moduleBuilder = assemblyBuilder.DefineDynamicModule("DynamicTypesModule");
             TypeBuilder typeBuilder = moduleBuilder.DefineType(typeName, TypeAttributes.Public);
