@@ -84,6 +84,7 @@ internal partial class SynchronizationService : ISynchronizationService
                         _entity.CodTipoAcao = entity.CodTipoAcao;
                         _entity.FlgExecutado = entity.FlgExecutado;
                         _entity.DatSincronizacao = _dataSyncronization;
+                        _entity.CodAcao = entity.CodAcao;
                         _entity.CodAcaoHis = entity.CodAcaoHis;
                         _entity.DatExclusao = entity.DatExclusao;
                         _entity.DatAlteracao = entity.DatAlteracao;
