@@ -87,6 +87,7 @@ namespace SolvoRa.Application.Services.Synchronization
                         {
                             _entity.DatSincronizacao = _dataSyncronization;
                             _entity.CodTipoFatorSwot = entity.CodTipoFatorSwot;
+                            _entity.CodPlanejamentoHis = entity.CodPlanejamentoHis;
                             _entity.CodPlanejamento = entity.CodPlanejamento;
                             _entity.DscAnaliseSwot = entity.DscAnaliseSwot;
                             _entity.CodAnaliseSwot = entity.CodAnaliseSwot;
@@ -254,6 +255,8 @@ namespace SolvoRa.Application.Services.Synchronization
                             _entity.DatTermino = entity.DatTermino;
                             _entity.DscJustificativa = entity.DscJustificativa;
                             _entity.CodMetaHis = entity.CodMetaHis;
+                            _entity.CodMeta = entity.CodMeta;
+                            _entity.CodPlanejamentoHis = entity.CodPlanejamentoHis;
                             _entity.DatSincronizacao = _dataSyncronization;
                             _entity.DatExclusao = entity.DatExclusao;
                             _entity.DatAlteracao = entity.DatAlteracao;
