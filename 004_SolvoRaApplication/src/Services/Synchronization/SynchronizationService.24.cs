@@ -151,9 +151,8 @@ internal partial class SynchronizationService : ISynchronizationService
                         .FirstOrDefaultAsync(x => x.RowId == entity.RowId);
 
                 // The animal-values row is matched by its integer code, and CodValoresAnimais is
-                // replaced with that row's RowId. The update branch below does not copy
-                // CodValoresAnimais or CodCategoriaAnimal, so on an existing row only the farm
-                // link is refreshed.
+                // replaced with that row's RowId. The update branch below copies all three
+                // resolved links onto an existing row.
                 var codValoresAnimais = await _corteValoresAnimaisRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.CodValoresAnimais == entity.CodValoresAnimaisInt);
                 if (codValoresAnimais is not null)
                     entity.CodValoresAnimais = codValoresAnimais.RowId;
@@ -174,6 +173,8 @@ internal partial class SynchronizationService : ISynchronizationService
                 }
                 else
                 {
+                    _entity.CodValoresAnimais = entity.CodValoresAnimais;
+                    _entity.CodCategoriaAnimal = entity.CodCategoriaAnimal;
                     _entity.CodPropriedade = entity.CodPropriedade;
                     _entity.VlrUnitario = entity.VlrUnitario;
                     _entity.NuVidaUtil = entity.NuVidaUtil;
