@@ -49,12 +49,14 @@ internal partial class SynchronizationService : Interfaces.Services.ISynchroniza
                     else
                     {
                         // Root items always have their parent link cleared, even if a parent was
-                        // stored before. Unlike the child branch, DatExclusao and DatAlteracao are
-                        // not copied here.
+                        // stored before. As in the child branch, DatExclusao and DatAlteracao are
+                        // copied here.
                         item.CodCorteTipoManejoPai = null;
                         item.CodCorteTipoManejo = entity.CodCorteTipoManejo;
                         item.NmTpManejo = entity.NmTpManejo;
                         item.DatSincronizacao = _dataSyncronization;
+                        item.DatExclusao = entity.DatExclusao;
+                        item.DatAlteracao = entity.DatAlteracao;
                         // Update attaches the detached row and marks every property as modified,
                         // so all of its columns are written, not only the ones assigned above.
                         _corteTipoManejoRepository.Context.Update(item);
