@@ -93,9 +93,8 @@ namespace SolvoRa.Application.Services.Synchronization
                         if (_entity is not null)
                             entity.CodOvCorteTipoManejoPai = _entity.RowId;
 
-                        // Unlike the root branch, this update copies no DatExclusao or
-                        // DatAlteracao, so those values on an existing child row are left as they
-                        // were.
+                        // As in the root branch, this update copies DatExclusao and
+                        // DatAlteracao onto an existing child row.
                         if (ovCorteTipoManejo is not null)
                         {
                             ovCorteTipoManejo.CodOvCorteTipoManejoPai = entity.CodOvCorteTipoManejoPai;
@@ -103,6 +102,8 @@ namespace SolvoRa.Application.Services.Synchronization
                             ovCorteTipoManejo.NmTpManejo = entity.NmTpManejo;
 
                             ovCorteTipoManejo.DatSincronizacao = _dataSyncronization;
+                            ovCorteTipoManejo.DatExclusao = entity.DatExclusao;
+                            ovCorteTipoManejo.DatAlteracao = entity.DatAlteracao;
 
                             _ovCorteTipoManejoRepository.Context.Update(ovCorteTipoManejo);
                         }
