@@ -82,8 +82,8 @@ internal partial class SynchronizationService : ISynchronizationService
     }
 
     /// <summary>
-    /// Always inserts. Unlike the other tables, it never checks for an existing row by RowId, so
-    /// importing the same links again adds them again.
+    /// Imports user-category links by RowId: a link that already exists is updated, any other
+    /// link is inserted.
     /// </summary>
     private async Task UsuarioCategoria(ResultSynchronizationDto resultSynchronization, InfoProgressSync infoProgressSync, InfoSynchronizationDictionary infoSynchronizationDictionary, StreamWriter twLog)
     {
@@ -123,7 +123,22 @@ internal partial class SynchronizationService : ISynchronizationService
                         entity.CodCategoria = categoria.RowId;
                     }
 
-                    await _usuarioCategoriaRepository.Context.AddAsync(entity);
+                    Domain.Entities.Usuario.UsuarioCategoria? _entity = await _usuarioCategoriaRepository.Entity
+                                                                                                         .AsNoTracking()
+                                                                                                         .FirstOrDefaultAsync(x => x.RowId == entity.RowId);
+                    if (_entity is not null)
+                    {
+                        _entity.CodUsuario = entity.CodUsuario;
+                        _entity.CodCategoria = entity.CodCategoria;
+                        _entity.DatSincronizacao = _dataSyncronization;
+                        _entity.DatExclusao = entity.DatExclusao;
+                        _entity.DatAlteracao = entity.DatAlteracao;
+                        _usuarioCategoriaRepository.Context.Update(_entity);
+                    }
+                    else
+                    {
+                        await _usuarioCategoriaRepository.Context.AddAsync(entity);
+                    }
                 }
 
                 // All links are saved in a single batch once the loop ends.
@@ -173,7 +188,7 @@ internal partial class SynchronizationService : ISynchronizationService
 
                     // Unlike the other lookups, this read is tracked. The existing user is changed
                     // in place and then passed to Update.
-                    Domain.Entities.Usuario.Usuario? _entity = await _usuarioRepository.Entity.FirstOrDefaultAsync(x => x.RowId == entity.RowId);
+                    Domain.Entities.Usuario.Usuario? _entity = await _usuarioRepository.Entity.Include(x => x.Usuario1Navigation).FirstOrDefaultAsync(x => x.RowId == entity.RowId);
 
                     // The birth state, marital status and birth city codes are each looked up by
                     // their integer code. A match replaces the navigation's foreign key with the
@@ -203,10 +218,17 @@ internal partial class SynchronizationService : ISynchronizationService
                     }
                     
                     // On update only these user columns are copied, PasswordHash included. The
-                    // foreign keys resolved above on Usuario1Navigation are applied only when the
-                    // user is inserted.
+                    // foreign keys resolved above on Usuario1Navigation are copied onto the
+                    // existing child record.
                     if (_entity is not null)
                     {
+                        if (_entity.Usuario1Navigation is not null)
+                        {
+                            _entity.Usuario1Navigation.CodUfNascimento = entity.Usuario1Navigation.CodUfNascimento;
+                            _entity.Usuario1Navigation.CodEstadoCivil = entity.Usuario1Navigation.CodEstadoCivil;
+                            _entity.Usuario1Navigation.CodMunicipioNascimento = entity.Usuario1Navigation.CodMunicipioNascimento;
+                            _entity.Usuario1Navigation.DatSincronizacao = _dataSyncronization;
+                        }
                         _entity.Email = entity.Email;
                         _entity.DscNome = entity.DscNome;
                         _entity.PhoneNumber = entity.PhoneNumber;
