@@ -261,6 +261,7 @@ internal partial class SynchronizationService : ISynchronizationService
                         _entity.NuLatCheckin = entity.NuLatCheckin;
                         _entity.NuLngCheckin = entity.NuLngCheckin;
                         _entity.NuLatCheckout = entity.NuLatCheckout;
+                        _entity.NuLngCheckout = entity.NuLngCheckout;
                         _entity.CodAtividade = entity.CodAtividade;
                         _entity.CodPropriedade = entity.CodPropriedade;
                         _entity.CodProjeto = entity.CodProjeto;
