@@ -145,11 +145,10 @@ internal partial class SynchronizationService : ISynchronizationService
                 Console.Write("\n" + "Arquivo de envio gerado: " + BrasiliaTime.Now.ToString());
                 twLog.Write($";{BrasiliaTime.Now}");
                 twLog.Flush();
-                // This call catches every exception it raises, so a failed upload does not stop
-                // the download and import steps below.
+                // A failed upload throws here, which stops the download and import steps below.
                 await EnviarArquivoParaServidor(IdSynchronization, userToken, userName, macAdress, zipPathToUpload, url, infoProgressSync);
-                // Exported counts are marked as fully processed once the upload call returns,
-                // regardless of the server answer.
+                // Exported counts are marked as fully processed once the upload call returns
+                // without throwing.
                 foreach (var item in infoSynchronizationDictionary)
                 {
                     item.Value.Exportados.QuantidadeProcessada = item.Value.Exportados.Quantidade;
@@ -610,8 +609,8 @@ internal partial class SynchronizationService : ISynchronizationService
 
     /// <summary>
     /// This uploads the export zip with the run id in the "id-sinc" header. A non-success status,
-    /// an empty body, or Success false with app messages all throw inside the try. The empty catch
-    /// keeps those failures from reaching ReadFile.
+    /// an empty body, or Success false with app messages all throw inside the try. The catch
+    /// passes those failures on to ReadFile.
     /// </summary>
     private async Task EnviarArquivoParaServidor(string IdSynchronization, string userToken, string userName, string macAdress, string zipPathToUpload, string url, InfoProgressSync infoProgressSync)
     {
@@ -679,7 +678,7 @@ internal partial class SynchronizationService : ISynchronizationService
         }
         catch (Exception)
         {
-
+            throw;
         }
     }
 
