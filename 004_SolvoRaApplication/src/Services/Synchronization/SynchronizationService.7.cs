@@ -39,13 +39,11 @@ internal partial class SynchronizationService : ISynchronizationService
                 return;
             }
 
-            // Rows with DatExclusao set are dropped, and duplicates are collapsed to the last
-            // occurrence per RowId. If the server sends the same RowId three times, only the third
-            // copy is written. Rows marked as deleted never reach the local table, so a local copy
-            // already stored is not updated here.
+            // Duplicates are collapsed to the last occurrence per RowId. If the server sends the
+            // same RowId three times, only the third copy is written. Rows with DatExclusao set
+            // update a local copy already stored, but are not inserted when none exists.
             var data = resultSynchronization
                 ?.EMPRESA
-                .Where(x => x.DatExclusao == null)
                 .GroupBy(x => x.RowId)
                 .Select(y => y.Last())
                 .ToList();
@@ -105,7 +103,7 @@ internal partial class SynchronizationService : ISynchronizationService
                         // written, including unchanged ones.
                         this._empresaRepository.Context.Update(_entity);
                     }
-                    else
+                    else if (entity.DatExclusao == null)
                     {
                         await _empresaRepository.Context.AddAsync(entity);
                     }
