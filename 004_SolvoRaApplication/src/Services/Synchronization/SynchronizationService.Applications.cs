@@ -158,12 +158,14 @@ namespace SolvoRa.Application.Services.Synchronization
                             entity.CodMunicipio = municipio.RowId;
                         }
 
-                        // Only the street, address code and dates are copied onto an existing
-                        // address. The user, state and municipality keys resolved above are
-                        // applied only when the address is new.
+                        // The street, address code, dates and the user, state and municipality
+                        // keys resolved above are copied onto an existing address.
                         if (_entity != null)
                         {
                             _entity.DscLogradouro = entity.DscLogradouro;
+                            _entity.CodUsuario = entity.CodUsuario;
+                            _entity.CodUf = entity.CodUf;
+                            _entity.CodMunicipio = entity.CodMunicipio;
                             _entity.CodEndereco = entity.CodEndereco;
                             _entity.DatSincronizacao = _dataSyncronization;
                             _entity.DatExclusao = entity.DatExclusao;
