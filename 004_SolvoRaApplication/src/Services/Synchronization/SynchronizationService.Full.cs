@@ -31,10 +31,11 @@ internal partial class SynchronizationService : ISynchronizationService
                     // The sync time is stamped before the branch so an inserted record carries it
                     // too; the update branch copies it onto the stored row on its own.
                     entity.DatSincronizacao = _dataSyncronization;
-                    // The lookup is untracked, so the found row is a detached copy; Update
-                    // attaches it and marks every column modified, not only the fields copied
-                    // here.
-                    var _entity = await _relVisSituacaoRecomendacaoRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == entity.RowId);
+                    // A row already tracked in this import is reused; otherwise the lookup is
+                    // untracked, so the found row is a detached copy; Update attaches it and marks
+                    // every column modified, not only the fields copied here.
+                    var _entity = _relVisSituacaoRecomendacaoRepository.Context.Set<RelVisSituacaoRecomendacao>().Local.FirstOrDefault(x => x.RowId == entity.RowId)
+                        ?? await _relVisSituacaoRecomendacaoRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == entity.RowId);
                     // An existing RowId means update: only the fields listed below are copied from
                     // the payload, and any other stored column keeps its current value.
                     if (_entity is not null)
@@ -45,14 +46,14 @@ internal partial class SynchronizationService : ISynchronizationService
                         _entity.DatExclusao = entity.DatExclusao;
                         _entity.DatAlteracao = entity.DatAlteracao;
 
-                        _relVisSituacaoRecomendacaoRepository.Context.Update(_entity);
+                        if (_relVisSituacaoRecomendacaoRepository.Context.Entry(_entity).State == EntityState.Detached)
+                            _relVisSituacaoRecomendacaoRepository.Context.Update(_entity);
                     }
                     else
                     {
                         // Added entities are only tracked here; nothing is written until
-                        // SaveChangesAsync below. A RowId repeated within one payload is not found
-                        // by the untracked query while its first copy is still pending, so both
-                        // copies are added.
+                        // SaveChangesAsync below. A RowId repeated within one payload is found
+                        // among the pending tracked entries instead, so it is added only once.
                         await _relVisSituacaoRecomendacaoRepository.Context.AddAsync(entity);
                     }
                 }
@@ -237,7 +238,8 @@ internal partial class SynchronizationService : ISynchronizationService
                 foreach (var entity in collection)
                 {
                     entity.DatSincronizacao = _dataSyncronization;
-                    var _entity = await _visitaColunaRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == entity.RowId);
+                    var _entity = _visitaColunaRepository.Context.Set<VisitaColuna>().Local.FirstOrDefault(x => x.RowId == entity.RowId)
+                        ?? await _visitaColunaRepository.Entity.AsNoTracking().FirstOrDefaultAsync(x => x.RowId == entity.RowId);
                     if (_entity is not null)
                     {
                         _entity.NumValor = entity.NumValor;
@@ -266,7 +268,8 @@ internal partial class SynchronizationService : ISynchronizationService
                         _entity.DatExclusao = entity.DatExclusao;
                         _entity.DatAlteracao = entity.DatAlteracao;
 
-                        _visitaColunaRepository.Context.Update(_entity);
+                        if (_visitaColunaRepository.Context.Entry(_entity).State == EntityState.Detached)
+                            _visitaColunaRepository.Context.Update(_entity);
                     }
                     else
                     {
@@ -308,6 +311,7 @@ internal partial class SynchronizationService : ISynchronizationService
                     _entity ??= await _visitaIndicadorLeiteRepository.Entity.AsNoTracking().Where(x => x.CodVisita == entity.CodVisita && x.DatExclusao == null).OrderByDescending(x => x.DatAlteracao).ThenByDescending(x => x.DatInclusao).FirstOrDefaultAsync();
                     if (_entity is not null)
                     {
+                        _entity = _visitaIndicadorLeiteRepository.Context.Set<VisitaIndicadorLeite>().Local.FirstOrDefault(x => x.RowId == _entity.RowId) ?? _entity;
                         // On a fallback match the stored RowId is kept, so the incoming RowId is
                         // dropped and only the field values copied here are carried over.
                         _entity.CodVisita = entity.CodVisita;
