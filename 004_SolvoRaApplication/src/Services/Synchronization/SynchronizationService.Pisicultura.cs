@@ -242,12 +242,11 @@ internal partial class SynchronizationService
                 return;
             }
 
-            // Deleted records are dropped, and only the first record per RowId is kept. Otherwise
-            // two records with the same key could both be added in the same save. For example, 5
-            // received with 1 deleted and 2 sharing a RowId gives 3 written, while qtd still
-            // counts 5.
+            // Only the first record per RowId is kept. Otherwise two records with the same key
+            // could both be added in the same save. Deleted records only update rows that already
+            // exist locally. For example, 5 received with 1 deleted and not stored locally and 2
+            // sharing a RowId gives 3 written, while qtd still counts 5.
             var entityDataPisciProdutoComercializacao = resultSynchronization?.PISCI_PRODUTO_COMERCIALIZACAO?
-                .Where(x => !x.DatExclusao.HasValue)
                 .GroupBy(p => p.RowId)
                 .Select(g => g.First())
                 .ToList();
@@ -263,8 +262,8 @@ internal partial class SynchronizationService
                     var _entity = await _pisciProdutoComercializacaoRepository.Entity.AsNoTracking()
                         .FirstOrDefaultAsync(x => x.RowId == entity.RowId);
 
-                    // Only records without DatExclusao reach this point, so the deletion date
-                    // copied here is always null.
+                    // The deletion date is copied as received, so a deletion from the server
+                    // marks the local row.
                     if (_entity != null)
                     {
                         _entity.DscProdComercializacao = entity.DscProdComercializacao;
@@ -275,7 +274,7 @@ internal partial class SynchronizationService
 
                         _pisciProdutoComercializacaoRepository.Context.Update(_entity);
                     }
-                    else
+                    else if (entity.DatExclusao == null)
                     {
                         await _pisciProdutoComercializacaoRepository.Context.AddAsync(entity);
                     }
