@@ -127,6 +127,7 @@ internal partial class SynchronizationService
                         _entity.DscCar = entity.DscCar;
                         _entity.CodProdComercializacao = entity.CodProdComercializacao;
                         _entity.CodSistemaProd = entity.CodSistemaProd;
+                        _entity.CodCulturaPrincipal = entity.CodCulturaPrincipal;
                         _entity.CodPropriedade = entity.CodPropriedade;
 
                         // The sync timestamp always comes from this run, never from the payload,
@@ -307,6 +308,7 @@ internal partial class SynchronizationService
                         _entity.DatSolicitacao = entity.DatSolicitacao;
                         _entity.DscMotivo = entity.DscMotivo;
                         _entity.CodPropriedadeTecnico = entity.CodPropriedadeTecnico;
+                        _entity.CodCoordenadorArea = entity.CodCoordenadorArea;
 
                         _entity.DatSincronizacao = _dataSyncronization;
                         _entity.DatExclusao = entity.DatExclusao;
