@@ -208,11 +208,12 @@ internal class TalhaoCulturaService : ITalhaoCulturaService
             var fluxo = new List<Domain.Entities.FluxoCaixa.FluxoCaixa>();
             foreach (var ri in result.ToList())
             {
-                // Lines are grouped by item: only the first allocation entry for each item sets
-                // QUANTIDADE and VALOR, and later entries for the same item add nothing. For
-                // example, two entries of 10 and 5 units of one item give a single line with 10.
+                // Lines are grouped by item and unit value: entries for the same item at the same
+                // unit value add their quantities to one line. For example, two entries of 10 and
+                // 5 units of one item at one price give a single line with 15.
                 var pp = fluxo.FirstOrDefault(a =>
-                  a.CD_ITEM == ri.CodRateioNavigation.CodItemNavigation.RowId);
+                  a.CD_ITEM == ri.CodRateioNavigation.CodItemNavigation.RowId
+                  && a.VALOR == ri.VlrUnitario);
                 if (pp is null)
                 {
                     pp = new Domain.Entities.FluxoCaixa.FluxoCaixa
@@ -226,6 +227,10 @@ internal class TalhaoCulturaService : ITalhaoCulturaService
                         VALOR = ri.VlrUnitario
                     };
                     fluxo.Add(pp);
+                }
+                else
+                {
+                    pp.QUANTIDADE += ri.NuQuantidade;
                 }
             }
 
