@@ -130,7 +130,7 @@ namespace SolvoRa.Application.Services
             {
                 lstDescricoes.Add("Colheita");
             }
-            var _ervasDaninhasFrutifera = _talhaoRepository.Context.Set<FrutColheitaProducao>().Where(w => w.DatExclusao == null && w.CodTalhao == codTalhao).ToList();
+            var _ervasDaninhasFrutifera = _talhaoRepository.Context.Set<FrutControlePraga>().Where(w => w.DatExclusao == null && w.CodTalhao == codTalhao).ToList();
             if (_ervasDaninhasFrutifera.Count > 0)
             {
                 lstDescricoes.Add("Controle Pragas");
