@@ -68,11 +68,12 @@ namespace SolvoRa.Application.Services
                             talhaoCultura.DatInclusao = dataAgora;
                             talhaoCultura.CodTalhao = entity.RowId;
                             talhaoCultura.CodCultura = item.CodCultura;
-                            // DatAtivacao and DatInativacao are read with .Value, so each annual
-                            // culture with a CodCultura must carry both dates or this throws
-                            // InvalidOperationException.
+                            // DatAtivacao is read with .Value, so each annual culture with a
+                            // CodCultura must carry it or this throws InvalidOperationException.
+                            // DatInativacao is copied only when given.
                             talhaoCultura.DatAtivacao = item.DatAtivacao.Value.Date;
-                            talhaoCultura.DatInativacao = item.DatInativacao.Value.Date;
+                            if (item.DatInativacao != null)
+                                talhaoCultura.DatInativacao = item.DatInativacao.Value.Date;
                             talhaoCultura.OrdemCultura = item.OrdemCultura;
                             talhaoCultura.NmSafraCultura = item.NmSafraCultura;
                             talhaoCultura.Observacao = item.Observacao;
@@ -101,7 +102,7 @@ namespace SolvoRa.Application.Services
                         VlrCustoFormacao = dto.CULTURA_ATIVA?.VLR_CUSTO_FORMACAO,
                         VlrCustoTotal = dto.CULTURA_ATIVA?.VLR_CUSTO_FORMACAO,
                         VidaUtil = dto.CULTURA_ATIVA?.VIDA_UTIL,
-                        DatAtivacao = dto.CULTURA_ATIVA.DAT_ATIVACAO,
+                        DatAtivacao = dto.CULTURA_ATIVA != null ? dto.CULTURA_ATIVA.DAT_ATIVACAO : default,
                         Observacao = dto.DSC_OBSERVACAO,
                         NuEspacamentoColuna = dto.CULTURA_ATIVA?.NU_ESPACAMENTO_COLUNA,
                         NuEspacamentoLinha = dto.CULTURA_ATIVA?.NU_ESPACAMENTO_LINHA,
@@ -220,10 +221,10 @@ namespace SolvoRa.Application.Services
 
         public async Task<List<TalhaoGardatixDto>> TalhaoGardatixByPropriedade(Guid idPropriedade)
         {
-            // DatExclusao earlier than now still counts as a live plot. Only plots with a parent
+            // DatExclusao later than now still counts as a live plot. Only plots with a parent
             // plot (CodTalhaoPai) are listed.
             var resp = (await _talhaoRepository.Entity.AsNoTracking().Include(i => i.TalhaoCulturas).Where(w => w.CodPropriedade == idPropriedade
-                    && (w.DatExclusao == null || w.DatExclusao < BrasiliaTime.Now)
+                    && (w.DatExclusao == null || w.DatExclusao > BrasiliaTime.Now)
                     && w.CodAtividade == Atividade.Atividade.AGRICULTURA_ANUAL
                     && w.CodTalhaoPai != null).ToListAsync())
                     .Adapt<List<TalhaoGardatixDto>>();
@@ -247,7 +248,7 @@ namespace SolvoRa.Application.Services
 
             // qMovimentacao is a deferred query, so each ToList here makes its own round trip.
             // Both lists are filled synchronously.
-            var datasAtivacao = qMovimentacao.Where(w => w.CodTipoMovimentacao == TipoMovimentacaoTalhao.ATIVAR)
+            var datasAtivacao = qMovimentacao.Where(w => w.CodTipoMovimentacao == TipoMovimentacaoTalhao.ATIVAR).OrderBy(w => w.DatMovimentacao)
                                             .Select(s => new GardatixMovimentacaoTalhaoDto
                                             {
                                                 DAT_ATIVACAO = s.DatMovimentacao,
@@ -255,7 +256,7 @@ namespace SolvoRa.Application.Services
                                             })
                                             .ToList();
 
-            var datasDesativacao = qMovimentacao.Where(w => w.CodTipoMovimentacao == TipoMovimentacaoTalhao.DESATIVAR)
+            var datasDesativacao = qMovimentacao.Where(w => w.CodTipoMovimentacao == TipoMovimentacaoTalhao.DESATIVAR).OrderBy(w => w.DatMovimentacao)
                                                 .Select(s => new GardatixMovimentacaoTalhaoDto
                                                 {
                                                     DAT_DESATIVACAO = s.DatMovimentacao,
@@ -270,8 +271,8 @@ namespace SolvoRa.Application.Services
             foreach (var item in datasAtivacao)
             {
                 // This pairs each activation with the first deactivation on or after its date that
-                // no earlier activation has claimed. The search follows the order the database
-                // returns rows, not date order. With activations on day 1 and day 10 and
+                // no earlier activation has claimed. Both lists are sorted by date, so the search
+                // finds the nearest one. With activations on day 1 and day 10 and
                 // deactivations on day 5 and day 12, day 1 pairs with day 5 and day 10 pairs with
                 // day 12.
                 var nextDesativacao = datasDesativacao.FirstOrDefault(w =>
