@@ -332,12 +332,11 @@ namespace SolvoRa.Application.Services
 
                     if (visita != null)
                     {
-                        // The date condition is an OR, so a crop passes when the visit is on or
-                        // after activation, or on or before inactivation. A null inactivation date
-                        // makes the second comparison false.
+                        // A crop passes when the visit is on or after activation and on or before
+                        // inactivation. A null inactivation date means the crop is still active.
                         query = query.Where(w => w.CodTalhao == codTalhao
-                        && (visita.DatReferencia >= w.DatAtivacao
-                            || visita.DatReferencia <= w.DatInativacao))
+                        && visita.DatReferencia >= w.DatAtivacao
+                        && (w.DatInativacao == null || visita.DatReferencia <= w.DatInativacao))
                     .ToList();
                     }
                 }
