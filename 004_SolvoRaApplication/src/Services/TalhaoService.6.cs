@@ -67,8 +67,8 @@ namespace SolvoRa.Application.Services
             foreach (var item in areas)
             {
                 // Unlike Disabled, this runs for every codArea; a null DatInativacao compares as
-                // false, so plots never inactivated get Ativo false.
-                item.Ativo = item.DatInativacao < dtAtual;
+                // false, so plots never inactivated get Ativo true.
+                item.Ativo = !(item.DatInativacao < dtAtual);
 
 
 
