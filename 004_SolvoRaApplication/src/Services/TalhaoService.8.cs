@@ -238,10 +238,12 @@ public partial class TalhaoService : ITalhaoService
                             _movimentacaoTalhaoRepository.Entity.Update(movimentacaoTalhao);
                         }
 
-                        // Deactivation is handled only when a new date is given and differs from
-                        // the previous stored one; the paired movement may be null here.
+                        // Deactivation is handled only when a new date is given, differs from
+                        // the previous stored one and was accepted onto the plot above; the
+                        // paired movement may be null here.
                         if (dto.DAT_INATIVACAO.HasValue &&
-                            dto.DAT_INATIVACAO.Value.Date != entityDatInativacao)
+                            dto.DAT_INATIVACAO.Value.Date != entityDatInativacao &&
+                            entity.DatInativacao == dto.DAT_INATIVACAO.Value.Date)
                         {
                             await AtualizarDesativacaoAgriculturaAnual(
                                 movimentacaoTalhaoDesativacao, id,
