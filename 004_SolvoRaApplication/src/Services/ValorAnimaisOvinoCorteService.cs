@@ -109,11 +109,11 @@ namespace SolvoRa.Application.Services
                 }
                 else
                 {
-                    // The inserted row gets a fresh RowId, not the requested id, so the returned
-                    // dto's RowId does not match what was saved.
+                    // The inserted row takes the requested id as its RowId, so the returned
+                    // dto's RowId matches what was saved.
                     await _repository.Context.AddAsync(new ValorAnimaisOvinoCorte
                     {
-                        RowId = Guid.NewGuid(),
+                        RowId = id,
                         VlrUnitario = (decimal)dto.VLR_UNITARIO,
                         NuVidaUtil = dto.NU_VIDA_UTIL,
                         PesoMedioCategoria = (decimal)dto.PESO_MEDIO_CATEGORIA,
