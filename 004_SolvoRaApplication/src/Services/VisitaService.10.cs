@@ -56,20 +56,19 @@ public partial class VisitaService : IVisitaService
 
     public async Task<List<VisitaByMonthReturnDto>> ListByYear(DateTime dateTime, Guid idProfile)
     {
-        // Day 2 is used only so the date is valid. The month is then shifted: the query below
-        // filters on date.Month - 1, so an input of March searches February. An input of December
-        // becomes month 1, and 1 - 1 = 0 matches no month.
-        DateTime date = new(
+        // Day 2 is used only so the date is valid. The month is then shifted back by one, so an
+        // input of March searches February and an input of January searches December of the
+        // previous year.
+        DateTime date = new DateTime(
             year: dateTime.Year,
-            month: dateTime.Month == 12 ? 1 : dateTime.Month,
-            day: 2);
+            month: dateTime.Month,
+            day: 2).AddMonths(-1);
 
-        // Month and year are tested separately against date, so for a January input (date.Month 1)
-        // the filter asks for month 0 and returns nothing.
+        // Month and year are tested separately against date.
         List<Domain.Entities.Common.Visita> lstVisitas =
              await _repository.Get(filter2: w =>
                         w.CodUsuario == idProfile &&
-                        w.DatVisita.Value.Month == (date.Month - 1) &&
+                        w.DatVisita.Value.Month == date.Month &&
                         w.DatVisita.Value.Year == date.Year &&
                         w.FlgCanceladoFinalizado == false &&
                         w.DatExclusao == null, orderByDescending: o => o.DatVisita!, tracking: false);
@@ -85,6 +84,8 @@ public partial class VisitaService : IVisitaService
             // extra query each. Only links where this profile is the technician of the visit's
             // property count.
             PropriedadeTecnico? propriedadeTecnico = await _repository.Context.Set<PropriedadeTecnico>()
+                .Include(i => i.IdContaUsuarioNavigation)
+                .Include(i => i.NomUsuarioNavigation)
                 .FirstOrDefaultAsync(f => f.CodUsuarioTecnico == idProfile && f.CodPropriedade == item.CodPropriedade);
             if (propriedadeTecnico != null)
             {
@@ -123,12 +124,16 @@ public partial class VisitaService : IVisitaService
             .AsNoTracking()
             .FirstOrDefaultAsync();
 
+        if (visita == null)
+        {
+            return null!;
+        }
+
         VisitaReturnDto visitaDto = visita.Adapt<VisitaReturnDto>();
         visitaDto.DHT_INI_VISITA = visitaDto.DHT_INI_VISITA?.ToLocalTime();
         visitaDto.DHT_FIM_VISITA = visitaDto.DHT_FIM_VISITA?.ToLocalTime();
-        // The cast throws if the visit has no activity. The visit itself is not checked for null
-        // before Adapt, so an unknown id is not handled here.
-        Guid id = (Guid)visitaDto.COD_ATIVIDADE;
+        // A visit without an activity gets an empty id, so its items are skipped.
+        Guid id = visitaDto.COD_ATIVIDADE ?? Guid.Empty;
 
         if (id != Guid.Empty)
         {
@@ -452,6 +457,7 @@ public partial class VisitaService : IVisitaService
         // can be included. The large filter is not repeated with the includes.
         List<VisitaColuna> coluna = await _repository.Context.Set<VisitaColuna>()
             .Where(w => codVisitaNavigation.Contains(w.CodVisitaColuna))
+            .Include(i => i.CodVisitaNavigation)
             .Include(i => i.CodItemNavigation)
             .Include(i => i.VisitaColunaFilha).ThenInclude(i => i.Coluna)
             .Include(i => i.VisitaColunaFilha).ThenInclude(i => i.CodVisitaColunaNavigator)
@@ -463,8 +469,7 @@ public partial class VisitaService : IVisitaService
         {
             // Verifica se o item já foi mdaicionado, se sim retorna TRUE
             bool jexIndicadorRenda = indicadorReturn.Any(f => f.COD_ITEM == item.CodItem);
-            // CodVisitaNavigation is not included in this query. The code relies on it already
-            // being loaded, and dereferences it.
+            // CodVisitaNavigation is included in this query and dereferenced here.
             string mesRef = item.CodVisitaNavigation.DatReferencia!.Value.ToString("MM/yyyy");
 
             // Se item não foi adicionado
