@@ -5,7 +5,7 @@ using SolvoRa.Domain.Entities.Propriedade;
 
 namespace SolvoRa.Application.Services;
 
-public class VisitaService : IVisitaService
+public partial class VisitaService : IVisitaService
 {
     private readonly IItemRepository _itemRepository;
     private readonly IColunaRepository _colunaRepository;
@@ -229,7 +229,7 @@ public class VisitaService : IVisitaService
                 });
             }
         }
-        else if (response.Any(x => x.ColunaAtual!.Cod != colunaOp.ColCod))
+        else if (!response.Any(x => x.ColunaAtual?.Cod == colunaOp.ColCod))
         {
             visitaColunaItem.ColunasNaoUtilizadas.Add(new ColunaDto
             {
@@ -242,6 +242,10 @@ public class VisitaService : IVisitaService
             });
         }
 
+        if (visitaColunaItem.ColunasNaoUtilizadas.Any())
+        {
+            response.Add(visitaColunaItem);
+        }
     }
 
 	/// <summary>
