@@ -32,7 +32,12 @@ namespace SolvoRa.Application.Services
 
             for (int i = 0; i < listaVisita.Count; i++)
             {
-                // One report row is produced per indicator of each visit row. A visit with no
+                // Only the first row of each visit is processed; later rows of the same visit are
+                // skipped.
+                if (listaVisita.FindIndex(x => x.Id == listaVisita[i].Id) < i)
+                    continue;
+
+                // One report row is produced per indicator of each visit. A visit with no
                 // indicators adds nothing.
                 List<VisitaIndicadorProducaoRenda> indicadoresProducaoRenda = await _unitOfWorkCommon.VisitaIndicadorProducaoRenda.RetornarPorVisitaAsync(listaVisita[i].Id);
 
