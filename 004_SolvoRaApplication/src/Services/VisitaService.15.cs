@@ -54,14 +54,14 @@ namespace SolvoRa.Application.Services
 
                     var periodo = new List<RelIndicadorProducaoRendaReturnDto.PERIODOS>();
                     // Builds one column per month from dataInicial to dataFinal inclusive. For
-                    // example, 15/01 to 15/03 gives 01, 02 and 03, while 15/01 to 10/03 gives only
-                    // 01 and 02. If dataInicial is after dataFinal, the list is empty.
-                    while (dataCorrente.CompareTo(dataFinal) <= 0)
+                    // example, 15/01 to 15/03 and 15/01 to 10/03 both give 01, 02 and 03. If
+                    // dataInicial is after dataFinal, the list is empty.
+                    while (dataInicial <= dataFinal && dataCorrente.Year * 12 + dataCorrente.Month <= dataFinal.Year * 12 + dataFinal.Month)
                     {
                         var aux = new RelIndicadorProducaoRendaReturnDto.PERIODOS()
                         {
                             DAT_REFERENCIA = dataCorrente.ToString("MM/yyyy"),
-                            COMERCIALIZADO = item.CodVisitaNavigation.DatReferencia == dataCorrente ? item.NumValor : 0,
+                            COMERCIALIZADO = item.CodVisitaNavigation.DatReferencia!.Value.ToString("MM/yyyy") == dataCorrente.ToString("MM/yyyy") ? item.NumValor : 0,
                             CONSUMIDO = 0
                         };
 
@@ -81,15 +81,13 @@ namespace SolvoRa.Application.Services
                 else
                 {
                     // The lookup compares the "MM/yyyy" text, so any day within the month matches
-                    // here. This differs from the exact-date test used when the item's entry is
-                    // first built.
+                    // here, as in the month test used when the item's entry is first built.
                     var coluna = itemReturn.PERIODO.FirstOrDefault(f => f.DAT_REFERENCIA == item.CodVisitaNavigation.DatReferencia!.Value.ToString("MM/yyyy"));
                     if (coluna != null)
                     {
-                        // Later visit rows for the same item and month overwrite the stored value
-                        // rather than add to it, so only the last row in query order counts for
-                        // that month.
-                        coluna.COMERCIALIZADO = item.NumValor;
+                        // Later visit rows for the same item and month add to the stored value,
+                        // so every row counts for that month.
+                        coluna.COMERCIALIZADO += item.NumValor;
                     }
                 }
             }
@@ -137,13 +135,13 @@ namespace SolvoRa.Application.Services
                             var dataCorrente = dataInicial;
 
                             var periodo = new List<RelIndicadorProducaoRendaReturnDto.PERIODOS>();
-                            while (dataCorrente.CompareTo(dataFinal) <= 0)
+                            while (dataInicial <= dataFinal && dataCorrente.Year * 12 + dataCorrente.Month <= dataFinal.Year * 12 + dataFinal.Month)
                             {
                                 var aux = new RelIndicadorProducaoRendaReturnDto.PERIODOS()
                                 {
                                     DAT_REFERENCIA = dataCorrente.ToString("MM/yyyy"),
                                     COMERCIALIZADO = 0,
-                                    CONSUMIDO = dataCorrente == visita.DatReferencia ? indicador.NumConsumido : 0
+                                    CONSUMIDO = dataCorrente.ToString("MM/yyyy") == visita.DatReferencia!.Value.ToString("MM/yyyy") ? indicador.NumConsumido : 0
                                 };
 
                                 periodo.Add(aux);
@@ -164,10 +162,9 @@ namespace SolvoRa.Application.Services
                         var periodo = itemReturn.PERIODO.FirstOrDefault(f => f.DAT_REFERENCIA == visita.DatReferencia!.Value.ToString("MM/yyyy"));
                         if (periodo != null)
                         {
-                            // Like the sold quantity, this overwrites rather than accumulates.
-                            // Several visits or indicators in the same month leave only the last
-                            // one processed.
-                            periodo.CONSUMIDO = indicador.NumConsumido;
+                            // Like the sold quantity, this accumulates. Several visits or
+                            // indicators in the same month are all added together.
+                            periodo.CONSUMIDO += indicador.NumConsumido;
                         }
                     }
                 }
