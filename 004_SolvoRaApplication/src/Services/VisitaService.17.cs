@@ -44,7 +44,7 @@ namespace SolvoRa.Application.Services
                    .ThenInclude(x => x.Propriedade)
                    .Where(x => x.CodPropriedade == dto.codPropriedade
                             && ((x.DatExclusao == null) &&
-                                        x.Visita.DatVisita.Date == dto.VISITAS.DatVisita.Date &&
+                                        x.Visita.DatVisita!.Value.Date == dto.VISITAS.DatVisita.Date &&
                                         x.CodColuna == dto.codColuna) &&
                                         x.Visita.PropriedadeTecnicos.Where(x => x.Tag == dto.tag).FirstOrDefault() != null)
                    .ToListAsync();
@@ -53,6 +53,11 @@ namespace SolvoRa.Application.Services
             // The value is read in pt-BR order, day before month, so "05/03/2024" is 5 March 2024,
             // not 3 May.
             var datVisita = DateTime.Parse(val, igPtBr);
+            if (lstVisitaIds.Count == 0)
+            {
+                await tran.RollbackAsync();
+                return dto;
+            }
             var codPropriedadeTecnico = await _propriedadeRepository.GetPropriedadeTecnicoCod(lstVisitaIds.FirstOrDefault().Visita.CodPropriedade);
             try
             {
@@ -61,9 +66,9 @@ namespace SolvoRa.Application.Services
 
 
 
-                // Each matched row yields new rows for its visit; the existing rows are left in
+                // Each matched visit yields new rows once; the existing rows are left in
                 // place.
-                foreach (var lstVisitas in lstVisitaIds)
+                foreach (var lstVisitas in lstVisitaIds.GroupBy(x => x.CodVisita).Select(g => g.First()))
                 {
 
                     var visita = lstVisitas.Visita;
@@ -188,12 +193,15 @@ namespace SolvoRa.Application.Services
                                             .ToListAsync();
 
                     // ExecuteUpdateAsync goes straight to the database and bypasses the change
-                    // tracker. Each pass sets every live row of the visit, so the last technician
-                    // in the list is the one left on all of them.
+                    // tracker. Each pass sets only the live rows created for that technician, so
+                    // each row keeps its own technician.
                     foreach (var equipeInCol in equipeInCols)
                     {
+                        var codsDoTecnico = mes.Where(m => m.EquipeItemColuna == equipeInCol)
+                                               .Select(m => m.CodVisitaColuna)
+                                               .ToList();
                         await _repository.Context.Set<VisitaColuna>()
-                            .Where(x => itensVisitas.Contains(x.CodVisitaColuna))
+                            .Where(x => itensVisitas.Contains(x.CodVisitaColuna) && codsDoTecnico.Contains(x.CodVisitaColuna))
                             .ExecuteUpdateAsync(setters => setters
                                 .SetProperty(p => p.CodEquipeItemColunaTecnico, equipeInCol.CodEquipeItemColunaTecnico));
                     }
