@@ -79,6 +79,8 @@ public partial class VisitaService : IVisitaService
 
                     stringToDecimal = Convert.ToString(detalhe.COLUNAS![coluna.Key].Value)!.Trim();
                     isIntegerOrDecimal = rg.IsMatch(stringToDecimal) || numericRegex.IsMatch(stringToDecimal);
+                    if (isIntegerOrDecimal && !decimal.TryParse(stringToDecimal, NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent, cultureInfo, out _))
+                        stringToDecimal = stringToDecimal.Replace(".", ",");
                     Guid keyLancDet = detalhe.COLUNAS![coluna.Key].RowId == Guid.Empty ? Guid.NewGuid() : detalhe.COLUNAS![coluna.Key].RowId;
 
                     var aux = new VisitaColuna
@@ -88,7 +90,7 @@ public partial class VisitaService : IVisitaService
                         CodItem = detalhe.COD_ITEM,
                         CodColuna = detalhe.COLUNAS![coluna.Key].COD_COLUNA,
                         DscValor = (!isIntegerOrDecimal) ? (string)detalhe.COLUNAS![coluna.Key].Value! : string.Empty,
-                        NumValor = (isIntegerOrDecimal) ? decimal.Parse(detalhe.COLUNAS![coluna.Key].Value!.ToString()!.Replace(".", ","), NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent) : null,
+                        NumValor = (isIntegerOrDecimal) ? decimal.Parse(stringToDecimal, NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent) : null,
                         CodPropriedade = dto.COD_PROPRIEDADE,
                         CodVisitaColunaOri = visitaColuna.RowId,
                         FlgVerificado = dto.FLG_VERIFICADO,
@@ -191,6 +193,8 @@ public partial class VisitaService : IVisitaService
 
                 if (dto.RATEIO_ITEMS_SAVE is not null && dto.RATEIO_ITEMS_SAVE.Count > 0)
                 {
+                    var qdeRateada = default(decimal);
+                    var vlrTotal = default(decimal);
                     foreach (var model in dto.RATEIO_ITEMS_SAVE!)
                     {
                         if (model.COD_SAFRA == Guid.Empty)
@@ -199,13 +203,10 @@ public partial class VisitaService : IVisitaService
                         var rateioItemBd = await _repository.Context.Set<RateioItem>().AsNoTracking().FirstOrDefaultAsync(a => a.RowId == model.RowId && a.DatExclusao == null);
 
                         var rateioItem = model.Adapt<RateioItem>();
+                        qdeRateada += model.NU_QUANTIDADE;
+                        vlrTotal += (model.NU_QUANTIDADE * model.VLR_UNITARIO);
                         if (rateio != null)
                         {
-                            var qdeRateada = default(decimal);
-                            var vlrTotal = default(decimal);
-
-                            qdeRateada += model.NU_QUANTIDADE;
-                            vlrTotal += (model.NU_QUANTIDADE * model.VLR_UNITARIO);
 
                             rateio.NU_QUANTIDADE = qdeRateada;
 
