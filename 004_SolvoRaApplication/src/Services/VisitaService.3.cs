@@ -96,9 +96,9 @@ public partial class VisitaService : IVisitaService
                     // Swap case: the visit already holding the requested order on that day takes
                     // the order the edited visit had. For example, moving a visit from 3 to 1
                     // gives the old holder of 1 the order 3.
-                    if (entity.DatVisita.HasValue &&
+                    if (originalDatVisita.HasValue &&
                         visitaConflito.DatVisita.HasValue &&
-                        entity.DatVisita.Value.Date == visitaConflito.DatVisita.Value.Date)
+                        originalDatVisita.Value.Date == visitaConflito.DatVisita.Value.Date)
                     {
                         visitaConflito.NuOrdemVisita = originalOrder;
                         visitaConflito.DatAlteracao = BrasiliaTime.Now;
@@ -209,6 +209,8 @@ public partial class VisitaService : IVisitaService
                     .Select(s => s.CodAtividade)
                     .ToListAsync();
 
+                list = await GetByPropriedadeItem(propriedade.RowId, codItem, codVisita, rowidVisitaColuna);
+
                 foreach (var visitaColunaItemDto in list)
                 {
                     var visitaColuna = await _repository.Context.Set<VisitaColuna>()
@@ -262,8 +264,8 @@ public partial class VisitaService : IVisitaService
                             if (aux is null)
                                 continue;
                             // The dictionary key is the column code, or the column name with
-                            // spaces replaced by underscores when there is no code. Add throws if
-                            // two rows map to the same key.
+                            // spaces replaced by underscores when there is no code. The saved row
+                            // replaces the entry GetByPropriedadeItem put under that key.
                             string nomePropriedade =
                                 saveFile.CodColunaNavigation.CoColuna ??
                                 saveFile.CodColunaNavigation.NomColuna.Replace(" ", "_");
@@ -282,7 +284,7 @@ public partial class VisitaService : IVisitaService
                                     : Convert.ChangeType(saveFile.DscValor, TypeCode.Object)
                             };
                             
-                            aux.Add(nomePropriedade, col);
+                            aux[nomePropriedade] = col;
                             
                         }
                     }
