@@ -56,12 +56,12 @@ namespace SolvoRa.Application.Services
                     .Where(x => x.CodItem == entityExists.CodItem && x.CodVisita == entityExists.CodVisita && x.CodPropriedade == entityExists.CodPropriedade && x.DatExclusao == null)
                     .ToListAsync();
 
-                // After the loop this holds the CodRateio of the last column processed. Only that
-                // cost-sharing record and its items are flagged further down.
-                Guid codRateio = new Guid();
+                // After the loop this holds the CodRateio of every column processed. Those
+                // cost-sharing records and their items are flagged further down.
+                var codRateios = new List<Guid?>();
                 foreach (var entity in entities)
                 {
-                    codRateio = entity.CodRateio ?? new Guid();
+                    if (entity.CodRateio != null) codRateios.Add(entity.CodRateio);
                     entity.Ativo = false;
                     entity.CodUsuarioExclusao = userId;
                     entity.DatExclusao = BrasiliaTime.Now;
@@ -124,7 +124,7 @@ namespace SolvoRa.Application.Services
                 // nothing is removed from the database.
                 var entRateioItem = await _visitaColunaRepository.Context
                     .Set<RateioItem>()
-                    .Where(x => x.CodRateio == codRateio && x.DatExclusao == null)
+                    .Where(x => codRateios.Contains(x.CodRateio) && x.DatExclusao == null)
                     .ToListAsync();
                 foreach (var item in entRateioItem)
                 {
@@ -135,7 +135,7 @@ namespace SolvoRa.Application.Services
                 }
 
                 var entRateio = await _visitaColunaRepository.Context.Set<Rateio>()
-                    .Where(w => w.RowId == codRateio && w.DatExclusao == null).ToListAsync();
+                    .Where(w => codRateios.Contains(w.RowId) && w.DatExclusao == null).ToListAsync();
 
                 foreach (var item in entRateio)
                 {
@@ -244,13 +244,16 @@ namespace SolvoRa.Application.Services
         /// </summary>
         public async Task<Guid> CreateVisitaObservacao(CreateVisitaObservacaoDto dto)
         {
+            var entity = dto.Adapt<VisitaObservacao>();
+            var codUsuario = await _visitaObservacaoRepository.GetIdPropriedadeTecnicoByIdIdentityUser(dto.User);
+
             // This query runs before the transaction opens. The resulting rows are untracked and
             // are attached by Update inside it.
             var observacao = await _visitaObservacaoRepository.Entity.AsNoTracking()
-                    .Where(w => w.CodVisitaColuna == dto.COD_VISITA_COLUNA && w.DatLeitura == null && w.CodUsuario != dto.User)// Mandado so dados n lidos e pessoas diferentes
+                    .Where(w => ((entity.CodVisitaColuna != null && w.CodVisitaColuna == entity.CodVisitaColuna)
+                            || (entity.CodVisitaColuna == null && w.CodVisitaColuna == null && w.CodVisita == entity.CodVisita && w.CodItem == entity.CodItem))
+                            && w.DatLeitura == null && w.CodUsuario != codUsuario)// Mandado so dados n lidos e pessoas diferentes
                     .ToListAsync();
-
-            var entity = dto.Adapt<VisitaObservacao>();
 
             using var transaction = await _visitaObservacaoRepository.Context.Database.BeginTransactionAsync();
             try
@@ -266,7 +269,7 @@ namespace SolvoRa.Application.Services
 
                 // The author is resolved from the Identity user in dto.User. This overrides any
                 // CodUsuario that Mapster copied from the DTO.
-                entity.CodUsuario = await _visitaObservacaoRepository.GetIdPropriedadeTecnicoByIdIdentityUser(dto.User);
+                entity.CodUsuario = codUsuario;
                 await _visitaObservacaoRepository.Context.AddAsync(entity);
 
 
