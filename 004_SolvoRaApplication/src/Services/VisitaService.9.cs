@@ -37,8 +37,8 @@ namespace SolvoRa.Application.Services
             foreach (var item in items)
             {
                 // Only the visit column whose column type matches this fixed type id is read; if
-                // several match, FirstOrDefault returns just one of them. NumValor is read with
-                // .Value, so a matching row with a null NumValor throws.
+                // several match, FirstOrDefault returns just one of them. A matching row with a
+                // null NumValor is counted as zero.
                 var query = await _visitaColunaRepository.Entity.AsNoTracking().Include(i => i.CodColunaNavigation)
                                     .Where(w => w.DatExclusao == null
                                                 && w.CodVisita == idVisita
@@ -57,11 +57,11 @@ namespace SolvoRa.Application.Services
                 {
                     CodItem = item.RowId,
                     NmItem = item.NmItem,
-                    NumValor = query != null ? query.NumValor.Value : 0,
+                    NumValor = query != null ? (query.NumValor ?? 0) : 0,
                     CodVisita = idVisita,
                     NumConsumido = tr != null ? tr.NumConsumido : 0,
                     Unidade = item.CodUnidadeMedidaNavigation != null ? item.CodUnidadeMedidaNavigation.DsSimbolo : string.Empty,
-                    NumProduzido = (query != null ? query.NumValor.Value : 0) + (tr != null ? tr.NumConsumido : 0),
+                    NumProduzido = (query != null ? (query.NumValor ?? 0) : 0) + (tr != null ? tr.NumConsumido : 0),
                     RowId = tr != null ? tr.RowId : Guid.Empty,
                     IsUpdated = false
                 });
@@ -168,6 +168,7 @@ namespace SolvoRa.Application.Services
                 {
                     data = dto.Adapt<VisitaIndicadorApicultura>();
                     data.RowId = Guid.NewGuid();
+                    dto.RowId = data.RowId;
                     data.CodUsuarioInclusao = idUser;
                     data.DatInclusao = BrasiliaTime.Now;
                     data.CodUsuarioAlteracao = idUser;
@@ -186,8 +187,7 @@ namespace SolvoRa.Application.Services
                 throw new Exception(ex.Message);
             }
 
-            // The dto is returned unchanged; on insert it does not get the generated RowId, unlike
-            // the production-income save.
+            // On insert the dto carries the generated RowId, as in the production-income save.
             return dto;
         }
     }
