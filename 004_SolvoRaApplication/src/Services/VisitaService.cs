@@ -339,11 +339,9 @@ namespace SolvoRa.Application.Services
 
         public async Task<VisitaIndicadorLeiteReturnDto?> GetByIdVisitaIndicadorLeite(Guid id)
         {
-            // Unlike GetIncadoresLeiteByVisita, this has no ordering, so when a visit has several
-            // live dairy indicator rows, the one returned is whichever the database yields first.
-            // Despite the parameter name, the id is matched against CodVisita, not the indicator's
-            // own RowId.
-            var data = await _visitaIndicadorLeiteRepository.Entity.AsNoTracking().Where(x => x.DatExclusao == null).FirstOrDefaultAsync(x => x.CodVisita == id);
+            // Unlike GetIncadoresLeiteByVisita, this looks up a single dairy indicator row by its
+            // own RowId, so no ordering is needed.
+            var data = await _visitaIndicadorLeiteRepository.Entity.AsNoTracking().Where(x => x.DatExclusao == null).FirstOrDefaultAsync(x => x.RowId == id);
 
             return data.Adapt<VisitaIndicadorLeiteReturnDto>();
         }
