@@ -19,9 +19,8 @@ namespace SolvoRa.Infrastructure.Data.Migrations
             // The global temp table is dropped before it is created so a rerun does not fail on
             // CREATE. In each UPDATE, the SET expressions read values from before the update, so
             // DAT_INCLUSAO copies the old DAT_ALTERACAO before it is stamped. Dates on or before
-            // 1900-01-01 count as placeholders and become GETDATE(). The creator update copies one
-            // alteration user, taken from a row still holding the placeholder ID, into every such
-            // row.
+            // 1900-01-01 count as placeholders and become GETDATE(). The creator update gives each
+            // row still holding the placeholder ID its own alteration user.
             migrationBuilder.Sql(@"
                 DECLARE @tableName VARCHAR(255)
                 DECLARE @sql NVARCHAR(MAX)
@@ -54,7 +53,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                    EXEC (@sql)
 
                    SET @sql = 'UPDATE ' + @tableName +
-                   ' SET COD_USUARIO_INCLUSAO = (SELECT TOP 1 COD_USUARIO_ALTERACAO FROM ' + QUOTENAME(@tableName) + ' WHERE COD_USUARIO_INCLUSAO = ''00000000-0000-0000-0000-000000000000'')
+                   ' SET COD_USUARIO_INCLUSAO = COD_USUARIO_ALTERACAO
                    , DAT_ALTERACAO = GETDATE()
                    WHERE COD_USUARIO_INCLUSAO = ''00000000-0000-0000-0000-000000000000'''
                    EXEC (@sql)

@@ -18,7 +18,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
             // first UPDATE, the CASE reads the row's DAT_ALTERACAO as it was before this
             // statement, so a valid last-change date becomes the creation date before it is reset
             // to now. A DAT_ALTERACAO of 1900-01-01 counts as a placeholder and yields GETDATE().
-            // The creator id comes from one row that still has the empty creator id.
+            // Each row that still has the empty creator id takes its own COD_USUARIO_ALTERACAO.
             migrationBuilder.Sql(@"
                 DECLARE @tableName VARCHAR(255)
                 DECLARE @sql NVARCHAR(MAX)
@@ -51,7 +51,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                    EXEC (@sql)
 
                    SET @sql = 'UPDATE ' + QUOTENAME(@tableName) +
-                   ' SET COD_USUARIO_INCLUSAO = (SELECT TOP 1 COD_USUARIO_ALTERACAO FROM ' + QUOTENAME(@tableName) + ' WHERE COD_USUARIO_INCLUSAO = ''00000000-0000-0000-0000-000000000000'')
+                   ' SET COD_USUARIO_INCLUSAO = COD_USUARIO_ALTERACAO
                    , DAT_ALTERACAO = GETDATE()
                    WHERE COD_USUARIO_INCLUSAO = ''00000000-0000-0000-0000-000000000000'''
                    EXEC (@sql)

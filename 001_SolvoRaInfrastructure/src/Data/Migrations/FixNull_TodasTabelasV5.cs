@@ -20,8 +20,8 @@ namespace SolvoRa.Infrastructure.Data.Migrations
             // does not fail. Dates on or before 1900-01-01 count as missing; that is what a zero
             // datetime becomes in SQL Server. In the first UPDATE, DAT_INCLUSAO reads the old
             // DAT_ALTERACAO, because SQL Server evaluates SET expressions against pre-update
-            // values. In the second UPDATE, every placeholder row gets the same
-            // COD_USUARIO_ALTERACAO, taken from one such row.
+            // values. In the second UPDATE, each placeholder row takes its own
+            // COD_USUARIO_ALTERACAO.
             migrationBuilder.Sql(@"
                 DECLARE @tableName VARCHAR(255)
                 DECLARE @sql NVARCHAR(MAX)
@@ -54,7 +54,7 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                    EXEC (@sql)
 
                    SET @sql = 'UPDATE ' + QUOTENAME(@tableName) +
-                   ' SET COD_USUARIO_INCLUSAO = (SELECT TOP 1 COD_USUARIO_ALTERACAO FROM ' + QUOTENAME(@tableName) + ' WHERE COD_USUARIO_INCLUSAO = ''00000000-0000-0000-0000-000000000000'')
+                   ' SET COD_USUARIO_INCLUSAO = COD_USUARIO_ALTERACAO
                    , DAT_ALTERACAO = GETDATE()
                    WHERE COD_USUARIO_INCLUSAO = ''00000000-0000-0000-0000-000000000000'''
                    EXEC (@sql)
