@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using SolvoRa.Application.Dtos.Grupo;
+using SolvoRa.Application.Dtos.Talhao;
 
 namespace SolvoRa.Tests;
 
@@ -15,5 +16,13 @@ public class BoolConverterTests
 
         Assert.Equal(expected, dto!.ST_ATIVO);
         Assert.Contains("\"ST_ATIVO\":" + (expected ? "1" : "0"), JsonConvert.SerializeObject(dto));
+    }
+
+    [Fact]
+    public void A_plot_flag_written_as_1_reads_back_true()
+    {
+        var json = System.Text.Json.JsonSerializer.Serialize(new CreateTalhaoDto { FLG_CONSORCIADA = true });
+
+        Assert.True(System.Text.Json.JsonSerializer.Deserialize<CreateTalhaoDto>(json)!.FLG_CONSORCIADA);
     }
 }
