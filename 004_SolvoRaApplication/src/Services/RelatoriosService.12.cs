@@ -124,9 +124,9 @@ internal partial class RelatoriosService : IRelatoriosService
         var rowidPropriedade = dto.COD_PROPRIEDADE;
 
         // With a missing start date the range begins at 01/01/1900; with a missing end date it
-        // also ends there, so only the start can be left open usefully.
+        // runs to the latest representable date, so either end can be left open.
         if (!dto.DAT_INICIAL.HasValue) { dto.DAT_INICIAL = new DateTime(1900, 01, 01); }
-        if (!dto.DAT_FINAL.HasValue) { dto.DAT_FINAL = new DateTime(1900, 01, 01); }
+        if (!dto.DAT_FINAL.HasValue) { dto.DAT_FINAL = DateTime.MaxValue; }
 
         // Milk is summed per production group over the period; animals without a group (or whose
         // group is deleted) fall into 'Sem Lote'. The average divides by the distinct animal
