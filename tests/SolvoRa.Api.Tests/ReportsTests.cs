@@ -2,10 +2,14 @@ using System.Net.Http.Json;
 using System.Text.Json;
 using Atividade = SolvoRa.Domain.Entities.Atividade.Atividade;
 using Coluna = SolvoRa.Domain.Entities.Common.Coluna;
+using Cultura = SolvoRa.Domain.Entities.Common.Cultura;
 using Item = SolvoRa.Domain.Entities.Common.Item;
 using Projeto = SolvoRa.Domain.Entities.Common.Projeto;
 using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
 using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
+using Regional = SolvoRa.Domain.Entities.Endereco.Regional;
+using Safra = SolvoRa.Domain.Entities.Common.Safra;
+using TalhaoCultura = SolvoRa.Domain.Entities.Talhao.TalhaoCultura;
 using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
 
 namespace SolvoRa.Api.Tests;
@@ -66,5 +70,37 @@ public class ReportsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await Data(await client.PostAsJsonAsync("/api/IrObservacao", new { COD_IR_COLUNA = valor, DSC_OBSERVACAO = "Valor conforme nota fiscal" }));
         var notas = await Data(await client.GetAsync($"/api/IrObservacao/coluna/{valor}"));
         Assert.Equal("Valor conforme nota fiscal", Assert.Single(notas.EnumerateArray()).GetProperty("DSC_OBSERVACAO").GetString());
+    }
+
+    [Fact]
+    public async Task Inventory_column_sent_again_without_its_id_is_still_listed()
+    {
+        var (client, colunas) = await Inventory();
+        var quantidade = await Data(await client.GetAsync($"/api/IrColuna/{colunas.GetProperty("QUANTIDADE").GetProperty("RowId").GetGuid()}"));
+        var (ir, item) = (quantidade.GetProperty("COD_IR").GetGuid(), quantidade.GetProperty("COD_ITEM").GetGuid());
+
+        await Data(await client.PutAsJsonAsync($"/api/IrColuna/{ir}", new
+        {
+            RowId = ir, COD_IR = ir, COD_ITEM = item, COD_PROPRIEDADE = quantidade.GetProperty("COD_PROPRIEDADE").GetGuid(),
+            COLUNAS = new { QUANTIDADE = new { COD_COLUNA = quantidade.GetProperty("COD_COLUNA").GetGuid(), Value = 5 } }
+        }));
+        var list = await Data(await client.GetAsync($"/api/IrColuna?codPropriedade={client.DefaultRequestHeaders.GetValues("propriedade").Single()}&codItem={item}"));
+        Assert.Equal(5m, Assert.Single(list.EnumerateArray()).GetProperty("COLUNAS").GetProperty("QUANTIDADE").GetProperty("Value").GetDecimal());
+    }
+
+    [Fact]
+    public async Task Annual_crop_report_names_the_crop()
+    {
+        var client = await factory.LoginAsync();
+        (await client.GetAsync("/api/TipoMensagem")).EnsureSuccessStatusCode(); // the tenant database now exists
+        var atividade = new Atividade { RowId = Guid.NewGuid(), NmAtividade = "Agricultura Anual", Ativo = true };
+        var regional = new Regional { RowId = Guid.NewGuid(), SiglaUf = "ES", NmUf = "Espírito Santo", Ativo = true };
+        var milho = new Cultura { RowId = Guid.NewGuid(), NmCultura = "Milho", Ativo = true };
+        var safra = new Safra { RowId = Guid.NewGuid(), CodAtividade = atividade.RowId, CodRegional = regional.RowId, CodCultura = milho.RowId, DscSafra = "Milho 2025/2026", NmCultura = "Milho", Ativo = true };
+        var plantio = new TalhaoCultura { RowId = Guid.NewGuid(), CodCultura = milho.RowId, CodSafra = safra.RowId, OrdemCultura = 1, StatusCultura = SolvoRa.Domain.Enumerators.GardatixStatusCulturaEnum.ABERTA, Ativo = true };
+        factory.Seed(atividade, regional, milho, safra, plantio);
+
+        var rows = await Data(await client.GetAsync("/api/TalhaoCultura/AgriculturaAnual/Culturas"));
+        Assert.Equal("Milho", rows.EnumerateArray().Single(r => r.GetProperty("COD_CULTURA").GetGuid() == milho.RowId).GetProperty("NM_CULTURA").GetString());
     }
 }
