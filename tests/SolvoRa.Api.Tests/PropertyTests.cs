@@ -319,4 +319,22 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
             new { COD_TALHAO_PAI = pai, COD_TIPO_MOVIMENTACAO = Ativar, DAT_MOVIMENTACAO = new DateTime(2025, 3, 1), DSC_OBSERVACAO = "Revisada" }, Json));
         Assert.Equal("Revisada", editada.GetProperty("DSC_OBSERVACAO").GetString());
     }
+
+    [Fact]
+    public async Task Forage_apportionment_of_the_per_crop_activity_names_a_harvest_crop_without_a_harvest_filter()
+    {
+        var (client, propriedade, _, filho, answer) = await MoverTalhao(3);
+        await Data(answer);
+        var porCultura = new Atividade { RowId = Guid.Parse("7459BD73-9889-415F-BF8B-C668F2EC6040"), CodAtividade = Random.Shared.Next(1000, 100000), NmAtividade = "Pecuária", Ativo = true };
+        var regional = new Regional { RowId = Guid.NewGuid(), SiglaUf = "ES", NmUf = "Espírito Santo", Ativo = true };
+        var milho = new Cultura { RowId = Guid.NewGuid(), NmCultura = "Milho", Ativo = true };
+        var safra = new Safra { RowId = Guid.NewGuid(), CodAtividade = porCultura.RowId, CodRegional = regional.RowId, CodCultura = milho.RowId, DscSafra = "Milho 2025", NmCultura = "Milho", DatInicial = new DateTime(2025, 1, 1), DatFinal = new DateTime(2025, 12, 31), Ativo = true };
+        var item = new Item { RowId = Guid.NewGuid(), NmItem = "Silagem", Ativo = true };
+        var visita = new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CodAtividade = porCultura.RowId, DatReferencia = new DateTime(2025, 3, 1), CoVisitaRezolve = "", CoStatusAprovacaoRezolve = "", DscTecnica = "", DscGerencial = "", Turno = "", DscObservacao = "", Ativo = true };
+        factory.Seed(porCultura, regional, milho, safra, item, visita, new TalhaoCultura { RowId = Guid.NewGuid(), CodTalhao = filho, CodCultura = milho.RowId, CodSafra = safra.RowId, FlgProducaoVolumoso = true,
+            DatAtivacao = new DateTime(2025, 3, 1), DatInativacao = new DateTime(2025, 6, 30), Ativo = true });
+
+        var linhas = await Data(await client.GetAsync($"/api/Rateio/Volumoso/{visita.RowId}/{item.RowId}"));
+        Assert.Contains(linhas.EnumerateArray(), l => l.GetProperty("NM_CULTURA").GetString() == "Milho - 03/2025 a 06/2025");
+    }
 }
