@@ -37,12 +37,10 @@ namespace SolvoRa.Application.Services.Synchronization
             // only the progress messages are sent.
             if (qtd > 0)
             {
-                // Records with DatExclusao set are dropped before mapping, so deletions sent by
-                // the client never reach the database here, yet they still count in qtd and in the
-                // progress totals below.
+                // Records with DatExclusao set update a row already stored, but are not inserted
+                // when none exists; they still count in qtd and in the progress totals below.
                 var entitys =
                     resultSynchronization?.PROPRIEDADE_USUARIO
-                        .Where(w => w.DatExclusao == null)?
                         .Adapt<ICollection<PropriedadeUsuario>>();
 
                 if (entitys != null)
@@ -111,7 +109,7 @@ namespace SolvoRa.Application.Services.Synchronization
 
                             _propriedadeUsuarioRepository.Context.Update(_entity);
                         }
-                        else
+                        else if (entity.DatExclusao == null)
                         {
                             await _propriedadeUsuarioRepository.Context.AddAsync(entity);
                         }
@@ -146,8 +144,8 @@ namespace SolvoRa.Application.Services.Synchronization
 
             if (qtd > 0)
             {
-                // Unlike PropriedadeUsuario, seasons are not filtered on DatExclusao, so a
-                // deletion date sent by the client is copied onto the stored row.
+                // Seasons are not filtered on DatExclusao, so a deletion date sent by the
+                // client is copied onto the stored row.
                 var entitys = resultSynchronization?.SAFRA.Adapt<ICollection<Safra>>();
 
                 if (entitys != null)
