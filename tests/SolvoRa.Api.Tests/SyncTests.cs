@@ -1,8 +1,12 @@
 using System.Net;
 using System.Net.Http.Json;
+using System.Reflection;
 using System.Text.Json;
+using SolvoRa.Application.Dtos.Synchronization;
+using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Services.Synchronization;
+using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.Common;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
@@ -71,5 +75,48 @@ public class SyncTests(ApiFactory factory) : IClassFixture<ApiFactory>
 
         Assert.False(await NewRowKept(oneByOne: false));
         Assert.True(await NewRowKept(oneByOne: true));
+    }
+
+    // Runs one import step of the sync service on a downloaded payload, as StartSynchronization
+    // does, over the rows already stored; gives back the context to read the outcome from.
+    private static async Task<DbContext> Import(IServiceScope scope, string step, ResultSynchronizationDto payload, params EntityBase[] stored)
+    {
+        var service = scope.ServiceProvider.GetRequiredService<ISynchronizationService>();
+        var context = scope.ServiceProvider.GetRequiredService<IRepository<Empresa>>().Context;
+        await context.Database.EnsureCreatedAsync();
+        context.AddRange(stored);
+        await context.SaveChangesAsync();
+        context.ChangeTracker.Clear();
+        var method = service.GetType().GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance)!;
+        await (Task)method.Invoke(service, [payload, new InfoProgressSync(), new InfoSynchronizationDictionary().SetImportacao(payload, "t"), StreamWriter.Null])!;
+        context.ChangeTracker.Clear();
+        return context;
+    }
+
+    [Fact]
+    public async Task Import_ANewRowSentTwiceInOnePayload_IsStoredOnce()
+    {
+        using var scope = factory.Services.CreateScope();
+        var rowId = Guid.NewGuid();
+        var context = await Import(scope, "RelVisSituacaoRecomendacao", new ResultSynchronizationDto
+        {
+            REL_VIS_SITUACAO_RECOMENDACAO = [new() { RowId = rowId, DSC_NOME = "PENDENTE" }, new() { RowId = rowId, DSC_NOME = "ATENDIDA" }]
+        });
+
+        Assert.Equal("ATENDIDA", context.Set<RelVisSituacaoRecomendacao>().Single(x => x.RowId == rowId).DscNome);
+    }
+
+    [Fact]
+    public async Task Import_ACompanyDeletedOnTheServer_IsMarkedDeletedLocally()
+    {
+        using var scope = factory.Services.CreateScope();
+        var stored = new Empresa { RowId = Guid.NewGuid(), CodEmpresa = 7, DscNomeFantasia = "COOPERATIVA", Ativo = true };
+        var deleted = new DateTime(2025, 3, 1);
+        var context = await Import(scope, "Empresa", new ResultSynchronizationDto
+        {
+            EMPRESA = [new() { RowId = stored.RowId, COD_EMPRESA = 7, DSC_NOME_FANTASIA = "COOPERATIVA", DatExclusao = deleted }]
+        }, stored);
+
+        Assert.Equal(deleted, context.Set<Empresa>().Single(x => x.RowId == stored.RowId).DatExclusao);
     }
 }
