@@ -148,7 +148,7 @@ namespace SolvoRa.Application.Dtos.Talhao
             {
                 // A null TalhaoCultura makes _talhaoCultura null, so the getter returns an empty
                 // DTO.
-                _talhaoCultura = TalhaoCultura?.Where(w => (w.FLG_CULTURA_SECUNDARIA == false || w.FLG_CULTURA_SECUNDARIA == null) && w.DatExclusao == null && w.ORDEM_CULTURA == null && w.FLG_PRODUCAO_VOLUMOSO != true).FirstOrDefault(w => w.DAT_INATIVACAO < BrasiliaTime.Now || w.DAT_INATIVACAO == null);
+                _talhaoCultura = TalhaoCultura?.Where(w => (w.FLG_CULTURA_SECUNDARIA == false || w.FLG_CULTURA_SECUNDARIA == null) && w.DatExclusao == null && w.ORDEM_CULTURA == null && w.FLG_PRODUCAO_VOLUMOSO != true).FirstOrDefault(w => w.DAT_INATIVACAO > BrasiliaTime.Now || w.DAT_INATIVACAO == null);
                 return _talhaoCultura ?? new TalhaoCulturaDto();
             }
 
