@@ -39,11 +39,11 @@ public class GardatixMovimentacaoTalhaoDto
                     return 1;
                 }
 
-                // TimeSpan.Days truncates, so 1 Jan 08:00 to 3 Jan 07:00 gives 1.
-                var diasAtivos = (DAT_DESATIVACAO.Value - DAT_ATIVACAO.Value).Days;
-                // Inclusive count: 1 Jan to 3 Jan gives 2 + 1 = 3. Zero or negative spans, such as
-                // a deactivation before activation, are returned unchanged.
-                return diasAtivos <= 0 ? diasAtivos : diasAtivos + 1;
+                // Calendar dates are compared, so 1 Jan 08:00 to 3 Jan 07:00 gives 2.
+                var diasAtivos = (DAT_DESATIVACAO.Value.Date - DAT_ATIVACAO.Value.Date).Days;
+                // Inclusive count: 1 Jan to 3 Jan gives 2 + 1 = 3 and the same day gives 1. Negative
+                // spans, such as a deactivation before activation, are returned unchanged.
+                return diasAtivos < 0 ? diasAtivos : diasAtivos + 1;
             }
 
             return 0;
