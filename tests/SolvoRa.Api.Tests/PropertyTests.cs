@@ -337,4 +337,27 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var linhas = await Data(await client.GetAsync($"/api/Rateio/Volumoso/{visita.RowId}/{item.RowId}"));
         Assert.Contains(linhas.EnumerateArray(), l => l.GetProperty("NM_CULTURA").GetString() == "Milho - 03/2025 a 06/2025");
     }
+
+    [Fact]
+    public async Task An_annual_plot_answers_the_crop_still_running_as_its_active_crop()
+    {
+        var client = await factory.LoginAsync();
+        var propriedade = await CriarPropriedade(client, "Sítio Anual", Lookups());
+        await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Gleba", 10), Json));
+        var pai = (await Talhoes(client, propriedade))["Gleba"].GetProperty("RowId").GetGuid();
+        var (milho, feijao) = (new Cultura { RowId = Guid.NewGuid(), NmCultura = "Milho", Ativo = true }, new Cultura { RowId = Guid.NewGuid(), NmCultura = "Feijão", Ativo = true });
+        factory.Seed(new Atividade { RowId = Atividade.AGRICULTURA_ANUAL, CodAtividade = Random.Shared.Next(1000, 100000), NmAtividade = "Agricultura Anual", Ativo = true }, milho, feijao);
+
+        // Beans inactivated last season, corn running until next year, and a planned crop with no inactivation date yet.
+        await Data(await client.PostAsJsonAsync("/api/talhao", new { COD_PROPRIEDADE = propriedade, COD_ATIVIDADE = Atividade.AGRICULTURA_ANUAL, COD_TALHAO_PAI = pai, NM_TALHAO = "Talhão Anual",
+            NU_AREA_TOTAL = 4m, FLG_ATIVO = true, DAT_ATIVACAO = new DateTime(2025, 1, 10), DSC_OBSERVACAO = "", CULTURA_ATIVA2 = Array.Empty<Guid>(), TALHAO_CULTURA = new object[] {
+                new { COD_CULTURA = feijao.RowId, DAT_ATIVACAO = new DateTime(2025, 1, 10), DAT_INATIVACAO = new DateTime(2025, 4, 30) },
+                new { COD_CULTURA = milho.RowId, DAT_ATIVACAO = new DateTime(2025, 5, 1), DAT_INATIVACAO = DateTime.Today.AddYears(1) },
+                new { COD_CULTURA = feijao.RowId, DAT_ATIVACAO = DateTime.Today.AddYears(1), ORDEM_CULTURA = 1 } } }, Json));
+
+        var anual = (await Data(await client.GetAsync($"/api/Talhao/Gardatix/ByPropriedade/{propriedade}"))).EnumerateArray().Single();
+        Assert.Equal(milho.RowId, anual.GetProperty("CULTURA_ATIVA").GetProperty("COD_CULTURA").GetGuid());
+        var filtrado = (await Data(await client.GetAsync($"/api/Talhao/{propriedade}/{Atividade.AGRICULTURA_ANUAL}/{Guid.Empty}/true"))).EnumerateArray().Single();
+        Assert.Equal(milho.RowId, filtrado.GetProperty("CULTURA_ATIVA").GetProperty("COD_CULTURA").GetGuid());
+    }
 }
