@@ -10,10 +10,13 @@ using FipRecomendacao = SolvoRa.Domain.Entities.Fip.FipRecomendacao;
 using FipStatusRecomendacao = SolvoRa.Domain.Entities.Fip.FipStatusRecomendacao;
 using FipSubGrupoRecomendacao = SolvoRa.Domain.Entities.Fip.FipSubGrupoRecomendacao;
 using Indicador = SolvoRa.Domain.Entities.Common.Indicador;
+using Meta = SolvoRa.Domain.Entities.Planejamento.Meta;
+using Planejamento = SolvoRa.Domain.Entities.Planejamento.Planejamento;
 using PlanoAcaoStatus = SolvoRa.Domain.Entities.Planejamento.PlanoAcaoStatus;
 using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
 using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
 using SituacaoPlanejamento = SolvoRa.Domain.Entities.Planejamento.SituacaoPlanejamento;
+using TalhaoCultura = SolvoRa.Domain.Entities.Talhao.TalhaoCultura;
 
 namespace SolvoRa.Api.Tests;
 
@@ -68,6 +71,33 @@ public class PlanningTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var lida = await Data(await client.GetAsync($"/api/PlanoAcao/{acao}"));
         Assert.Equal(emAndamento.RowId, lida.GetProperty("COD_STATUS").GetGuid());
         Assert.Equal("11-Produtividade", lida.GetProperty("DSC_INDICADOR_META").GetString());
+    }
+
+    [Fact]
+    public async Task A_deleted_goal_is_no_longer_listed_with_its_plan()
+    {
+        var (client, farm) = await Farm();
+        var indicador = factory.Seed(new Indicador { RowId = Guid.NewGuid(), DscIndicador = "Produtividade", NuMesPeriodo = 12, Ativo = true });
+        var plano = factory.Seed(new Planejamento { RowId = Guid.NewGuid(), CodPropriedade = farm, Ativo = true });
+        Meta Goal() => new() { RowId = Guid.NewGuid(), CodPlanejamento = plano.RowId, CodIndicador = indicador.RowId, VlrPlanejado = 45, Ativo = true };
+        var (mantida, apagada) = (Goal(), Goal());
+        factory.Seed(mantida, apagada);
+        await Data(await client.DeleteAsync($"/api/Meta/{apagada.RowId}"));
+        var metas = await Data(await client.GetAsync($"/api/Meta/Planejamento/{plano.RowId}"));
+        Assert.Equal(mantida.RowId, metas.EnumerateArray().Single().GetProperty("RowId").GetGuid());
+    }
+
+    [Fact]
+    public async Task Overdue_plans_of_one_crop_are_listed_and_closed()
+    {
+        var (client, farm) = await Farm();
+        factory.Seed(new SituacaoPlanejamento { RowId = SituacaoPlanejamento.ABERTO, DscSituacaoPlanejamento = "Aberto", Ativo = true },
+            new SituacaoPlanejamento { RowId = SituacaoPlanejamento.ENCERRADO, DscSituacaoPlanejamento = "Encerrado", Ativo = true });
+        var cultura = factory.Seed(new TalhaoCultura { RowId = Guid.NewGuid(), Ativo = true });
+        Planejamento Plan() => new() { RowId = Guid.NewGuid(), CodPropriedade = farm, CodTalhaoCultura = cultura.RowId, CodSituacaoPlanejamento = SituacaoPlanejamento.ABERTO, DatInicial = new DateTime(2024, 1, 1), DatFinal = new DateTime(2024, 12, 31), Ativo = true };
+        factory.Seed(Plan(), Plan());
+        var planos = await Data(await client.GetAsync("/api/Planejamento"));
+        Assert.Equal(2, planos.EnumerateArray().Count(p => p.GetProperty("COD_SITUACAO_PLANEJAMENTO").GetGuid() == SituacaoPlanejamento.ENCERRADO));
     }
 
     [Fact]
