@@ -12,6 +12,7 @@ using RelVisSituacaoRecomendacao = SolvoRa.Domain.Entities.Common.RelVisSituacao
 using SituacaoPlanejamento = SolvoRa.Domain.Entities.Planejamento.SituacaoPlanejamento;
 using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
 using Visita = SolvoRa.Domain.Entities.Common.Visita;
+using VisitaColuna = SolvoRa.Domain.Entities.Common.VisitaColuna;
 using VisitaIndicadorCorte = SolvoRa.Domain.Entities.ProdutivoBovinoCorte.VisitaIndicadorCorte;
 using VisitaIndicadorOvLeite = SolvoRa.Domain.Entities.ProdutivoOvinoCaprinoculturaLeite.VisitaIndicadorOvLeite;
 using VisitaObservacao = SolvoRa.Domain.Entities.Common.VisitaObservacao;
@@ -71,6 +72,31 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var report = (await Data(await client.PostAsJsonAsync("/api/QtdeLancPorPeriodo/getMesesLancamentos", new { DAT_INICIAL = new DateTime(2026, 1, 1), DAT_FINAL = new DateTime(2026, 12, 31) }))).EnumerateArray().Single();
         Assert.Equal("03/2026", report.GetProperty("label").GetString());
         Assert.Equal(1, report.GetProperty("qtd").GetInt32());
+    }
+
+    [Fact]
+    public async Task The_columns_asked_by_value_id_are_read_with_their_values()
+    {
+        var client = await factory.LoginAsync();
+        var propriedade = new Propriedade { RowId = Guid.NewGuid(), Ativo = true };
+        var link = new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, Ativo = true };
+        var item = new Item { RowId = Guid.NewGuid(), NmItem = "Milho", Ativo = true };
+        var coluna = new Coluna { RowId = Guid.NewGuid(), NomColuna = "Quantidade", CoColuna = "QUANTIDADE", Ativo = true };
+        var visita = new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, DatReferencia = new DateTime(2026, 3, 1), Ativo = true };
+        var valor = new VisitaColuna { RowId = Guid.NewGuid(), CodVisita = visita.RowId, CodItem = item.RowId, CodColuna = coluna.RowId, CodPropriedade = propriedade.RowId, NumValor = 12, DscValor = "", Ativo = true };
+        factory.Seed(propriedade, link, item, coluna, visita, valor);
+        var lista = await Data(await client.GetAsync($"/api/VisitaColuna/{link.RowId}/{item.RowId}?vsId={valor.RowId}"));
+        Assert.Equal(12m, lista.EnumerateArray().Single().GetProperty("COLUNAS").GetProperty("QUANTIDADE").GetProperty("Value").GetDecimal());
+    }
+
+    [Fact]
+    public async Task A_return_visit_is_listed_under_its_own_month()
+    {
+        var (client, marco) = await Visit();
+        using (var db = factory.Db())
+            factory.Seed(new Visita { RowId = Guid.NewGuid(), CodPropriedade = db.Find<Visita>(marco)!.CodPropriedade, DatReferencia = new DateTime(2026, 4, 1), FlgRetorno = true, Ativo = true });
+        var meses = await Data(await client.GetAsync("/api/Referencia/Agendadas"));
+        Assert.Equal(2, meses.GetArrayLength());
     }
 
     /// <summary>A logged-in client with a farm's technician link as its "propriedade" header, and a visit to the farm.</summary>
