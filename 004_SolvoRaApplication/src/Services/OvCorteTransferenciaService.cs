@@ -46,11 +46,6 @@ namespace SolvoRa.Application.Services
                     await _repository.Context.SaveChangesAsync();
 
                     await transaction.CommitAsync();
-
-                    // The recalculation runs only after the insert is committed, because it opens
-                    // its own transaction on the same context.
-                    await SeedCorrigirTransferencias(_repository.Context, propriedadeTecnicoId);
-
                 }
                 catch (Exception ex)
                 {
@@ -58,6 +53,11 @@ namespace SolvoRa.Application.Services
                     throw new Exception(ex.Message);
                 }
             }
+
+            // The recalculation runs only after the insert is committed and its transaction
+            // disposed, because it opens its own transaction on the same context. Its failure
+            // reaches the caller as it is.
+            await SeedCorrigirTransferencias(_repository.Context, propriedadeTecnicoId);
 
             return dto;
         }
@@ -201,8 +201,6 @@ namespace SolvoRa.Application.Services
                         await _repository.Context.SaveChangesAsync();
                         await transaction.CommitAsync();
                     }
-
-                    await SeedCorrigirTransferencias(_repository.Context, idPropriedade);
                 }
                 catch (Exception ex)
                 {
@@ -211,6 +209,8 @@ namespace SolvoRa.Application.Services
                 }
 
             }
+
+            await SeedCorrigirTransferencias(_repository.Context, idPropriedade);
 
             return dto;
         }
