@@ -40,7 +40,7 @@ internal class AnimalMovimentacaoCorteService : IAnimalMovimentacaoCorteService
 
         var CorteAnimalCategoria = _repository.Context.Set<Domain.Entities.ProdutivoBovinoCorte.CorteLote>();
 
-        var visitas = await _repository.Context.Set<Visita>().AsNoTracking().Where(f => f.CodPropriedade == propriedadeTecnico.CodPropriedade && f.CodAtividade == propriedadeTecnico.CodAtividade && f.DatExclusao == null).ToListAsync();
+        var visitas = await _repository.Context.Set<Visita>().AsNoTracking().Where(f => f.CodPropriedade == propriedadeTecnico.CodPropriedade && f.CodAtividade == propriedadeTecnico.CodAtividade && f.DatExclusao == null && f.NumAnoReferencia != null && f.NumMesReferencia != null).ToListAsync();
 
 
         var visitasSelect = visitas.Select(s => new ReferenciaReturnDto()
@@ -409,7 +409,7 @@ internal class AnimalMovimentacaoCorteService : IAnimalMovimentacaoCorteService
                 var visitaIndicadorCorte = _repository.Context.Set<Domain.Entities.ProdutivoBovinoCorte.VisitaIndicadorCorte>();
                 var propriedadeTecnico = _repository.Context.Set<PropriedadeTecnico>().Where(w => w.CodPropriedade == propriedadeTecnicoId && w.DatTermino == null).FirstOrDefault();
 
-                var visitas = _repository.Context.Set<Visita>().AsNoTracking().Where(f => f.CodPropriedade == propriedadeTecnicoId && f.CodAtividade == propriedadeTecnico.CodAtividade && f.DatExclusao == null).ToList();
+                var visitas = _repository.Context.Set<Visita>().AsNoTracking().Where(f => f.CodPropriedade == propriedadeTecnicoId && f.CodAtividade == propriedadeTecnico.CodAtividade && f.DatExclusao == null && f.NumAnoReferencia != null && f.NumMesReferencia != null).ToList();
 
                 var visitasSelect = visitas.Select(s => new ReferenciaReturnDto()
                 {
