@@ -90,15 +90,15 @@ namespace SolvoRa.Application.Services
                 else
                 {
                     // Reached when the id has no stored record, as with a placeholder from the
-                    // listing; the new row gets its own Guid, so the id sent by the caller is not
-                    // kept.
+                    // listing; the new row takes the id sent by the caller, so a repeated call
+                    // updates it instead of adding another row.
                     var page = new OvLeiteValoresAnimais
                     {
                         CodOvLeiteCategoriaAnimal = dto.COD_OV_LEITE_CATEGORIA_ANIMAL.GetValueOrDefault(),
                         CodPropriedade = dto.COD_PROPRIEDADE,
                         NuVidaUtil = dto.NU_VIDA_UTIL,
                         VlrUnitario = dto.VLR_UNITARIO,
-                        RowId = Guid.NewGuid(),
+                        RowId = id,
                         Ativo = true
                     };
                     await _repository.Entity.AddAsync(page);
@@ -115,8 +115,8 @@ namespace SolvoRa.Application.Services
                 throw new Exception(ex.Message);
             }
 
-            // Returns the input dto unchanged, not the saved entity, so a newly created row's
-            // RowId is not reported back.
+            // Returns the input dto unchanged, not the saved entity; a newly created row's RowId
+            // is the id sent.
             return dto;
         }
 
