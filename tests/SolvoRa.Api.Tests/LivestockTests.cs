@@ -88,6 +88,7 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await DataAsync(await client.PostAsJsonAsync("api/Semen", new { COD_ANIMAL = Guid.Empty, FLG_SEXADO = true, ANIMAL = new { NM_ANIMAL = "Touro Alfa" } }));
         var touro = (await DataAsync(await client.GetAsync("api/Semen"))).EnumerateArray().Single().GetProperty("COD_ANIMAL").GetGuid();
         await DataAsync(await client.PostAsJsonAsync("api/Semen", new { COD_ANIMAL = touro, FLG_SEXADO = false, ANIMAL = new { NM_ANIMAL = "Touro Alfa" } }));
+        await DataAsync(await client.PostAsJsonAsync("api/Semen", new { COD_ANIMAL = touro, FLG_SEXADO = true })); // the bull alone, no animal data
         Assert.All((await DataAsync(await client.GetAsync("api/Semen"))).EnumerateArray(), s => Assert.Equal(touro, s.GetProperty("COD_ANIMAL").GetGuid()));
         using (var db = factory.Db()) Assert.Single(db.Set<Animal>().Where(a => a.NmAnimal == "Touro Alfa"));
 
@@ -120,6 +121,9 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         {
             ["NM_ANIMAL"] = "Bezerra", ["FLG_SEXO"] = "F", ["COD_TIPO_USO"] = Producao, ["COD_ESPECIE"] = Bovino, ["COD_CATEGORIA_ANIMAL"] = Lactante, ["COD_PARTO"] = cobertura,
         });
+        var listada = (await DataAsync(await client.GetAsync($"api/Cobertura?situacaoCobertura={SituacaoCobertura.NAO_DIAGNOSTICADO}"))).EnumerateArray()
+            .Single(c => c.GetProperty("RowId").GetGuid() == cobertura);
+        Assert.Equal((1, "2026-12-20T00:00:00"), (listada.GetProperty("QTDE_CRIA").GetInt32(), listada.GetProperty("DAT_PARTO").GetString()));
         await ExcluirAsync(client, "api/Parto", cobertura);
         using (var db = factory.Db()) Assert.True(db.Set<Parto>().Find(cobertura) == null && db.Set<Animal>().Find(cria)!.CodParto == null);
 
@@ -158,6 +162,13 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
             ["DAT_PESAGEM"] = "2026-12-01", ["NU_PESO_ATUAL"] = 330,
         })).StatusCode);
         Assert.Contains("\"NU_PESO_ATUAL\":330", await client.GetStringAsync("api/PesagemCorte/PorDatPesagem/2026-12-01"));
+        // A second weighing of the lot on that date (no day between them, so no daily gain) is listed too.
+        var segunda = Guid.NewGuid();
+        await DataAsync(await client.PutAsJsonAsync($"api/PesagemCorte/{segunda}", new Dictionary<string, object?>
+        {
+            ["RowId"] = segunda, ["COD_CORTE_LOTE"] = lote, ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria, ["DAT_PESAGEM"] = "2026-12-01", ["NU_PESO_ATUAL"] = 332,
+        }));
+        Assert.Contains("\"NU_PESO_ATUAL\":332", await client.GetStringAsync("api/PesagemCorte/PorDatPesagem/2026-12-01"));
 
         // A lot, a movement of the lot's counts and a handling with no note are created and listed.
         await CriarAsync(client, "api/LoteCorte", "api/LoteCorte", new() { ["NM_LOTE"] = "Lote novo", ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria, ["NU_ANIMAIS"] = 12 });
