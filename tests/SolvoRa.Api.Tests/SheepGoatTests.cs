@@ -66,6 +66,23 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task MeatCategoryValueSavedTwiceUnderItsListedIdIsOneRow()
+    {
+        var client = await factory.ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
+        var categoria = await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new() { ["NM_CATEGORIA"] = "Carneiros", ["FLG_SEXO"] = "M" });
+        async Task<List<JsonElement>> ValoresAsync() => (await DataAsync(await client.GetAsync("api/ValorAnimaisOvinoCorte"))).EnumerateArray()
+            .Where(v => v.GetProperty("COD_CATEGORIA_ANIMAL").GetGuid() == categoria).ToList();
+        var linha = (await ValoresAsync()).Single();
+        var (id, propriedade) = (linha.GetProperty("RowId").GetGuid(), linha.GetProperty("COD_PROPRIEDADE").GetGuid());
+        foreach (var valor in new[] { 800, 850 })
+            await DataAsync(await client.PutAsJsonAsync($"api/ValorAnimaisOvinoCorte/{id}", new
+            {
+                RowId = id, COD_CATEGORIA_ANIMAL = categoria, VLR_UNITARIO = valor, NU_VIDA_UTIL = 6, PESO_MEDIO_CATEGORIA = 50, VLR_MEDIO_CATEGORIA = valor, COD_PROPRIEDADE = propriedade,
+            }));
+        Assert.Equal(850, (await ValoresAsync()).Single().GetProperty("VLR_UNITARIO").GetDecimal());
+    }
+
+    [Fact]
     public async Task MeatTransferEditKeepsTheNewDestination()
     {
         var client = await factory.ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
