@@ -110,7 +110,7 @@ namespace SolvoRa.Application.Services
                     .ToListAsync();
 
                 // Verificar se produtor já está vinculado a outra propriedade com o mesmo técnico
-                if (usuarioProdutorIds.Count > 0 && request.PropriedadeUsuarios != null)
+                if (!string.IsNullOrEmpty(produtorCpf) && usuarioProdutorIds.Count > 0 && request.PropriedadeUsuarios != null)
                 {
                     var existeOutraPropriedade = await _propriedadeUsuarioRepository.Entity
                                                 .AsNoTracking()
