@@ -360,4 +360,42 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
         var filtrado = (await Data(await client.GetAsync($"/api/Talhao/{propriedade}/{Atividade.AGRICULTURA_ANUAL}/{Guid.Empty}/true"))).EnumerateArray().Single();
         Assert.Equal(milho.RowId, filtrado.GetProperty("CULTURA_ATIVA").GetProperty("COD_CULTURA").GetGuid());
     }
+
+    [Fact]
+    public async Task A_property_read_back_flags_the_documents_it_has_and_its_area_names_the_property()
+    {
+        var client = await factory.LoginAsync();
+        var corpo = JsonSerializer.SerializeToNode(Propriedade("Sítio Com CAR", "(27) 3222-1234", Lookups()))!.AsObject();
+        corpo["DSC_CAR"] = "ES-3205309-0001";
+        var id = (await Data(await client.PostAsJsonAsync("/api/Propriedade", corpo, Json))).GetProperty("RowId").GetGuid();
+
+        var lida = await Data(await client.GetAsync($"/api/Propriedade/{id}"));
+        Assert.Equal((true, false), (lida.GetProperty("FLG_TEM_CAR").GetBoolean(), lida.GetProperty("FLG_TEM_CNPJ").GetBoolean()));
+        Assert.Equal(id, lida.GetProperty("PROPRIEDADE_AREA_ATIVA").GetProperty("COD_PROPRIEDADE").GetGuid());
+    }
+
+    [Fact]
+    public async Task A_property_without_producers_is_created()
+    {
+        var client = await factory.LoginAsync();
+        var corpo = JsonSerializer.SerializeToNode(Propriedade("Sítio Sem Produtor", "(27) 3222-1234", Lookups()))!.AsObject();
+        corpo.Remove("PROPRIEDADE_USUARIO");
+
+        var criada = await Data(await client.PostAsJsonAsync("/api/Propriedade", corpo, Json));
+        Assert.Equal("Sítio Sem Produtor", criada.GetProperty("NM_IMOVEL").GetString());
+    }
+
+    [Fact]
+    public async Task Productive_area_report_without_a_link_is_empty_and_a_link_without_producer_is_disabled()
+    {
+        var client = await factory.LoginAsync();
+        var lookups = Lookups();
+        var (propriedade, atividade) = (await CriarPropriedade(client, "Sítio Sem Vínculo", lookups), lookups.Item2);
+        var vinculo = factory.Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CodAtividade = atividade, Ativo = true }).RowId;
+
+        var relatorio = await Data(await client.PostAsync("/api/RelatorioIR/AreaProd", null));
+        Assert.Empty(relatorio.EnumerateArray());
+        var produtores = await Data(await client.GetAsync("/api/Produtor"));
+        Assert.True(produtores.EnumerateArray().Single(p => p.GetProperty("RowId").GetGuid() == vinculo).GetProperty("disabled").GetBoolean());
+    }
 }
