@@ -89,7 +89,7 @@ namespace SolvoRa.Application.Services
             foreach (var item in dto.COLUNAS)
             {
                 var numberRegex = new Regex(@"^(?:\d*[\.,])?\d+$");
-                var exponentialRegex = new Regex("^(([0-9]+.)?[0-9]+E-[0-9]+)");
+                var exponentialRegex = new Regex("^(([0-9]+[.,])?[0-9]+E-[0-9]+)$");
                 var numStringCedula = Convert.ToString(item.Value.Value).Trim();
                 bool isMatch = numberRegex.IsMatch(numStringCedula) || exponentialRegex.IsMatch(numStringCedula);
 
