@@ -257,4 +257,31 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
         Assert.Contains("Erro ao alterar PisciEspecie.", await answer.Content.ReadAsStringAsync());
     }
+
+    [Fact]
+    public async Task A_new_vegetable_sale_answers_its_id_so_saving_the_form_again_changes_that_sale()
+    {
+        var (client, _) = await Farm();
+        var tipo = factory.Seed(new OleTipoHortalica { RowId = Guid.NewGuid(), NmTipoHortalica = "Frutos", Ativo = true }).RowId;
+        var hortalica = factory.Seed(new OleHortalica { RowId = Guid.NewGuid(), NmHortalica = "Tomate", CodOleTipoHortalica = tipo, Ativo = true }).RowId;
+        var unidade = factory.Seed(new UnidadeMedida { RowId = Guid.NewGuid(), CodUnidadeMedida = Random.Shared.Next(1000, 100000), NmUnidadeMedida = "Caixa", DsSimbolo = "cx", CoUnidadeLancamentoRezolve = "CX", Ativo = true }).RowId;
+        object Form(Guid id, decimal quantidade) => new { VENDA_OLERICULTURA = new[] { new { RowId = id, VALOR_UNITARIO = 40, QUANTIDADE = quantidade, COD_TIPO_HORTALICA = tipo, COD_HORTALICA = hortalica, COD_UNIDADE_MEDIDA = unidade } }, REMOVED_VENDA_OLERICULTURA = Array.Empty<Guid>() };
+
+        var id = (await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", Form(Guid.Empty, 3)))).GetProperty("VENDA_OLERICULTURA")[0].GetProperty("RowId").GetGuid();
+        await Data(await client.PostAsJsonAsync("/api/OleVenda/Save", Form(id, 4)));
+        Assert.Equal(4m, Find(await Data(await client.GetAsync("/api/OleVenda")), "COD_HORTALICA", hortalica).GetProperty("QUANTIDADE").GetDecimal());
+    }
+
+    [Fact]
+    public async Task Fruit_pruning_saved_without_a_purpose_list_keeps_its_purposes()
+    {
+        var (client, talhao) = await Farm();
+        var finalidade = (await Data(await client.PostAsJsonAsync("/api/FrutFinalidadePoda", new { DSC_FINALIDADE = "Arejamento" }))).GetProperty("RowId").GetGuid();
+        var tipo = factory.Seed(new FrutTipoPoda { RowId = Guid.NewGuid(), NmPoda = "Formação", Ativo = true }).RowId;
+        await Data(await client.PostAsJsonAsync("/api/FrutPoda", new { COD_TALHAO = talhao, COD_FRUT_TIPO_PODA = tipo, TIPO_HORA = "D", FRUT_FINALIDADE_PODA = new[] { finalidade } }));
+        var id = Find(await Data(await client.GetAsync("/api/FrutPoda")), "COD_TALHAO", talhao).GetProperty("RowId").GetGuid();
+
+        await Data(await client.PutAsJsonAsync($"/api/FrutPoda/{id}", new { RowId = id, COD_TALHAO = talhao, COD_FRUT_TIPO_PODA = tipo, TIPO_HORA = "N" }));
+        Assert.Equal(finalidade, Assert.Single((await Data(await client.GetAsync($"/api/FrutPoda/{id}"))).GetProperty("FRUT_FINALIDADE_PODA").EnumerateArray()).GetGuid());
+    }
 }
