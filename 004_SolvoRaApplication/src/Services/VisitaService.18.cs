@@ -45,7 +45,7 @@ public partial class VisitaService : IVisitaService
             {
 
                 var rg = new Regex(@"^(?:\d*[\.,])?\d+$");
-                var numericRegex = new Regex(@"^(([0-9]+.)?[0-9]+E-[0-9]+)");
+                var numericRegex = new Regex(@"^(([0-9]+[.,])?[0-9]+E-[0-9]+)$");
 
                 var stringToDecimal = Convert.ToString(coluna.Value.Value)!.Trim();
 
