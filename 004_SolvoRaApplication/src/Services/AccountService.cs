@@ -77,11 +77,11 @@ namespace SolvoRa.Application.Services
                 if (!onLine)
                 {
                     await _dataBaseService.SetConnectionString(request.Username);
-                    var auxRes = await AuthenticationInternal(request);
+                    var authenticationResult = await AuthenticationInternal(request);
 
-                    if (auxRes.IsAuthenticationSuccessful)
+                    if (authenticationResult.IsAuthenticationSuccessful)
                     {
-                        return auxRes;
+                        return authenticationResult;
                     }
 
                     throw new Exception("Usuário ou senha inválidos");
@@ -95,18 +95,18 @@ namespace SolvoRa.Application.Services
                     throw new InvalidOperationException("BaseAddressSolvora not found in appsettings.json.");
                 }
 
-                var _httpClient = new HttpClient
+                var httpClient = new HttpClient
                 {
                     BaseAddress = new Uri(baseAddres)
                 };
                 var version = _configuration["Version"] ?? string.Empty;
 
-                _httpClient.DefaultRequestHeaders.Add("user", request.Username);
-                _httpClient.DefaultRequestHeaders.Add("password", request.Password);
-                _httpClient.DefaultRequestHeaders.Add("Versao", version);
-                _httpClient.DefaultRequestHeaders.Add("ContentType", "application/json");
+                httpClient.DefaultRequestHeaders.Add("user", request.Username);
+                httpClient.DefaultRequestHeaders.Add("password", request.Password);
+                httpClient.DefaultRequestHeaders.Add("Versao", version);
+                httpClient.DefaultRequestHeaders.Add("ContentType", "application/json");
 
-                var response = _httpClient.GetAsync($"{baseAddres}/solvora/sincronia/login").Result;
+                var response = httpClient.GetAsync($"{baseAddres}/solvora/sincronia/login").Result;
 
                 _logger.LogInformation("Account Service response: {response}", response);
 
@@ -126,9 +126,7 @@ namespace SolvoRa.Application.Services
 
                     request.IdGuid = await Register(responseContent, request.Password);
 
-                    var auxRes = await AuthenticationInternal(request);
-
-                    return auxRes;
+                    return await AuthenticationInternal(request);
                 }
                 else
                 {
