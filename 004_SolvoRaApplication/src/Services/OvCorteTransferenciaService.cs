@@ -284,9 +284,7 @@ namespace SolvoRa.Application.Services
                     // The query is materialised and sorted by date in memory. As a result the
                     // earliest of a group of duplicates survives, and the later ones are the ones
                     // marked deleted.
-                    var aux = query.ToList();
-
-                    var transferencias = aux!.OrderBy(o => o.DatTransferencia).ToList();
+                    var transferencias = query.ToList().OrderBy(o => o.DatTransferencia).ToList();
 
                     var itensACorrigir = new List<OvCorteTransferencia>();
 

@@ -49,8 +49,7 @@ namespace SolvoRa.Application.Services
 
             foreach (var animal in animais )
             {
-                var aux = animal.OvLeitePesagems;
-                var pesagemDto = aux.Where(p => p.DatPesagem <= date && p.DatExclusao is null).ToList();
+                var pesagemDto = animal.OvLeitePesagems.Where(p => p.DatPesagem <= date && p.DatExclusao is null).ToList();
                 animal.OvLeitePesagems = pesagemDto;
                 animal.VlrUltPesagem = animal.OvLeitePesagems.Where(p => p.DatPesagem < date).OrderByDescending(p => p.DatPesagem).FirstOrDefault()?.VlrPeso;
 

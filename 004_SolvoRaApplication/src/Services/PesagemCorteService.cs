@@ -71,10 +71,9 @@ namespace SolvoRa.Application.Services
                         // apart gives 3 kg per day. It stays null when the batch has only one
                         // weighing or when both weighings have the same date and time.
                         item.VLR_GMD_ATUAL = pesagensAnterior == null || pesagensAnterior.DatPesagem == top3PesagensForLote[0].DatPesagem ? null : (top3PesagensForLote[0].NuPesoAtual - pesagensAnterior.NuPesoAtual) / Convert.ToDecimal((top3PesagensForLote[0].DatPesagem - pesagensAnterior.DatPesagem).TotalDays);
-                        var aux = item;
                         // The earlier gain uses the second and third newest weighings, so it needs
                         // at least three weighings in the batch and is null otherwise.
-                        aux.VLR_ULT_GMD = pesagensAnterior != null && pesagemRetroativo != null && pesagensAnterior.DatPesagem != pesagemRetroativo.DatPesagem ?
+                        item.VLR_ULT_GMD = pesagensAnterior != null && pesagemRetroativo != null && pesagensAnterior.DatPesagem != pesagemRetroativo.DatPesagem ?
                              (pesagensAnterior.NuPesoAtual - pesagemRetroativo.NuPesoAtual) / Convert.ToDecimal((pesagensAnterior.DatPesagem - pesagemRetroativo.DatPesagem).TotalDays) : null;
                         item.DAT_ULTIMA_PESAGEM = top3PesagensForLote[0].DatPesagem;
                         item.VLR_ULTIMA_PESAGEM = top3PesagensForLote[0].NuPesoAtual;
