@@ -99,11 +99,11 @@ namespace SolvoRa.Application.Services
                 if (valoresAnimais is not null)
                 {
                     valoresAnimais.NuVidaUtil = dto.NU_VIDA_UTIL;
-                    valoresAnimais.VlrUnitario = (decimal)dto.VLR_UNITARIO;
+                    valoresAnimais.VlrUnitario = dto.VLR_UNITARIO;
                     // A null category becomes Guid.Empty through GetValueOrDefault.
                     valoresAnimais.CodOvCorteAnimalCategoria = dto.COD_CATEGORIA_ANIMAL.GetValueOrDefault();
-                    valoresAnimais.PesoMedioCategoria = (decimal)dto.PESO_MEDIO_CATEGORIA;
-                    valoresAnimais.VlrMedioCategoria = (decimal)dto.VLR_MEDIO_CATEGORIA;
+                    valoresAnimais.PesoMedioCategoria = dto.PESO_MEDIO_CATEGORIA;
+                    valoresAnimais.VlrMedioCategoria = dto.VLR_MEDIO_CATEGORIA;
 
                     _repository.Entity.Update(valoresAnimais);
                 }
@@ -114,10 +114,10 @@ namespace SolvoRa.Application.Services
                     await _repository.Context.AddAsync(new ValorAnimaisOvinoCorte
                     {
                         RowId = id,
-                        VlrUnitario = (decimal)dto.VLR_UNITARIO,
+                        VlrUnitario = dto.VLR_UNITARIO,
                         NuVidaUtil = dto.NU_VIDA_UTIL,
-                        PesoMedioCategoria = (decimal)dto.PESO_MEDIO_CATEGORIA,
-                        VlrMedioCategoria = (decimal)dto.VLR_MEDIO_CATEGORIA,
+                        PesoMedioCategoria = dto.PESO_MEDIO_CATEGORIA,
+                        VlrMedioCategoria = dto.VLR_MEDIO_CATEGORIA,
                         CodOvCorteAnimalCategoria = dto.COD_CATEGORIA_ANIMAL.GetValueOrDefault(),
                         CodPropriedade = dto.COD_PROPRIEDADE,
                         Ativo = true,

@@ -36,7 +36,7 @@ public class InfoSynchronizationDictionary : Dictionary<string, InfoSynchronizat
             var DataUploaded = (IEnumerable<object>?)item.GetValue(dataToUpload);
 
             // A null collection counts as zero, so the table still gets an entry.
-            var DataCount = (int)(DataUploaded?.ToList().Count ?? 0);
+            var DataCount = DataUploaded?.ToList().Count ?? 0;
 
             var infoItem = new InfoSynchronizationItem();
 
@@ -69,7 +69,7 @@ public class InfoSynchronizationDictionary : Dictionary<string, InfoSynchronizat
         foreach (var item in DataToUploadList)
         {
             var DataUploaded = (IEnumerable<object>?)item.GetValue(dataToUpload);
-            var DataCount = (int)(DataUploaded?.ToList().Count ?? 0);
+            var DataCount = DataUploaded?.ToList().Count ?? 0;
 
 
             var infoItem = new InfoSynchronizationItem();

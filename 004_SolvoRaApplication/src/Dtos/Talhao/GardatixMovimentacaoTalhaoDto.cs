@@ -43,7 +43,7 @@ public class GardatixMovimentacaoTalhaoDto
                 {
                     // Calendar dates are compared, so dates 20 hours apart on different days
                     // give 1 here and 2 is returned; the same day gives 0 here and 1 is returned.
-                    int dates = (int)(DAT_DESATIVACAO.Value.Date - DAT_ATIVACAO.Value.Date).Days;
+                    int dates = (DAT_DESATIVACAO.Value.Date - DAT_ATIVACAO.Value.Date).Days;
                     // A deactivation before activation gives a negative count, returned without
                     // the extra day.
                     if (dates < 0)
