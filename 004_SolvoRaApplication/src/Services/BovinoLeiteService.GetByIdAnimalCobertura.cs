@@ -3,6 +3,7 @@ using SolvoRa.Application.Dtos.ProdutivoBovinoLeite.ValoresAnimais;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
+using SolvoRa.Domain.Consts;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 using System;
@@ -148,7 +149,7 @@ public partial class BovinoLeiteService : IBovinoLeiteService
                     // with the time of day dropped; for example a breeding on 10 Jan 2024 at 14:30
                     // gives 22 Oct 2024 at midnight. The value is set only on the loaded copy and
                     // is never saved.
-                    obj.CodFemeaNavigation.DatPrevisaoParto = new DateTime(obj.DatCobertura.Year, obj.DatCobertura.Month, obj.DatCobertura.Day).AddDays(285);
+                    obj.CodFemeaNavigation.DatPrevisaoParto = new DateTime(obj.DatCobertura.Year, obj.DatCobertura.Month, obj.DatCobertura.Day).AddDays(CommonConsts.DIAS_GESTACAO);
                 }
         }
 

@@ -6,6 +6,7 @@ using Mapster;
 using Microsoft.EntityFrameworkCore;
 using SolvoRa.Domain.Entities.ProdutivoBovinoCorte;
 using SolvoRa.Domain.Entities.Propriedade;
+using SolvoRa.Domain.Consts;
 
 namespace SolvoRa.Application.Services;
 
@@ -109,7 +110,7 @@ public partial class BovinoLeiteService : IBovinoLeiteService
             // adding 285 days. For example, a breeding at 14:30 on 10 Jan 2024 gives 00:00 on 21
             // Oct 2024. The write lands on an untracked entity, so it only changes the returned
             // DTO and never the database.
-            returnObj.CodMaeNavigation.DatPrevisaoParto = new DateTime(datCobertura.Year, datCobertura.Month, datCobertura.Day).AddDays(285);
+            returnObj.CodMaeNavigation.DatPrevisaoParto = new DateTime(datCobertura.Year, datCobertura.Month, datCobertura.Day).AddDays(CommonConsts.DIAS_GESTACAO);
         }
 
         return Mapster.TypeAdapter.Adapt<PartoReturnDto>(returnObj);

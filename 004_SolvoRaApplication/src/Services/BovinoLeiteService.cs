@@ -6,6 +6,7 @@ using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Domain.Entities.ProdutivoBovinoCorte;
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
+using SolvoRa.Domain.Consts;
 using Mapster;
 using Microsoft.EntityFrameworkCore;
 
@@ -204,7 +205,7 @@ public partial class BovinoLeiteService(
 
             if (coberturaBuscada != null)
             {
-                animal.DatPrevisaoSecagem = Convert.ToDateTime(coberturaBuscada.DatCobertura).AddDays(225);
+                animal.DatPrevisaoSecagem = Convert.ToDateTime(coberturaBuscada.DatCobertura).AddDays(CommonConsts.DIAS_SECAGEM);
             }
 
             var ordenhada = animal.ControleLeiteiros.Where(w => !w.DatExclusao.HasValue && w.DatOrdenha.Date == dataOrdenha.Date).FirstOrDefault();

@@ -1,5 +1,6 @@
 using SolvoRa.Application.Dtos.Relatorios;
 using SolvoRa.Application.Interfaces.Services;
+using SolvoRa.Domain.Consts;
 using Microsoft.Data.SqlClient;
 
 namespace SolvoRa.Application.Services;
@@ -43,7 +44,7 @@ $@"SELECT DISTINCT
         var parameters = new[]
         {
             new SqlParameter("@ROWID_PROPRIEDADE", ROWID_PROPRIEDADE),
-            new SqlParameter("@DIAS_GESTACAO", 285),
+            new SqlParameter("@DIAS_GESTACAO", CommonConsts.DIAS_GESTACAO),
         };
 
         // The caller receives the rows wrapped in a DxDataGridDto's data property, and every
@@ -208,8 +209,8 @@ $@"SELECT
         var parameters = new[]
         {
             new SqlParameter("@ROWID_PROPRIEDADE", ROWID_PROPRIEDADE),
-            new SqlParameter("@DIAS_GESTACAO", 285),
-            new SqlParameter("@DIAS_SECAGEM", 225),
+            new SqlParameter("@DIAS_GESTACAO", CommonConsts.DIAS_GESTACAO),
+            new SqlParameter("@DIAS_SECAGEM", CommonConsts.DIAS_SECAGEM),
         };
         var dados = await _repository.RawSqlQueryAsync<PrevisaoSecagemDto>(
             sql,

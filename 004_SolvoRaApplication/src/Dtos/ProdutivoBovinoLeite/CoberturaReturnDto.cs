@@ -1,4 +1,5 @@
 using SolvoRa.Domain.Entities.ProdutivoBovinoLeite;
+using SolvoRa.Domain.Consts;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
@@ -67,7 +68,7 @@ namespace SolvoRa.Application.Dtos.ProdutivoBovinoLeite
 
                 var dataPrevisao = new DateTime(this.DatCobertura.Year, this.DatCobertura.Month, this.DatCobertura.Day);
                 
-                return dataPrevisao.AddDays(285);
+                return dataPrevisao.AddDays(CommonConsts.DIAS_GESTACAO);
             }
         }
 
@@ -83,7 +84,7 @@ namespace SolvoRa.Application.Dtos.ProdutivoBovinoLeite
 
                 var dataPrevisao = new DateTime(this.DatCobertura.Year, this.DatCobertura.Month, this.DatCobertura.Day);
 
-                return dataPrevisao.AddDays(225);
+                return dataPrevisao.AddDays(CommonConsts.DIAS_SECAGEM);
             }
         }
 

@@ -1,3 +1,4 @@
+using SolvoRa.Domain.Consts;
 using System.Text.Json.Serialization;
 
 namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite;
@@ -33,5 +34,5 @@ public class OvLeiteAnimalFemeaReturnDto
     /// Same 152-day rule as OvLeiteAnimalReturnDto. Change both together.
     /// </summary>
     [JsonPropertyName("DAT_PREVISAO_PARTO")]
-    public DateTime? DAT_PREVISAO_PARTO { get { return DAT_COBERTURA?.AddDays(152); } }
+    public DateTime? DAT_PREVISAO_PARTO { get { return DAT_COBERTURA?.AddDays(CommonConsts.OV_DIAS_GESTACAO); } }
 }

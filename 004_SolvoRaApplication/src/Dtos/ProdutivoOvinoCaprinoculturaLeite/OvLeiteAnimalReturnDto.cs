@@ -1,4 +1,5 @@
 using SolvoRa.Domain.Utilities;
+using SolvoRa.Domain.Consts;
 using System.Text.Json.Serialization;
 
 namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite;
@@ -210,5 +211,5 @@ public class OvLeiteAnimalReturnDto
     /// back.
     /// </summary>
     [JsonPropertyName("DAT_PREVISAO_PARTO")]
-    public DateTime? DAT_PREVISAO_PARTO { get { return DAT_COBERTURA?.AddDays(152); } }
+    public DateTime? DAT_PREVISAO_PARTO { get { return DAT_COBERTURA?.AddDays(CommonConsts.OV_DIAS_GESTACAO); } }
 }

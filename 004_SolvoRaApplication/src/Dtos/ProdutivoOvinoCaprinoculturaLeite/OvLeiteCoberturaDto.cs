@@ -1,3 +1,4 @@
+using SolvoRa.Domain.Consts;
 using System.Text.Json.Serialization;
 
 namespace SolvoRa.Application.Dtos.ProdutivoOvinoCaprinoculturaLeite;
@@ -56,7 +57,7 @@ public class OvLeiteCoberturaDto : BaseDto
         {
             _ = DAT_COBERTURA;
 
-            return Convert.ToDateTime(DAT_COBERTURA).AddDays(152);
+            return Convert.ToDateTime(DAT_COBERTURA).AddDays(CommonConsts.OV_DIAS_GESTACAO);
         }
     }
 
