@@ -40,13 +40,11 @@ public partial class BovinoLeiteService : IBovinoLeiteService
                 var obsDel = await _animalRepository.Context.Set<MovimentacaoAnimalMotivo>().Where(x => x.CodMovimentacaoAnimal == id_mov && x.DatExclusao == null).ToListAsync();
                 foreach (var atv in movs)
                 {
-                    var aux = atv;
-                    aux.DatAlteracao = atv.DatExclusao = data;
+                    atv.DatAlteracao = atv.DatExclusao = data;
                 }
                 foreach (var atv in obsDel)
                 {
-                    var aux = atv;
-                    aux.DatAlteracao = atv.DatExclusao = data;
+                    atv.DatAlteracao = atv.DatExclusao = data;
                 }
             }
             

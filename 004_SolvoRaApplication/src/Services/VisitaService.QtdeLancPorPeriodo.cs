@@ -66,7 +66,7 @@ namespace SolvoRa.Application.Services
                 var start = datInicial;
                 var end = datFinal;
 
-                var aux = query.AsEnumerable();
+                var lancados = query.AsEnumerable();
                 // Empty months come from at most 12 steps after the start month, stopping past the
                 // end month; a period longer than twelve months gets no empty rows for the later
                 // months.
@@ -76,7 +76,7 @@ namespace SolvoRa.Application.Services
                     {
                         DAT_REFERENCIA = r.Date
                     })
-                    .Where(w => aux.All(w1 => w1.DAT_REFERENCIA != w.DAT_REFERENCIA)));
+                    .Where(w => lancados.All(w1 => w1.DAT_REFERENCIA != w.DAT_REFERENCIA)));
 
                 return query
                     .OrderBy(o => o.DAT_REFERENCIA)

@@ -58,14 +58,14 @@ namespace SolvoRa.Application.Services
                     // dataInicial is after dataFinal, the list is empty.
                     while (dataInicial <= dataFinal && dataCorrente.Year * 12 + dataCorrente.Month <= dataFinal.Year * 12 + dataFinal.Month)
                     {
-                        var aux = new RelIndicadorProducaoRendaReturnDto.PERIODOS()
+                        var periodoMes = new RelIndicadorProducaoRendaReturnDto.PERIODOS()
                         {
                             DAT_REFERENCIA = dataCorrente.ToString("MM/yyyy"),
                             COMERCIALIZADO = item.CodVisitaNavigation.DatReferencia!.Value.ToString("MM/yyyy") == dataCorrente.ToString("MM/yyyy") ? item.NumValor : 0,
                             CONSUMIDO = 0
                         };
 
-                        periodo.Add(aux);
+                        periodo.Add(periodoMes);
 
                         dataCorrente = dataCorrente.AddMonths(1);
                     }
@@ -137,14 +137,14 @@ namespace SolvoRa.Application.Services
                             var periodo = new List<RelIndicadorProducaoRendaReturnDto.PERIODOS>();
                             while (dataInicial <= dataFinal && dataCorrente.Year * 12 + dataCorrente.Month <= dataFinal.Year * 12 + dataFinal.Month)
                             {
-                                var aux = new RelIndicadorProducaoRendaReturnDto.PERIODOS()
+                                var periodoMes = new RelIndicadorProducaoRendaReturnDto.PERIODOS()
                                 {
                                     DAT_REFERENCIA = dataCorrente.ToString("MM/yyyy"),
                                     COMERCIALIZADO = 0,
                                     CONSUMIDO = dataCorrente.ToString("MM/yyyy") == visita.DatReferencia!.Value.ToString("MM/yyyy") ? indicador.NumConsumido : 0
                                 };
 
-                                periodo.Add(aux);
+                                periodo.Add(periodoMes);
 
                                 dataCorrente = dataCorrente.AddMonths(1);
                             }

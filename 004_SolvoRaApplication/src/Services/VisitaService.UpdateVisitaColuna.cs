@@ -83,7 +83,7 @@ public partial class VisitaService : IVisitaService
                         stringToDecimal = stringToDecimal.Replace(".", ",");
                     Guid keyLancDet = detalhe.COLUNAS![coluna.Key].RowId == Guid.Empty ? Guid.NewGuid() : detalhe.COLUNAS![coluna.Key].RowId;
 
-                    var aux = new VisitaColuna
+                    var visitaColunaDetalhe = new VisitaColuna
                     {
                         RowId = keyLancDet,
                         CodVisita = detalhe.COD_VISITA,
@@ -99,7 +99,7 @@ public partial class VisitaService : IVisitaService
                         Ativo = true,
                     };
 
-                    colunaTransactions.Add(aux);
+                    colunaTransactions.Add(visitaColunaDetalhe);
 
                 }
             }
@@ -212,8 +212,7 @@ public partial class VisitaService : IVisitaService
 
                             if (qdeRateada == 0)
                             {
-                                var aux = 0;
-                                rateio.VLR_UNITARIO = aux;
+                                rateio.VLR_UNITARIO = 0;
                             }
                             else
                                 rateio.VLR_UNITARIO = vlrTotal / qdeRateada;

@@ -257,11 +257,11 @@ public partial class VisitaService : IVisitaService
                                 visitaColunaItemDto.TEM_RATEIO = false;
                             }
                             
-                            var aux = visitaColunaItemDto.COLUNAS;
+                            var colunas = visitaColunaItemDto.COLUNAS;
                             
                             // Items without a column dictionary keep their row data but get no
                             // column entries.
-                            if (aux is null)
+                            if (colunas is null)
                                 continue;
                             // The dictionary key is the column code, or the column name with
                             // spaces replaced by underscores when there is no code. The saved row
@@ -284,7 +284,7 @@ public partial class VisitaService : IVisitaService
                                     : Convert.ChangeType(saveFile.DscValor, TypeCode.Object)
                             };
                             
-                            aux[nomePropriedade] = col;
+                            colunas[nomePropriedade] = col;
                             
                         }
                     }
