@@ -34,7 +34,6 @@ namespace SolvoRa.Application.Services.Synchronization
                 var entities = resultSynchronization?.VISITA_INDICADOR_OV_LEITE?.Adapt<ICollection<VisitaIndicadorOvLeite>>();
                 if (entities is not null)
                 {
-                    var atualizados = new List<VisitaIndicadorOvLeite>();
                     foreach (var entity in entities)
                     {
                         entity.DatSincronizacao = _dataSyncronization;
@@ -68,15 +67,7 @@ namespace SolvoRa.Application.Services.Synchronization
                         {
                             // A row already updated earlier in this batch is reused, so only one
                             // instance per key is attached.
-                            var atualizado = atualizados.FirstOrDefault(x => x.RowId == oldEntity.RowId);
-                            if (atualizado is not null)
-                            {
-                                oldEntity = atualizado;
-                            }
-                            else
-                            {
-                                atualizados.Add(oldEntity);
-                            }
+                            oldEntity = _visitaIndicadorOvLeiteRepository.Context.Set<VisitaIndicadorOvLeite>().Local.FirstOrDefault(x => x.RowId == oldEntity.RowId) ?? oldEntity;
                             // The stored row keeps its own RowId, so when matched by visit the
                             // incoming RowId is dropped and only the values are copied.
                             oldEntity.CodVisita = entity.CodVisita;
