@@ -3,7 +3,6 @@ namespace SolvoRa.Application.Configurations.DataQuality;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Application.Dtos.Cultura;
 using Mapster;
-using SolvoRa.Application.Dtos.Cultura;
 
 /// <summary>
 /// Registers crop mappings in the global Mapster config; run before adapting crops.
