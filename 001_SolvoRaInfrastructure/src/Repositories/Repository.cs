@@ -354,8 +354,7 @@ public class Repository<T> : IRepository<T> where T : EntityBase
             var shouldDelete = request.GetType().GetProperty("ShouldDelete")?.GetValue(request) as bool?;
             if (shouldDelete == true && id.HasValue)
             {
-                var deleteResult = await DeleteEntity(typeof(TEntity), id.Value, userId);
-                var deleted = deleteResult;
+                var deleted = await DeleteEntity(typeof(TEntity), id.Value, userId);
                 await transaction.CommitAsync();
                 return deleted;
             }
