@@ -47,10 +47,6 @@ public class DxColumnDto
                 if (!regexFormula.IsMatch(_calculateCellValue))
                     return string.Empty;
 
-                var regexColuna = new Regex(@"(\{[\w_]+\})");
-                regexColuna
-                    .Split(_calculateCellValue);
-
                 var regexOperators = new Regex(@"[\+\-\*\/]");
                 var regexOnly = new Regex(@"[\(\)\{\}\[\] ]");
                 Regex regexOnlyNumber = new Regex(@"^([0-9]+(\.[0-9]+)?|\.[0-9]+)$");
