@@ -1,5 +1,12 @@
 using System.Net.Http.Json;
+using System.Reflection;
 using System.Text.Json;
+using Microsoft.AspNetCore.TestHost;
+using Microsoft.Data.SqlClient;
+using Microsoft.Extensions.DependencyInjection;
+using SolvoRa.Application.Dtos.Relatorios;
+using SolvoRa.Application.Interfaces.Repositories;
+using SolvoRa.Application.Interfaces.Services;
 using Atividade = SolvoRa.Domain.Entities.Atividade.Atividade;
 using Coluna = SolvoRa.Domain.Entities.Common.Coluna;
 using Cultura = SolvoRa.Domain.Entities.Common.Cultura;
@@ -102,5 +109,38 @@ public class ReportsTests(ApiFactory factory) : IClassFixture<ApiFactory>
 
         var rows = await Data(await client.GetAsync("/api/TalhaoCultura/AgriculturaAnual/Culturas"));
         Assert.Equal("Milho", rows.EnumerateArray().Single(r => r.GetProperty("COD_CULTURA").GetGuid() == milho.RowId).GetProperty("NM_CULTURA").GetString());
+    }
+
+    /// <summary>Stands in for the reports' repository: keeps the parameters of each raw query (SQL Server text the
+    /// SQLite stand-in can't run) and answers no rows.</summary>
+    public class ParametrosDasConsultas : DispatchProxy
+    {
+        public List<SqlParameter[]> Enviados { get; } = [];
+
+        protected override object? Invoke(MethodInfo? metodo, object?[]? args)
+        {
+            if (metodo?.Name != nameof(IRepository<Propriedade>.RawSqlQueryAsync)) throw new NotSupportedException(metodo?.Name);
+            Enviados.Add((SqlParameter[])args![1]!);
+            var linhas = Activator.CreateInstance(metodo.ReturnType.GetGenericArguments()[0])!;
+            return typeof(Task).GetMethod(nameof(Task.FromResult))!.MakeGenericMethod(linhas.GetType()).Invoke(null, [linhas]);
+        }
+    }
+
+    [Fact]
+    public async Task Covering_diagnosis_and_abortion_listings_without_an_end_date_are_open_at_the_top()
+    {
+        var repositorio = DispatchProxy.Create<IRepository<Propriedade>, ParametrosDasConsultas>();
+        using var app = factory.WithWebHostBuilder(b => b.ConfigureTestServices(s => s.AddSingleton(repositorio)));
+        using var scope = app.Services.CreateScope();
+        var relatorios = scope.ServiceProvider.GetRequiredService<IRelatoriosService>();
+
+        await relatorios.AnimaisCobertosPorPeriodo(new FilterPeriodoBaseDto());
+        await relatorios.AnimaisDiagnosticadosPorPeriodo(new FilterPeriodoBaseDto());
+        await relatorios.ListagemAbortos(new FilterPeriodoBaseDto());
+
+        var enviados = ((ParametrosDasConsultas)(object)repositorio).Enviados;
+        Assert.Equal(3, enviados.Count);
+        foreach (var parametros in enviados)
+            Assert.Equal(DateTime.MaxValue.Date, (DateTime)parametros.Single(p => p.ParameterName == "@DATA_FINAL").Value);
     }
 }

@@ -67,10 +67,10 @@ $@"SELECT DISTINCT
     {
         var ROWID_PROPRIEDADE = dto.COD_PROPRIEDADE;
 
-        // A missing start date becomes 1900-01-01. That date also serves as the default end date,
-        // so the range is that single day unless the caller sends real dates.
+        // A missing start date becomes 1900-01-01 and a missing end date the latest representable
+        // date, so either end can be left open.
         dto.DAT_INICIAL ??= new DateTime(1900, 1, 1);
-        dto.DAT_FINAL ??= new DateTime(1900, 1, 1);
+        dto.DAT_FINAL ??= DateTime.MaxValue;
 
         // The TIPO_COBERTURA code maps as 0 = natural mating, 1 = AI, 2 = embryo transfer and 3 =
         // IVF, and any other value gives an empty string. The inner JOIN to ANIMAL R drops any
@@ -127,7 +127,7 @@ $@"SELECT
         var ROWID_PROPRIEDADE = dto.COD_PROPRIEDADE;
 
         dto.DAT_INICIAL ??= new DateTime(1900, 1, 1);
-        dto.DAT_FINAL ??= new DateTime(1900, 1, 1);
+        dto.DAT_FINAL ??= DateTime.MaxValue;
         
         // Filters by diagnosis date, not cover date. A cover with no diagnosis date never appears
         // in the result.
@@ -330,7 +330,7 @@ $@"SELECT
         var ROWID_PROPRIEDADE = dto.COD_PROPRIEDADE;
 
         dto.DAT_INICIAL ??= new DateTime(1900, 1, 1);
-        dto.DAT_FINAL ??= new DateTime(1900, 1, 1);
+        dto.DAT_FINAL ??= DateTime.MaxValue;
         
         // Only covers with the abortion status are included, filtered by their diagnosis date. FOR
         // XML PATH joins the reasons as ", a, b", and STUFF removes only the first character, so
