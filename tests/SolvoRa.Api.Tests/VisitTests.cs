@@ -75,6 +75,28 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task A_column_value_sent_without_detail_rows_is_stored()
+    {
+        var client = await factory.LoginAsync();
+        Guid tecnico;
+        using (var db = factory.Db()) tecnico = db.Set<Usuario>().Single(u => u.Username == "tecnico").RowId;
+        var propriedade = new Propriedade { RowId = Guid.NewGuid(), Ativo = true };
+        var link = new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, CodUsuarioTecnico = tecnico, Ativo = true };
+        var item = new Item { RowId = Guid.NewGuid(), NmItem = "Feijão", Ativo = true };
+        var coluna = new Coluna { RowId = Guid.NewGuid(), NomColuna = "Quantidade", CoColuna = "QUANTIDADE", Ativo = true };
+        var visita = new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, DatVisita = new DateTime(2026, 4, 7), DatReferencia = new DateTime(2026, 4, 1), Ativo = true };
+        factory.Seed(propriedade, link, item, coluna, visita);
+
+        await Data(await client.PutAsJsonAsync($"/api/VisitaColuna/{visita.RowId}", new
+        {
+            COD_VISITA = visita.RowId, COD_ITEM = item.RowId, COD_PROPRIEDADE = propriedade.RowId,
+            COLUNAS = new { QUANTIDADE = new { COD_COLUNA = coluna.RowId, Value = 7 } },
+        }));
+        using var check = factory.Db();
+        Assert.Equal(7m, check.Set<VisitaColuna>().Single(c => c.CodVisita == visita.RowId && c.DatExclusao == null).NumValor);
+    }
+
+    [Fact]
     public async Task The_columns_asked_by_value_id_are_read_with_their_values()
     {
         var client = await factory.LoginAsync();

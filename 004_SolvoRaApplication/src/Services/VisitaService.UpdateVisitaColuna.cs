@@ -74,7 +74,7 @@ public partial class VisitaService : IVisitaService
 
                 colunaTransactions.Add(visitaColuna);
 
-                foreach (var detalhe in dto.LANCAMENTO_DETALHE!)
+                foreach (var detalhe in dto.LANCAMENTO_DETALHE ?? [])
                 {
 
                     stringToDecimal = Convert.ToString(detalhe.COLUNAS![coluna.Key].Value)!.Trim();
