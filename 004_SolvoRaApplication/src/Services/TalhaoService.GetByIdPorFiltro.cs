@@ -130,8 +130,8 @@ namespace SolvoRa.Application.Services
             {
                 lstDescricoes.Add("Colheita");
             }
-            var _ervasDaninhasFrutifera = _talhaoRepository.Context.Set<FrutControlePraga>().Where(w => w.DatExclusao == null && w.CodTalhao == codTalhao).ToList();
-            if (_ervasDaninhasFrutifera.Count > 0)
+            var _controlePragasFrutifera = _talhaoRepository.Context.Set<FrutControlePraga>().Where(w => w.DatExclusao == null && w.CodTalhao == codTalhao).ToList();
+            if (_controlePragasFrutifera.Count > 0)
             {
                 lstDescricoes.Add("Controle Pragas");
             }
