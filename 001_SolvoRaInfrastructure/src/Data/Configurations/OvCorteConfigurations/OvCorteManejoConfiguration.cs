@@ -45,8 +45,8 @@ internal class OvCorteManejoConfiguration : EntityBaseConfiguration<ProdutivoOvi
         // RowId must be filled in by the caller before insert; no database default exists for it.
         builder.Property(e => e.RowId).ValueGeneratedNever();
 
-        // This link uses CodOvCorteLote as the foreign key, so the value must match the lot's
-        // referenced column, not its RowId.
+        // This link uses CodOvCorteLote as the foreign key to the lot's RowId, the column the
+        // stored constraint references.
         builder.HasOne(d => d.CodCorteLoteNavigation).WithMany(p => p.OvCorteManejos)
             .HasForeignKey(x => x.CodOvCorteLote).HasConstraintName("FK_dbo.OV_CORTE_MANEJO_dbo.OV_CORTE_LOTE_COD_CORTE_LOTE");
 
