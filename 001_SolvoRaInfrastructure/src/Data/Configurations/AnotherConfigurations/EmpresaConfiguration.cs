@@ -35,7 +35,7 @@ internal class EmpresaConfiguration : EntityBaseConfiguration<Empresa>
         builder.Property(x => x.DscSite).HasMaxLength(255).HasColumnName("DSC_SITE");
         // Nine characters hold a CEP with its hyphen, e.g. 12345-678.
         builder.Property(x => x.NumCep).HasMaxLength(9).HasColumnName("NUM_CEP");
-        // Eighteen characters allow a formatted number such as +55 (11) 91234-5678.
+        // Eighteen characters allow a formatted number such as +55 (11) 1234-5678.
         builder.Property(x => x.NumTelefoneEmpresa).HasMaxLength(18).HasColumnName("NUM_TELEFONE_EMPRESA");
         builder.Property(x => x.DscEndereco).HasMaxLength(255).HasColumnName("DSC_ENDERECO");
         builder.Property(x => x.Numero).HasColumnName("NUMERO");
