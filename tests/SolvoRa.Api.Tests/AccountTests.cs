@@ -28,6 +28,15 @@ public class AccountTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task Login_gives_a_token_that_expires_within_a_day()
+    {
+        await factory.LoginAsync("conta");
+        var answer = await factory.CreateClient().PostAsJsonAsync("/account/authentication", new { Username = "conta", Password = "Senha@123" });
+        var expires = (await Json(answer)).GetProperty("data").GetProperty("expires_in").GetDateTime();
+        Assert.InRange(expires.ToUniversalTime(), DateTime.UtcNow, DateTime.UtcNow.AddDays(1));
+    }
+
+    [Fact]
     public async Task Me_answers_the_logged_user_from_its_database_and_401_without_token()
     {
         // The login and me run in different requests: me finds the user only when the tenant

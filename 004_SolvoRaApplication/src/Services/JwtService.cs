@@ -87,7 +87,7 @@ namespace SolvoRa.Application.Services
                 issuer: issuer,
                 audience: audience,
                 claims: claimsList,
-                expires: DateTime.UtcNow.AddYears(100),
+                expires: DateTime.UtcNow.AddDays(1),
                 signingCredentials: signingCredentials);
         }
     }
