@@ -16,6 +16,7 @@ using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
 using PropriedadeTecnico = SolvoRa.Domain.Entities.Propriedade.PropriedadeTecnico;
 using Regional = SolvoRa.Domain.Entities.Endereco.Regional;
 using Safra = SolvoRa.Domain.Entities.Common.Safra;
+using Talhao = SolvoRa.Domain.Entities.Talhao.Talhao;
 using TalhaoCultura = SolvoRa.Domain.Entities.Talhao.TalhaoCultura;
 using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
 
@@ -109,6 +110,26 @@ public class ReportsTests(ApiFactory factory) : IClassFixture<ApiFactory>
 
         var rows = await Data(await client.GetAsync("/api/TalhaoCultura/AgriculturaAnual/Culturas"));
         Assert.Equal("Milho", rows.EnumerateArray().Single(r => r.GetProperty("COD_CULTURA").GetGuid() == milho.RowId).GetProperty("NM_CULTURA").GetString());
+    }
+
+    [Fact]
+    public async Task Area_use_report_lists_only_the_fields_of_the_property_asked_for()
+    {
+        var client = await factory.LoginAsync();
+        (await client.GetAsync("/api/TipoMensagem")).EnsureSuccessStatusCode(); // the tenant database now exists
+        var atividade = new Atividade { RowId = Guid.NewGuid(), NmAtividade = "Agricultura Anual", Ativo = true };
+        var regional = new Regional { RowId = Guid.NewGuid(), SiglaUf = "ES", NmUf = "Espírito Santo", Ativo = true };
+        var milho = new Cultura { RowId = Guid.NewGuid(), NmCultura = "Milho", Ativo = true };
+        var safra = new Safra { RowId = Guid.NewGuid(), CodAtividade = atividade.RowId, CodRegional = regional.RowId, CodCultura = milho.RowId, DscSafra = "Milho 2025/2026", NmCultura = "Milho", DatInicial = new DateTime(2025, 9, 1), DatFinal = new DateTime(2026, 8, 31), Ativo = true };
+        var (sitio, fazenda) = (new Propriedade { RowId = Guid.NewGuid(), Ativo = true }, new Propriedade { RowId = Guid.NewGuid(), Ativo = true });
+        var (talhao, outro) = (new Talhao { RowId = Guid.NewGuid(), CodPropriedade = sitio.RowId, NmTalhao = "Talhão 1", DscObservacao = "", Ativo = true },
+                               new Talhao { RowId = Guid.NewGuid(), CodPropriedade = fazenda.RowId, NmTalhao = "Talhão da fazenda", DscObservacao = "", Ativo = true });
+        TalhaoCultura Plantio(Talhao t) => new() { RowId = Guid.NewGuid(), CodTalhao = t.RowId, CodCultura = milho.RowId, CodSafra = safra.RowId, OrdemCultura = 1, DatAtivacao = new DateTime(2025, 10, 1), DatInativacao = new DateTime(2026, 2, 1), Ativo = true };
+        factory.Seed(atividade, regional, milho, safra, sitio, fazenda, talhao, outro, Plantio(talhao), Plantio(outro));
+
+        var answer = await client.GetAsync($"/api/RelatorioUsoAreas?codSafra={safra.RowId}&codPropriedade={sitio.RowId}&codTalhao=");
+        var rows = JsonDocument.Parse(await answer.Content.ReadAsStringAsync()).RootElement;
+        Assert.Equal(talhao.RowId, Assert.Single(rows.EnumerateArray()).GetProperty("COD_TALHAO").GetGuid());
     }
 
     /// <summary>Stands in for the reports' repository: keeps the parameters of each raw query (SQL Server text the

@@ -30,6 +30,7 @@ namespace SolvoRa.Application.Services
                                             .Where(w =>
                                                 (codTalhao == null || codTalhao == w.CodTalhao) &&
                                                 w.CodTalhao != null &&
+                                                 w.CodTalhaoNavigation.CodPropriedade == propriedade.RowId &&
                                                  w.OrdemCultura != null &&
                                                  w.DatInativacao != null &&
                                                  w.CodSafra == codSafra &&
