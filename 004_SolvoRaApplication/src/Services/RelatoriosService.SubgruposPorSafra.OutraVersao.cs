@@ -285,16 +285,11 @@ namespace SolvoRa.Application.Services
                             .Where(g => g.DATA_PREVISTA_PARTICAO?.Month == loopDate.Month && g.DATA_PREVISTA_PARTICAO?.Year == loopDate.Year)
                             .GroupBy(g => new { g.COD_ATIVIDADE, g.DATA_PREVISTA_PARTICAO });
 
-                        // Only the first group with a positive realized or expected sum is
-                        // reported for the month. The other groups in that month are not added in,
-                        // and if none is positive the last group's sums (zero or negative) are the
-                        // ones kept.
+                        // Every group's realized and expected sums are added into the month.
                         foreach (var agrupamento in agrupamentos)
                         {
-                            realizado = agrupamento.Sum(g => g.QTD_REALIZADA_VLR).GetValueOrDefault();
-                            valor = agrupamento.Sum(g => g.QTD_ESPERADA_VLR).GetValueOrDefault();
-                            if (realizado > 0 || valor > 0)
-                                break;
+                            realizado += agrupamento.Sum(g => g.QTD_REALIZADA_VLR).GetValueOrDefault();
+                            valor += agrupamento.Sum(g => g.QTD_ESPERADA_VLR).GetValueOrDefault();
                         }
 
                         // Preencher mês com valores esperados e realizados agrupados
