@@ -13,7 +13,8 @@ namespace SolvoRa.Application.Dtos.Planejamento
     public class MetaReturnDto : BaseDto
     {
         /// <summary>
-        /// Backing list for ACOES_PLANEJADAS. It is created lazily and is reused by every get.
+        /// Backing list for ACOES_PLANEJADAS. It is created lazily; each get returns a copy of it
+        /// with the derived codes added.
         /// </summary>
         private ICollection<Guid> _acoesPlanejadas;
 
@@ -74,9 +75,8 @@ namespace SolvoRa.Application.Dtos.Planejamento
         [JsonPropertyName("ACOES_PLANEJADAS")]
         public ICollection<Guid> ACOES_PLANEJADAS
         {
-            // Each get appends again to the same backing list, so reading the property twice
-            // repeats entries. With 2 open actions, the first read gives 2 items and the second
-            // gives 4.
+            // Each get adds the derived codes to a fresh copy of the backing list, so reading the
+            // property twice gives the same entries.
             get
             {
                 // A null list, whether never set or set to null, is replaced with an empty one
@@ -86,6 +86,7 @@ namespace SolvoRa.Application.Dtos.Planejamento
                     _acoesPlanejadas = new List<Guid>();
                 }
 
+                var acoesPlanejadas = new List<Guid>(_acoesPlanejadas);
                 if (Acao != null)
                 {
                     // Only actions not yet executed and without DatExclusao count as planned. The
@@ -93,14 +94,14 @@ namespace SolvoRa.Application.Dtos.Planejamento
                     // the same type give the same Guid twice.
                     foreach (var s in Acao.Where(w => !w.FlgExecutado && !w.DatExclusao.HasValue).Select(s=> s.CodTipoAcao))
                     {
-                        _acoesPlanejadas.Add(s);
+                        acoesPlanejadas.Add(s);
                     }
                 }
 
-                return _acoesPlanejadas;
+                return acoesPlanejadas;
             }
-            // Setting a list replaces the backing store, but the getter still appends the derived
-            // types onto it.
+            // Setting a list replaces the backing store, and the getter still adds the derived
+            // types to a copy of it.
             set => _acoesPlanejadas = value;
         }
 
