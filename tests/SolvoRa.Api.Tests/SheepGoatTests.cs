@@ -194,6 +194,28 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task MilkAnimalSoldAloneWithoutAListIsMovedAndMarkedSold()
+    {
+        var client = await factory.ClientAsync();
+        factory.Seed(new OvLeiteTipoUso { RowId = OvLeiteTipoUso.PRODUCAO, DscNome = "Produção", Ativo = true },
+            new OvLeiteCategoriaAnimal { RowId = OvLeiteCategoriaAnimal.M_REPRODUTOR, DscNome = "Reprodutor", FlgSexo = "M", Ativo = true },
+            new OvLeiteTipoMovimentacao { RowId = OvLeiteTipoMovimentacao.VENDA, NmTipoMovimentacao = "Venda", Ativo = true });
+        var bode = await CriarAsync(client, "api/OvLeiteAnimal", "api/OvLeiteAnimal/getAll", new()
+        {
+            ["NM_ANIMAL"] = "Bode", ["FLG_SEXO"] = "M", ["COD_OV_LEITE_CATEGORIA_ANIMAL"] = OvLeiteCategoriaAnimal.M_REPRODUTOR, ["COD_OV_LEITE_TIPO_USO"] = OvLeiteTipoUso.PRODUCAO,
+        });
+
+        // The one animal comes in COD_OV_LEITE_ANIMAL and ANIMAIS is left out.
+        await DataAsync(await client.PostAsJsonAsync("api/OvLeiteMovimentacaoAnimal", new
+        {
+            COD_OV_LEITE_ANIMAL = bode, DAT_MOVIMENTACAO = "2026-12-05", COD_OV_LEITE_TIPO_MOVIMENTACAO = OvLeiteTipoMovimentacao.VENDA,
+        }));
+        using var db = factory.Db();
+        Assert.Single(db.Set<OvLeiteMovimentacaoAnimal>().Where(m => m.CodOvLeiteAnimal == bode));
+        Assert.True(db.Find<OvLeiteAnimal>(bode)!.FlgAnimalVendido);
+    }
+
+    [Fact]
     public async Task MilkAnimalsListedByCategoryAndSex()
     {
         var (client, situacao) = (await factory.ClientAsync(), Guid.NewGuid());

@@ -64,11 +64,10 @@ namespace SolvoRa.Application.Services
 
 
             // Grava tabela animal
-            if (dto.COD_OV_LEITE_TIPO_MOVIMENTACAO != OvLeiteTipoMovimentacao.AQUISICAO &&
-                dto.ANIMAIS != null)
+            if (dto.COD_OV_LEITE_TIPO_MOVIMENTACAO != OvLeiteTipoMovimentacao.AQUISICAO)
             {
                 // Unknown animal ids are skipped. Acquisitions never touch animal rows.
-                foreach (var animalRowId in dto.ANIMAIS)
+                foreach (var animalRowId in movimentacoes.Select(s => s.COD_OV_LEITE_ANIMAL_GUID))
                 {
                     var animal = await _repository.Context.Set<OvLeiteAnimal>().FirstOrDefaultAsync(w => w.RowId == animalRowId);
                     if (animal != null)

@@ -26,15 +26,14 @@ public class OvLeiteMovimentacaoAnimalMultiplaDto : Requests.RequestBase
     public ICollection<Guid>? ANIMAIS { get; set; }
 
     /// <summary>
-    /// Expands the request into one movement per animal; a null ANIMAIS gives an empty set, and
-    /// value and reasons are not copied.
+    /// Expands the request into one movement per animal; value and reasons are not copied.
     /// </summary>
     public ICollection<OvLeiteMovimentacaoAnimalDto> ToMovimentacaoAnimal()
     {
         var animais = new HashSet<OvLeiteMovimentacaoAnimalDto>();
 
-        // An empty list, unlike null, gives one movement for the single COD_OV_LEITE_ANIMAL.
-        if (ANIMAIS != null && ANIMAIS.Count == 0)
+        // A null or empty list gives one movement for the single COD_OV_LEITE_ANIMAL.
+        if (ANIMAIS == null || ANIMAIS.Count == 0)
         {
             animais.Add(new OvLeiteMovimentacaoAnimalDto()
             {
