@@ -8,6 +8,7 @@ using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Services.Synchronization;
 using SolvoRa.Domain.Entities;
 using SolvoRa.Domain.Entities.Common;
+using SolvoRa.Domain.Entities.Endereco;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -75,6 +76,24 @@ public class SyncTests(ApiFactory factory) : IClassFixture<ApiFactory>
 
         Assert.False(await NewRowKept(oneByOne: false));
         Assert.True(await NewRowKept(oneByOne: true));
+    }
+
+    [Fact]
+    public async Task ImportSave_OneByOneSavesANewRowAfterTheNewParentItPointsTo()
+    {
+        using var scope = factory.Services.CreateScope();
+        var repository = scope.ServiceProvider.GetRequiredService<IRepository<Municipio>>();
+        var context = repository.Context;
+        await context.Database.EnsureCreatedAsync();
+        var municipio = new Municipio { RowId = Guid.NewGuid(), CodMunicipio = 1, NomMunicipio = "CURITIBA",
+            NumUfNavigation = new UnidadeFederacao { RowId = Guid.NewGuid(), CodUF = 41, SiglaUf = "PR" } };
+
+        SyncInsertMode.OneByOne.Value = true;
+        await context.AddAsync(municipio);
+        Assert.Equal(2, await context.SaveChangesAsync());
+        context.ChangeTracker.Clear();
+
+        Assert.True(await repository.Entity.AnyAsync(x => x.RowId == municipio.RowId && x.NumUf == municipio.NumUfNavigation.RowId));
     }
 
     // Runs one import step of the sync service on a downloaded payload, as StartSynchronization

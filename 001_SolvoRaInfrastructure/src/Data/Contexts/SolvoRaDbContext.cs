@@ -33,6 +33,7 @@ using Microsoft.AspNetCore.Identity.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Diagnostics;
+using Microsoft.EntityFrameworkCore.Metadata;
 using System.Reflection;
 
 namespace SolvoRa.Infrastructure.Data.Contexts
@@ -393,9 +394,11 @@ namespace SolvoRa.Infrastructure.Data.Contexts
 
             // The snapshot records each entity with its state before the tracker is cleared,
             // because clearing drops those states. Unchanged entries are left out, so with no
-            // pending changes the loop never runs and the result is 0.
+            // pending changes the loop never runs and the result is 0. A new row is put after the
+            // new rows its foreign keys point to, as a batched save orders them.
             var records = this.ChangeTracker.Entries()
                 .Where(e => e.State is EntityState.Added or EntityState.Modified or EntityState.Deleted)
+                .OrderBy(e => AddedPrincipalDepth(e, 0))
                 .Select(e => (Entity: e.Entity, State: e.State))
                 .ToList();
 
@@ -406,9 +409,8 @@ namespace SolvoRa.Infrastructure.Data.Contexts
 
             var totalAffected = 0;
 
-            // Records are saved in the order the change tracker listed them, not in dependency
-            // order. A dependent row that comes before its principal row can therefore break a
-            // foreign key constraint.
+            // Records are saved in the order the change tracker listed them, except that a new
+            // dependent row waits for its new principal rows.
             foreach (var (entity, state) in records)
             {
                 // Each pass re-attaches a single entity with its recorded state, so only that one
@@ -429,6 +431,12 @@ namespace SolvoRa.Infrastructure.Data.Contexts
             // affect one row each return 3, the same figure a batched save would report for those
             // rows.
             return totalAffected;
+
+            // How many new principal rows stand above a new row through its references; the count
+            // stops at 32 so that new rows referring to each other in a ring do not recurse forever.
+            static int AddedPrincipalDepth(EntityEntry e, int depth) => e.State != EntityState.Added || depth > 32 ? 0
+                : e.References.Where(r => r.Metadata is INavigation { IsOnDependent: true } && r.TargetEntry is { State: EntityState.Added } t && t.Entity != e.Entity)
+                    .Select(r => 1 + AddedPrincipalDepth(r.TargetEntry!, depth + 1)).DefaultIfEmpty(0).Max();
         }
     }
 }
