@@ -1,9 +1,12 @@
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore.Migrations.Operations;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using SolvoRa.Application;
 using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Infrastructure;
+using SolvoRa.Infrastructure.Data.Migrations;
 
 namespace SolvoRa.Tests;
 
@@ -39,5 +42,28 @@ public class InfrastructureTests
         // The save interceptor stamps a creation date the caller left unset.
         Assert.NotEqual(default, raca.DatInclusao);
         Assert.NotNull(raca.DatAlteracao);
+    }
+
+    [Fact]
+    public void FixNull_ValoresAnimais_CorteTranf_fills_only_the_default_creation_value()
+    {
+        using var connection = new SqliteConnection("Data Source=:memory:");
+        connection.Open();
+        using var command = connection.CreateCommand();
+        command.CommandText = string.Concat(new[] { "CORTE_TRANSFERENCIA", "CORTE_VALORES_ANIMAIS" }.Select(t =>
+            $"CREATE TABLE {t} (DAT_INCLUSAO TEXT, DAT_ALTERACAO TEXT, COD_USUARIO_INCLUSAO TEXT, COD_USUARIO_ALTERACAO TEXT);" +
+            $"INSERT INTO {t} VALUES ('0001-01-01 00:00:00', '2025-03-05 10:00:00', 'CRIADOR', 'EDITOR');"));
+        command.ExecuteNonQuery();
+
+        foreach (var operation in new FixNull_ValoresAnimais_CorteTranf().UpOperations.Cast<SqlOperation>())
+        {
+            command.CommandText = operation.Sql;
+            command.ExecuteNonQuery();
+        }
+
+        command.CommandText = "SELECT DAT_INCLUSAO || ' ' || COD_USUARIO_INCLUSAO FROM CORTE_TRANSFERENCIA UNION ALL SELECT DAT_INCLUSAO || ' ' || COD_USUARIO_INCLUSAO FROM CORTE_VALORES_ANIMAIS";
+        using var reader = command.ExecuteReader();
+        while (reader.Read())
+            Assert.Equal("2025-03-05 10:00:00 CRIADOR", reader.GetString(0));
     }
 }

@@ -12,22 +12,22 @@ namespace SolvoRa.Infrastructure.Data.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // A row matching either condition gets both the creation date and the creator
-            // overwritten from the last-modified pair, so a valid creator is replaced too when
-            // only the date is the default. Rows whose last-modified values are themselves
+            // In a row matching either condition, the creation date and the creator each take
+            // the last-modified value only where they hold the default, so a valid creator stays
+            // when only the date is the default. Rows whose last-modified values are themselves
             // defaults stay unchanged in effect.
             migrationBuilder.Sql(@"
                 UPDATE CORTE_TRANSFERENCIA
-                SET DAT_INCLUSAO = DAT_ALTERACAO
-                    , COD_USUARIO_INCLUSAO = COD_USUARIO_ALTERACAO  
+                SET DAT_INCLUSAO = CASE WHEN DAT_INCLUSAO = '0001-01-01 00:00:00' THEN DAT_ALTERACAO ELSE DAT_INCLUSAO END
+                    , COD_USUARIO_INCLUSAO = CASE WHEN COD_USUARIO_INCLUSAO = '00000000-0000-0000-0000-000000000000' THEN COD_USUARIO_ALTERACAO ELSE COD_USUARIO_INCLUSAO END  
                 WHERE DAT_INCLUSAO = '0001-01-01 00:00:00' OR COD_USUARIO_INCLUSAO = '00000000-0000-0000-0000-000000000000';");
 
             // Same rule as the transfer table; the two statements are independent, so their order
             // does not matter.
             migrationBuilder.Sql(@"
                     UPDATE CORTE_VALORES_ANIMAIS
-                    SET DAT_INCLUSAO = DAT_ALTERACAO
-                    , COD_USUARIO_INCLUSAO = COD_USUARIO_ALTERACAO
+                    SET DAT_INCLUSAO = CASE WHEN DAT_INCLUSAO = '0001-01-01 00:00:00' THEN DAT_ALTERACAO ELSE DAT_INCLUSAO END
+                    , COD_USUARIO_INCLUSAO = CASE WHEN COD_USUARIO_INCLUSAO = '00000000-0000-0000-0000-000000000000' THEN COD_USUARIO_ALTERACAO ELSE COD_USUARIO_INCLUSAO END
                     WHERE DAT_INCLUSAO = '0001-01-01 00:00:00' OR COD_USUARIO_INCLUSAO = '00000000-0000-0000-0000-000000000000';");
 
         }
