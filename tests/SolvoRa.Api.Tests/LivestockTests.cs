@@ -208,6 +208,22 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await ExcluirAsync(client, "api/AnimalCategoriaCorte", categoria);
     }
 
+    // The value chart asked in arrobas (15 kg) gives a price stored per kg times 15, and one stored per arroba asked in kg divided by 15.
+    [Fact]
+    public async Task BeefValueChartConvertsUnits()
+    {
+        var client = await factory.ClientAsync();
+        var (categoria, visita, propriedade) = (Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
+        factory.Seed(new CorteAnimalCategoria { RowId = categoria, NmCategoria = "Bois", FlgSexo = "M", Ativo = true }, new SolvoRa.Domain.Entities.Propriedade.Propriedade { RowId = propriedade, Ativo = true },
+            new SolvoRa.Domain.Entities.Common.Visita { RowId = visita, CodPropriedade = propriedade, DatReferencia = new DateTime(2026, 5, 1), NumMesReferencia = 5, NumAnoReferencia = 2026, Ativo = true },
+            new CorteValoresAnimais { RowId = Guid.NewGuid(), CodCorteAnimalCategoria = categoria, CodVisita = visita, VlrUnitario = 20, Unidade = "KG", Ativo = true },
+            new CorteValoresAnimais { RowId = Guid.NewGuid(), CodCorteAnimalCategoria = categoria, CodVisita = visita, VlrUnitario = 330, Unidade = "@", Ativo = true });
+        async Task<decimal[]> Valores(string unidade) => (await DataAsync(await client.GetAsync($"api/ValorAnimaisCorte/VlrBovinoCorteGraf/{unidade}/2026-01-01/2026-12-31?categorias={categoria}")))
+            .EnumerateArray().Select(v => v.GetProperty("VALOR").GetDecimal()).Order().ToArray();
+        Assert.Equal([300m, 330m], await Valores("%40"));
+        Assert.Equal([20m, 22m], await Valores("KG"));
+    }
+
     [Fact]
     public async Task SheepAndGoatMeat()
     {

@@ -203,11 +203,11 @@ namespace SolvoRa.Application.Services
                         // as stored.
                         if (item.UNIDADE == "KG" && unidade == "@")
                         {
-                            item.VALOR = item.VALOR / Convert.ToDecimal(15);
+                            item.VALOR = item.VALOR * Convert.ToDecimal(15);
                         }
                         if (item.UNIDADE == "@" && unidade == "KG")
                         {
-                            item.VALOR = item.VALOR * Convert.ToDecimal(15);
+                            item.VALOR = item.VALOR / Convert.ToDecimal(15);
                         }
                     }
                 }
