@@ -298,6 +298,20 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task The_harvest_years_of_an_activity_leave_out_the_deleted_ones()
+    {
+        var client = await factory.ClientAsync();
+        var atividade = new Atividade { RowId = Guid.NewGuid(), CodAtividade = Random.Shared.Next(1000, 100000), NmAtividade = "Agricultura Anual", Ativo = true };
+        var regional = new Regional { RowId = Guid.NewGuid(), SiglaUf = "ES", NmUf = "Espírito Santo", Ativo = true };
+        var milho = new Cultura { RowId = Guid.NewGuid(), NmCultura = "Milho", Ativo = true };
+        Safra Safra(string nome, DateTime? exclusao) => new() { RowId = Guid.NewGuid(), CodAtividade = atividade.RowId, CodRegional = regional.RowId, CodCultura = milho.RowId, DscSafra = nome, NmCultura = "Milho", DatExclusao = exclusao, Ativo = true };
+        factory.Seed(atividade, regional, milho, Safra("Milho 2025/2026", null), Safra("Milho 2024/2025", new DateTime(2025, 1, 1)));
+
+        var safras = await Data(await client.GetAsync($"/api/Safra/SafraPorAtividadeArea/{atividade.RowId}"));
+        Assert.Equal(["Milho 2025/2026"], safras.EnumerateArray().Select(s => s.GetProperty("DSC_SAFRA").GetString()));
+    }
+
+    [Fact]
     public async Task Moving_more_area_than_the_parent_has_free_is_refused()
     {
         var (_, _, _, _, answer) = await MoverTalhao(12);

@@ -108,10 +108,10 @@ internal class SafraService : ISafraService
                 .FirstOrDefault()
             : null;
 
-        // Unlike the other lists, this query does not exclude soft-deleted seasons and is tracked,
-        // so NmCultura assignments below mark the loaded entities as modified in the context.
+        // Unlike the other lists, this query is tracked, so NmCultura assignments below mark the
+        // loaded entities as modified in the context.
         var safrasQuery = _repository.Entity.Include(i => i.CodCulturaNavigation)
-            .Where(w => w.CodAtividade == atividade.RowId);
+            .Where(w => w.CodAtividade == atividade.RowId && w.DatExclusao == null);
 
         if (propTec != null && propTec.CodPropriedadeNavigation != null)
         {
