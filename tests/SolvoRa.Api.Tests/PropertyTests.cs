@@ -298,7 +298,7 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
-    public async Task The_harvest_years_of_an_activity_leave_out_the_deleted_ones()
+    public async Task The_harvest_years_of_an_activity_leave_out_the_deleted_ones_and_those_of_another_regional()
     {
         var client = await factory.ClientAsync();
         var atividade = new Atividade { RowId = Guid.NewGuid(), CodAtividade = Random.Shared.Next(1000, 100000), NmAtividade = "Agricultura Anual", Ativo = true };
@@ -309,6 +309,10 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
 
         var safras = await Data(await client.GetAsync($"/api/Safra/SafraPorAtividadeArea/{atividade.RowId}"));
         Assert.Equal(["Milho 2025/2026"], safras.EnumerateArray().Select(s => s.GetProperty("DSC_SAFRA").GetString()));
+        // Asked for a farm, only the seasons of the farm's regional come back.
+        var propriedade = new SolvoRa.Domain.Entities.Propriedade.Propriedade { RowId = Guid.NewGuid(), CodRegional = Guid.NewGuid(), Ativo = true };
+        factory.Seed(new Regional { RowId = propriedade.CodRegional.Value, SiglaUf = "MG", NmUf = "Minas Gerais", Ativo = true }, propriedade, new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, Ativo = true });
+        Assert.Empty((await Data(await client.GetAsync($"/api/Safra/SafraPorAtividadeArea/{atividade.RowId}?codPropriedade={propriedade.RowId}"))).EnumerateArray());
     }
 
     [Fact]

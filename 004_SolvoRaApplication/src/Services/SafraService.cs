@@ -103,7 +103,7 @@ internal class SafraService : ISafraService
         // without regional filtering. Only an open assignment counts: not deleted and with no end
         // date or one not yet passed.
         var propTec = codPropriedade != Guid.Empty
-            ? _repository.Context.Set<PropriedadeTecnico>()
+            ? _repository.Context.Set<PropriedadeTecnico>().Include(i => i.CodPropriedadeNavigation)
                 .Where(w => w.DatExclusao == null && (w.DatTermino >= BrasiliaTime.Now || w.DatTermino == null) && w.CodPropriedade == codPropriedade)
                 .FirstOrDefault()
             : null;
