@@ -70,6 +70,27 @@ public class LivestockTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await ExcluirAsync(client, "api/LoteProducao", lote);
     }
 
+    // A category's value saved twice under the listing's id (the second save adds a row): the herd value takes the latest, not their sum.
+    [Fact]
+    public async Task DairyHerdValueTakesTheLatestValueOfACategory()
+    {
+        var client = await factory.ClientAsync(SolvoRa.Domain.Entities.Atividade.Atividade.BOVINOCULTURA_DE_LEITE);
+        factory.Seed(new Especie { RowId = Bovino, DscEspecie = "Bovino", Ativo = true }, new TipoUso { RowId = Producao, DscNome = "Produção", Ativo = true },
+            new CategoriaAnimal { RowId = Lactante, DscNome = "Lactante", FlgSexo = "F", Ativo = true });
+        var lote = await CriarAsync(client, "api/LoteProducao", "api/LoteProducao", new() { ["NM_LOTE_PRODUCAO"] = "Lote 1" });
+        await CriarAsync(client, "api/Animal", "api/Animal/getAll", new()
+        {
+            ["NM_ANIMAL"] = "Mimosa", ["DSC_IDENTIFICACAO"] = "12", ["FLG_SEXO"] = "F", ["COD_TIPO_USO"] = Producao, ["COD_ESPECIE"] = Bovino,
+            ["COD_CATEGORIA_ANIMAL"] = Lactante, ["COD_LOTE_PRODUCAO"] = lote,
+        });
+        var valor = (await DataAsync(await client.GetAsync("api/ValorAnimais"))).EnumerateArray().Single(v => v.GetProperty("COD_CATEGORIA_ANIMAL").GetGuid() == Lactante);
+        foreach (var vlr in new[] { 2000, 2500 })
+            await DataAsync(await client.PutAsJsonAsync($"api/ValorAnimais/{valor.GetProperty("RowId").GetGuid()}",
+                new { COD_CATEGORIA_ANIMAL = Lactante, VLR_UNITARIO = vlr, COD_PROPRIEDADE = valor.GetProperty("COD_PROPRIEDADE").GetGuid() }));
+        var linha = JsonDocument.Parse(await (await client.PostAsync("api/RelatorioIR/valorRebanhoProducao", null)).Content.ReadAsStringAsync()).RootElement.EnumerateArray().Single();
+        Assert.Equal((2500m, 2500m), (linha.GetProperty("VALOR_UNITARIO").GetDecimal(), linha.GetProperty("VALOR_TOTAL").GetDecimal()));
+    }
+
     [Fact]
     public async Task DairyBreedingAndHealth()
     {

@@ -66,10 +66,11 @@ namespace SolvoRa.Application.Services
                             {
                                 NM_CATEGORIA = item.DscNome,
                                 QUANTIDADE = animaisValor.Count,
-                                VALOR_UNITARIO = valoresAnimais.Where(w => w.CodCategoriaAnimal == item.RowId).Sum(s => s.VlrUnitario)
+                                VALOR_UNITARIO = valoresAnimais.Where(w => w.CodCategoriaAnimal == item.RowId).MaxBy(m => m.DatAlteracao ?? m.DatInclusao)?.VlrUnitario
                             };
-                            // Example: 12 animals at a unit value of 2000 give a total of 24000. A
-                            // null unit value counts as 0, so the row is then dropped.
+                            // The unit value is the category's latest value row (last changed or
+                            // added). Example: 12 animals at a unit value of 2000 give a total of
+                            // 24000. A null unit value counts as 0, so the row is then dropped.
                             novaLinha.VALOR_TOTAL = novaLinha.QUANTIDADE * (novaLinha.VALOR_UNITARIO ?? 0);
                             // Rows whose total is zero are dropped. A category with animals but no
                             // registered unit value therefore does not appear.
@@ -122,7 +123,7 @@ namespace SolvoRa.Application.Services
                             {
                                 NM_CATEGORIA = item.DscNome,
                                 QUANTIDADE = animaisValor.Count,
-                                VALOR_UNITARIO = valoresAnimais.Where(w => w.CodOvLeiteCategoriaAnimal == item.RowId).Sum(s => s.VlrUnitario)
+                                VALOR_UNITARIO = valoresAnimais.Where(w => w.CodOvLeiteCategoriaAnimal == item.RowId).MaxBy(m => m.DatAlteracao ?? m.DatInclusao)?.VlrUnitario
                             };
                             novaLinha.VALOR_TOTAL = novaLinha.QUANTIDADE * (novaLinha.VALOR_UNITARIO ?? 0);
                             if (novaLinha.VALOR_TOTAL > 0) { retorno.Add(novaLinha); }
