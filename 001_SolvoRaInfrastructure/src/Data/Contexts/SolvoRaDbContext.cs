@@ -414,8 +414,8 @@ namespace SolvoRa.Infrastructure.Data.Contexts
             foreach (var (entity, state) in records)
             {
                 // Each pass re-attaches a single entity with its recorded state, so only that one
-                // row is written. Navigations reachable from it that are not yet tracked can be
-                // attached too, and may be written again by their own pass later.
+                // row is written. Setting the state does not attach the entities its navigations
+                // reach; each of those is written by its own pass.
                 this.Entry(entity).State = state;
                 // Each call writes one record and runs in its own implicit transaction, so a
                 // failure part way leaves the earlier records saved. The exception comes back to
