@@ -231,10 +231,10 @@ namespace SolvoRa.Application.Services
             }
 
             // PERC_MORTALIDADE is deaths at this biometry divided by the batch's initial animals
-            // minus deaths from strictly earlier biometries, times 100. For example, 1000 animals,
-            // 100 earlier deaths and 45 now gives 45 / 900 * 100 = 5. Biometries on the same date
-            // are not counted as earlier. A zero denominator gives a null share, and the row is
-            // left out.
+            // minus deaths from strictly earlier, not deleted biometries, times 100. For example,
+            // 1000 animals, 100 earlier deaths and 45 now gives 45 / 900 * 100 = 5. Biometries on
+            // the same date are not counted as earlier. A zero denominator gives a null share, and
+            // the row is left out.
             var sql = @$"      SELECT 
                                     A.NM_LOTE,
                                     A.REFERENCIA,
@@ -244,7 +244,7 @@ namespace SolvoRa.Application.Services
                                      CONCAT(PL.NM_LOTE, ' - ', PE.NM_ESPECIE) AS NM_LOTE
 	                                ,CONVERT(varchar, PB.DAT_BIOMETRIA, 103) AS REFERENCIA
                                     ,CAST(PB.DAT_BIOMETRIA AS DATE) AS DAT_BIOMETRIA
-	                                ,CAST(CAST(ISNULL(PB.NU_ANIMAIS_MORTO,0) AS FLOAT) / CAST(NULLIF(ISNULL(PL.NU_ANIMAIS,0) - ISNULL((SELECT SUM(ISNULL(PB1.NU_ANIMAIS_MORTO,0)) FROM PISCI_BIOMETRIA PB1 WHERE PB1.COD_LOTE = PL.ROWID AND PB1.DAT_BIOMETRIA < PB.DAT_BIOMETRIA),0), 0) AS FLOAT) *100 AS FLOAT) AS PERC_MORTALIDADE
+	                                ,CAST(CAST(ISNULL(PB.NU_ANIMAIS_MORTO,0) AS FLOAT) / CAST(NULLIF(ISNULL(PL.NU_ANIMAIS,0) - ISNULL((SELECT SUM(ISNULL(PB1.NU_ANIMAIS_MORTO,0)) FROM PISCI_BIOMETRIA PB1 WHERE PB1.COD_LOTE = PL.ROWID AND PB1.DAT_BIOMETRIA < PB.DAT_BIOMETRIA AND PB1.DAT_EXCLUSAO IS NULL),0), 0) AS FLOAT) *100 AS FLOAT) AS PERC_MORTALIDADE
 							    FROM PISCI_BIOMETRIA PB
 							    INNER JOIN PISCI_LOTE PL ON PL.ROWID = PB.COD_LOTE
                                 INNER JOIN PISCI_ESPECIE PE ON PE.ROWID = PL.COD_ESPECIE
@@ -303,7 +303,7 @@ namespace SolvoRa.Application.Services
                                      PL.NM_LOTE
 	                                ,CONVERT(varchar, PB.DAT_BIOMETRIA, 103) AS REFERENCIA
                                     ,CAST(PB.DAT_BIOMETRIA AS DATE) AS DAT_BIOMETRIA
-	                                ,CAST(CAST(ISNULL(PB.NU_ANIMAIS_MORTO,0) AS FLOAT) / CAST(NULLIF(ISNULL(PL.NU_ANIMAIS,0) - ISNULL((SELECT SUM(ISNULL(PB1.NU_ANIMAIS_MORTO,0)) FROM PISCI_BIOMETRIA PB1 WHERE PB1.COD_LOTE = PL.ROWID AND PB1.DAT_BIOMETRIA < PB.DAT_BIOMETRIA),0), 0) AS FLOAT) *100 AS FLOAT) AS PERC_MORTALIDADE
+	                                ,CAST(CAST(ISNULL(PB.NU_ANIMAIS_MORTO,0) AS FLOAT) / CAST(NULLIF(ISNULL(PL.NU_ANIMAIS,0) - ISNULL((SELECT SUM(ISNULL(PB1.NU_ANIMAIS_MORTO,0)) FROM PISCI_BIOMETRIA PB1 WHERE PB1.COD_LOTE = PL.ROWID AND PB1.DAT_BIOMETRIA < PB.DAT_BIOMETRIA AND PB1.DAT_EXCLUSAO IS NULL),0), 0) AS FLOAT) *100 AS FLOAT) AS PERC_MORTALIDADE
 							    FROM PISCI_BIOMETRIA PB
 							    INNER JOIN PISCI_LOTE PL ON PL.ROWID = PB.COD_LOTE
 							    WHERE PL.DAT_EXCLUSAO IS NULL
