@@ -223,15 +223,15 @@ namespace SolvoRa.Application.Services
                     linha.ValorServicosTerceiros = totaisTalhoes.TotalValorUnitario;
                     linha.ValorServicosTerceirosRealizado = totaisTalhoes.TotalValorUnitario;
 
-                    // Operator precedence means only TotalJuros is divided by the hectares here.
+                    // Depreciation and interest together are divided by the hectares here.
                     // For example, with a depreciation of 10, interest of 10 and 5 ha, the result
-                    // is 10 + 10/5 = 12.
-                    linha.ValorCustoTotalPorCa = hectaresPropriedade > 0 ? (decimal)(totaisTalhoes.TotalDepreciacao + totaisTalhoes.TotalJuros / hectaresPropriedade) : 0;
-                    linha.ValorCustoTotalPorCaRealizado = hectaresPropriedade > 0 ? (decimal)(totaisTalhoes.TotalDepreciacao + totaisTalhoes.TotalJuros / hectaresPropriedade) : 0;
+                    // is (10 + 10)/5 = 4.
+                    linha.ValorCustoTotalPorCa = hectaresPropriedade > 0 ? (decimal)((totaisTalhoes.TotalDepreciacao + totaisTalhoes.TotalJuros) / hectaresPropriedade) : 0;
+                    linha.ValorCustoTotalPorCaRealizado = hectaresPropriedade > 0 ? (decimal)((totaisTalhoes.TotalDepreciacao + totaisTalhoes.TotalJuros) / hectaresPropriedade) : 0;
 
-                    linha.CustoDepreciacaoPorCa = hectaresPropriedade > 0 ? (decimal)(totaisTalhoes.TotalDepreciacao + totaisTalhoes.TotalJuros / hectaresPropriedade) : 0;
-                    linha.CustoDepreciacaoPorCaRealizado = hectaresPropriedade > 0 ? (decimal)(totaisTalhoes.TotalDepreciacao + totaisTalhoes.TotalJuros / hectaresPropriedade) : 0;
-                    linha.CustoDepreciacaoPorHa = hectaresPropriedade > 0 ? (decimal)(totaisTalhoes.TotalDepreciacao + totaisTalhoes.TotalJuros) : 0;
+                    linha.CustoDepreciacaoPorCa = hectaresPropriedade > 0 ? (decimal)((totaisTalhoes.TotalDepreciacao + totaisTalhoes.TotalJuros) / hectaresPropriedade) : 0;
+                    linha.CustoDepreciacaoPorCaRealizado = hectaresPropriedade > 0 ? (decimal)((totaisTalhoes.TotalDepreciacao + totaisTalhoes.TotalJuros) / hectaresPropriedade) : 0;
+                    linha.CustoDepreciacaoPorHa = hectaresPropriedade > 0 ? (decimal)((totaisTalhoes.TotalDepreciacao + totaisTalhoes.TotalJuros) / hectaresPropriedade) : 0;
 
                     linha.ValorTotalRealizado = (decimal)(totaisTalhoes.TotalValorUnitario * totaisTalhoes.TotalAreaPropriedade);
 
