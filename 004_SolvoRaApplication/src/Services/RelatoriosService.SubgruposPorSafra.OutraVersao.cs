@@ -199,7 +199,7 @@ namespace SolvoRa.Application.Services
                     if (hectaresPropriedade > 0)
                     {
                         linha.QuantidadeEsperadaDivididaPeloCa = (decimal)totaisTalhoes.TotalCoeficienteTecnico / hectaresPropriedade;
-                        linha.QuantidadeRealizadaDivididaPeloCa = (decimal)totaisTalhoes.TotalCoeficienteTecnico / hectaresPropriedade;
+                        linha.QuantidadeRealizadaDivididaPeloCa = (decimal)totaisTalhoes.TotalValorUnitario / hectaresPropriedade;
                     }
 
                     linha.CaInformado = (decimal)hectaresPropriedade;
