@@ -255,7 +255,7 @@ namespace SolvoRa.Application.Services
 
                     linha.DataCalculo = DateTime.Now;
 
-                    linha.KG = totaisTalhoes.TotalValorUnitario + totaisTalhoes.TotalAreaPropriedade;
+                    linha.KG = totaisTalhoes.TotalValorUnitario * totaisTalhoes.TotalAreaPropriedade;
                     linha.KGRealizado = totaisTalhoes.TotalValorUnitario;
                     linha.KGEsperado = totaisTalhoes.TotalCoeficienteTecnico * totaisTalhoes.TotalAreaPropriedade;
 
