@@ -102,12 +102,12 @@ namespace SolvoRa.Application.Services
                 var CodsSafras = new Guid[] { safra.RowId };
 
                 // Only fields that have a season result are kept, and each keeps only its
-                // field-crop links for this season.
+                // field-crop links for this season that are not deleted.
                 var talhoes = GetTalhoesBySafra(propriedade.CodPropriedade.GetValueOrDefault(), propriedade.CodAtividade.GetValueOrDefault(), true, CodsSafras);
 
                 var talhoesParentes = talhoes
                         .Where(w => w.TalhaoCulturas.Any(a => a.GardatixResultadoAnoSafras.Any()))
-                        .Select(s => new { s.CodTalhao, s.NmTalhao, NuAreaTotal = s.NuAreaTotal, TALHAO_CULTURA = s.TalhaoCulturas.Where(w => w.CodSafra == safra.RowId).ToList() })
+                        .Select(s => new { s.CodTalhao, s.NmTalhao, NuAreaTotal = s.NuAreaTotal, TALHAO_CULTURA = s.TalhaoCulturas.Where(w => w.CodSafra == safra.RowId && w.DatExclusao == null).ToList() })
                         .ToList();
 
                 // Total days each field was occupied this season, summed over its field-crop
