@@ -114,7 +114,7 @@ namespace SolvoRa.Application.Services
                 var safraProp = (await _safraRepository.GetByIdAsync(safra))?.Propriedade;
                 if (safraProp?.PropriedadeAtividades != null)
                 {
-                    var atividade = (await _atividadeRepository.GetByIdAsync(safra))?.Id;
+                    var atividade = (await _safraRepository.GetByIdAsync(safra))?.CodAtividade;
                     if (atividade != Guid.Empty)
                     {
                         var talhoesAtividade = await _talhaoRepository.GetAllAsync(
