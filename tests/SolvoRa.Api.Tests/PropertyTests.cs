@@ -265,6 +265,24 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task The_plot_cultures_list_holds_only_those_of_the_chosen_property()
+    {
+        var client = await factory.LoginAsync();
+        var lookups = Lookups();
+        foreach (var nome in new[] { "Sítio Escolhido", "Sítio Vizinho" })
+        {
+            var propriedade = await CriarPropriedade(client, nome, lookups);
+            await Data(await client.PostAsJsonAsync("/api/talhao", Talhao(propriedade, "Roça", 2), Json));
+            factory.Seed(new TalhaoCultura { RowId = Guid.NewGuid(), CodTalhao = (await Talhoes(client, propriedade))["Roça"].GetProperty("RowId").GetGuid(), NmSafraCultura = nome, Ativo = true });
+            if (nome == "Sítio Escolhido")
+                client.DefaultRequestHeaders.Add("propriedade", factory.Seed(new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade, Ativo = true }).RowId.ToString());
+        }
+
+        var culturas = await Data(await client.GetAsync("/api/TalhaoCultura"));
+        Assert.Equal(["Sítio Escolhido"], culturas.EnumerateArray().Select(c => c.GetProperty("NM_SAFRA_CULTURA").GetString()).OfType<string>()); // the plot's own first culture has no name
+    }
+
+    [Fact]
     public async Task Plot_moves_with_a_harvest_year_its_cultures_change_and_a_harvest_result_keeps_its_id()
     {
         var (client, _, pai, filho, answer) = await MoverTalhao(4);

@@ -80,12 +80,14 @@ internal class TalhaoCulturaService : ITalhaoCulturaService
     }
 
     /// <summary>
-    /// idPropriedade is not used; every row the repository returns is listed.
+    /// Lists the rows of the plots of the property that the technician link idPropriedade points
+    /// to; an empty idPropriedade lists every row the repository returns.
     /// </summary>
     public async Task<List<Dtos.Talhao.TalhaoCulturaDto>> GetAllTalhaoCultura(Guid idPropriedade)
     {
         var list = await _repository.GetAll();
-        return list.Adapt<List<Dtos.Talhao.TalhaoCulturaDto>>();
+        var codPropriedade = await _repository.GetPropriedadeTecnicoId(idPropriedade);
+        return list.Where(w => idPropriedade == Guid.Empty || w.CodTalhaoNavigation?.CodPropriedade == codPropriedade).Adapt<List<Dtos.Talhao.TalhaoCulturaDto>>();
     }
 
     public async Task<TalhaoCulturaLancamentoReturnDto?> GetByIdTalhaoCultura(Guid id)
