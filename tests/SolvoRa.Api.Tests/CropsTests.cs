@@ -177,6 +177,23 @@ public class CropsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         Assert.Equal(0.8m, Find(await Data(await client.GetAsync("/api/PisciBiometria?date=2026-11-01")), "RowId", b1).GetProperty("NU_PESO").GetDecimal());
     }
 
+    // The middle weighing is deleted; changing the first recomputes the last from the first, not from the deleted one.
+    [Fact]
+    public async Task Fish_weighing_changed_before_a_deleted_one_recomputes_the_next_kept_gain()
+    {
+        var (client, _) = await Farm();
+        var lote = Guid.NewGuid();
+        await Data(await client.PostAsJsonAsync("/api/PisciLote", new { RowId = lote, NM_LOTE = "Lote", COD_STATUS = 1, NU_ANIMAIS = 1000, DAT_ENTRADA = "2026-10-01" }));
+        var (b1, b2, b3) = (Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
+        object W(Guid id, string dia, decimal peso) => new { RowId = id, COD_LOTE = lote, DAT_BIOMETRIA = dia, NU_PESO = peso, GMD = 0.05 };
+        foreach (var (id, dia, peso) in new[] { (b1, "2026-11-01", 0.7m), (b2, "2026-11-06", 0.9m), (b3, "2026-11-11", 1.2m) })
+            await Data(await client.PutAsJsonAsync($"/api/PisciBiometria/{id}", W(id, dia, peso)));
+        await Data(await client.DeleteAsync($"/api/PisciBiometria/{b2}"));
+        await Data(await client.PutAsJsonAsync($"/api/PisciBiometria/{b1}", W(b1, "2026-11-01", 0.8m)));
+        using var db = Db();
+        Assert.Equal(0.04m, db.Set<PisciBiometria>().Single(b => b.RowId == b3).Gmd);
+    }
+
     [Fact]
     public async Task Message_centre_lists_groups_and_recipients()
     {

@@ -307,7 +307,7 @@ namespace SolvoRa.Application.Services
                     // The lot's next weighing after this one. Its daily gain is recalculated
                     // further down, once this edit is saved, in the same transaction.
                     var biometriaPosterior = await _repository.Entity
-                                                              .Where(w => w.CodPisciLote == dto.COD_LOTE && w.DatBiometria > dto.DAT_BIOMETRIA)
+                                                              .Where(w => w.DatExclusao == null && w.CodPisciLote == dto.COD_LOTE && w.DatBiometria > dto.DAT_BIOMETRIA)
                                                               .OrderBy(o => o.DatBiometria)
                                                               .FirstOrDefaultAsync();
 
@@ -371,9 +371,10 @@ namespace SolvoRa.Application.Services
             if (biometriaPosterior != null)
             {
                 // This query runs after the edit is saved, so it reads the edited or new weighing.
-                // Unlike the read path, it does not filter on DatExclusao.
+                // Like the read path, it leaves out deleted weighings.
                 var datUltimaBiometria = _repository.Entity
                                       .Where(w =>
+                                              w.DatExclusao == null &&
                                               w.CodPisciLote == biometriaPosterior.CodPisciLote &&
                                               w.DatBiometria < biometriaPosterior.DatBiometria)
                                       .OrderByDescending(o => o.DatBiometria)
@@ -381,6 +382,7 @@ namespace SolvoRa.Application.Services
                                       .FirstOrDefault();
                 var VLR_ULT_BIOMETRIA = _repository.Entity
                                       .Where(w =>
+                                              w.DatExclusao == null &&
                                               w.CodPisciLote == biometriaPosterior.CodPisciLote &&
                                               w.DatBiometria < biometriaPosterior.DatBiometria)
                                       .OrderByDescending(o => o.DatBiometria)
