@@ -82,6 +82,25 @@ public class SheepGoatTests(ApiFactory factory) : IClassFixture<ApiFactory>
         Assert.Equal(850, (await ValoresAsync()).Single().GetProperty("VLR_UNITARIO").GetDecimal());
     }
 
+    // The value list open on two screens, each saving the category under its own listed id (two rows): the herd value takes the latest, not their sum.
+    [Fact]
+    public async Task MeatHerdValueTakesTheLatestValueOfACategory()
+    {
+        var client = await factory.ClientAsync(new("C2EF4CFE-33E3-4524-9192-29B31B1F4C54"));
+        var categoria = await CriarAsync(client, "api/AnimalCategoriaOvinoCorte", "api/AnimalCategoriaOvinoCorte", new() { ["NM_CATEGORIA"] = "Reprodutores", ["FLG_SEXO"] = "M" });
+        await CriarAsync(client, "api/LoteOvinoCorte/GetAll", "api/LoteOvinoCorte/GetAll", new() { ["NM_LOTE"] = "Reprodutores", ["COD_CORTE_ANIMAL_CATEGORIA"] = categoria, ["NU_ANIMAIS"] = 10 });
+        async Task<JsonElement> ListadoAsync() => (await DataAsync(await client.GetAsync("api/ValorAnimaisOvinoCorte"))).EnumerateArray()
+            .Single(v => v.GetProperty("COD_CATEGORIA_ANIMAL").GetGuid() == categoria);
+        var telas = new[] { await ListadoAsync(), await ListadoAsync() };
+        foreach (var (linha, valor) in telas.Zip(new[] { 800, 850 }))
+            await DataAsync(await client.PutAsJsonAsync($"api/ValorAnimaisOvinoCorte/{linha.GetProperty("RowId").GetGuid()}", new
+            {
+                RowId = linha.GetProperty("RowId").GetGuid(), COD_CATEGORIA_ANIMAL = categoria, VLR_UNITARIO = valor, NU_VIDA_UTIL = 6, COD_PROPRIEDADE = linha.GetProperty("COD_PROPRIEDADE").GetGuid(),
+            }));
+        var rebanho = JsonDocument.Parse(await (await client.PostAsync("api/RelatorioIR/valorRebanhoProducao", null)).Content.ReadAsStringAsync()).RootElement.EnumerateArray().Single();
+        Assert.Equal((850m, 8500m), (rebanho.GetProperty("VALOR_UNITARIO").GetDecimal(), rebanho.GetProperty("VALOR_TOTAL").GetDecimal()));
+    }
+
     [Fact]
     public async Task MeatTransferEditKeepsTheNewDestination()
     {

@@ -243,9 +243,10 @@ namespace SolvoRa.Application.Services
                         {
                             NM_CATEGORIA = item.NmCategoria,
                             QUANTIDADE = lotes.Where(w => w.CodOvCorteAnimalCategoria == item.RowId).Sum(s => s.NuAnimais),
-                            VALOR_UNITARIO = valoresAnimais.Where(w => w.CodOvCorteAnimalCategoria == item.RowId).Sum(s => s.VlrUnitario)
+                            VALOR_UNITARIO = valoresAnimais.Where(w => w.CodOvCorteAnimalCategoria == item.RowId).MaxBy(m => m.DatAlteracao ?? m.DatInclusao)?.VlrUnitario ?? 0
                         };
-                        // Example: 40 animals across lots at a unit value of 350 give 14000.
+                        // The unit value is the category's latest value row (last changed or
+                        // added). Example: 40 animals across lots at a unit value of 350 give 14000.
                         novaLinha.VALOR_TOTAL = novaLinha.QUANTIDADE * (novaLinha.VALOR_UNITARIO ?? 0);
                         // Unlike the dairy branches, the row is kept whenever there are animals.
                         // It stays even with a zero total because no unit value was registered.
