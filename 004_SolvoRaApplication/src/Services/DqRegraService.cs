@@ -343,7 +343,7 @@ namespace SolvoRa.Application.Services
 											,1 AS FLG_PARAM_ATIV_REG
 										FROM dbo.DQ_PARAM_REGRA DPR1 
 										LEFT JOIN DQ_PARAM_REGRA_VINC DPRV1 ON DPRV1.COD_PARAM_REGRA = DPR1.ROWID
-										WHERE DPR1.ROWID = ' + '''' + cast(DPR.COD_REGRA as varchar(36)) + '''' + '
+										WHERE DPR1.COD_REGRA = ' + '''' + cast(DPR.COD_REGRA as varchar(36)) + '''' + '
 										AND DPR1.NM_PARAMETRO = ''' + DPR.NM_PARAMETRO + '''
 										AND (DPRV1.COD_ATIVIDADE IS NULL OR DPRV1.COD_ATIVIDADE = PT.COD_ATIVIDADE)
 										AND (DPRV1.COD_REGIONAL IS NULL OR DPRV1.COD_REGIONAL = P.CD_REGIONAL)
