@@ -546,8 +546,9 @@ namespace SolvoRa.Application.Services
 
             // A point inside any polygon of the state is enough. DADOS is overwritten with the
             // error text either way, but rows flagged true are filtered out before they are shown
-            // or saved.
-            foreach (var item in poligos[propriedade.SIGLA_UF])
+            // or saved. A row with no state, or a state without polygons, checks none and keeps
+            // its null flag, so it stays an inconsistency.
+            foreach (var item in poligos.GetValueOrDefault(propriedade.SIGLA_UF ?? "") ?? [])
             {
                 propriedade.DADOS = propriedade.DSC_LATITUDE + ", " + propriedade.DSC_LONGITUDE + " / Formato incorreto ou fora dos limites da UF ou País Cadastrado.";
                 if (propriedade.FLG_COORD_IN_UF_BRAZIL == null)
