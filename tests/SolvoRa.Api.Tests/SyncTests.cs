@@ -11,6 +11,7 @@ using SolvoRa.Domain.Entities.Common;
 using SolvoRa.Domain.Entities.Endereco;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
 
 namespace SolvoRa.Api.Tests;
 
@@ -137,5 +138,22 @@ public class SyncTests(ApiFactory factory) : IClassFixture<ApiFactory>
         }, stored);
 
         Assert.Equal(deleted, context.Set<Empresa>().Single(x => x.RowId == stored.RowId).DatExclusao);
+    }
+
+    [Fact]
+    public async Task Import_AnIndicatorWithoutItsCreator_IsStored()
+    {
+        using var scope = factory.Services.CreateScope();
+        var code = Random.Shared.Next(100_000, int.MaxValue);
+        var propriedade = new Propriedade { RowId = Guid.NewGuid(), Ativo = true };
+        var item = new Item { RowId = Guid.NewGuid(), CodItem = code, NmItem = "Milho", Ativo = true };
+        var visita = new Visita { RowId = Guid.NewGuid(), CodVisita = code, CodPropriedade = propriedade.RowId, Ativo = true };
+        var rowId = Guid.NewGuid();
+        var context = await Import(scope, "VisitaIndicadorProducaoRenda", new ResultSynchronizationDto
+        {
+            VISITA_INDICADOR_PRODUCAO_RENDA = [new() { RowId = rowId, COD_VISITA = code, COD_ITEM = code, NUM_CONSUMIDO = 12.5m }]
+        }, propriedade, item, visita);
+
+        Assert.Equal(12.5m, context.Set<VisitaIndicadorProducaoRenda>().Single(x => x.RowId == rowId).NumConsumido);
     }
 }

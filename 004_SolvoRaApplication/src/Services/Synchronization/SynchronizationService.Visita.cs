@@ -87,7 +87,7 @@ internal partial class SynchronizationService : ISynchronizationService
                             DatInclusao = entity.DatInclusao ?? _dataSyncronization,
                             DatExclusao = entity.DatExclusao,
                             DatAlteracao = entity.DatAlteracao,
-                            CodUsuarioInclusao = entity.CodUsuarioInclusao.Value,
+                            CodUsuarioInclusao = entity.CodUsuarioInclusao ?? Guid.Empty,
                             CodUsuarioAlteracao = entity.CodUsuarioAlteracao,
                             CodUsuarioExclusao = entity.CodUsuarioExclusao,
                             Ativo = entity.DatExclusao == null
