@@ -20,9 +20,9 @@ namespace SolvoRa.Infrastructure.Data.Migrations
                 columns: table => new
                 {
                     ROWID = table.Column<Guid>(type: "uniqueidentifier", nullable: false),
-                    COD_ITEM = table.Column<int>(type: "int", nullable: true),
-                    RENDA_TEORICA = table.Column<Guid>(type: "uniqueidentifier", nullable: false),
-                    RENDA_REAL = table.Column<Guid>(type: "uniqueidentifier", nullable: false),
+                    COD_ITEM = table.Column<Guid>(type: "uniqueidentifier", nullable: true),
+                    RENDA_TEORICA = table.Column<decimal>(type: "decimal(18,2)", nullable: false),
+                    RENDA_REAL = table.Column<decimal>(type: "decimal(18,2)", nullable: false),
                     CONVERSAO_CX_KG = table.Column<decimal>(type: "decimal(18,2)", nullable: false),
                     DtInclusao = table.Column<DateTime>(type: "datetime2", nullable: false),
                     DtManutencao = table.Column<DateTime>(type: "datetime2", nullable: true),
