@@ -138,7 +138,7 @@ public partial class VisitaService : IVisitaService
             var coluna = allColunas.FirstOrDefault(x => x.ColCod == visitaColuna.Vis_Col_Cod);
             if (coluna != null)
             {
-                await AdicionaColunaAtual(proptec, coluna, visitaColuna);
+                await AdicionaColunaAtual(response, proptec, coluna, visitaColuna);
             }
 
             foreach (var colunaOp in colunasNotUsed)
@@ -157,7 +157,7 @@ public partial class VisitaService : IVisitaService
         return response;
     }
 
-	private async Task AdicionaColunaAtual(PropriedadeTecnico? proptec, Coluna coluna, VisitaColuna visitaColuna)
+	private async Task AdicionaColunaAtual(List<VisitaColunaItemDto> response, PropriedadeTecnico? proptec, Coluna coluna, VisitaColuna visitaColuna)
 	{
 		VisitaColunaItemDto? visitaColunaItem = new VisitaColunaItemDto();
 
@@ -203,6 +203,8 @@ public partial class VisitaService : IVisitaService
 				Descri = visitaColuna.Col_Descri
 			};
 		}
+
+		response.Add(visitaColunaItem);
 	}
 
 	private async Task AdicionaColunaNaoUtilizada(List<VisitaColunaItemDto> response, Guid codItem, Coluna colunaOp)
