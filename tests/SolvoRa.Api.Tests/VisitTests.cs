@@ -156,6 +156,13 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task Recommendation_groups_asked_without_a_farm_link_are_an_empty_list()
+    {
+        var client = await factory.LoginAsync();
+        Assert.Empty((await Data(await client.GetAsync("/api/GrupoRecomendacao"))).EnumerateArray());
+    }
+
+    [Fact]
     public async Task The_sheep_goat_milk_production_is_read_with_its_decimals()
     {
         var (client, visita) = await Visit();

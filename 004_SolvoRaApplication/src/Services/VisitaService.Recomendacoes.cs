@@ -34,9 +34,11 @@ namespace SolvoRa.Application.Services
         public async Task<List<GrupoRecomendacaoReturnDto>> GetAllGrupoRecomendacao(Guid propriedadeId)
         {
             var propriedadeTecnico = await _propriedadeRepository.GetPropriedadeTecnico(propriedadeId);
-            // If the property has no technician link, propriedadeTecnico.CodAtividade fails when
-            // this query runs. Unlike GetGrupoRecomendacaoByAtividade, groups are not filtered on
-            // their own DatExclusao here.
+            // A property without a technician link has no activity, so no group is listed.
+            if (propriedadeTecnico == null)
+                return new List<GrupoRecomendacaoReturnDto>();
+            // Unlike GetGrupoRecomendacaoByAtividade, groups are not filtered on their own
+            // DatExclusao here.
             return (await _grupoRecomendacaoRepository.Entity.AsNoTracking()
                 .Include(x => x.GrupoRecomendacaoAtividades)
                 .Where(w => w.GrupoRecomendacaoAtividades.Any(w1 => w1.CodAtividade == propriedadeTecnico.CodAtividade && w1.DatExclusao == null))
