@@ -3,6 +3,7 @@ using System.Net.Http.Json;
 using System.Text.Json;
 using Coluna = SolvoRa.Domain.Entities.Common.Coluna;
 using GrupoRecomendacao = SolvoRa.Domain.Entities.Common.GrupoRecomendacao;
+using GrupoRecomendacaoAtividade = SolvoRa.Domain.Entities.Common.GrupoRecomendacaoAtividade;
 using Indicador = SolvoRa.Domain.Entities.Common.Indicador;
 using Item = SolvoRa.Domain.Entities.Common.Item;
 using Propriedade = SolvoRa.Domain.Entities.Propriedade.Propriedade;
@@ -160,6 +161,18 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
     {
         var client = await factory.LoginAsync();
         Assert.Empty((await Data(await client.GetAsync("/api/GrupoRecomendacao"))).EnumerateArray());
+    }
+
+    [Fact]
+    public async Task A_deleted_recommendation_group_of_the_farm_activity_is_not_listed()
+    {
+        var atividade = Guid.NewGuid();
+        var client = await factory.ClientAsync(atividade);
+        var (ativo, excluido) = (new GrupoRecomendacao { RowId = Guid.NewGuid(), DscGrupoRecomendacao = "Solo", Ativo = true }, new GrupoRecomendacao { RowId = Guid.NewGuid(), DscGrupoRecomendacao = "Água", DatExclusao = DateTime.Now, Ativo = true });
+        factory.Seed(ativo, excluido, new GrupoRecomendacaoAtividade { RowId = Guid.NewGuid(), CodGrupoRecomendacao = ativo.RowId, CodAtividade = atividade, Ativo = true },
+            new GrupoRecomendacaoAtividade { RowId = Guid.NewGuid(), CodGrupoRecomendacao = excluido.RowId, CodAtividade = atividade, Ativo = true });
+        var lista = await Data(await client.GetAsync("/api/GrupoRecomendacao"));
+        Assert.Equal(ativo.RowId, lista.EnumerateArray().Single().GetProperty("RowId").GetGuid());
     }
 
     [Fact]

@@ -37,11 +37,9 @@ namespace SolvoRa.Application.Services
             // A property without a technician link has no activity, so no group is listed.
             if (propriedadeTecnico == null)
                 return new List<GrupoRecomendacaoReturnDto>();
-            // Unlike GetGrupoRecomendacaoByAtividade, groups are not filtered on their own
-            // DatExclusao here.
             return (await _grupoRecomendacaoRepository.Entity.AsNoTracking()
                 .Include(x => x.GrupoRecomendacaoAtividades)
-                .Where(w => w.GrupoRecomendacaoAtividades.Any(w1 => w1.CodAtividade == propriedadeTecnico.CodAtividade && w1.DatExclusao == null))
+                .Where(w => w.GrupoRecomendacaoAtividades.Any(w1 => w1.CodAtividade == propriedadeTecnico.CodAtividade && w1.DatExclusao == null) && w.DatExclusao == null)
                 .ToListAsync())
                 .Adapt<List<GrupoRecomendacaoReturnDto>>();
 
