@@ -2,6 +2,9 @@ using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Coluna = SolvoRa.Domain.Entities.Common.Coluna;
+using CorteAnimalCategoria = SolvoRa.Domain.Entities.ProdutivoBovinoCorte.CorteAnimalCategoria;
+using CorteAnimalMovimentacao = SolvoRa.Domain.Entities.ProdutivoBovinoCorte.CorteAnimalMovimentacao;
+using CorteLote = SolvoRa.Domain.Entities.ProdutivoBovinoCorte.CorteLote;
 using GrupoRecomendacao = SolvoRa.Domain.Entities.Common.GrupoRecomendacao;
 using GrupoRecomendacaoAtividade = SolvoRa.Domain.Entities.Common.GrupoRecomendacaoAtividade;
 using Indicador = SolvoRa.Domain.Entities.Common.Indicador;
@@ -143,6 +146,21 @@ public class VisitTests(ApiFactory factory) : IClassFixture<ApiFactory>
         await Data(await client.PutAsJsonAsync($"/api/VisitaIndicadoresCorte/{indicador.RowId}", new { indicador.RowId, COD_VISITA = visita, NU_MATRIZES = 25 }));
         using var db = factory.Db();
         Assert.Equal(25, db.Set<VisitaIndicadorCorte>().Single(i => i.RowId == indicador.RowId).NuMatrizes);
+    }
+
+    [Fact]
+    public async Task Beef_females_without_movements_in_the_visit_month_add_up_each_lots_latest_count()
+    {
+        var (client, visita) = await Visit();
+        Guid propriedade;
+        using (var db = factory.Db()) propriedade = db.Find<Visita>(visita)!.CodPropriedade;
+        CorteLote Lote() => new() { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CodCorteAnimalCategoria = CorteAnimalCategoria.F_MATRIZES, NmLote = "Matrizes", Ativo = true };
+        var (a, b) = (Lote(), Lote());
+        factory.Seed(new CorteAnimalCategoria { RowId = CorteAnimalCategoria.F_MATRIZES, NmCategoria = "Matrizes", FlgSexo = "F", Ativo = true }, a, b,
+            new CorteAnimalMovimentacao { RowId = Guid.NewGuid(), CodCorteLote = a.RowId, DatReferencia = new DateTime(2026, 2, 1), NuQtdInicial = 40, Ativo = true },
+            new CorteAnimalMovimentacao { RowId = Guid.NewGuid(), CodCorteLote = b.RowId, DatReferencia = new DateTime(2026, 2, 1), NuQtdInicial = 25, Ativo = true });
+        var indicadores = JsonDocument.Parse(await client.GetStringAsync($"/api/VisitaIndicadoresCorte/getFemeasByCategory/{visita}")).RootElement;
+        Assert.Equal(65, indicadores.GetProperty("NU_MATRIZES").GetInt32());
     }
 
     [Fact]

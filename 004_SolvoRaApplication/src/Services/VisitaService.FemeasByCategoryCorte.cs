@@ -36,10 +36,9 @@ namespace SolvoRa.Application.Services
                     && w.DatReferencia.Month == visita.NumMesReferencia)
                 .ToListAsync();
 
-            // Sorting newest first is what lets FirstOrDefault in the fallback pick the latest
-            // earlier count. Without the ordering the fallback would return an arbitrary earlier
-            // row. If no earlier row exists for a category, FirstOrDefault yields the default of
-            // NU_QTD_TOTAL.
+            // Sorting newest first is what lets First in the fallback pick each lot's latest
+            // earlier count. Without the ordering the fallback would take an arbitrary earlier
+            // row of each lot. If no earlier row exists for a category, the sum is 0.
             var movimentacaoUltimaRef = await _repository.Context.Set<CorteAnimalMovimentacao>()
                 .Include(i => i.CodCorteLoteNavigation)
                 .Where(w => w.DatExclusao == null
@@ -57,9 +56,10 @@ namespace SolvoRa.Application.Services
 
             // Each category uses one of two rules. If any movement falls in the visit's month, the
             // count is the sum of NU_QTD_TOTAL over all of that month's movements. Otherwise it is
-            // the NU_QTD_TOTAL of the single most recent earlier movement. Example: two lots of
-            // matrizes with 40 and 25 in the month give 65. With none in the month and earlier
-            // records of 30 then 35, the result is 35, the later one, not 65.
+            // the sum over the category's lots of the NU_QTD_TOTAL of each lot's most recent
+            // earlier movement. Example: two lots of matrizes with 40 and 25 in the month give 65.
+            // With none in the month and one lot's earlier records of 30 then 35, the result is
+            // 35, the later one, not 65; a second lot whose latest earlier record is 20 makes 55.
             var retorno = new VisitaIndicadoresCorteDto()
             {
                 NU_REPRODUTORES = movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_REPRODUTORES).Count() > 0 ?
@@ -67,80 +67,80 @@ namespace SolvoRa.Application.Services
                                         .Sum(s => s.NU_QTD_TOTAL)
                                     :
                                     movimentacaoUltimaRef.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_REPRODUTORES)
-                                                         .Select(s => s.NU_QTD_TOTAL)
-                                                         .FirstOrDefault(),
+                                                         .GroupBy(g => g.CodCorteLote)
+                                                         .Sum(g => g.First().NU_QTD_TOTAL),
 
                 NU_RUFIOES = movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_RUFIOES).Count() > 0 ?
                                     movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_RUFIOES)
                                         .Sum(s => s.NU_QTD_TOTAL)
                                     :
                                     movimentacaoUltimaRef.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_RUFIOES)
-                                                         .Select(s => s.NU_QTD_TOTAL)
-                                                         .FirstOrDefault(),
+                                                         .GroupBy(g => g.CodCorteLote)
+                                                         .Sum(g => g.First().NU_QTD_TOTAL),
 
                 NU_MATRIZES = movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_MATRIZES).Count() > 0 ?
                                     movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_MATRIZES)
                                         .Sum(s => s.NU_QTD_TOTAL)
                                     :
                                     movimentacaoUltimaRef.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_MATRIZES)
-                                                         .Select(s => s.NU_QTD_TOTAL)
-                                                         .FirstOrDefault(),
+                                                         .GroupBy(g => g.CodCorteLote)
+                                                         .Sum(g => g.First().NU_QTD_TOTAL),
 
                 NU_FEMEAS_ALEITAMENTO = movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_FEMEAS_ALEITAMENTO).Count() > 0 ?
                                             movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_FEMEAS_ALEITAMENTO)
                                                 .Sum(s => s.NU_QTD_TOTAL)
                                             :
                                             movimentacaoUltimaRef.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_FEMEAS_ALEITAMENTO)
-                                                                 .Select(s => s.NU_QTD_TOTAL)
-                                                                 .FirstOrDefault(),
+                                                                 .GroupBy(g => g.CodCorteLote)
+                                                                 .Sum(g => g.First().NU_QTD_TOTAL),
 
                 NU_FEMEAS_RECRIA = movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_FEMEAS_RECRIA).Count() > 0 ?
                                             movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_FEMEAS_RECRIA)
                                                 .Sum(s => s.NU_QTD_TOTAL)
                                             :
                                             movimentacaoUltimaRef.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_FEMEAS_RECRIA)
-                                                                 .Select(s => s.NU_QTD_TOTAL)
-                                                                 .FirstOrDefault(),
+                                                                 .GroupBy(g => g.CodCorteLote)
+                                                                 .Sum(g => g.First().NU_QTD_TOTAL),
 
                 NU_FEMEAS_TERMINACAO = movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_FEMEAS_TERMINACAO).Count() > 0 ?
                                             movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_FEMEAS_TERMINACAO)
                                                 .Sum(s => s.NU_QTD_TOTAL)
                                             :
                                             movimentacaoUltimaRef.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_FEMEAS_TERMINACAO)
-                                                                 .Select(s => s.NU_QTD_TOTAL)
-                                                                 .FirstOrDefault(),
+                                                                 .GroupBy(g => g.CodCorteLote)
+                                                                 .Sum(g => g.First().NU_QTD_TOTAL),
 
                 NU_MACHOS_ALEITAMENTO = movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_MACHOS_ALEITAMENTO).Count() > 0 ?
                                             movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_MACHOS_ALEITAMENTO)
                                                 .Sum(s => s.NU_QTD_TOTAL)
                                             :
                                             movimentacaoUltimaRef.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_MACHOS_ALEITAMENTO)
-                                                                 .Select(s => s.NU_QTD_TOTAL)
-                                                                 .FirstOrDefault(),
+                                                                 .GroupBy(g => g.CodCorteLote)
+                                                                 .Sum(g => g.First().NU_QTD_TOTAL),
 
                 NU_MACHOS_RECRIA = movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_MACHOS_RECRIA).Count() > 0 ?
                                             movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_MACHOS_RECRIA)
                                                 .Sum(s => s.NU_QTD_TOTAL)
                                             :
                                             movimentacaoUltimaRef.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_MACHOS_RECRIA)
-                                                                 .Select(s => s.NU_QTD_TOTAL)
-                                                                 .FirstOrDefault(),
+                                                                 .GroupBy(g => g.CodCorteLote)
+                                                                 .Sum(g => g.First().NU_QTD_TOTAL),
 
                 NU_MACHOS_TERMINACAO = movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_MACHOS_TERMINACAO).Count() > 0 ?
                                             movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_MACHOS_TERMINACAO)
                                                 .Sum(s => s.NU_QTD_TOTAL)
                                             :
                                             movimentacaoUltimaRef.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.M_MACHOS_TERMINACAO)
-                                                                 .Select(s => s.NU_QTD_TOTAL)
-                                                                 .FirstOrDefault(),
+                                                                 .GroupBy(g => g.CodCorteLote)
+                                                                 .Sum(g => g.First().NU_QTD_TOTAL),
 
                 NU_DOADORAS = movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_DOADORAS).Count() > 0 ?
                                             movimentacoesCorte.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_DOADORAS)
                                                 .Sum(s => s.NU_QTD_TOTAL)
                                             :
                                             movimentacaoUltimaRef.Where(w => w.CodCorteLoteNavigation.CodCorteAnimalCategoria == CorteAnimalCategoria.F_DOADORAS)
-                                                                 .Select(s => s.NU_QTD_TOTAL)
-                                                                 .FirstOrDefault(),
+                                                                 .GroupBy(g => g.CodCorteLote)
+                                                                 .Sum(g => g.First().NU_QTD_TOTAL),
             };
 
             // This tells the caller whether an undeleted indicator row already exists for the
