@@ -20,6 +20,7 @@ using UnidadeMedida = SolvoRa.Domain.Entities.Common.UnidadeMedida;
 using Usuario = SolvoRa.Domain.Entities.Usuario.Usuario;
 using Visita = SolvoRa.Domain.Entities.Common.Visita;
 using VisitaColuna = SolvoRa.Domain.Entities.Common.VisitaColuna;
+using VisitaObservacao = SolvoRa.Domain.Entities.Common.VisitaObservacao;
 
 namespace SolvoRa.Api.Tests;
 
@@ -64,6 +65,29 @@ public class LookupsTests(ApiFactory factory) : IClassFixture<ApiFactory>
         Assert.Equal("Sítio Boa Vista", aviso.GetProperty("CMS_MENSAGEM").GetProperty("NM_IMOVEL").GetString());
 
         Assert.Empty((await Data(await client.GetAsync("/api/DqRegra/Inconsistencias"))).EnumerateArray());
+    }
+
+    [Fact]
+    public async Task A_value_is_saved_while_a_warning_on_a_visit_note_without_a_value_is_open()
+    {
+        var client = await Client();
+        var propriedade = factory.Seed(new Propriedade { RowId = Guid.NewGuid(), NmImovel = "Sítio Alegre", Ativo = true });
+        var visita = factory.Seed(new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade.RowId, DatReferencia = new DateTime(2026, 3, 1), CoVisitaRezolve = "", CoStatusAprovacaoRezolve = "", DscTecnica = "", DscGerencial = "", Turno = "", DscObservacao = "", Ativo = true });
+        var coluna = factory.Seed(new Coluna { RowId = Guid.NewGuid(), NomColuna = "Quantidade", CoColuna = "QUANTIDADE", Ativo = true });
+        var item = factory.Seed(new Item { RowId = Guid.NewGuid(), NmItem = "Milho", Ativo = true });
+        var nota = factory.Seed(new VisitaObservacao { RowId = Guid.NewGuid(), CodVisita = visita.RowId, CodItem = item.RowId, DscObservacao = "Conferir", Ativo = true });
+        var grupo = factory.Seed(new CmsGrupoMensagem { RowId = Guid.NewGuid(), DscCmsGrupoMensagem = "Notas", Icone = "", BaseUrl = "/", CssClass = "", RedirectText = "", Visible = true, Ativo = true });
+        var tipo = factory.Seed(new CmsTipoMensagem { RowId = Guid.NewGuid(), DscTipoMensagem = "Nota", CssClass = "", Ativo = true });
+        var usuario = factory.Seed(new Usuario { RowId = Guid.NewGuid(), CodUsuario = Code(), Username = "leitor", Ativo = true });
+        var mensagem = factory.Seed(new CmsMensagem { RowId = Guid.NewGuid(), CodCmsGrupoMensagem = grupo.RowId, CodCmsTipoMensagem = tipo.RowId, CodVisitaObservacao = nota.RowId, DscTitulo = "Milho", DscConteudo = "nota nova", DscRemetente = "", Icone = "", Link = "", Ativo = true });
+        factory.Seed(new CmsDestinatario { RowId = Guid.NewGuid(), CodCmsMensagem = mensagem.RowId, CodUsuarioDestinatario = usuario.RowId, DatEnvio = DateTimeOffset.Now, Ativo = true });
+
+        // Saving a value sends the open messages to the users online; the note's message takes its property from the visit.
+        await Data(await client.PutAsJsonAsync($"/api/VisitaColuna/{visita.RowId}", new
+        {
+            COD_VISITA = visita.RowId, COD_ITEM = item.RowId, COD_PROPRIEDADE = propriedade.RowId,
+            COLUNAS = new { QUANTIDADE = new { COD_COLUNA = coluna.RowId, Value = 7 } },
+        }));
     }
 
     // job 20

@@ -254,6 +254,7 @@ namespace SolvoRa.Application.Services
             .Include(i => i.CodCmsMensagemNavigation.CodVisitaObservacaoNavigation)
                 .ThenInclude(ti => ti.CodVisitaColunaNavigation)
                     .ThenInclude(ti => ti.CodPropriedadeNavigation)
+            .Include(i => i.CodCmsMensagemNavigation.CodVisitaObservacaoNavigation.CodVisitaNavigation.CodPropriedadeNavigation)
                     .Where(x => x.DatExclusao == null && x.DatVisualizacao == null && x.CodCmsMensagemNavigation.CodVisitaObservacaoNavigation.DatLeitura == null);
 
             if (wrapper != null)
