@@ -21,6 +21,7 @@ public class AccountTests(ApiFactory factory) : IClassFixture<ApiFactory>
         Assert.Equal(HttpStatusCode.OK, right.StatusCode);
         Assert.True(data.GetProperty("is_authentication_successful").GetBoolean());
         Assert.False(string.IsNullOrEmpty(data.GetProperty("access_token").GetString()));
+        Assert.Equal("bearer", data.GetProperty("token_type").GetString());
 
         var wrong = await client.PostAsJsonAsync("/account/authentication", new { Username = "conta", Password = "errada" });
         Assert.Equal(HttpStatusCode.BadRequest, wrong.StatusCode);

@@ -7,6 +7,7 @@ using SolvoRa.Application.Interfaces.Repositories;
 using SolvoRa.Application.Interfaces.Services;
 using SolvoRa.Application.Requests.Autenticacao;
 using SolvoRa.Application.Results.Autenticacao;
+using SolvoRa.Domain.Consts;
 using SolvoRa.Domain.Entities.Usuario;
 using SolvoRa.Domain.Resources;
 using Newtonsoft.Json;
@@ -201,7 +202,7 @@ namespace SolvoRa.Application.Services
 
             var auth = _jwtService.CreateAuthentication(user);
 
-            return new AuthenticationResult(true, string.Empty, auth.Item1, idGuid: request.IdGuid, expiresIn: auth.Item2);
+            return new AuthenticationResult(true, string.Empty, auth.Item1, CommonConsts.AuthenticationType, request.IdGuid, auth.Item2);
         }
 
         private async Task<Guid> Register(AutenticacaoResult user, string password)
