@@ -375,6 +375,26 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task The_plot_row_of_the_per_crop_apportionment_prices_its_entries_by_quantity()
+    {
+        var (client, propriedade, _, filho, answer) = await MoverTalhao(5);
+        await Data(answer);
+        var porCultura = new Atividade { RowId = Guid.Parse("7459BD73-9889-415F-BF8B-C668F2EC6040"), CodAtividade = Random.Shared.Next(1000, 100000), NmAtividade = "Pecuária", Ativo = true };
+        var item = new Item { RowId = Guid.NewGuid(), NmItem = "Adubo", Ativo = true };
+        var visita = new Visita { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CodAtividade = porCultura.RowId, DatReferencia = new DateTime(2025, 3, 1), CoVisitaRezolve = "", CoStatusAprovacaoRezolve = "", DscTecnica = "", DscGerencial = "", Turno = "", DscObservacao = "", Ativo = true };
+        var rateio = new Rateio { RowId = Guid.NewGuid(), CodVisita = visita.RowId, CodItem = item.RowId, Ativo = true };
+        var tecnico = new PropriedadeTecnico { RowId = Guid.NewGuid(), CodPropriedade = propriedade, CodAtividade = porCultura.RowId, Ativo = true };
+        factory.Seed(porCultura, item, visita, rateio, tecnico,
+            new RateioItem { RowId = Guid.NewGuid(), CodRateio = rateio.RowId, CodTalhao = filho, NuQuantidade = 10, VlrUnitario = 3, DatReferencia = new DateTime(2025, 3, 1), Ativo = true },
+            new RateioItem { RowId = Guid.NewGuid(), CodRateio = rateio.RowId, CodTalhao = filho, NuQuantidade = 30, VlrUnitario = 5, DatReferencia = new DateTime(2025, 3, 1), Ativo = true });
+        client.DefaultRequestHeaders.Add("propriedade", tecnico.RowId.ToString());
+
+        var talhao = (await Data(await client.GetAsync($"/api/Rateio/getByVisitaItem/{visita.RowId}/{item.RowId}"))).EnumerateArray().Single(l => l.GetProperty("RowId").GetGuid() == filho);
+        // 10 at 3 and 30 at 5 are worth 180 for 40, so 4.5 each (not the plain mean 4).
+        Assert.Equal((40m, 4.5m), (talhao.GetProperty("NU_QUANTIDADE").GetDecimal(), talhao.GetProperty("VLR_UNITARIO").GetDecimal()));
+    }
+
+    [Fact]
     public async Task An_annual_plot_answers_the_crop_still_running_as_its_active_crop()
     {
         var client = await factory.LoginAsync();

@@ -403,13 +403,13 @@ internal class RateioService : IRateioService
 
                         item.COD_TALHAO_PARENT = item.CodTalhao;
 
-                        // The parent sums quantities. It averages unit prices with equal weight
-                        // per entry of the plot: entries at 10 and 20 give 10/2 + 20/2 = 15,
-                        // whatever their quantities.
+                        // The parent sums quantities. Its unit price is the plot entries' total
+                        // value over their total quantity, as in GetRateioVolumoso: 10 at 3 and
+                        // 30 at 5 give 180 / 40 = 4.5. A summed quantity of zero gives zero.
                         parent.NuQuantidade += item.NuQuantidade;
-                        parent.VlrUnitario +=
-                            item.VlrUnitario /
-                            items.Where(w => w.CodTalhao == item.CodTalhao).Count();
+                        var doTalhao = items.Where(w => w.CodTalhao == item.CodTalhao);
+                        parent.VlrUnitario = doTalhao.Sum(s => s.NuQuantidade) == 0 ? 0 :
+                            doTalhao.Sum(s => s.NuQuantidade * s.VlrUnitario) / doTalhao.Sum(s => s.NuQuantidade);
                     }
 
                     listItems.Add(item);
