@@ -137,6 +137,19 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task Property_edit_to_another_activity_leaves_only_the_new_activity_live()
+    {
+        var client = await factory.LoginAsync();
+        var lookups = Lookups();
+        var id = await CriarPropriedade(client, "Sítio Nova Atividade", lookups);
+        var nova = Lookups().Item2;
+
+        await Data(await client.PutAsJsonAsync($"/api/Propriedade/{id}", Propriedade("Sítio Nova Atividade", "(27) 3222-1234", (lookups.Item1, nova)), Json));
+        using var db = factory.Db();
+        Assert.Equal([nova], db.Set<SolvoRa.Domain.Entities.Propriedade.PropriedadeAtividade>().Where(a => a.CodPropriedade == id && a.DatExclusao == null).Select(a => a.CodAtividade));
+    }
+
+    [Fact]
     public async Task User_edit_stores_the_fields_sent()
     {
         var client = await factory.LoginAsync();

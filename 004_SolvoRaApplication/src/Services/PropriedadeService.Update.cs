@@ -206,7 +206,8 @@ namespace SolvoRa.Application.Services
                 var entity = await _propriedadeAtividadeRepository.Context.Set<PropriedadeAtividade>()
                                 .Include(x => x.CodAtividadeNavigation)
                                 .Include(x => x.CodPropriedadeNavigation)
-                                .FirstOrDefaultAsync(p => p.CodPropriedade == propriedade.RowId && p.CodAtividade == atividade && p.DatExclusao == null);
+                                .OrderByDescending(p => p.CodAtividade == atividade).ThenByDescending(p => p.DatAlteracao)
+                                .FirstOrDefaultAsync(p => p.CodPropriedade == propriedade.RowId && p.DatExclusao == null);
 
                 if (entity == null)
                 {
