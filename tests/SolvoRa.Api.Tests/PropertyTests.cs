@@ -150,6 +150,21 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task A_later_property_edit_keeps_the_removal_date_of_a_producer_removed_before()
+    {
+        var client = await factory.LoginAsync();
+        var lookups = Lookups();
+        var id = await CriarPropriedade(client, "Sítio Duas Edições", lookups);
+        DateTime? Exclusao() { using var db = factory.Db(); return db.Set<SolvoRa.Domain.Entities.Propriedade.PropriedadeUsuario>().Single(pu => pu.CodPropriedade == id).DatExclusao; }
+
+        // The producer goes without its RowId, so the first edit removes its link; the second finds it removed.
+        await Data(await client.PutAsJsonAsync($"/api/Propriedade/{id}", Propriedade("Sítio Duas Edições", "(27) 3222-1234", lookups), Json));
+        var removido = Exclusao();
+        await Data(await client.PutAsJsonAsync($"/api/Propriedade/{id}", Propriedade("Sítio Duas Edições", "(27) 3222-1234", lookups), Json));
+        Assert.Equal(removido, Exclusao());
+    }
+
+    [Fact]
     public async Task User_edit_stores_the_fields_sent()
     {
         var client = await factory.LoginAsync();

@@ -187,7 +187,7 @@ namespace SolvoRa.Application.Services
             // Remover usuários não presentes no DTO
             foreach (var usuario in propriedade.PropriedadeUsuarios)
             {
-                if (!usuariosDto.Any(u => u.Usuario?.RowId == usuario.CodUsuario))
+                if (usuario.DatExclusao == null && !usuariosDto.Any(u => u.Usuario?.RowId == usuario.CodUsuario))
                 {
                     usuario.DatExclusao = BrasiliaTime.Now;
                     usuario.CodUsuarioExclusao = userId;
