@@ -150,6 +150,18 @@ public class PropertyTests(ApiFactory factory) : IClassFixture<ApiFactory>
     }
 
     [Fact]
+    public async Task A_property_without_an_activity_is_edited()
+    {
+        var client = await factory.LoginAsync();
+        var corpo = JsonSerializer.SerializeToNode(Propriedade("Sítio Sem Atividade", "(27) 3222-1234", Lookups()))!.AsObject();
+        corpo.Remove("ATIVIDADE");
+        var id = (await Data(await client.PostAsJsonAsync("/api/Propriedade", corpo, Json))).GetProperty("RowId").GetGuid();
+
+        corpo["NM_IMOVEL"] = "Sítio Ainda Sem Atividade";
+        Assert.Equal("Sítio Ainda Sem Atividade", (await Data(await client.PutAsJsonAsync($"/api/Propriedade/{id}", corpo, Json))).GetProperty("NM_IMOVEL").GetString());
+    }
+
+    [Fact]
     public async Task A_later_property_edit_keeps_the_removal_date_of_a_producer_removed_before()
     {
         var client = await factory.LoginAsync();

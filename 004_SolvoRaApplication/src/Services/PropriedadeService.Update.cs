@@ -165,7 +165,11 @@ namespace SolvoRa.Application.Services
                 await UpdateCulturasSecundarias(propriedade, request.CodCulturaSecundaria, request.User);
             }
 
-            await UpdateAtividades(propriedade, request.Atividade, request.User);
+            // Guid.Empty means no main activity was chosen (as in Create), so the activity rows stay as they are.
+            if (request.Atividade != Guid.Empty)
+            {
+                await UpdateAtividades(propriedade, request.Atividade, request.User);
+            }
 
             // Atualizar talhões
             if (request.Talhao != null)
